@@ -1,0 +1,8 @@
+/// <summary>
+/// Selects between the source code and the translated code.
+/// </summary>
+internal enum CodeSide
+{
+    OriginalCode,
+    ConvertedCode
+}

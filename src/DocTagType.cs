@@ -1,0 +1,14 @@
+/// <summary>
+/// Documentation tags. DocNone is the default.
+/// </summary>
+enum DocTagType // Converter_interfaces
+{
+    DocNone,
+    DocSummary,
+    DocParameter,
+    DocException,
+    DocThrows,
+    DocReturns,
+    DocSeeAlso,
+    DocDeprecated
+}

@@ -1,0 +1,340 @@
+using Avalonia.Controls;
+using Avalonia.Interactivity;
+using Avalonia.Markup.Xaml;
+
+namespace Dorbevo
+{
+	partial class winTypeAndMemberReplacements : Window, IDialogOutcome
+	{
+		private readonly System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<MemberReplacement>> _clonedMemberReplacements;
+		
+		private readonly System.Collections.Generic.Dictionary<string, string> _clonedTypeReplacements;
+		
+		/// <summary>
+		/// This stays Cancel unless OK is pressed, so closing the window any other way reports
+		/// Cancel.
+		/// </summary>
+		public DialogOutcome Outcome { get; set; } = DialogOutcome.Cancel;
+		
+		public winTypeAndMemberReplacements()
+		{
+			InitializeComponent();
+			
+			// The designer has no settings to load, so only the layout is built.
+			if (Design.IsDesignMode) return;
+				
+			Title = "Type and Member Replacements";
+		
+			_clonedTypeReplacements = MessageSettings.TypeReplacements;
+			_clonedMemberReplacements = MessageSettings.MemberReplacements;
+			
+			PopulateTypes();
+			// Type-specific and member buttons stay disabled until a type is selected.
+			cmdEditType.IsEnabled = false;
+			cmdDeleteType.IsEnabled = false;
+			cmdAddMember.IsEnabled = false;
+			cmdEditMember.IsEnabled = false;
+			cmdDeleteMember.IsEnabled = false;
+		}
+	
+		protected override void OnOpened(System.EventArgs e)
+		{
+			base.OnOpened(e);
+			if (Design.IsDesignMode) return;
+			
+			mdlWinForms.RestoreWindowGeometry(this);
+		}
+		
+		protected override void OnClosing(WindowClosingEventArgs e)
+		{
+			base.OnClosing(e);
+			// Geometry is saved on every close, whether or not the changes were committed.
+			mdlWinForms.SaveWindowGeometry(this);
+		}
+		
+		void PopulateTypes()
+		{
+			lsbTypes.Items.Clear();
+			System.Collections.Generic.List<string> sortList = new System.Collections.Generic.List<string>(_clonedTypeReplacements.Keys);
+			sortList.Sort();
+			foreach (string origType in sortList)
+			{
+				// Tag holds the bare type name used as the dictionary key; Content holds only the
+				// display text.
+				var item = new ListBoxItem { Content = TypeItemDisplay(origType, _clonedTypeReplacements[origType]), Tag = origType };
+				lsbTypes.Items.Add(item);
+			}
+		}
+		
+		string TypeItemDisplay(string OriginalType, string ReplacementType)
+		{
+			// An empty replacement means the type keeps its name and only its members are
+			// replaced.
+			if (ReplacementType.Length > 0)
+				return OriginalType + " (replaced with " + ReplacementType + ")";
+			return OriginalType + " (type name is unchanged)";
+		}
+		
+		async void cmdAddType_Click(object? sender, RoutedEventArgs e)
+		{
+			winTypeReplacement inst = new winTypeReplacement("", "", _clonedTypeReplacements);
+			await inst.ShowDialog(this);
+			
+			if (inst.Outcome == DialogOutcome.OK)
+			{
+				string newOriginalType = inst.NewOriginalType;
+				string newReplacementType = inst.NewReplacementType;
+				// Removing first lets an existing original type be overwritten, since
+				// Dictionary.Add throws on a duplicate key.
+				if (_clonedTypeReplacements.ContainsKey(newOriginalType))
+					_clonedTypeReplacements.Remove(newOriginalType);
+				_clonedTypeReplacements.Add(newOriginalType, newReplacementType);
+				PopulateTypes();
+	
+				// Every listed type gets a member list, even an empty one, so later lookups by
+				// type name find a key.
+				if (!_clonedMemberReplacements.ContainsKey(newOriginalType))
+					_clonedMemberReplacements.Add(newOriginalType, new System.Collections.Generic.List<MemberReplacement>());
+			}
+		}
+
+		async void cmdEditType_Click(object? sender, RoutedEventArgs e)
+		{
+			await EditType();
+		}
+
+		async void cmdDeleteType_Click(object? sender, RoutedEventArgs e)
+		{
+			if (lsbTypes.SelectedItems.Count > 0)
+			{
+				string selectedType = ((ListBoxItem)lsbTypes.SelectedItem).Tag.ToString();
+				if (_clonedMemberReplacements.ContainsKey(selectedType))
+				{
+					if (_clonedMemberReplacements[selectedType].Count > 0)
+					{
+						// Confirmation is asked only when the type has member replacements; a type
+						// with an empty list is deleted without asking.
+						if (!await DialogHelper.ConfirmYesNo(this, "There are replacements specified for this class - are you sure you want to delete it?"))
+							return;
+					}
+					_clonedMemberReplacements.Remove(selectedType);
+				}
+				if (_clonedTypeReplacements.ContainsKey(selectedType))
+					_clonedTypeReplacements.Remove(selectedType);
+				// The item is removed directly instead of rebuilding the list. The member list is
+				// cleared because no type remains selected.
+				lsbTypes.Items.RemoveAt(lsbTypes.SelectedIndex);
+				ClearMembers();
+			}
+		}
+		
+		async System.Threading.Tasks.Task EditType()
+		{
+			if (lsbTypes.SelectedItems.Count > 0)
+			{
+				string selectedType = ((ListBoxItem)lsbTypes.SelectedItem).Tag.ToString();
+				string destinationType = _clonedTypeReplacements.ContainsKey(selectedType) ? _clonedTypeReplacements[selectedType] : "";
+				winTypeReplacement inst = new winTypeReplacement(selectedType, destinationType, _clonedTypeReplacements);
+				await inst.ShowDialog(this);
+				
+				if (inst.Outcome == DialogOutcome.OK)
+				{
+					string newOriginalType = inst.NewOriginalType;
+					string newReplacementType = inst.NewReplacementType;
+					if (_clonedTypeReplacements.ContainsKey(selectedType))
+						_clonedTypeReplacements.Remove(selectedType);
+					if (_clonedTypeReplacements.ContainsKey(newOriginalType))
+						_clonedTypeReplacements.Remove(newOriginalType);
+					_clonedTypeReplacements.Add(newOriginalType, newReplacementType);
+					PopulateTypes();
+					
+					// When the type is renamed, its member list moves to the new name only if the
+					// new name has no list yet; an existing list under the new name is kept as it
+					// is.
+					if (selectedType != newOriginalType)
+					{
+						if (!_clonedMemberReplacements.ContainsKey(newOriginalType))
+						{
+							if (_clonedMemberReplacements.ContainsKey(selectedType))
+							{
+								// The same list instance is moved to the new key, not copied, so
+								// the member replacements follow the renamed type.
+								System.Collections.Generic.List<MemberReplacement> clone = _clonedMemberReplacements[selectedType];
+								_clonedMemberReplacements.Add(newOriginalType, clone);
+								_clonedMemberReplacements.Remove(selectedType);
+							}
+							else
+							{
+								_clonedMemberReplacements.Add(newOriginalType, new System.Collections.Generic.List<MemberReplacement>());
+							}
+						}
+						PopulateMembers();
+					}
+				}
+			}
+		}
+		
+		async void lsbTypes_DoubleTapped(object? sender, Avalonia.Input.TappedEventArgs e)
+		{
+			await EditType();
+		}
+		
+		void lsbTypes_SelectionChanged(object? sender, SelectionChangedEventArgs e)
+		{
+			// These buttons act on one type, so they are enabled only when exactly one type is
+			// selected.
+			cmdAddMember.IsEnabled = lsbTypes.SelectedItems.Count == 1;
+			cmdEditType.IsEnabled = lsbTypes.SelectedItems.Count == 1;
+			cmdDeleteType.IsEnabled = lsbTypes.SelectedItems.Count == 1;
+			// Each time the type selection changes, the member list is rebuilt for the newly
+			// selected type.
+			PopulateMembers();
+		}
+		
+		void PopulateMembers()
+		{
+			ClearMembers();
+			if (lsbTypes.SelectedItems.Count > 0)
+			{
+				string selectedType = ((ListBoxItem)lsbTypes.SelectedItem).Tag.ToString();
+				if (_clonedMemberReplacements.ContainsKey(selectedType))
+				{
+					System.Collections.Generic.List<MemberReplacement> sortedMembers = _clonedMemberReplacements[selectedType];
+					// sort list by OriginalFunction
+					sortedMembers.Sort((x, y) => x.OriginalFunction.CompareTo(y.OriginalFunction));
+					foreach (MemberReplacement mr in sortedMembers)
+					{
+						System.Object item;
+						if (mr.AnyArgs)
+							item = new ListBoxItem { Content = mr.ReplacementFunction + " (expected arguments is " + mr.ExpectedArguments + ")", Tag = mr };
+						else if (mr.IgnoreArgs)
+							item = new ListBoxItem { Content = mr.OriginalFunction + " (" + mr.ReplacementFunction + " - expected arguments is " + mr.ExpectedArguments + ")", Tag = mr };
+						else
+							item = new ListBoxItem { Content = mr.OriginalFunction + " (" + mr.ReplacementFunction + ")", Tag = mr };
+						lsbMembers.Items.Add(item);
+					}
+				}
+			}
+		}
+		
+		async void cmdAddMember_Click(object? sender, RoutedEventArgs e)
+		{
+			if (lsbTypes.SelectedItems.Count > 0)
+			{
+				string selectedType = ((ListBoxItem)lsbTypes.SelectedItem).Tag.ToString();
+				// The dialog gets the whole member map, and true marks it as adding a new entry
+				// with no existing one.
+				winMemberReplacement inst = new winMemberReplacement(true, null, selectedType, _clonedMemberReplacements);
+				await inst.ShowDialog(this);
+				
+				if (inst.Outcome == DialogOutcome.OK)
+				{
+					var newMemberReplacement = inst.NewMemberReplacement;
+					if (_clonedMemberReplacements.ContainsKey(selectedType))
+						_clonedMemberReplacements[selectedType].Add(newMemberReplacement);
+					else
+						_clonedMemberReplacements.Add(selectedType, new System.Collections.Generic.List<MemberReplacement> { newMemberReplacement } );
+					PopulateMembers();
+				}
+			}
+		}
+
+		async void cmdEditMember_Click(object? sender, RoutedEventArgs e)
+		{
+			await EditMember();
+		}
+
+		void cmdDeleteMember_Click(object? sender, RoutedEventArgs e)
+		{
+			if (lsbTypes.SelectedItems.Count > 0)
+			{
+				string selectedType = ((ListBoxItem)lsbTypes.SelectedItem).Tag.ToString();
+				if (_clonedMemberReplacements.ContainsKey(selectedType))
+					if (lsbMembers.SelectedItems.Count > 0)
+					{
+						// A Tag that is not a MemberReplacement gives null, and nothing is
+						// deleted.
+						MemberReplacement ClickedMR = ((ListBoxItem)lsbMembers.SelectedItem).Tag as MemberReplacement;
+						if (ClickedMR is not null)
+						{
+							_clonedMemberReplacements[selectedType].Remove(ClickedMR);
+							lsbMembers.Items.RemoveAt(lsbMembers.SelectedIndex);
+						}
+					}
+			}
+		}
+		
+		async System.Threading.Tasks.Task EditMember()
+		{
+			if (lsbTypes.SelectedItems.Count > 0 && lsbMembers.SelectedItems.Count > 0)
+			{
+				string selectedType = ((ListBoxItem)lsbTypes.SelectedItem).Tag.ToString();
+				MemberReplacement ClickedMR = ((ListBoxItem)lsbMembers.SelectedItem).Tag as MemberReplacement;
+				// The position is taken before the dialog opens so the edited entry goes back into
+				// the same place in the list.
+				int existingIndex = _clonedMemberReplacements[selectedType].IndexOf(ClickedMR);
+				
+				winMemberReplacement inst = new winMemberReplacement(false, ClickedMR, selectedType, _clonedMemberReplacements);
+				await inst.ShowDialog(this);
+
+				if (inst.Outcome == DialogOutcome.OK)
+				{
+					// Remove, then insert at the same index. For example, with 3 entries and index
+					// 1 edited, removal leaves 2 and the new entry is inserted at index 1.
+					_clonedMemberReplacements[selectedType].RemoveAt(existingIndex);
+					var newMemberReplacement = inst.NewMemberReplacement;
+					if (existingIndex == _clonedMemberReplacements[selectedType].Count - 1)
+						_clonedMemberReplacements[selectedType].Add(newMemberReplacement);
+					else
+						_clonedMemberReplacements[selectedType].Insert(existingIndex, newMemberReplacement);
+					((ListBoxItem)lsbMembers.SelectedItem).Tag = newMemberReplacement;
+					PopulateMembers();
+				}
+			}
+		}
+		
+		void ClearMembers()
+		{
+			lsbMembers.Items.Clear();
+			cmdEditMember.IsEnabled = false;
+			cmdDeleteMember.IsEnabled = false;
+		}
+
+		public void cmdCancel_Click(object? sender, RoutedEventArgs e)
+		{
+			Close();
+		}
+
+		public void cmdOK_Click(object? sender, RoutedEventArgs e)
+		{
+			// commit the clones to the permanent class variables
+			MessageSettings.SetTypeReplacements(_clonedTypeReplacements);
+			MessageSettings.SetMemberReplacements(_clonedMemberReplacements);
+			
+			// The regex is rebuilt after both sets are committed so that it is built from the new
+			// settings.
+			mdlConversions.UpdateMRRegex();
+			Outcome = DialogOutcome.OK;
+			Close();
+		}
+
+		async void lsbMembers_DoubleTapped(object? sender, Avalonia.Input.TappedEventArgs e)
+		{
+			await EditMember();
+		}
+
+		void lsbMembers_SelectionChanged(object? sender, SelectionChangedEventArgs e)
+		{
+			cmdEditMember.IsEnabled = lsbMembers.SelectedItems.Count == 1;
+			cmdDeleteMember.IsEnabled = lsbMembers.SelectedItems.Count == 1;
+		}
+
+		#pragma warning disable IDE1006
+		public void linkHelp_Click(object? sender, RoutedEventArgs e)
+		#pragma warning restore IDE1006
+		{
+			HelpBrowser.ShowTopic("type-and-member-replacements");
+			linkHelp.IsVisited = true;
+		}
+	}
+}

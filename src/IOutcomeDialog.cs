@@ -1,0 +1,7 @@
+/// <summary>
+/// Lets callers read whether the user confirmed after the dialog closes.
+/// </summary>
+internal interface IOutcomeDialog
+{
+    DialogOutcome Outcome { get; set; }
+}

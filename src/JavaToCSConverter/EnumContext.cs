@@ -1,0 +1,714 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace JavaToCSConverter
+{
+	/// <summary>
+	/// Converts one Java enum at a time, either to a plain C# enum or to a class with static
+	/// instances, a name, an ordinal and lookup by name. Call InitEnum before each enum, because
+	/// the flags and member names carry over from the previous one.
+	/// </summary>
+	internal sealed class EnumContext
+	{
+		private bool isEmptyEnum;
+		private bool enumValuesEnded;
+		private bool isComplexEnum;
+		private bool lastEnumLineEndsWithParen;
+		private bool hasToString;
+		private bool hasValueOf;
+		private bool hasOrdinal;
+		private bool hasValues;
+		private string UnconvertedClassNameLine = "";
+		private readonly List<string> enumMemberNames = new List<string>();
+
+		public bool IsEnum
+		{
+			get;
+			private set;
+		}
+
+		/// <summary>
+		/// Clears only the per-declaration state; the member flags and names are cleared by
+		/// InitEnum.
+		/// </summary>
+		public void Reset()
+		{
+			UnconvertedClassNameLine = "";
+			isComplexEnum = false;
+			enumValuesEnded = false;
+		}
+
+		/// <summary>
+		/// The block start is written before the flags are reset, so it uses the hasValues,
+		/// hasOrdinal, hasToString and hasValueOf values and the class name from the enum that came
+		/// before.
+		/// </summary>
+		public void InitEnum(StringBuilder convSb, string leadingWsComments)
+		{
+			WriteEnumBlockStart(convSb, leadingWsComments);
+
+			Reset();
+			IsEnum = false;
+			lastEnumLineEndsWithParen = false;
+			isEmptyEnum = false;
+			hasToString = false;
+			hasOrdinal = false;
+			hasValueOf = false;
+			hasValues = false;
+
+			enumMemberNames.Clear();
+		}
+
+		public void HandleClassDescriptionLine(ref string convertedLine, LineConverter.ConversionContext localContext, ref State returnBlockType)
+		{
+			// C# nested enums and classes are static by nature, so a Java "static" modifier on the
+			// declaration is removed.
+			convertedLine = StringUtil.ReplaceAll(convertedLine, Keywords.STATIC_KEYWORD + " ", "", false, true);
+
+			// Closing braces are taken out so GetClassName sees only the header, then put back.
+			SearchAndReplaceMisc.GetAndReplaceAllEndBraces(ref convertedLine, true);
+
+			string className = ClassHelper.GetClassName(convertedLine);
+
+			UnconvertedClassNameLine = className;
+
+			SearchAndReplaceMisc.RestoreAllEndBraces(ref convertedLine);
+
+			var parentName = NamespaceData.localPackage.ParentName;
+			string overallName;
+
+			// Complex enums are registered under their parent-qualified name, for example
+			// "Outer.Color" when the parent is "Outer".
+			if (parentName.Length > 0)
+			{
+				overallName = parentName + "." + className;
+			}
+			else
+			{
+				overallName = className;
+			}
+
+			bool hasAbstractMethods;
+			isComplexEnum = EnumTypeData.localPackage.IsComplexEnum(overallName, out hasAbstractMethods, out isEmptyEnum);
+
+			// Only a complex enum becomes a class, and only when the option asks for it. Otherwise
+			// it stays a C# enum, and its members are commented out further on.
+			if (isComplexEnum && Options.ConvertSettings.ConvertEnumToMemberStatic)
+			{
+				IsEnum = true;
+
+				localContext.blocksOut.Push(new BlockData(BlockEnum.ClassBlock, localContext));
+
+				NamespaceData.localPackage.Add(className, null, null, ComplexModifierEnum.EnumType, true, false, false, new HashSet<ConvModOptionEnum>());
+
+
+				// A constant with its own body needs an abstract base, so abstract methods make
+				// the class abstract and otherwise it is sealed.
+				if (hasAbstractMethods)
+				{
+					convertedLine = StringUtil.ReplaceAll(convertedLine, Keywords.JAVA_ENUM_KEYWORD, Keywords.CS_ABSTRACT_KEYWORD + " " + Keywords.CS_CLASS_KEYWORD, false, true);
+				}
+				else
+				{
+					convertedLine = StringUtil.ReplaceAll(convertedLine, Keywords.JAVA_ENUM_KEYWORD, Keywords.CS_SEALED_KEYWORD + " " + Keywords.CS_CLASS_KEYWORD, false, true);
+				}
+
+				localContext.localEnumBlockMethodsMembers.Reset();
+
+				int implementsPos = StringUtil.IndexOfWord(convertedLine, Keywords.JAVA_IMPLEMENTS_KEYWORD, 0, true);
+
+				if (implementsPos > -1)
+				{
+					// "implements" becomes ":", so the interfaces become base types of the class.
+					convertedLine = TextUtil.ReplaceAt(convertedLine, implementsPos, Keywords.JAVA_IMPLEMENTS_KEYWORD.Length, ":");
+				}
+
+				returnBlockType = State.ClassHeader;
+			}
+			else
+			{
+				int implementsPos = StringUtil.IndexOfWord(convertedLine, Keywords.JAVA_IMPLEMENTS_KEYWORD, 0, true);
+
+				if (implementsPos > -1)
+				{
+					// A C# enum cannot implement interfaces, so the implements clause is dropped.
+					convertedLine = convertedLine.Substring(0, implementsPos).TrimEnd();
+				}
+				localContext.blocksOut.Push(new BlockData(BlockEnum.EnumBlock, localContext));
+			}
+
+			string newName;
+			// The rename also applies to every other occurrence of the name in the line.
+			if (RenameMisc.TryGetNewName(className, out newName))
+			{
+				convertedLine = StringUtil.ReplaceAll(convertedLine, className, newName, false, true);
+			}
+		}
+
+		public void AddEnumMember(ref string convertedLine, LineConverter.ConversionContext localContext, List<string> legacyLinesSets, int interestingIndex, ref int index, StringBuilder convSb, 
+			List<string> interFaceLines, string nonInterfaceString, ref string converterMessageString, ref string tempOutCSharpLine, ref bool localOutConvert, ref bool localSkipVerify)
+		{
+			if (!localContext.skipEnumProcessing)
+			{
+				State lineType;
+				bool hasClassBody;
+				bool hasLambda;
+				// Returns early when skipEnumProcessing is set, so the line passes through
+				// unchanged.
+				ProcessEnumConstantLine(ref convertedLine, convSb, legacyLinesSets, interestingIndex, converterMessageString, ref tempOutCSharpLine, out localOutConvert, out localSkipVerify, out lineType, out hasClassBody, out hasLambda);
+
+				if (isComplexEnum)
+				{
+					if (IsEnum)
+					{
+						if (lineType == State.None)
+						{
+							// A constant line: its generated static field is written straight into
+							// convSb and the line is marked as already converted.
+							AddEnumMemberPrivate(convertedLine, convSb, hasClassBody, hasLambda, ref tempOutCSharpLine);
+							localOutConvert = true;
+							return;
+						}
+
+						if (lineType == State.FieldDeclaration)
+						{
+							FieldHelper.ConvertFieldLine(ref convertedLine, legacyLinesSets, interestingIndex, ref index, localContext, convSb);
+							bool inQuotes;
+							SearchAndReplaceMisc.ConvertFieldDeclaration(ref convertedLine, NamespaceData.localPackage.GetScopeName(), ConvertOptionEnum.None, NamespaceData.localPackage.CurrentClassName, true, legacyLinesSets, nonInterfaceString, out inQuotes, localContext.typeParameterNames, localContext.localVariableNames);
+							SearchAndReplaceMisc.ConvertTypeNames(ref convertedLine);
+							EnumTypeData.localPackage.ReplaceEnumReferences(ref convertedLine, NamespaceData.localPackage.GetScopeName(), true);
+							return;
+						}
+
+						// An abstract method is converted inside a temporary method scope, which
+						// is left again at once because it has no body.
+						if (lineType == State.AbstractMethodHeader)
+						{
+							localContext.isFieldDeclarationPending = false;
+							NamespaceData.localPackage.EnterMethod(StringUtil.GetPrecedingComments(legacyLinesSets, interestingIndex));
+							bool isGeneric;
+							string methodName;
+							MethodTypeEnum methodType;
+							int parameterCount;
+							bool hasThrows;
+							SearchAndReplaceMisc.ConvertMethodDeclaration(ref convertedLine, NamespaceData.localPackage.GetScopeName(), false, false, out isGeneric, interFaceLines, out methodName, out methodType, false, out parameterCount, out hasThrows);
+							NamespaceData.localPackage.ExitMethod();
+							SearchAndReplaceMisc.ConvertTypeNames(ref convertedLine);
+							localSkipVerify = true;
+							return;
+						}
+
+						if (lineType == State.MethodHeader)
+						{
+							localContext.isFieldDeclarationPending = false;
+							LineConverter.ConvertMethodHeader(ref convertedLine, localContext, legacyLinesSets, interestingIndex, interFaceLines, ref tempOutCSharpLine);
+							SearchAndReplaceMisc.ConvertTypeNames(ref convertedLine);
+
+							// Members the enum declares itself are not generated again when the enum is closed.
+							if (StringUtil.IndexOfWord(convertedLine, Keywords.STATIC_KEYWORD, 0, true) > -1)
+							{
+								if (StringUtil.IndexOfWord(convertedLine, "values", 0, true) > -1)
+								{
+									hasValues = true;
+								}
+								else if (StringUtil.IndexOfWord(convertedLine, "valueOf", 0, true) > -1)
+								{
+									hasValueOf = true;
+								}
+							}
+							else if (StringUtil.IndexOfWord(convertedLine, "toString", 0, true) > -1)
+							{
+								convertedLine = StringUtil.ReplaceAll(convertedLine, "toString", "ToString", false, true);
+								hasToString = true;
+							}
+							else if (StringUtil.IndexOfWord(convertedLine, "ToString", 0, true) > -1)
+							{
+								hasToString = true;
+							}
+							else if (StringUtil.IndexOfWord(convertedLine, "ordinal", 0, true) > -1)
+							{
+								hasOrdinal = true;
+							}
+							localSkipVerify = true;
+							return;
+						}
+					}
+					else
+					{
+						// A plain C# enum cannot hold fields, methods or per-constant bodies, so
+						// these are commented out with a message.
+						if (lineType == State.FieldDeclaration)
+						{
+							ConverterMessages.AddMessage(ConverterMessageKey.EnumField);
+							convertedLine = CommentStrings.CommentOutLine(convertedLine);
+							localSkipVerify = true;
+						}
+						else if (lineType == State.MethodHeader)
+						{
+							ConverterMessages.AddMessage(ConverterMessageKey.EnumMethod);
+							MethodCommenter.CommentOutMethod(ref convertedLine, legacyLinesSets, interestingIndex);
+							localSkipVerify = true;
+						}
+						else if (lineType == State.AbstractMethodHeader)
+						{
+							ConverterMessages.AddMessage(ConverterMessageKey.EnumMethod);
+							convertedLine = CommentStrings.CommentOutLine(convertedLine);
+							localSkipVerify = true;
+						}
+
+						if (hasClassBody || hasLambda)
+						{
+							if (hasClassBody)
+							{
+								ConverterMessages.AddMessage(ConverterMessageKey.EnumMemberValueSpecificClassBody);
+								convertedLine = CommentStrings.CommentOutLine(convertedLine);
+							}
+							else if (hasLambda)
+							{
+								ConverterMessages.AddMessage(ConverterMessageKey.EnumMemberLambdaInConstructorCall);
+								convertedLine = CommentStrings.CommentOutLine(convertedLine);
+							}
+							localSkipVerify = true;
+						}
+
+						if (lineType == State.None)
+						{
+							// For example "RED(3)," gives "RED(3)", and "3" parses, so no message
+							// is added. A value such as "RED(\"r\")" does not parse, which adds
+							// the message and trims the trailing ';'.
+							string entireEnumLine = convertedLine.TrimEnd(',', ';', ' ');
+
+							if (TextUtil.EndsWithChar(entireEnumLine, ')'))
+							{
+								int posOfLastParen = entireEnumLine.Length - 1;
+								int posOfFirstParen = ConversionUtil.FindBalanceObjBackward(entireEnumLine, posOfLastParen);
+
+								// A plain C# enum value can only be an integer.
+								int intLegacyEnumValue;
+								if (!Int32.TryParse(ConversionUtil.GetBetween(entireEnumLine, posOfFirstParen, posOfLastParen), out intLegacyEnumValue))
+								{
+									ConverterMessages.AddMessage(ConverterMessageKey.NonOrdinalEnumValueConstruction);
+									convertedLine = convertedLine.TrimEnd(';', ' ');
+								}
+							}
+							localSkipVerify = true;
+						}
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// lineWritten is true only after the constants have been written. A constant with a class
+		/// body or lambda is only flagged, and the method returns before the line is split.
+		/// </summary>
+		private void ProcessEnumConstantLine(ref string convertedLine, StringBuilder convSb, List<string> lines, int index, string leadingComments, ref string csToAppendToEnd, out bool lineWritten, out bool isMemberDeclaration, out State lineType, out bool hasClassBody, out bool hasLambda)
+		{
+			lineWritten = false;
+			isMemberDeclaration = false;
+			lineType = State.Other;
+			hasClassBody = false;
+			hasLambda = false;
+
+			if (convertedLine.Trim().Length > 0 && convertedLine.Trim() != "{" && convertedLine.Trim() != "}")
+			{
+				if (!enumValuesEnded)
+				{
+					// Until the constant list ends, a '{' or "->" outside quotes marks a constant
+					// that cannot be written as a plain value. It counts as a lambda only if the
+					// line ends with ");" or "),".
+					if (StringUtil.IndexOfOutsideQuotes(convertedLine, '{', 0) > -1 || StringUtil.IndexOfOutsideQuotes(convertedLine, "->", 0, true, true) > -1)
+					{
+						if (StringUtil.IndexOfOutsideQuotes(convertedLine, "->", 0, true, true) > -1 && (TextUtil.EndsWithString(convertedLine, ");") || TextUtil.EndsWithString(convertedLine, "),")))
+						{
+							hasLambda = true;
+						}
+						else
+						{
+							hasClassBody = true;
+						}
+
+						// A ';' closes the constant list, so later lines are read as members.
+						if (TextUtil.EndsWithChar(convertedLine, ';'))
+						{
+							enumValuesEnded = true;
+						}
+						return;
+					}
+				}
+
+				string[] enumParts;
+				bool isDeclaration;
+				LineDescriber.SplitEnumLine(ref convertedLine, lines, index, out enumParts, out isDeclaration, out lineType, enumValuesEnded);
+
+				if (isDeclaration)
+				{
+					isMemberDeclaration = true;
+					return;
+				}
+
+				// After the list has ended, a line with no recognised kind writes nothing.
+				if (lineType == State.None && enumValuesEnded)
+				{
+					return;
+				}
+
+				string indent = StringUtil.GetLeadingWhitespace(convertedLine);
+
+				if (leadingComments.Length > 0)
+				{
+					convSb.Append("\r\n" + indent + leadingComments);
+				}
+
+				// The ';' check runs on the raw part before trimming. Otherwise the end of the
+				// constant list would be lost.
+				for (int i = 0; i < enumParts.Length; i++)
+				{
+					if (TextUtil.EndsWithChar(enumParts[i], ';'))
+					{
+						enumValuesEnded = true;
+					}
+
+					string enumPart = enumParts[i].Trim().TrimEnd(';', ' ');
+
+					if (enumPart.Length != 0)
+					{
+						string annotation;
+						if (TextUtil.StartsWithString(enumPart, "@@"))
+						{
+							bool isAttribute;
+							bool isComment;
+							LineDescriber.ExtractAnnotation(ref enumPart, out annotation, out isAttribute, out isComment);
+						}
+						else
+						{
+							annotation = "";
+						}
+
+						string memberName = IdentifierHelper.GetIdentifierAt(enumPart, 0);
+
+						// "RED(3)" becomes "RED = 3". When no balanced '(' is found, the part
+						// stays unchanged.
+						if (TextUtil.EndsWithChar(enumPart, ')'))
+						{
+							int posOfFirstParen = ConversionUtil.FindBalanceObjBackward(enumPart, enumPart.Length - 1);
+
+							if (posOfFirstParen > -1)
+							{
+								string enumValue = ConversionUtil.GetBetween(enumPart, posOfFirstParen, enumPart.Length - 1);
+								enumPart = memberName + " = " + enumValue;
+							}
+						}
+
+						// In class mode nothing is written here; AddEnumMemberPrivate writes the
+						// field instead.
+						if (!IsEnum)
+						{
+							if (annotation.Length > 0)
+							{
+								convSb.Append("\r\n" + indent + annotation);
+							}
+
+							// Every part but the last on the line gets a comma, because the source
+							// line's own separators were removed.
+							if (i < enumParts.Length - 1)
+							{
+								convSb.Append("\r\n" + indent + enumPart + ",");
+							}
+							else
+							{
+								convSb.Append("\r\n" + indent + enumPart);
+							}
+						}
+					}
+				}
+
+				if (!IsEnum && csToAppendToEnd.Length > 0)
+				{
+					convSb.Append(" " + CommentStrings.CS_START_BLOCK_COMMENTS_STRING + csToAppendToEnd);
+					csToAppendToEnd = "";
+				}
+
+				lineWritten = true;
+			}
+		}
+
+		/// <summary>
+		/// Writes one constant as a static field and records its name for InnerEnum and valueList.
+		/// Once the constant ending in ';' is reached, the shared members are written.
+		/// </summary>
+		private void AddEnumMemberPrivate(string convertedLine, StringBuilder convSb, bool theMemberIsValueSpecificClassBody, bool theMemberIsLambdaInConstructorCall, ref string csToAppendToEnd)
+		{
+			bool isLastEnumValue = TextUtil.EndsWithChar(convertedLine, ';');
+			string leadingWsComments = StringUtil.GetLeadingWhitespace(convertedLine);
+
+			// Constants with bodies or lambdas are still recorded by name, so InnerEnum and the
+			// static constructor still list them, but the line itself is left unconverted.
+			if ((theMemberIsValueSpecificClassBody || theMemberIsLambdaInConstructorCall))
+			{
+				string memberName = IdentifierHelper.GetIdentifierAt(convertedLine, 0);
+
+				enumMemberNames.Add(memberName);
+
+				if (theMemberIsValueSpecificClassBody)
+				{
+					ConverterMessages.AppendMessage(convSb, ConverterMessageKey.EnumMemberValueSpecificClassBody);
+				}
+				else if (theMemberIsLambdaInConstructorCall)
+				{
+					ConverterMessages.AppendMessage(convSb, ConverterMessageKey.EnumMemberLambdaInConstructorCall);
+				}
+
+				UnconvertedCodeHelper.MarkLine(ref convertedLine);
+
+				convSb.Append("\r\n" + CommentStrings.CS_UNCONVERTED_LINE_STRING + convertedLine);
+			}
+			else
+			{
+				string entireEnumLine = convertedLine.TrimEnd(',', ';', ' ');
+
+				if (TextUtil.EndsWithChar(entireEnumLine, ')'))
+				{
+					// Once any constant has arguments, the generated (name, innerEnum) constructor
+					// is left out, because the enum's own constructor is expected to take the
+					// extra arguments.
+					lastEnumLineEndsWithParen = true;
+
+					int posOfLastParen = entireEnumLine.Length - 1;
+					int posOfFirstParen = ConversionUtil.FindBalanceObjBackward(entireEnumLine, posOfLastParen);
+
+					string enumValue = ConversionUtil.GetBetween(entireEnumLine, posOfFirstParen, posOfLastParen);
+
+					string nameBeforeParens = entireEnumLine.Substring(0, posOfFirstParen).Trim();
+
+					enumMemberNames.Add(nameBeforeParens);
+
+					// For example, "RED(3)" in enum Color gives a field holding new Color("RED",
+					// InnerEnum.RED, 3). The Java modifiers are passed to the converter along with
+					// the rest of the line.
+					string instantiatedField = LineConverter.BalanceParensInstSubstitution("public static final " + UnconvertedClassNameLine + " " + nameBeforeParens + " = new " + UnconvertedClassNameLine + "(\"" + nameBeforeParens + "\", InnerEnum." + nameBeforeParens + ", " + enumValue + ");", false, null, false);
+
+					convSb.Append("\r\n" + leadingWsComments + instantiatedField.Trim());
+				}
+				else
+				{
+					string tempTrimmed = entireEnumLine.Trim();
+					enumMemberNames.Add(tempTrimmed);
+
+					convSb.Append("\r\n" + leadingWsComments + "public static readonly " + UnconvertedClassNameLine + " " + tempTrimmed + " = new " + UnconvertedClassNameLine + "(\"" + tempTrimmed + "\", InnerEnum." + tempTrimmed + ");");
+				}
+				if (csToAppendToEnd.Length > 0)
+				{
+					convSb.Append(" " + CommentStrings.CS_START_BLOCK_COMMENTS_STRING +csToAppendToEnd);
+					csToAppendToEnd = "";
+				}
+			}
+
+			if (isLastEnumValue)
+			{
+				AppendLastEnumMemberMethods(convSb, leadingWsComments);
+			}
+		}
+
+		private void AppendLastEnumMemberMethods(StringBuilder convertedLine, string leadingWsComments)
+		{
+			convertedLine.Append("\r\n");
+			convertedLine.Append("\r\n" + leadingWsComments + "private static readonly List<" + UnconvertedClassNameLine + "> valueList = new List<" + UnconvertedClassNameLine + ">();");
+
+			// An empty enum gets no static constructor, because there are no members to add to
+			// valueList.
+			if (!isEmptyEnum)
+			{
+				convertedLine.Append("\r\n");
+				convertedLine.Append("\r\n" + leadingWsComments + "static " + UnconvertedClassNameLine + "()");
+				convertedLine.Append("\r\n" + leadingWsComments + "{");
+				EnumStaticConstructor(convertedLine, leadingWsComments);
+				convertedLine.Append("\r\n" + leadingWsComments + "}");
+			}
+
+			convertedLine.Append("\r\n");
+			convertedLine.Append("\r\n" + leadingWsComments + "public enum InnerEnum");
+			convertedLine.Append("\r\n" + leadingWsComments + "{");
+
+			// The InnerEnum members keep source order, so their values line up with the ordinals.
+			for (int i = 0; i < enumMemberNames.Count; i++)
+			{
+				if (i == enumMemberNames.Count - 1)
+				{
+					convertedLine.Append("\r\n" + leadingWsComments+Constants.INDENT_STRING + enumMemberNames[i]);
+				}
+				else
+				{
+					convertedLine.Append("\r\n" + leadingWsComments+Constants.INDENT_STRING + enumMemberNames[i] + ",");
+				}
+			}
+			convertedLine.Append("\r\n" + leadingWsComments + "}");
+
+			convertedLine.Append("\r\n");
+
+			convertedLine.Append("\r\n" + leadingWsComments + "public readonly InnerEnum innerEnumValue;");
+			convertedLine.Append("\r\n" + leadingWsComments + "private readonly string nameValue;");
+			convertedLine.Append("\r\n" + leadingWsComments + "private readonly int ordinalValue;");
+			// nextOrdinal starts at 0 and counts up in the order the instances are built, so the
+			// first declared constant gets ordinal 0.
+			convertedLine.Append("\r\n" + leadingWsComments + "private static int nextOrdinal = 0;");
+
+			if (!this.lastEnumLineEndsWithParen)
+			{
+				convertedLine.Append("\r\n");
+
+				convertedLine.Append("\r\n" + leadingWsComments + "private " + UnconvertedClassNameLine + "(string name, InnerEnum innerEnum)");
+				convertedLine.Append("\r\n" + leadingWsComments + "{");
+				EnumInstanceConstructor(convertedLine, leadingWsComments);
+				convertedLine.Append("\r\n" + leadingWsComments + "}");
+			}
+		}
+
+
+		/// <summary>
+		/// Puts name and innerEnum in front of the enum's own constructor parameters, with no comma
+		/// when the list is empty. For example, "(int v)" becomes "(string name, InnerEnum
+		/// innerEnum, int v)".
+		/// </summary>
+		public void CheckForEnumSingleValCopyConstructor(ref string convertedLine)
+		{
+			int openParenPos = convertedLine.IndexOf('(');
+			if (openParenPos > -1)
+			{
+				if (StringUtil.FindNonWhitespace(convertedLine, openParenPos + 1) == ')')
+				{
+					convertedLine = convertedLine.Insert(openParenPos + 1, "string name, InnerEnum innerEnum");
+				}
+				else
+				{
+					convertedLine = convertedLine.Insert(openParenPos + 1, "string name, InnerEnum innerEnum, ");
+				}
+			}
+		}
+
+		/// <summary>
+		/// Which body is written depends on the context: a static constructor fills valueList, an
+		/// instance constructor sets the name, ordinal and inner value.
+		/// </summary>
+		public void AppendConstructorBody(string convertedLine, StringBuilder convSb, LineConverter.ConversionContext localContext)
+		{
+			convSb.Append("\r\n");
+			if (localContext.isStaticConstructor)
+			{
+				EnumStaticConstructor(convSb, StringUtil.GetLeadingWhitespace(convertedLine));
+			}
+			else
+			{
+				EnumInstanceConstructor(convSb, StringUtil.GetLeadingWhitespace(convertedLine));
+			}
+		}
+
+		private void EnumInstanceConstructor(StringBuilder convertedLine, string leadingWsComments)
+		{
+			string indent = leadingWsComments + Constants.INDENT_STRING;
+			convertedLine.Append("\r\n" + indent + "nameValue = name;");
+			convertedLine.Append("\r\n" + indent + "ordinalValue = nextOrdinal++;");
+			convertedLine.Append("\r\n" + indent + "innerEnumValue = innerEnum;");
+		}
+
+		private void EnumStaticConstructor(StringBuilder convertedLine, string leadingWsComments)
+		{
+			string indent = leadingWsComments + Constants.INDENT_STRING;
+			foreach (string enumMemberName in this.enumMemberNames)
+			{
+				convertedLine.Append("\r\n" + indent + "valueList.Add(" + enumMemberName + ");");
+			}
+		}
+
+		/// <summary>
+		/// Writes values, ordinal, ToString and valueOf only where the enum does not declare them
+		/// itself. Name formalising may rename values, ordinal and valueOf, but a blank result
+		/// keeps the original name.
+		/// </summary>
+		private void WriteEnumBlockStart(StringBuilder convSb, string leadingWsComments)
+		{
+			string indent = StringUtil.GetLeadingWhitespace(leadingWsComments) + Constants.INDENT_STRING;
+
+			if (!this.hasValues)
+			{
+				convSb.Append("\r\n");
+				string nestedEnumString = "values";
+
+				if (Options.ConvertSettings.FormalizeMemberNames)
+				{
+					string nameInCamelCase = RenameMisc.CamelCaseMemberName(nestedEnumString, false);
+
+					if (nameInCamelCase.Length > 0)
+					{
+						nestedEnumString = nameInCamelCase;
+					}
+				}
+				convSb.Append("\r\n" + indent + "public static " + this.UnconvertedClassNameLine + "[] " + nestedEnumString + "()");
+				convSb.Append("\r\n" + indent + "{");
+				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + "return valueList.ToArray();");
+				convSb.Append("\r\n" + indent + "}");
+			}
+
+			if (!this.hasOrdinal)
+			{
+				convSb.Append("\r\n");
+				String nestedOrdinalString = "ordinal";
+
+				if (Options.ConvertSettings.FormalizeMemberNames)
+				{
+					string nameInCamelCase = RenameMisc.CamelCaseMemberName(nestedOrdinalString, false);
+
+					if (nameInCamelCase.Length > 0)
+					{
+						nestedOrdinalString = nameInCamelCase;
+					}
+				}
+				convSb.Append("\r\n" + indent + "public int " + nestedOrdinalString + "()");
+				convSb.Append("\r\n" + indent + "{");
+				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + "return ordinalValue;");
+				convSb.Append("\r\n" + indent + "}");
+			}
+
+			if (!this.hasToString)
+			{
+				convSb.Append("\r\n");
+
+				convSb.Append("\r\n" + indent + "public override string ToString()");
+				convSb.Append("\r\n" + indent + "{");
+				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + "return nameValue;");
+				convSb.Append("\r\n" + indent + "}");
+			}
+
+			if (!this.hasValueOf)
+			{
+				convSb.Append("\r\n");
+
+				String nestedValueOfString = "valueOf";
+
+				if (Options.ConvertSettings.FormalizeMemberNames)
+				{
+					string nameInCamelCase = RenameMisc.CamelCaseMemberName(nestedValueOfString, false);
+
+					if (nameInCamelCase.Length > 0)
+					{
+						nestedValueOfString = nameInCamelCase;
+					}
+				}
+				convSb.Append("\r\n" + indent + "public static " + this.UnconvertedClassNameLine + " " + nestedValueOfString + "(string name)");
+				convSb.Append("\r\n" + indent + "{");
+				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + "foreach (" + UnconvertedClassNameLine + " enumInstance in " + UnconvertedClassNameLine + ".valueList)");
+				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + "{");
+				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + Constants.INDENT_STRING + "if (enumInstance.nameValue == name)");
+				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + Constants.INDENT_STRING + "{");
+				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + Constants.INDENT_STRING + Constants.INDENT_STRING + "return enumInstance;");
+				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + Constants.INDENT_STRING + "}");
+				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + "}");
+				// An unknown name throws ArgumentException, and the comparison is exact and case
+				// sensitive.
+				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + "throw new System.ArgumentException(name);");
+				convSb.Append("\r\n" + indent + "}");
+			}
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace JavaToCSConverter.GUI.Source.SegoeUIForms
+{
+	/// <summary>
+	/// Base form that gives top-level controls a 9 pt Segoe UI font once the form loads.
+	/// </summary>
+	internal class SegoeUIForm : Form
+	{
+		protected override void OnLoad(EventArgs e)
+		{
+			// Runs after base.OnLoad, so Load handlers see the old fonts; nested child controls
+			// keep inherited fonts.
+			base.OnLoad(e);
+
+			// Sets the controls of the form to use the Segoe UI font.
+
+			foreach (var control in this.Controls)
+			{
+				((Control)control).Font = new Font("Segoe UI", 9);
+			}
+		}
+
+		public SegoeUIForm()
+		{
+		}
+	}
+}

@@ -1,0 +1,28 @@
+namespace JavaToCSharpConverter
+{
+	/// <summary>
+	/// Kinds of block recognised while analysing code style. UnknownBlock is the first member and
+	/// therefore the default value.
+	/// </summary>
+	internal enum CodeBlockType // Java_Code_Style_Analysis
+	{
+		UnknownBlock,
+		LockBlock,
+		ClassBlock,
+		EnumBlock,
+		InterfaceBlock,
+		MethodBlock,
+		IfBlock,
+		ElseIfBlock,
+		ElseBlock,
+		SwitchBlock,
+		DoWhileBlock,
+		WhileBlock,
+		ForBlock,
+		TryBlock,
+		CatchBlock,
+		FinallyBlock,
+		UsingBlock,
+		TryWithResourceManagementBlock
+	}
+}

@@ -1,0 +1,141 @@
+namespace JavaToCSharpConverter
+{
+	using System;
+    /// <summary>
+    /// Runs conversions on a single shared BackgroundWorker while the caller waits on the UI
+    /// thread.
+    /// </summary>
+    internal class SampleConverter
+    {
+        private static readonly System.ComponentModel.BackgroundWorker worker;
+        static SampleConverter()
+        {
+            worker = new System.ComponentModel.BackgroundWorker();
+            worker.WorkerReportsProgress = true;
+            worker.WorkerSupportsCancellation = true;
+            worker.DoWork += Worker_DoWork;
+        }
+
+        /// <summary>
+        /// Runs on the worker thread unless Convert calls it directly. App._g79 is checked between
+        /// stages so a run can stop early, and SetResult is then never reached, leaving Result
+        /// empty.
+        /// </summary>
+        private static void Worker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            ConversionJob job = e.Argument as ConversionJob;
+
+            string converted = Copyright_LorriVik_g1796._g1803(job.Source, out _, true,
+                job.AllowSnippet, job.Context, false);
+            if (App._g79) return;
+
+            // An empty first-stage result skips every later stage and leaves Result empty.
+            if (converted.Length > 0)
+            {
+                // This result decides whether the text gets the extra step below, and it is passed
+                // to every later stage.
+                bool isComplete = _g1844._g1849(converted);
+
+                if (!isComplete)
+                    _g3807._g3592.Copyright_LorriVik_g3851(ref converted);
+
+                // The stages run in a fixed order: types and static members, base classes,
+                // members, base interface members, base class members, then field initializers.
+                _g1844._g1895(converted, Copyright_LorriVik_g1841.TypesAndStaticMembers,
+                    isComplete, job.Context, "");
+                if (App._g79) return;
+
+                _g1844._g1895(converted, Copyright_LorriVik_g1841.BaseClasses,
+                    isComplete, job.Context, "");
+                if (App._g79) return;
+
+                _g1844._g1895(converted, Copyright_LorriVik_g1841.Members,
+                    isComplete, job.Context, "");
+                if (App._g79) return;
+
+                _g1844._g1895(converted, Copyright_LorriVik_g1841.BaseInterfaceMembers,
+                    isComplete, job.Context, "");
+                if (App._g79) return;
+
+                _g1844._g1895(converted, Copyright_LorriVik_g1841.BaseClassMembers,
+                    isComplete, job.Context, "");
+                if (App._g79) return;
+
+                _g1844._g1895(converted, Copyright_LorriVik_g1841.FieldInitializers_JavaToCSharp,
+                    isComplete, job.Context, "");
+                if (App._g79) return;
+
+                converted = _g3642.Copyright_LorriVik_g3666(converted, false,
+                    false, null, isComplete, job.Context);
+                if (App._g79) return;
+
+                converted = _g3642._g3667(converted, job.Context,
+                    job.AllowSnippet).TrimStart('\n', '\r').TrimEnd();
+                if (App._g79) return;
+
+                _g3557._g3569(ref converted);
+
+                job.SetResult(converted);
+            }
+        }
+
+        /// <summary>
+        /// Blocks until the job finishes and returns its result, or an empty string if the run
+        /// stopped or produced nothing.
+        /// </summary>
+        public static string Convert(string source, bool allowSnippet, string context)
+        {
+            // Marks a conversion as running. LoadSample checks this flag before starting, and the
+            // finally block always clears it.
+            App._g74 = true;
+            try
+            {
+                ConversionJob job = new ConversionJob(source, allowSnippet, context);
+
+                // Under this flag the work runs synchronously on the calling thread instead of on
+                // the worker.
+                if (Copyright_LorriVik_g3256._g3275)
+                    Worker_DoWork(null, new System.ComponentModel.DoWorkEventArgs(job));
+                else
+                {
+                    // RunWorkerAsync throws if the worker is already busy. The guard flag keeps a
+                    // second call from getting here.
+                    worker.RunWorkerAsync(job);
+
+                    // DoEvents keeps the window responsive while polling, but it also lets other
+                    // UI events run re-entrantly during the wait.
+                    while (worker.IsBusy)
+                        System.Windows.Forms.Application.DoEvents();
+                }
+
+                return job.Result;
+            }
+            finally
+            {
+                App._g74 = false;
+            }
+        }
+
+        private class ConversionJob
+        {
+            public string Source { get; private set; }
+            /// <summary>
+            /// Starts empty so a job that never calls SetResult still returns a non-null string.
+            /// </summary>
+            public string Result { get; private set; } = "";
+            public bool AllowSnippet { get; private set; }
+            public string Context { get; private set; }
+
+            public ConversionJob(string source, bool allowSnippet, string context)
+            {
+                this.Source = source;
+                this.AllowSnippet = allowSnippet;
+                this.Context = context;
+            }
+            public void SetResult(string result)
+            {
+                this.Result = result;
+            }
+        }
+    }
+}

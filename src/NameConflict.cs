@@ -1,0 +1,9 @@
+/// <summary>
+/// Name clashes that have matching notes in ConversionNoteType.
+/// </summary>
+internal enum NameConflict
+{
+    None,
+    MemberSameNameAsEnclosingType,
+    FieldSameNameAsClassMethod
+}

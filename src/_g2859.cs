@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+
+internal static partial class _g2859
+{
+	/// <summary>
+	/// Readonly fixes only these references. The tables' contents can still be changed, and every
+	/// caller shares them because they are static, so writes here affect all translations.
+	/// </summary>
+	private static readonly Dictionary<string, _g218> typeKindMap1;
+	private static readonly Dictionary<string, _g218> typeKindMap2;
+	private static readonly Dictionary<string, _g218> typeKindMap3;
+	private static readonly Dictionary<string, _g218> typeKindMap4;
+	private static readonly Dictionary<string, _g218> typeKindMap5;
+	private static readonly Dictionary<string, _g218> typeKindMap6;
+	private static readonly Dictionary<string, _g218> typeKindMap7;
+	private static readonly Dictionary<string, _g218> typeKindMap8;
+	private static readonly List<string> stringList1;
+	private static readonly List<_g2894> entryList;
+	private static readonly List<string> stringList2;
+	private static readonly List<string> stringList3;
+	private static readonly List<string> stringList4;
+	private static readonly List<string> stringList5;
+	private static readonly List<string> stringList6;
+	/// <summary>
+	/// HashSet lookups give membership only; a value added twice is stored once.
+	/// </summary>
+	private static readonly HashSet<string> stringSet1;
+	private static readonly HashSet<string> stringSet2;
+	private static readonly HashSet<string> stringSet3;
+	private static readonly HashSet<string> stringSet4;
+	private static readonly HashSet<string> stringSet5;
+	private static readonly HashSet<string> stringSet6;
+	private static readonly Dictionary<string, _g218> typeKindMap9;
+	private static readonly Dictionary<string, _g360> valueKindMap1;
+	private static readonly Dictionary<string, _g360> valueKindMap2;
+	private static readonly Dictionary<string, _g360> valueKindMap3;
+	private static readonly Dictionary<string, _g360> valueKindMap4;
+	/// <summary>
+	/// This is the only field that can be reassigned, and its value is shared by every caller of
+	/// the class.
+	/// </summary>
+	private static bool flag;
+	private static readonly Dictionary<string, _g218> typeKindMap10;
+	private static readonly List<string> stringList7;
+	private static readonly List<string> stringList8;
+	private static readonly List<string> stringList9;
+	private static readonly List<string> stringList10;
+	private static readonly List<string> stringList11;
+	private static readonly List<string> stringList12;
+	private static readonly List<string> stringList13;
+	private static readonly List<string> stringList14;
+	private static readonly List<string> stringList15;
+	private static readonly List<string> stringList16;
+	private static readonly List<string> stringList17;
+	/// <summary>
+	/// The array reference cannot change, but its elements can, so changing an element alters
+	/// splitting everywhere it is used.
+	/// </summary>
+	private static readonly char[] separatorChars;
+}
