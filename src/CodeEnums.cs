@@ -197,6 +197,7 @@ public enum PrimitiveType
 public enum TypeCategory
 {
     ClassType,
+    DotNetStructType,
     InterfaceType,
     EnumType,
     DelegateType,

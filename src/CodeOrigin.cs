@@ -1,4 +1,3 @@
-using Java.Needs;
 
 using Options;
 

@@ -22,28 +22,28 @@ static class DialogPositionMemory
     /// </summary>
     public static void RestoreWindowState(Window winMain)
     {
-        var ws = AppSettings.GetRegValue(WindowStateMain, "Normal");
+        var ws = DorbevoSettings.GetSetting(WindowStateMain, "Normal");
         if (ws == nameof(WindowState.Maximized))
         {
             winMain.WindowState = WindowState.Maximized;
             return;
         }
-        else if (ws == nameof(WindowState.Minimized) && AppSettings.GetRegBool(WasMaximizedBeforeMinimizedMain, false))
+        else if (ws == nameof(WindowState.Minimized) && DorbevoSettings.GetSetting(WasMaximizedBeforeMinimizedMain, false))
         {
             winMain.WindowState = WindowState.Maximized;
             return;
         }
 
-        var width = AppSettings.GetRegInt(WidthMain, 0);
-        var height = AppSettings.GetRegInt(HeightMain, 0);
+        var width = DorbevoSettings.GetSetting(WidthMain, 0);
+        var height = DorbevoSettings.GetSetting(HeightMain, 0);
         // Zero means nothing saved; sizes below the window minimum are ignored.
         if (width != 0 && width >= winMain.MinWidth)
             winMain.Width = width;
         if (height != 0 && height >= winMain.MinHeight)
             winMain.Height = height;
 
-        int locationX = AppSettings.GetRegInt(XMain, 0);
-        int locationY = AppSettings.GetRegInt(YMain, 0);
+        int locationX = DorbevoSettings.GetSetting(XMain, 0);
+        int locationY = DorbevoSettings.GetSetting(YMain, 0);
         // Position is restored only when both coordinates are positive, so a saved position on a
         // zero or negative axis is never restored.
         if (locationX > 0 && locationY > 0)
@@ -55,23 +55,23 @@ static class DialogPositionMemory
     /// </summary>
     public static void SaveWindowState(Window winMain, Avalonia.Controls.WindowState prevWindowState, int prevWidth, int prevHeight)
     {
-        AppSettings.PutRegValue(WindowStateMain, winMain.WindowState.ToString());
+        DorbevoSettings.SaveSetting(WindowStateMain, winMain.WindowState.ToString());
         if (winMain.WindowState == WindowState.Minimized)
         {
             // When the user restores the window after minimize, it doesn't go back to maximized, but I want it to.  This sets it up that way.
-            AppSettings.PutRegBool(WasMaximizedBeforeMinimizedMain, prevWindowState == WindowState.Maximized);
+            DorbevoSettings.SaveSetting(WasMaximizedBeforeMinimizedMain, prevWindowState == WindowState.Maximized);
 
             // When minimized, size becomes changed, so we want to put back the previous size here
-            AppSettings.PutRegValue(WidthMain, prevWidth);
-            AppSettings.PutRegValue(HeightMain, prevHeight);
+            DorbevoSettings.SaveSetting(WidthMain, prevWidth);
+            DorbevoSettings.SaveSetting(HeightMain, prevHeight);
         }
         else if (winMain.WindowState == WindowState.Normal)
         {
-            AppSettings.PutRegValue(WidthMain, (int)winMain.Width);
-            AppSettings.PutRegValue(HeightMain, (int)winMain.Height);
+            DorbevoSettings.SaveSetting(WidthMain, (int)winMain.Width);
+            DorbevoSettings.SaveSetting(HeightMain, (int)winMain.Height);
 
-            AppSettings.PutRegValue(XMain, winMain.Position.X);
-            AppSettings.PutRegValue(YMain, winMain.Position.Y);
+            DorbevoSettings.SaveSetting(XMain, winMain.Position.X);
+            DorbevoSettings.SaveSetting(YMain, winMain.Position.Y);
         }
         // NOTE: intentionally not doing anything in here if the window is maximized
     }
@@ -89,17 +89,17 @@ static class DialogPositionMemory
     public static void RestoreWindowGeometry(Window win)
     {
         // never shrink the window below its default size
-        var width = AppSettings.GetRegInt(getWidthStr(win), 0);
+        var width = DorbevoSettings.GetSetting(getWidthStr(win), 0);
 
         // Only larger saved sizes are applied; a missing value reads as 0 and is ignored.
         if (width > win.Width)
             win.Width = width;
-        var height = AppSettings.GetRegInt(getHeightStr(win), 0);
+        var height = DorbevoSettings.GetSetting(getHeightStr(win), 0);
         if (height > win.Height)
             win.Height = height;
 
-        int locationX = AppSettings.GetRegInt(getXStr(win), 0);
-        int locationY = AppSettings.GetRegInt(getYStr(win), 0);
+        int locationX = DorbevoSettings.GetSetting(getXStr(win), 0);
+        int locationY = DorbevoSettings.GetSetting(getYStr(win), 0);
         if (locationX > 0 && locationY > 0)
             win.Position = new PixelPoint(locationX, locationY);
     }
@@ -109,11 +109,11 @@ static class DialogPositionMemory
         // overwrite it.
         if (win.WindowState == WindowState.Normal)
         {
-            AppSettings.PutRegValue(getWidthStr(win), (int)win.Width);
-            AppSettings.PutRegValue(getHeightStr(win), (int)win.Height);
+            DorbevoSettings.SaveSetting(getWidthStr(win), (int)win.Width);
+            DorbevoSettings.SaveSetting(getHeightStr(win), (int)win.Height);
 
-            AppSettings.PutRegValue(getXStr(win), win.Position.X);
-            AppSettings.PutRegValue(getYStr(win), win.Position.Y);
+            DorbevoSettings.SaveSetting(getXStr(win), win.Position.X);
+            DorbevoSettings.SaveSetting(getYStr(win), win.Position.Y);
         }
     }
 }
@@ -138,12 +138,12 @@ sealed class FindController
 
     public static bool HasSearchTerm { get => LastFind.Length > 0; }
 
-    public async System.Threading.Tasks.Task FindInCode(CodePane whichOne)
+    public async System.Threading.Tasks.Task FindInCode(CodeSide whichOne)
     {
         // regular find
         if (textBox.Text.Trim().Length == 0)
         {
-            if (whichOne == CodePane.Original)
+            if (whichOne == CodeSide.OriginalCode)
                 await DialogHelper.ShowInfoMessage(window, "There is no original code to search.");
             else
                 await DialogHelper.ShowInfoMessage(window, "There is no converted code to search.");
@@ -161,7 +161,7 @@ sealed class FindController
         else
             initialText = "";
         string title;
-        if (whichOne == CodePane.Original)
+        if (whichOne == CodeSide.OriginalCode)
             title = "Find in Original Code";
         else
             title = "Find in Converted Code";

@@ -1,4 +1,3 @@
-using Java.Needs;
 
 /// <summary>
 /// Statement blocks tracked during analysis. NoBlock is the default.

@@ -237,6 +237,7 @@ static class MainWindowHost
         }
         return false;
     }
+    public static bool IsConverting => TheBusyBee;
     public static void SetConverting(bool _isBusy)
     {
         TheBusyBee = _isBusy;

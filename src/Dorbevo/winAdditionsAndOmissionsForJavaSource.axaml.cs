@@ -2,7 +2,7 @@
 #pragma warning disable 114  // new keyword hiding
 namespace Dorbevo
 {
-    internal partial class winAdditionsAndOmissions : Avalonia.Controls.Window, IDialogWithOutcome
+    internal partial class winAdditionsAndOmissions : Avalonia.Controls.Window, IOutcomeDialog
     {
         /// <summary>
         /// Cancel is the default, so closing by Cancel, Escape or the title bar reports Cancel.

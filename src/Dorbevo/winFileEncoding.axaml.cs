@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 namespace Dorbevo
 {
 
-	internal partial class winFileEncoding : Window, IDialogWindow
+	internal partial class winFileEncoding : Window, IOutcomeDialog
 	{
 
 		public DialogOutcome Outcome { get; set; } = DialogOutcome.Cancel;
@@ -142,13 +142,13 @@ namespace Dorbevo
 			{
 				var codepage = cboOtherCodePages.SelectedItem.ToString();
 				// This relies on the suffix format built in the constructor.
-				var i = StringHelpers.IndexOf(codepage, "Codepage");
+				var i = RegCodeFormatter.IndexOfText(codepage, "Codepage");
 				FileEncodingSettings.CodePage = Convert.ToInt32(codepage.Substring(i + "Codepage".Length).Trim());
 				return true;
 			}
 			else
 			{
-				await DialogMessages.ShowMessage(this, "Select an encoding.");
+				await DialogHelper.ShowInfoMessage(this, "Select an encoding.");
 				// Only Other with no list selection reaches here, so focus goes to the list.
 				cboOtherCodePages.Focus();
 				return false;
@@ -157,7 +157,7 @@ namespace Dorbevo
 
 		public void linkHelp_Click(object sender, RoutedEventArgs e)
 		{
-			HelpLauncher.ShowHelpTopic("file-encoding-options");
+			HelpLauncher.ShowTopic("file-encoding-options");
 			linkHelp.IsVisited = true;
         }
 

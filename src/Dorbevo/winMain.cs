@@ -85,7 +85,7 @@ namespace Dorbevo
 
             SetMainCaption();
 
-            chkSyncScrolling.IsChecked = Options.Current.SyncScrolling;
+            chkSyncScrolling.IsChecked = Options.MiscellaneousOptions.SyncScrolling;
 
             _sourceSearch = new FindController(txtSnippetSource, this);
             _outputSearch = new FindController(txtSnippetOutput, this);
@@ -139,7 +139,7 @@ namespace Dorbevo
                     // Set before moving the other viewer so its resulting ScrollChanged event is
                     // recognised as an echo and ignored rather than scrolling this viewer back.
                     _originalScrollEventActive = true;
-                    DialogHelper.ScrollAssociatedViewers(_originalScrollViewer, _convertedScrollViewer);
+                    DialogHelper.ScrollSpecial(_originalScrollViewer, _convertedScrollViewer);
                 }
             }
         }
@@ -158,7 +158,7 @@ namespace Dorbevo
                 if (e.OffsetDelta.Y != 0)
                 {
                     _convertedScrollEventActive = true;
-                    DialogHelper.ScrollAssociatedViewers(_convertedScrollViewer, _originalScrollViewer);
+                    DialogHelper.ScrollSpecial(_convertedScrollViewer, _originalScrollViewer);
                 }
             }
         }

@@ -7,7 +7,7 @@ using Avalonia.Input;
 
 namespace Dorbevo
 {
-    internal partial class winMessageActivation : Window, IOutcomeWindow
+    internal partial class winMessageActivation : Window, IOutcomeDialog
     {
         private readonly MessageActivationViewModel _viewModel;
         /// <summary>
@@ -45,7 +45,7 @@ namespace Dorbevo
 
             // Restored in OnOpened rather than the constructor so the saved geometry is applied to
             // the shown window.
-            WindowPlacement.RestoreWindowGeometry(this);
+            DialogPositionMemory.RestoreWindowGeometry(this);
         }
 
         protected override void OnClosing(WindowClosingEventArgs e)
@@ -53,7 +53,7 @@ namespace Dorbevo
             base.OnClosing(e);
             // Geometry is saved on every close, including Cancel, so size and position persist
             // even when settings are discarded.
-            WindowPlacement.SaveWindowGeometry(this);
+            DialogPositionMemory.SaveWindowGeometry(this);
         }
 
         public void cmdOK_Click(object _p0, RoutedEventArgs e)

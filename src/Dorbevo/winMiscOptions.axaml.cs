@@ -131,7 +131,7 @@ internal partial class winMiscOptions : Window, IOutcomeDialog
 
     public void linkHelp_Click(object? sender, RoutedEventArgs e)
     {
-        HelpBrowser.ShowTopic("misc-options");
+        HelpLauncher.ShowTopic("misc-options");
         // Marks the link as visited after the help topic is opened.
         linkHelp.IsVisited = true;
     }

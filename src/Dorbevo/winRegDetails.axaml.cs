@@ -10,7 +10,7 @@ using Dorbevo;
 
 namespace Dorbevo
 {
-    internal partial class winRegDetails : Window, IHasDialogOutcome
+    internal partial class winRegDetails : Window, IOutcomeDialog
     {
         private bool _proceed;
 

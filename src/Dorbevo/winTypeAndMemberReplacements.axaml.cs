@@ -4,7 +4,7 @@ using Avalonia.Markup.Xaml;
 
 namespace Dorbevo
 {
-	partial class winTypeAndMemberReplacements : Window, IDialogOutcome
+	partial class winTypeAndMemberReplacements : Window, IOutcomeDialog
 	{
 		private readonly System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<MemberReplacement>> _clonedMemberReplacements;
 		
@@ -42,14 +42,14 @@ namespace Dorbevo
 			base.OnOpened(e);
 			if (Design.IsDesignMode) return;
 			
-			mdlWinForms.RestoreWindowGeometry(this);
+			DialogPositionMemory.RestoreWindowGeometry(this);
 		}
 		
 		protected override void OnClosing(WindowClosingEventArgs e)
 		{
 			base.OnClosing(e);
 			// Geometry is saved on every close, whether or not the changes were committed.
-			mdlWinForms.SaveWindowGeometry(this);
+			DialogPositionMemory.SaveWindowGeometry(this);
 		}
 		
 		void PopulateTypes()
@@ -333,7 +333,7 @@ namespace Dorbevo
 		public void linkHelp_Click(object? sender, RoutedEventArgs e)
 		#pragma warning restore IDE1006
 		{
-			HelpBrowser.ShowTopic("type-and-member-replacements");
+			HelpLauncher.ShowTopic("type-and-member-replacements");
 			linkHelp.IsVisited = true;
 		}
 	}

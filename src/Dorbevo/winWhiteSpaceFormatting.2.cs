@@ -6,7 +6,7 @@ using Avalonia.Media;
 namespace Dorbevo
 {
 	#region classes
-	internal partial class winWhiteSpaceFormatting : Window, IDialogWindow
+	internal partial class winWhiteSpaceFormatting : Window
 	{
 	#region functions
 	public winWhiteSpaceFormatting(int initialTabIndex) :
@@ -365,7 +365,7 @@ namespace Dorbevo
 	{
 		// The help page is opened by topic key, and the link is marked visited so its look changes
 		// after use.
-		HelpLauncher.ShowHelpTopic("white-space-formatting-options");
+		HelpLauncher.ShowTopic("white-space-formatting-options");
 		this.linkHelp.IsVisited = true;
 	}
 	

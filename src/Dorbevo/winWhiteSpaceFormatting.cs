@@ -7,7 +7,7 @@ using Avalonia.Media;
 
 namespace Dorbevo
 {
-    internal partial class winWhiteSpaceFormatting : Window, IOutcomeWindow
+    internal partial class winWhiteSpaceFormatting : Window, IOutcomeDialog
     {
         private readonly bool _loadingBraceOptions;
         private readonly bool _loadingSpacingOptions;

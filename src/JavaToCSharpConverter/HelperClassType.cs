@@ -15,6 +15,7 @@ namespace JavaToCSharpConverter
         ListHelper,
         StringHelper,
         MathHelper,
+        ConversionHelper,
         EnumNameElementValues
     }
 }

@@ -18,18 +18,18 @@ namespace Options
         /// Maps stored text back to enum values; both names match the members exactly, so a member
         /// added to the enum without an entry here cannot be read back from storage.
         /// </summary>
-        private static readonly Dictionary<string, ConvertMultilineStringEnum> EnumDictionary =
+        private static readonly Dictionary<string, StringLiteralStyle> EnumDictionary =
             new()
             {
-                { "VerbatimString", ConvertMultilineStringEnum.VerbatimString },
-                { "RawStringLiteral", ConvertMultilineStringEnum.RawStringLiteral },
+                { "VerbatimString", StringLiteralStyle.VerbatimString },
+                { "RawStringLiteral", StringLiteralStyle.RawStringLiteral },
             };
 
         private const string multilineStringConversionSettingName = "multiline_string_conversion";
-        public static ConvertMultilineStringEnum ConvertMultilineStringSetting
+        public static StringLiteralStyle ConvertMultilineStringSetting
         {
             // When nothing is stored, the verbatim form is the default, passed by member name.
-            get => DorbevoSettings.GetEnum<ConvertMultilineStringEnum>(multilineStringConversionSettingName, nameof(ConvertMultilineStringEnum.VerbatimString), EnumDictionary);
+            get => DorbevoSettings.GetEnum<StringLiteralStyle>(multilineStringConversionSettingName, nameof(StringLiteralStyle.VerbatimString), EnumDictionary);
             set => DorbevoSettings.SetEnum(multilineStringConversionSettingName, value);
         }
     }

@@ -214,9 +214,8 @@ namespace Options
                 foreach (string s in IgnoreImports.Split(';'))
                 {
                     // Matches when the import contains the entry followed by a dot, so "java"
-                    // matches "java.util.List" but not "javafx.scene"; the true argument is passed
-                    // through unchanged to StringSearch.
-                    if (StringSearch.IndexOf(importName, s + ".", 0x0, true) > -1)
+                    // matches "java.util.List" but not "javafx.scene".
+                    if (StringUtils.IndexOf(importName, s + ".", 0x0) > -1)
                         return true;
                 }// next s
 
@@ -226,6 +225,22 @@ namespace Options
             return false;
 
         }//end IsIgnoredImport
+
+        //^---------------------------------------------------^
+
+        private const string SyncScrollingKey = "sync_scrolling";
+        public static bool SyncScrolling
+        {
+            get
+            {
+                return DorbevoSettings.GetSetting(SyncScrollingKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(SyncScrollingKey, value);
+            }
+
+        }//end SyncScrolling
 
         //^---------------------------------------------------^
 
