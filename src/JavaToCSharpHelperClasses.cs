@@ -184,7 +184,7 @@ internal static class JavaToCSharpHelperClasses
 		get
 		{
 			return "//---------------------------------------------------------------------------------------------------------\r\n" +
-				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
+				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(AppCore.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
 				"//\tThis class can be used by anyone provided that the copyright notice remains intact.\r\n" +
 				"//\r\n" +
 				"//\tThis class is used to replace some calls to java.util.Arrays methods with the C# equivalent.\r\n" +
@@ -236,7 +236,7 @@ internal static class JavaToCSharpHelperClasses
 		get
 		{
 			return "//---------------------------------------------------------------------------------------------------------\r\n" +
-				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
+				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(AppCore.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
 				"//\tThis class can be used by anyone provided that the copyright notice remains intact.\r\n" +
 				"//\r\n" +
 				"//\tThis class is used to replace calls to Java's System.currentTimeMillis with the C# equivalent.\r\n" +
@@ -268,7 +268,7 @@ internal static class JavaToCSharpHelperClasses
 		get
 		{
 			return "//---------------------------------------------------------------------------------------------------------\r\n" +
-				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
+				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(AppCore.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
 				"//\tThis class can be used by anyone provided that the copyright notice remains intact.\r\n" +
 				"//\r\n" +
 				"//\tThis class is used to replace calls to some Java Collection methods.\r\n" +
@@ -341,7 +341,7 @@ internal static class JavaToCSharpHelperClasses
 		get
 		{
 			return "//---------------------------------------------------------------------------------------------------------\r\n" +
-				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
+				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(AppCore.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
 				"//\tThis class can be used by anyone provided that the copyright notice remains intact.\r\n" +
 				"//\r\n" +
 				"//\tThis class is used to replace calls to some Java List methods.\r\n" +
@@ -377,7 +377,7 @@ internal static class JavaToCSharpHelperClasses
 		get
 		{
 			return "//---------------------------------------------------------------------------------------------------------\r\n" +
-				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
+				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(AppCore.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
 				"//\tThis class can be used by anyone provided that the copyright notice remains intact.\r\n" +
 				"//\r\n" +
 				"//\tThis class is used to replace calls to some Java HashMap or Hashtable methods.\r\n" +
@@ -444,7 +444,7 @@ internal static class JavaToCSharpHelperClasses
 		get
 		{
 			return "//-------------------------------------------------------------------------------------------\r\n" +
-				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
+				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(AppCore.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
 				"//\tThis class can be used by anyone provided that the copyright notice remains intact.\r\n" +
 				"//\r\n" +
 				"//\tThis class is used to convert some aspects of the Java String class.\r\n" +
@@ -573,7 +573,7 @@ internal static class JavaToCSharpHelperClasses
 		get
 		{
 			return "//-------------------------------------------------------------------------------------------\r\n" +
-				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
+				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(AppCore.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
 				"//\tThis class can be used by anyone provided that the copyright notice remains intact.\r\n" +
 				"//\r\n" +
 				"//\tThis class is used to replicate the java.nio.ByteBuffer class in C#.\r\n" +
@@ -916,7 +916,7 @@ internal static class JavaToCSharpHelperClasses
 		get
 		{
 			return "//---------------------------------------------------------------------------------------------------------\r\n" +
-				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
+				"//\tCopyright © " + CopyrightInfo.CopyrightYearRange(AppCore.ProductName) + " Dorbevo Software Solutions, Inc.\r\n" +
 				"//\tThis class can be used by anyone provided that the copyright notice remains intact.\r\n" +
 				"//\r\n" +
 				"//\tThis class is used to replace some calls to the java.lang.Math class.\r\n" +

@@ -10,7 +10,7 @@ internal static class JavaToDotNetSourceFixer
 		AddPublicAndOrStaticForNonMembersAndIndentifyTypeMethodOfInterface(ref line, true);
 
 		bool isPrivate = StringFunctions.IndexOfWord(line, Keyword.PRIVATE + " ", 0, true) > -1;
-		if (isPrivate && Options.Current.PrivateToInternalForNestedTypes && ClassContext.Current.OuterClassName.Length > 0 && StringFunctions.IndexOfWord(line, ModernSyntaxHandler.RecordMarker, 0, true) == -1 && StringUtils.IndexOf(className, AnonymousClass.Marker) == -1)
+		if (isPrivate && Options.DeclarationsOptions.PromoteNestedClassFieldsMethodsToInternal && ClassContext.Current.OuterClassName.Length > 0 && StringFunctions.IndexOfWord(line, ModernSyntaxHandler.RecordMarker, 0, true) == -1 && StringUtils.IndexOf(className, AnonymousClass.Marker) == -1)
 		{
 			if (stage != FieldStage.Conversion)
 			{
@@ -295,7 +295,7 @@ internal static class JavaToDotNetSourceFixer
 				// Only private fields declared alone are considered for property conversion. The
 				// getter must be exactly a signature line, then "{", then "return name;", then
 				// "}", each on its own non-empty line.
-				if (Options.Current.ConvertGettersToProperties & isPrivateNow && initializers.Count == 1)
+				if (Options.DeclarationsOptions.MethodsToProperties & isPrivateNow && initializers.Count == 1)
 				{
 					string capitalizedName = "";
 					string candidatePropertyName = "";
@@ -328,7 +328,7 @@ internal static class JavaToDotNetSourceFixer
 										int getterIndex = StringUtils.IndexOf(signature, javaType + " get");
 										// The "is" prefix is tried only when no "get" getter is
 										// found and the option allows it.
-										if (getterIndex == -1 && Options.Current.IncludeIsPrefixGetters)
+										if (getterIndex == -1 && Options.DeclarationsOptions.MethodsToPropertiesIncludeIs)
 										{
 											isPrefix = true;
 											getterIndex = StringUtils.IndexOf(signature, javaType + " is");
@@ -355,7 +355,7 @@ internal static class JavaToDotNetSourceFixer
 											// The property takes the widest access of its getter
 											// and setter. See MergeAccessModifier.
 											propertyAccess = MergeAccessModifier(signature, propertyAccess);
-											candidatePropertyName = TypeFixer.GetPropertyName(getterName, isPrefix ? PropertyNamePrefix.Is : PropertyNamePrefix.Get);
+											candidatePropertyName = TypeFixer.GetPropertyName(getterName, isPrefix ? AccessorPrefix.Is : AccessorPrefix.Get);
 											// A getter not marked final can be overridden in Java,
 											// so the property is made virtual.
 											isVirtual = StringFunctions.IndexOfWord(signature, Keyword.FINAL, 0, true) == -1;
@@ -381,7 +381,8 @@ internal static class JavaToDotNetSourceFixer
 						for (int lineIndex = 0; lineIndex < allLines.Count; lineIndex++)
 						{
 							// A setter matches on "void set" plus the capitalised name. Its body
-							// must be a single "name = ..." line between braces.
+							// must be a single "name = ..." (or "this.name = ...") line between
+							// braces.
 							if (StringUtils.IndexOf(allLines[lineIndex], "void set" + capitalizedName) > -1)
 							{
 								setterFound = true;
@@ -389,7 +390,8 @@ internal static class JavaToDotNetSourceFixer
 								if (openingLineIndex > -1 && StringFunctions.BeginsWith(allLines[openingLineIndex], 0, '{', true))
 								{
 									int assignmentLineIndex = CodeUtilities.NextNonEmptyLineIndex(allLines, openingLineIndex + 1);
-									if (assignmentLineIndex > -1 && (StringFunctions.BeginsWith(allLines[assignmentLineIndex], 0, names[nameIndex] + " =", true, true, true) || StringFunctions.BeginsWith(allLines[assignmentLineIndex], 0, names[nameIndex] + "=", true, true, true)))
+									string assignedName = assignmentLineIndex > -1 && StringFunctions.BeginsWith(allLines[assignmentLineIndex], 0, Keyword.THIS + ".", true, false, true) ? Keyword.THIS + "." + names[nameIndex] : names[nameIndex];
+									if (assignmentLineIndex > -1 && (StringFunctions.BeginsWith(allLines[assignmentLineIndex], 0, assignedName + " =", true, true, true) || StringFunctions.BeginsWith(allLines[assignmentLineIndex], 0, assignedName + "=", true, true, true)))
 									{
 										int closingLineIndex = CodeUtilities.NextNonEmptyLineIndex(allLines, assignmentLineIndex + 1);
 										if (closingLineIndex > -1 && StringFunctions.BeginsWith(allLines[closingLineIndex], 0, '}', true))
@@ -429,7 +431,7 @@ internal static class JavaToDotNetSourceFixer
 						StaticFieldRegistry staticFields = SymbolRepository.Current.StaticFields;
 						if (staticFields != null)
 						{
-							staticFields.Register(names[nameIndex], nameArraySuffix.Length > 0, SymbolOrigin.UserCode);
+							staticFields.Register(names[nameIndex], nameArraySuffix.Length > 0, CodeOrigin.UserCode);
 						}
 					}
 				}
@@ -439,7 +441,7 @@ internal static class JavaToDotNetSourceFixer
 					{
 						// The whole declaration is replaced by an auto-property. Any later names
 						// on the same line are not emitted because of the return below.
-						line = StringFunctions.GetIndentation(line) + propertyAccess + " " + (isVirtual ? Keyword.VIRTUAL + " " : "") + propertyName + " {get;" + (hasSetter ? "set;" : "") + "}";
+						line = StringFunctions.GetIndentation(line) + propertyAccess + " " + (isVirtual ? Keyword.VIRTUAL + " " : "") + type + genericArguments + nameArraySuffix + " " + propertyName + " {get;" + (hasSetter ? "set;" : "") + "}";
 						if (initializers[nameIndex].Length > 0)
 						{
 							line = line + " " + initializers[nameIndex].TrimStart() + ";";
@@ -447,8 +449,8 @@ internal static class JavaToDotNetSourceFixer
 						return;
 					}
 					string newName;
-					RenameKind renameKind;
-					if (SymbolRepository.Current.TryGetRename(names[nameIndex], out newName, out renameKind) && renameKind != RenameKind.None)
+					NameConflictType renameKind;
+					if (SymbolRepository.Current.TryGetRename(names[nameIndex], out newName, out renameKind) && renameKind != NameConflictType.None)
 					{
 						SymbolRepository.Current.MarkRenamed(names[nameIndex], renameKind);
 						if (applyRenames)
@@ -553,7 +555,7 @@ internal static class JavaToDotNetSourceFixer
 				line = StringFunctions.Replace(line, Keyword.FINAL + " ", "", false, true);
 				if (!isStructValue)
 				{
-					ErrorReporter.ReportError(ErrorIDs.OriginalVariableMarkedFinal);
+					ErrorReporter.ReportError(ConversionNoteType.OriginalVariableMarkedFinal_JavaSource);
 				}
 			}
 		}
@@ -720,7 +722,7 @@ internal static class JavaToDotNetSourceFixer
 			while ((keyIndex = StringFunctions.IndexOf(line, key, keyIndex + 1, false, true)) > -1)
 			{
 				// Long loops stop as soon as the main window is closed.
-				if (App.IsMainWindowClosed)
+				if (AppCore.EmergencyBreakActive)
 				{
 					return;
 				}
@@ -836,7 +838,7 @@ internal static class JavaToDotNetSourceFixer
 								// below for this call.
 								if (fillGenericOpenBraceWithArrayElement && StringUtils.IndexOf(typeConstraints, "JavaToDotNetGenericWildcard extends ") > -1)
 								{
-									ErrorReporter.ReportError(ErrorIDs.WildcardGenericsInConstructorParametersSimplified);
+									ErrorReporter.ReportError(ConversionNoteType.WildcardGenericsInConstructorParametersSimplified_JavaToDotNet);
 									allSentences = null;
 									typeConstraints = typeConstraints.Replace("JavaToDotNetGenericWildcard extends ", "");
 								}
@@ -856,7 +858,7 @@ internal static class JavaToDotNetSourceFixer
 									ClassContext.Current.AddGenericParameter(newGenericType);
 									if (fillGenericOpenBraceWithArrayElement)
 									{
-										ErrorReporter.ReportError(ErrorIDs.WildcardGenericsInConstructorParameters);
+										ErrorReporter.ReportError(ConversionNoteType.WildcardGenericsInConstructorParameters_JavaToDotNet);
 										allSentences = null;
 									}
 									else
@@ -900,7 +902,7 @@ internal static class JavaToDotNetSourceFixer
 
 					if (isFinal)
 					{
-						if (Options.preferences.keywordFinalConvertedToReadOnlyForMembers)
+						if (Options.MethodOptions.ConvertFinalParamsToCSharpInParams)
 						{
 							// Java final parameters become "in" parameters only when that
 							// preference is set. Otherwise an error is reported.
@@ -908,7 +910,7 @@ internal static class JavaToDotNetSourceFixer
 						}
 						else
 						{
-							ErrorReporter.ReportError(ErrorIDs.FinalParameter);
+							ErrorReporter.ReportError(ConversionNoteType.FinalParameter_JavaToCSharp);
 						}
 					}
 
@@ -942,7 +944,7 @@ internal static class JavaToDotNetSourceFixer
 		if (StringFunctions.IndexOfWord(line, "strictfp ", 0, true) > -1)
 		{
 			line = StringFunctions.Replace(line, "strictfp ", "", false, true);
-			ErrorReporter.ReportError(ErrorIDs.Strictfp);
+			ErrorReporter.ReportError(ConversionNoteType.Strictfp_JavaSource);
 		}
 
 		if (StringFunctions.IndexOfWord(line, "synchronized", 0, true) > -1)
@@ -958,15 +960,20 @@ internal static class JavaToDotNetSourceFixer
 		int indexOfThrowsKeyword = StringFunctions.IndexOf(line, Keyword.THROWS, 0, false, true);
 		if (indexOfThrowsKeyword > -1)
 		{
-			// The throws clause is cut off. A semicolon from an abstract or interface declaration
-			// is kept.
+			// The throws clause is cut off. A semicolon from an abstract or interface declaration,
+			// or the opening brace of a body on the same line, is kept.
 			bool hasSemicolon = StringUtils.EndsWith(line, ';');
+			bool hasOpeningBrace = StringUtils.EndsWith(line, '{');
 			line = line.Substring(0, indexOfThrowsKeyword).TrimEnd();
 			if (hasSemicolon)
 			{
 				line = line + ";";
 			}
-			ErrorReporter.ReportError(ErrorIDs.MethodThrowsClause);
+			else if (hasOpeningBrace)
+			{
+				line = line + " {";
+			}
+			ErrorReporter.ReportError(ConversionNoteType.MethodThrowsClause_JavaToDotNet);
 		}
 
 		// A static void main becomes Main, the C# entry point name. Interface members are
@@ -1080,7 +1087,7 @@ internal static class JavaToDotNetSourceFixer
 				}
 				if (isConstructor)
 				{
-					ErrorReporter.ReportError(ErrorIDs.ConstructorOutsideOfClass);
+					ErrorReporter.ReportError(ConversionNoteType.ConstructorOutsideOfClass_JavaToCSharp);
 					insideConstructorOutsideClass = true;
 				}
 			}
@@ -1114,7 +1121,7 @@ internal static class JavaToDotNetSourceFixer
 
 			AddPublicAndOrStaticForNonMembersAndIndentifyTypeMethodOfInterface(ref line, addAccessModifier);
 
-			if (Options.Current.PrivateToInternalForNestedTypes && ClassContext.Current.OuterClassName.Length > 0 && StringUtils.IndexOf(className, AnonymousClass.Marker) == -1)
+			if (Options.DeclarationsOptions.PromoteNestedClassFieldsMethodsToInternal && ClassContext.Current.OuterClassName.Length > 0 && StringUtils.IndexOf(className, AnonymousClass.Marker) == -1)
 			{
 				line = StringFunctions.Replace(line, Keyword.PRIVATE, Keyword.INTERNAL, false, true);
 			}
@@ -1131,9 +1138,9 @@ internal static class JavaToDotNetSourceFixer
 			// With the nullable option, a non-generic wrapper or struct return type becomes
 			// System.Nullable<T>. The second condition applies only when the option is not limited
 			// to wrapper classes.
-			if (genericArguments.Length == 0 && Options.Current.NullableForPrimitiveWrappers)
+			if (genericArguments.Length == 0 && Options.DeclarationsOptions.NullableForPrimitiveWrappers)
 			{
-				if (SymbolRepository.Current.IsPrimitiveWrapper(typeName) || !Options.Current.NullableOnlyForWrapperClasses && SymbolRepository.Current.IsStructType(typeName))
+				if (SymbolRepository.Current.IsPrimitiveWrapper(typeName) || !Options.DeclarationsOptions.NullableOnlyForWrapperClasses && SymbolRepository.Current.IsStructType(typeName))
 				{
 					genericArguments = "<" + typeName + ">";
 					mappedType = "System.Nullable";
@@ -1150,7 +1157,7 @@ internal static class JavaToDotNetSourceFixer
 
 		// Private and static methods and interface members keep their access when the remaining
 		// methods are made public.
-		if (Options.Current.MakeNonPrivateMethodsPublic && !isStatic && !isInterfaceMember && StringFunctions.IndexOfWord(line, Keyword.PRIVATE, 0, true) == -1)
+		if (Options.DeclarationsOptions.PromoteMethodsToPublic && !isStatic && !isInterfaceMember && StringFunctions.IndexOfWord(line, Keyword.PRIVATE, 0, true) == -1)
 		{
 			line = StringFunctions.Replace(line, Keyword.PROTECTED + " " + Keyword.INTERNAL, Keyword.PUBLIC, false, true);
 			line = StringFunctions.Replace(line, Keyword.INTERNAL, Keyword.PUBLIC, false, true);
@@ -1184,7 +1191,7 @@ internal static class JavaToDotNetSourceFixer
 		int searchIndex = line.Length;
 		while (searchIndex > 0 && (searchIndex = StringFunctions.LastIndexOfWord(line, "instanceof", searchIndex - 1, true)) > -1)
 		{
-			if (App.IsMainWindowClosed)
+			if (AppCore.EmergencyBreakActive)
 			{
 				return;
 			}
@@ -1230,7 +1237,7 @@ internal static class JavaToDotNetSourceFixer
 	public static void FixGenerics(ref string line, List<string> constraints)
 	{
 		List<string> nullableTypes;
-		if (Options.Current.NullableForPrimitiveWrappers)
+		if (Options.DeclarationsOptions.NullableForPrimitiveWrappers)
 		{
 			nullableTypes = new List<string>();
 		}
@@ -1242,7 +1249,7 @@ internal static class JavaToDotNetSourceFixer
 		int openIndex = -1;
 		while ((openIndex = StringFunctions.IndexOf(line, '<', openIndex + 1)) > -1)
 		{
-			if (App.IsMainWindowClosed)
+			if (AppCore.EmergencyBreakActive)
 			{
 				return;
 			}
@@ -1277,7 +1284,7 @@ internal static class JavaToDotNetSourceFixer
 					// is dropped and an error is reported.
 					if (StringUtils.IndexOf(arguments[argumentIndex], " " + Keyword.BASE) > -1)
 					{
-						ErrorReporter.ReportError(ErrorIDs.GenericSuperConstraint);
+						ErrorReporter.ReportError(ConversionNoteType.GenericSuperConstraint_JavaSource);
 						arguments[argumentIndex] = argumentName;
 					}
 					if (App.TrackTypes)
@@ -1335,10 +1342,10 @@ internal static class JavaToDotNetSourceFixer
 					{
 						newGeneric = newGeneric + ", ";
 					}
-					if (Options.Current.NullableForPrimitiveWrappers)
+					if (Options.DeclarationsOptions.NullableForPrimitiveWrappers)
 					{
 						string trimmedArgument = arguments[argumentIndex].Trim();
-						if (SymbolRepository.Current.IsPrimitiveWrapper(trimmedArgument) || !Options.Current.NullableOnlyForWrapperClasses && SymbolRepository.Current.IsStructType(trimmedArgument))
+						if (SymbolRepository.Current.IsPrimitiveWrapper(trimmedArgument) || !Options.DeclarationsOptions.NullableOnlyForWrapperClasses && SymbolRepository.Current.IsStructType(trimmedArgument))
 						{
 							if (!nullableTypes.Contains(trimmedArgument))
 							{
@@ -1357,7 +1364,7 @@ internal static class JavaToDotNetSourceFixer
 			line = StringFunctions.Replace(line, openIndex, 1 + closeIndex - openIndex, newGeneric);
 		}
 
-		if (Options.Current.NullableForPrimitiveWrappers && nullableTypes.Count > 0)
+		if (Options.DeclarationsOptions.NullableForPrimitiveWrappers && nullableTypes.Count > 0)
 		{
 			foreach (string nullableType in nullableTypes)
 			{
@@ -1379,7 +1386,7 @@ internal static class JavaToDotNetSourceFixer
 		// '(' returns early.
 		while ((castIndex = StringFunctions.IndexOf(line, "((", castIndex + 1, false, true)) > -1)
 		{
-			if (App.IsMainWindowClosed)
+			if (AppCore.EmergencyBreakActive)
 			{
 				return;
 			}
@@ -1401,8 +1408,10 @@ internal static class JavaToDotNetSourceFixer
 				if (typeName.Length > 0 && IdentifierFinder.IsTypeName(typeName))
 				{
 					string mappedType = TypeMapper.MapType(typeName);
+#if TYPED_EXPRESSION_FIXER // the typed-expression converter (_g3749) is not in the build yet
 					TypedExpressionFixer fixer = new TypedExpressionFixer(typeName, mappedType, genericArguments, rest, new FixOptions());
 					fixer.Apply(ref line, "", ref castIndex, ref expressionEnd, "");
+#endif
 				}
 			}
 		}
@@ -1462,11 +1471,11 @@ internal static class JavaToDotNetSourceFixer
 						line = line.Insert(switchIndex, switchValue + " ");
 
 						string enumPrefix;
-						// When the value is an enum type name, bare case labels get that prefix,
-						// as in "RED" becoming "Color.RED".
+						// When the value is an enum type name or a variable of an enum type, bare
+						// case labels get the type as prefix, as in "RED" becoming "Color.RED".
 						if (SymbolRepository.Current.IsEnumType(switchValue))
 						{
-							enumPrefix = switchValue;
+							enumPrefix = SymbolRepository.Current.EnumTypeOf(switchValue);
 						}
 						else
 						{
@@ -1632,7 +1641,7 @@ internal static class JavaToDotNetSourceFixer
 		{
 			leftUnconverted = true;
 			LineFinder.MarkBlockUnconverted(lines, lineIndex);
-			ErrorReporter.ReportError(ErrorIDs.SwitchExpressionNotConverted);
+			ErrorReporter.ReportError(ConversionNoteType.SwitchExpressionNotConverted_JavaToCSharp);
 		}
 	}
 
@@ -1645,7 +1654,7 @@ internal static class JavaToDotNetSourceFixer
 		int keywordIndex = -1;
 		while ((keywordIndex = StringFunctions.IndexOfWord(line, ReservedWords.QualifierKeyword, keywordIndex + 1, true)) > -1)
 		{
-			if (App.IsMainWindowClosed)
+			if (AppCore.EmergencyBreakActive)
 			{
 				return;
 			}
@@ -1704,16 +1713,18 @@ internal static class JavaToDotNetSourceFixer
 			if (CodeUtilities.TryGetCallBounds(ref line, ref keywordIndex, ref argumentsOpenIndex, out expressionStart, out expressionEnd))
 			{
 				string mappedType = TypeMapper.MapType(typeName);
+#if TYPED_EXPRESSION_FIXER // the typed-expression converter (_g3749) is not in the build yet
 				TypedExpressionFixer fixer = new TypedExpressionFixer(typeName, mappedType, genericArguments, "", new FixOptions());
 				int fixEnd = expressionEnd + 1;
 				fixer.Apply(ref line, "", ref expressionStart, ref fixEnd, "");
+#endif
 			}
 		}
 	}
 
 	public static void MakeAccessModifiersPublic(ref string line)
 	{
-		if (Options.Current.MakeAllMembersPublic)
+		if (Options.DeclarationsOptions.MakeAllMembersPublic)
 		{
 			line = StringFunctions.Replace(line, Keyword.PROTECTED + " " + Keyword.INTERNAL, Keyword.PUBLIC, false, true);
 			line = StringFunctions.Replace(line, Keyword.INTERNAL, Keyword.PUBLIC, false, true);
@@ -1733,14 +1744,14 @@ internal static class JavaToDotNetSourceFixer
 				removeLine = true;
 				return;
 			}
-			if (Options.ImportFilter.IsIgnored(line))
+			if (Options.MiscellaneousOptions.IsIgnoredImport(line))
 			{
 				removeLine = true;
 				return;
 			}
 			if (StringUtils.IndexOf(line, ".*") > -1)
 			{
-				ErrorReporter.ReportError(ErrorIDs.JavaImportStaticCouldNotBeConverted);
+				ErrorReporter.ReportError(ConversionNoteType.JavaImportStaticCouldNotBeConverted_JavaToCSharp);
 				line = CommentHandler.CommentOut(line);
 				return;
 			}
@@ -1821,7 +1832,7 @@ internal static class JavaToDotNetSourceFixer
 			}
 		}
 
-		if (Options.ImportFilter.IsIgnored(line))
+		if (Options.MiscellaneousOptions.IsIgnoredImport(line))
 		{
 			removeLine = true;
 			return;

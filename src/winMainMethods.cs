@@ -238,6 +238,11 @@ static class MainWindowHost
         return false;
     }
     public static bool IsConverting => TheBusyBee;
+    /// <summary>
+    /// A conversion called off the UI thread (a folder conversion on the thread pool) runs on
+    /// the calling thread; on the UI thread it runs on a worker while the window stays live.
+    /// </summary>
+    public static bool _g3275 => !(System.Threading.SynchronizationContext.Current is Avalonia.Threading.AvaloniaSynchronizationContext);
     public static void SetConverting(bool _isBusy)
     {
         TheBusyBee = _isBusy;

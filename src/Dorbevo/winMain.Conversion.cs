@@ -2,6 +2,7 @@ namespace Dorbevo
 {
     using System;
     using System.ComponentModel;
+    using System.Threading.Tasks;
     using Avalonia.Controls;
     using Avalonia.Input;
     using Avalonia.Interactivity;
@@ -27,24 +28,75 @@ namespace Dorbevo
                 ctxCancelConversion_Click(sender, e);
         }
 
-        private void mnuConvertSnippet_Click(object sender, RoutedEventArgs e)
-        {
-        }
+        private async void mnuConvertSnippet_Click(object sender, RoutedEventArgs e) => await ConvertSnippet();
 
-        private void cmdConvertSnippet_Click(object sender, RoutedEventArgs e)
-        {
-        }
+        private async void cmdConvertSnippet_Click(object sender, RoutedEventArgs e) => await ConvertSnippet();
 
-        private void ctxConvertSnippet_Click(object sender, RoutedEventArgs e)
+        private async void ctxConvertSnippet_Click(object sender, RoutedEventArgs e) => await ConvertSnippet();
+
+        /// <summary>
+        /// Converts the Java in the source pane into the output pane. Convert is disabled and
+        /// Cancel enabled while it runs; a cancelled conversion leaves the output as it was.
+        /// </summary>
+        internal async Task ConvertSnippet()
         {
+            if (await MainWindowHost.WarnIfConverting())
+                return;
+            SnippetConversionAllowed = false;
+            try
+            {
+                string converted = JavaToCSharpConverter.SampleConverter.Convert(txtSnippetSource.Text ?? "", true, "");
+                if (!AppCore.EmergencyBreakActive)
+                    _g1342(converted);
+            }
+            finally
+            {
+                SnippetConversionAllowed = true;
+            }
+            await MainWindowHost.NagScreenDoDialog();
         }
 
         private void ctxCancelConversion_Click(object sender, RoutedEventArgs e)
         {
+            if (MainWindowHost.IsConverting)
+                AppCore.EmergencyBreakActive = true;
         }
 
         private void AddSnippetConverterSamples()
         {
+            JavaToCSharpConverter.SampleLoader.AddSamples();
+        }
+
+        /// <summary>
+        /// The source pane's text, set when a sample is loaded.
+        /// </summary>
+        internal string _g1393
+        {
+            set => txtSnippetSource.Text = value;
+        }
+
+        /// <summary>
+        /// Shows converted code in the output pane of the Snippet tab.
+        /// </summary>
+        internal void _g1342(string converted)
+        {
+            tabMain.SelectedIndex = (int)TheTabPages.Snippet;
+            txtSnippetOutput.Text = converted;
+            EnableOutputCodeActions();
+        }
+
+        /// <summary>
+        /// Adds an item to the Samples submenu that loads and converts the named sample.
+        /// </summary>
+        internal void _g1318(string caption, string sampleName)
+        {
+            MenuItem item = new MenuItem { Header = caption };
+            item.Click += async (s, e) =>
+            {
+                JavaToCSharpConverter.SampleLoader.LoadSample(true, sampleName);
+                await MainWindowHost.NagScreenDoDialog();
+            };
+            ctxSamples.Items.Add(item);
         }
     }
 }

@@ -17,9 +17,9 @@ namespace JavaToCSharpConverter
         }
 
         /// <summary>
-        /// Runs on the worker thread unless Convert calls it directly. App._g79 is checked between
-        /// stages so a run can stop early, and SetResult is then never reached, leaving Result
-        /// empty.
+        /// Runs on the worker thread unless Convert calls it directly. The emergency break is
+        /// checked between stages so a run can stop early, and SetResult is then never reached,
+        /// leaving Result empty.
         /// </summary>
         private static void Worker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
@@ -27,7 +27,7 @@ namespace JavaToCSharpConverter
 
             string converted = Copyright_LorriVik_g1796._g1803(job.Source, out _, true,
                 job.AllowSnippet, job.Context, false);
-            if (App._g79) return;
+            if (AppCore.EmergencyBreakActive) return;
 
             // An empty first-stage result skips every later stage and leaves Result empty.
             if (converted.Length > 0)
@@ -41,37 +41,37 @@ namespace JavaToCSharpConverter
 
                 // The stages run in a fixed order: types and static members, base classes,
                 // members, base interface members, base class members, then field initializers.
-                _g1844._g1895(converted, Copyright_LorriVik_g1841.TypesAndStaticMembers,
+                _g1844._g1895(converted, MemberSearchScope.TypesAndStaticMembers,
                     isComplete, job.Context, "");
-                if (App._g79) return;
+                if (AppCore.EmergencyBreakActive) return;
 
-                _g1844._g1895(converted, Copyright_LorriVik_g1841.BaseClasses,
+                _g1844._g1895(converted, MemberSearchScope.BaseClasses,
                     isComplete, job.Context, "");
-                if (App._g79) return;
+                if (AppCore.EmergencyBreakActive) return;
 
-                _g1844._g1895(converted, Copyright_LorriVik_g1841.Members,
+                _g1844._g1895(converted, MemberSearchScope.Members,
                     isComplete, job.Context, "");
-                if (App._g79) return;
+                if (AppCore.EmergencyBreakActive) return;
 
-                _g1844._g1895(converted, Copyright_LorriVik_g1841.BaseInterfaceMembers,
+                _g1844._g1895(converted, MemberSearchScope.BaseInterfaceMembers,
                     isComplete, job.Context, "");
-                if (App._g79) return;
+                if (AppCore.EmergencyBreakActive) return;
 
-                _g1844._g1895(converted, Copyright_LorriVik_g1841.BaseClassMembers,
+                _g1844._g1895(converted, MemberSearchScope.BaseClassMembers,
                     isComplete, job.Context, "");
-                if (App._g79) return;
+                if (AppCore.EmergencyBreakActive) return;
 
-                _g1844._g1895(converted, Copyright_LorriVik_g1841.FieldInitializers_JavaToCSharp,
+                _g1844._g1895(converted, MemberSearchScope.FieldInitializers,
                     isComplete, job.Context, "");
-                if (App._g79) return;
+                if (AppCore.EmergencyBreakActive) return;
 
                 converted = _g3642.Copyright_LorriVik_g3666(converted, false,
                     false, null, isComplete, job.Context);
-                if (App._g79) return;
+                if (AppCore.EmergencyBreakActive) return;
 
                 converted = _g3642._g3667(converted, job.Context,
                     job.AllowSnippet).TrimStart('\n', '\r').TrimEnd();
-                if (App._g79) return;
+                if (AppCore.EmergencyBreakActive) return;
 
                 _g3557._g3569(ref converted);
 
@@ -85,16 +85,17 @@ namespace JavaToCSharpConverter
         /// </summary>
         public static string Convert(string source, bool allowSnippet, string context)
         {
-            // Marks a conversion as running. LoadSample checks this flag before starting, and the
-            // finally block always clears it.
-            App._g74 = true;
+            // Marks a conversion as running and clears an earlier stop request. LoadSample checks
+            // this flag before starting, and the finally block always clears it.
+            MainWindowHost.SetConverting(true);
+            AppCore.EmergencyBreakActive = false;
             try
             {
                 ConversionJob job = new ConversionJob(source, allowSnippet, context);
 
                 // Under this flag the work runs synchronously on the calling thread instead of on
                 // the worker.
-                if (Copyright_LorriVik_g3256._g3275)
+                if (MainWindowHost._g3275)
                     Worker_DoWork(null, new System.ComponentModel.DoWorkEventArgs(job));
                 else
                 {
@@ -102,17 +103,21 @@ namespace JavaToCSharpConverter
                     // second call from getting here.
                     worker.RunWorkerAsync(job);
 
-                    // DoEvents keeps the window responsive while polling, but it also lets other
-                    // UI events run re-entrantly during the wait.
-                    while (worker.IsBusy)
-                        System.Windows.Forms.Application.DoEvents();
+                    // The nested dispatcher frame keeps the window responsive while waiting, but it
+                    // also lets other UI events run re-entrantly during the wait.
+                    var frame = new Avalonia.Threading.DispatcherFrame();
+                    System.ComponentModel.RunWorkerCompletedEventHandler done = (s, e) => frame.Continue = false;
+                    worker.RunWorkerCompleted += done;
+                    worker.RunWorkerAsync(job);
+                    Avalonia.Threading.Dispatcher.UIThread.PushFrame(frame);
+                    worker.RunWorkerCompleted -= done;
                 }
 
                 return job.Result;
             }
             finally
             {
-                App._g74 = false;
+                MainWindowHost.SetConverting(false);
             }
         }
 

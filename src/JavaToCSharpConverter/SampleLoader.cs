@@ -11,7 +11,7 @@ namespace JavaToCSharpConverter
         /// </summary>
         public static void LoadSample(bool showResult, string sampleName)
         {
-            if (App._g74) return;
+            if (MainWindowHost.IsConverting) return;
 
             Samples.GetSourceAndTarget(sampleName, out var source, out var target);
 
@@ -28,8 +28,8 @@ namespace JavaToCSharpConverter
                 {
                     // The source is assigned before the converted text is passed on, so both sides
                     // are present when the result is shown.
-                    Copyright_LorriVik_g3256._g3273._g1393 = source;
-                    Copyright_LorriVik_g3256._g3273._g1342(converted);
+                    MainWindowHost.MainWindow._g1393 = source;
+                    MainWindowHost.MainWindow._g1342(converted);
                 }
             }
             finally
@@ -45,17 +45,17 @@ namespace JavaToCSharpConverter
         /// </summary>
         public static void AddSamples()
         {
-            Copyright_LorriVik_g3256._g3273._g1318("Annotations", Sample.Annotations.ToString());
-            Copyright_LorriVik_g3256._g3273._g1318("Anonymous Inner Classes", Sample.AnonymousInnerClasses.ToString());
-            Copyright_LorriVik_g3256._g3273._g1318("Collections", Sample.Collections.ToString());
-            Copyright_LorriVik_g3256._g3273._g1318("Enums", Sample.Enums.ToString());
-            Copyright_LorriVik_g3256._g3273._g1318("File Handling", Sample.FileHandling.ToString());
-            Copyright_LorriVik_g3256._g3273._g1318("Functional Interfaces", Sample.FunctionalInterfaces.ToString());
-            Copyright_LorriVik_g3256._g3273._g1318("Generic Classes", Sample.GenericClasses.ToString());
-            Copyright_LorriVik_g3256._g3273._g1318("Generic Methods", Sample.GenericMethods.ToString());
-            Copyright_LorriVik_g3256._g3273._g1318("Inheritance", Sample.Inheritance.ToString());
-            Copyright_LorriVik_g3256._g3273._g1318("Interfaces", Sample.Interfaces.ToString());
-            Copyright_LorriVik_g3256._g3273._g1318("Switch Expressions", Sample.SwitchExpressions.ToString());
+            MainWindowHost.MainWindow._g1318("Annotations", Sample.Annotations.ToString());
+            MainWindowHost.MainWindow._g1318("Anonymous Inner Classes", Sample.AnonymousInnerClasses.ToString());
+            MainWindowHost.MainWindow._g1318("Collections", Sample.Collections.ToString());
+            MainWindowHost.MainWindow._g1318("Enums", Sample.Enums.ToString());
+            MainWindowHost.MainWindow._g1318("File Handling", Sample.FileHandling.ToString());
+            MainWindowHost.MainWindow._g1318("Functional Interfaces", Sample.FunctionalInterfaces.ToString());
+            MainWindowHost.MainWindow._g1318("Generic Classes", Sample.GenericClasses.ToString());
+            MainWindowHost.MainWindow._g1318("Generic Methods", Sample.GenericMethods.ToString());
+            MainWindowHost.MainWindow._g1318("Inheritance", Sample.Inheritance.ToString());
+            MainWindowHost.MainWindow._g1318("Interfaces", Sample.Interfaces.ToString());
+            MainWindowHost.MainWindow._g1318("Switch Expressions", Sample.SwitchExpressions.ToString());
         }
     }
 }

@@ -317,6 +317,63 @@ namespace Options
 
         //^---------------------------------------------------^
 
+        private const string NullableForPrimitiveWrappersKey = "nullable_for_primitive_wrappers";
+        /// <summary>
+        /// Java wrapper types (Integer, ...) become nullable value types. Off by default; no dialog sets it.
+        /// </summary>
+        public static bool NullableForPrimitiveWrappers
+        {
+            get
+            {
+                return DorbevoSettings.GetSetting(NullableForPrimitiveWrappersKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(NullableForPrimitiveWrappersKey, value);
+            }
+
+        }//end NullableForPrimitiveWrappers
+
+        //^---------------------------------------------------^
+
+        private const string NullableOnlyForWrapperClassesKey = "nullable_only_for_wrapper_classes";
+        /// <summary>
+        /// Limits the nullable conversion to the wrapper classes, leaving other struct types as they are. Off by default; no dialog sets it.
+        /// </summary>
+        public static bool NullableOnlyForWrapperClasses
+        {
+            get
+            {
+                return DorbevoSettings.GetSetting(NullableOnlyForWrapperClassesKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(NullableOnlyForWrapperClassesKey, value);
+            }
+
+        }//end NullableOnlyForWrapperClasses
+
+        //^---------------------------------------------------^
+
+        private const string MakeAllMembersPublicKey = "make_all_members_public";
+        /// <summary>
+        /// Private, internal and protected members all become public. Off by default; no dialog sets it.
+        /// </summary>
+        public static bool MakeAllMembersPublic
+        {
+            get
+            {
+                return DorbevoSettings.GetSetting(MakeAllMembersPublicKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(MakeAllMembersPublicKey, value);
+            }
+
+        }//end MakeAllMembersPublic
+
+        //^---------------------------------------------------^
+
     }//end DeclarationsOptions
 
 }//end namespace Options

@@ -1,0 +1,404 @@
+namespace JavaToCSharpConverter
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Text.RegularExpressions;
+
+    /// <summary>
+    /// Stage 5, the line conversion, and stage 6, the assembly of the C# file.
+    /// </summary>
+    internal static class _g3642
+    {
+        private static string package = "";
+        private static readonly List<string> imports = new List<string>();
+        private static readonly HashSet<HelperClass> helpers = new HashSet<HelperClass>();
+
+        /// <summary>
+        /// Java calls that a helper class of JavaToCSharpHelperClasses replaces.
+        /// </summary>
+        private static readonly (string Java, string CSharp, HelperClass Helper)[] helperCalls =
+        {
+            ("System.currentTimeMillis()", JavaToCSharpHelperClasses.DateTimeHelperClassName + "." + JavaToCSharpHelperClasses.CurrentUnixTimeMillisMethodName + "()", HelperClass.DateTimeHelper),
+            ("Math.random()", JavaToCSharpHelperClasses.MathHelperClassName + "." + JavaToCSharpHelperClasses.MathRandomNextDoubleMethodName, HelperClass.MathHelper)
+        };
+
+        public static void Start()
+        {
+            package = "";
+            imports.Clear();
+            helpers.Clear();
+        }
+
+        public static string Copyright_LorriVik_g3666(string code, bool unused, bool unused2, object unused3, bool isComplete, string context)
+        {
+            List<string> lines = code.Split('\n').ToList();
+            List<string> javaLines = new List<string>(lines);
+            List<string> output = new List<string>();
+            ImportMapper importMapper = new ImportMapper();
+            JavaLineWalker walker = new JavaLineWalker(lines);
+            BlockParser.BlockState block = new BlockParser.BlockState();
+            bool hasOverride = false;
+            int skipUntil = -1, skipLine = -1;
+            List<string> constructorBody = null;
+            while (walker.MoveNext())
+            {
+                if (AppCore.EmergencyBreakActive) break;
+                int index = walker.Index;
+                string line = walker.Line;
+                string indentation = StringFunctions.GetIndentation(line);
+                string trimmed = line.Trim();
+                if (index <= skipUntil || index == skipLine || trimmed == "ignore") continue;
+                if (trimmed.Contains(JavaLineWalker.SnippetClass) || trimmed.Contains(JavaLineWalker.SnippetMethod))
+                {
+                    output.Add(line);
+                    continue;
+                }
+                if (walker.IsAnnotation)
+                {
+                    ConvertAnnotation(trimmed, indentation, output, ref hasOverride);
+                    continue;
+                }
+                if (!walker.IsCode)
+                {
+                    JavaBlock closing = walker.Blocks.LastOrDefault();
+                    if (trimmed.StartsWith("}") && closing?.Kind == JavaLineWalker.Type && !closing.HasConstructor && ConstructorInitializers.Queued.TryGetValue(closing.Name, out List<string> queued) && queued.Count > 0)
+                    {
+                        // Moved initializers need a constructor to go into.
+                        string unit = IndentUnit(indentation);
+                        output.Add(indentation + unit + Keyword.PUBLIC + " " + closing.Name + "()");
+                        output.Add(indentation + unit + "{");
+                        output.AddRange(queued.Select(a => indentation + unit + unit + a));
+                        output.Add(indentation + unit + "}");
+                    }
+                    output.Add(line);
+                    if (trimmed == "{" && constructorBody != null)
+                    {
+                        output.AddRange(constructorBody.Select(a => indentation + IndentUnit(indentation) + a));
+                        constructorBody = null;
+                    }
+                    continue;
+                }
+                switch (walker.Kind)
+                {
+                    case LineKind.PackageStatement:
+                        package = IdentifierFinder.GetQualifiedName(trimmed.TrimEnd(';', ' '), -1);
+                        continue;
+                    case LineKind.ImportStatement:
+                        JavaToDotNetSourceFixer.FixImport(ref line, null, null, importMapper, out bool removeLine);
+                        output.AddRange(ErrorReporter.TakeNotes(indentation));
+                        if (!removeLine) imports.Add(line.Trim());
+                        continue;
+                    case LineKind.ClassHeader:
+                    case LineKind.InterfaceHeader:
+                    case LineKind.EnumHeader:
+                    case LineKind.AnnotationType:
+                        line = ConvertTypeHeader(line, walker, output);
+                        break;
+                    case LineKind.MethodHeader:
+                    case LineKind.AbstractMethodHeader:
+                        block = new BlockParser.BlockState();
+                        if (IsPropertyAccessor(walker))
+                        {
+                            // The getter or setter became part of a property.
+                            skipUntil = walker.Kind == LineKind.MethodHeader ? LineFinder.FindBlockEnd(lines, index) : index;
+                            hasOverride = false;
+                            continue;
+                        }
+                        line = ConvertMethodHeader(line, walker, hasOverride, output, ref skipLine, ref constructorBody);
+                        break;
+                    case LineKind.FieldDeclaration:
+                        line = ConvertField(line, walker, javaLines);
+                        break;
+                    default:
+                        if (!walker.IsEnumConstant)
+                        {
+                            line = ConvertStatement(line, walker, block);
+                            block.Lines.Add(line);
+                        }
+                        break;
+                }
+                hasOverride = false;
+                output.AddRange(ErrorReporter.TakeNotes(indentation));
+                output.Add(line);
+            }
+            RewritePropertyAccessorCalls(output);
+            return string.Join("\n", output);
+        }
+
+        /// <summary>
+        /// One level of indentation as the code around uses it: four spaces or a tab.
+        /// </summary>
+        public static string IndentUnit(string indentation) => indentation.Length > 0 && indentation.IndexOf('\t') == -1 ? "    " : "\t";
+
+        private static void ConvertAnnotation(string annotation, string indentation, List<string> output, ref bool hasOverride)
+        {
+            string name = IdentifierFinder.GetIdentifierAt(annotation, 1);
+            if (name == "Override")
+                hasOverride = true;
+            else if (name == "Deprecated")
+                output.Add(indentation + "[Obsolete]");
+            else if (name != "FunctionalInterface" && name != "SuppressWarnings" && name != "SafeVarargs")
+            {
+                ErrorReporter.ReportError(ConversionNoteType.MostJavaAnnotationsWillNotHaveDirectEquivalents_JavaToDotNet);
+                output.AddRange(ErrorReporter.TakeNotes(indentation));
+                output.Add(indentation + "[" + annotation.Substring(1) + "]");
+            }
+        }
+
+        /// <summary>
+        /// "extends" and "implements" become the base list, type parameter bounds become where
+        /// clauses, a final class is sealed, a Java static nested class is a plain nested class,
+        /// and package access is internal (or public with the option to promote types).
+        /// </summary>
+        private static string ConvertTypeHeader(string line, JavaLineWalker walker, List<string> output)
+        {
+            string indentation = StringFunctions.GetIndentation(line);
+            string kind = JavaLineWalker.TypeKeyword(line.Trim());
+            List<string> constraints = new List<string>();
+            JavaToDotNetSourceFixer.FixGenerics(ref line, constraints);
+            List<string> bases = new List<string>();
+            foreach (string keyword in new[] { Keyword.EXTENDS, Keyword.IMPLEMENTS })
+            {
+                int index = StringFunctions.IndexOfWord(line, keyword, 0, true);
+                if (index == -1) continue;
+                string text = line.Substring(index + keyword.Length);
+                int end = StringFunctions.IndexOfWord(text, keyword == Keyword.EXTENDS ? Keyword.IMPLEMENTS : Keyword.EXTENDS, 0, true);
+                bases.AddRange(StringFunctions.Split(end > -1 ? text.Substring(0, end) : text, ',', true).Select(b => b.Trim()));
+                line = line.Substring(0, index).TrimEnd() + (end > -1 ? " " + text.Substring(end) : "");
+            }
+            line = line.TrimEnd();
+            if (bases.Remove("Serializable") || bases.Remove("java.io.Serializable"))
+                output.Add(indentation + "[Serializable]");
+            if (kind == "@interface")
+            {
+                line = line.Replace("@interface", Keyword.CLASS);
+                bases.Insert(0, "System.Attribute");
+            }
+            if (kind == Keyword.CLASS) line = StringFunctions.Replace(line, Keyword.FINAL, Keyword.SEALED, false, true);
+            line = StringFunctions.Replace(StringFunctions.Replace(line, Keyword.STATIC + " ", "", false, true), "strictfp ", "", false, true);
+            if (Options.DeclarationsOptions.PromoteTypesToPublic)
+                line = StringFunctions.Replace(StringFunctions.Replace(StringFunctions.Replace(line, Keyword.PROTECTED, Keyword.PUBLIC, false, true), Keyword.PRIVATE, Keyword.PUBLIC, false, true), Keyword.INTERNAL, Keyword.PUBLIC, false, true);
+            if (!JavaSymbol.HasAccessModifier(line))
+                line = indentation + (Options.DeclarationsOptions.PromoteTypesToPublic ? Keyword.PUBLIC : Keyword.INTERNAL) + " " + line.Trim();
+            if (bases.Count > 0) line += " : " + string.Join(", ", bases);
+            line += string.Concat(constraints.Select(c => " " + c));
+            JavaToDotNetSourceFixer.FixTypes(ref line);
+            return line;
+        }
+
+        /// <summary>
+        /// A getter or setter of a field that became a property is not written.
+        /// </summary>
+        private static bool IsPropertyAccessor(JavaLineWalker walker)
+        {
+            if (!Options.DeclarationsOptions.MethodsToProperties || !SymbolRepository.Current.Types.TryGetValue(walker.ClassName, out SymbolRepository.TypeData type)) return false;
+            string name = JavaSymbol.GetMethodName(walker.Line);
+            return type.Renames.Values.Any(p => name == "get" + p || name == "set" + p || p.StartsWith("Is") && (name == "is" + p.Substring(2) || name == "set" + p.Substring(2)));
+        }
+
+        private static string ConvertMethodHeader(string line, JavaLineWalker walker, bool hasOverride, List<string> output, ref int skipLine, ref List<string> constructorBody)
+        {
+            string indentation = StringFunctions.GetIndentation(line);
+            JavaBlock typeBlock = walker.TypeBlock;
+            string typeKind = typeBlock?.TypeKind ?? "";
+            bool isInterface = typeKind == Keyword.INTERFACE;
+            SymbolRepository.TypeData type = null;
+            if (walker.ClassName.Length > 0) SymbolRepository.Current.Types.TryGetValue(walker.ClassName, out type);
+            SymbolRepository.Current.Variables.Clear();
+            if (line.Trim() == Keyword.STATIC)
+                return indentation + Keyword.STATIC + " " + walker.ClassName + "()";
+            string name = JavaSymbol.GetMethodName(line);
+            if (typeKind == "@interface")
+            {
+                // An annotation type member becomes a property of the attribute class.
+                string returnType = JavaSymbol.GetReturnType(line, out _);
+                int defaultIndex = StringFunctions.IndexOfWord(line, Keyword.DEFAULT, 0, true);
+                line = indentation + Keyword.PUBLIC + " " + returnType + " " + name + " {get; set;}" + (defaultIndex > -1 ? " = " + line.Substring(defaultIndex + Keyword.DEFAULT.Length).Trim() : "");
+                JavaToDotNetSourceFixer.FixTypes(ref line);
+                return line;
+            }
+            App.JavaCode = line.Trim();
+            JavaToDotNetSourceFixer.ReplaceJavaKeywords(ref line);
+            List<string> constraints = new List<string>();
+            JavaToDotNetSourceFixer.FixGenerics(ref line, constraints);
+            // "override" needs a base class; a method that implements an interface of the code is
+            // no override.
+            bool implementsInterface = type != null && type.InterfaceMethods.Contains(name) && !type.Inherited.Any() && (type.Base.Length == 0 || !SymbolRepository.Current.Types.ContainsKey(type.Base));
+            bool addOverride = hasOverride && !isInterface && !implementsInterface && (type == null || typeBlock.Kind == JavaLineWalker.Anonymous ? type?.Kind != Keyword.INTERFACE : type.Base.Length > 0);
+            string className = typeBlock?.Kind == JavaLineWalker.Anonymous ? typeBlock.Name + AnonymousClass.Marker : walker.ClassName;
+            JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref line, className, isInterface, addOverride, out bool isSynchronized, constraints, out name, out VariableResult result, true, out _, out _);
+            if (isInterface)
+            {
+                foreach (string modifier in new[] { Keyword.PUBLIC, Keyword.ABSTRACT, Keyword.DEFAULT })
+                    line = StringFunctions.Replace(line, modifier + " ", "", false, true);
+            }
+            else
+            {
+                line = StringFunctions.Replace(line, Keyword.FINAL + " ", "", false, true);
+                if (type != null && type.InterfaceMethods.Contains(name))
+                    line = StringFunctions.Replace(StringFunctions.Replace(line, Keyword.PROTECTED + " " + Keyword.INTERNAL, Keyword.PUBLIC, false, true), Keyword.INTERNAL, Keyword.PUBLIC, false, true);
+            }
+            JavaToDotNetSourceFixer.MakeAccessModifiersPublic(ref line);
+            string where = string.Concat(constraints.Where(c => !c.Contains("JavaToDotNetGenericWildcard")).Select(c => " " + c));
+            line = line.EndsWith(";") ? line.Substring(0, line.Length - 1) + where + ";" : line + where;
+            JavaToDotNetSourceFixer.FixTypes(ref line);
+            if (isSynchronized)
+            {
+                output.Add(indentation + "[MethodImpl(MethodImplOptions.Synchronized)]");
+                UsingsRegistry.Add("System.Runtime.CompilerServices");
+            }
+            if (result == null && name == walker.ClassName && typeBlock != null && walker.Kind == LineKind.MethodHeader)
+            {
+                // A constructor: a leading super(...) or this(...) call becomes its initializer,
+                // and the moved field initializers go into its body.
+                typeBlock.HasConstructor = true;
+                int open = CodeUtilities.NextNonEmptyLineIndex(walker.Lines, walker.Index + 1);
+                int first = CodeUtilities.NextNonEmptyLineIndex(walker.Lines, open + 1);
+                string call = first > -1 ? walker.Lines[first].Trim() : "";
+                bool chained = call.StartsWith(Keyword.THIS + "(");
+                if ((chained || call.StartsWith(Keyword.SUPER + "(")) && call.EndsWith(");"))
+                {
+                    string initializer = call.Substring(0, call.Length - 1);
+                    JavaToDotNetSourceFixer.ReplaceJavaKeywords(ref initializer);
+                    line += " : " + initializer;
+                    skipLine = first;
+                }
+                if (!chained && ConstructorInitializers.Queued.TryGetValue(walker.ClassName, out List<string> queued))
+                    constructorBody = queued;
+            }
+            return line;
+        }
+
+        private static string ConvertField(string line, JavaLineWalker walker, List<string> javaLines)
+        {
+            string className = walker.ClassName;
+            SymbolRepository.Current.Types.TryGetValue(className, out SymbolRepository.TypeData type);
+            if (walker.TypeBlock?.TypeKind == Keyword.INTERFACE && StringFunctions.IndexOfWord(line, Keyword.STATIC, 0, true) == -1)
+                line = StringFunctions.GetIndentation(line) + Keyword.PUBLIC + " " + Keyword.STATIC + " " + Keyword.FINAL + " " + line.Trim().Replace(Keyword.PUBLIC + " ", "");
+            JavaToDotNetSourceFixer.ReplaceJavaKeywords(ref line);
+            ConstructorInitializers.Owner = className;
+            JavaToDotNetSourceFixer.FixFieldDeclaration(ref line, className, FieldStage.Conversion, type?.Inherited, true, false, javaLines, className, out _, null, null);
+            JavaToDotNetSourceFixer.FixGenerics(ref line);
+            JavaToDotNetSourceFixer.MakeAccessModifiersPublic(ref line);
+            return FinishStatement(line, walker);
+        }
+
+        private static string ConvertStatement(string line, JavaLineWalker walker, BlockParser.BlockState block)
+        {
+            string indentation = StringFunctions.GetIndentation(line);
+            Match forEach = Regex.Match(line.Trim(), @"^for\s*\((.*)\)$");
+            if (forEach.Success && StringFunctions.IndexOf(forEach.Groups[1].Value, ";", 0, false, true) == -1)
+            {
+                string[] parts = StringFunctions.Split(forEach.Groups[1].Value, ':', false);
+                if (parts.Length == 2)
+                {
+                    line = indentation + "foreach (" + StringFunctions.Replace(parts[0].Trim(), Keyword.FINAL + " ", "", false, true) + " in " + parts[1].Trim() + ")";
+                    DeclarationParser.TryParse(parts[0] + ";", false, out _, out string type, out _, out List<string> names, out _, out _, out _, out _, out _, out _, out _, out _);
+                    if (names.Count == 1) SymbolRepository.Current.AddVariable(names[0], type, walker.Index, false, "", "", type);
+                }
+            }
+            if (StringFunctions.BeginsWith(line, 0, "synchronized", true, true, true))
+                line = StringFunctions.Replace(line, "synchronized", "lock", false, true);
+            JavaToDotNetSourceFixer.ReplaceJavaKeywords(ref line);
+            JavaToDotNetSourceFixer.FixInstanceOf(ref line, block);
+            int index = walker.Index;
+            if (JavaSymbol.IsSwitchExpression(line, walker.Lines, index, out _))
+            {
+                JavaToDotNetSourceFixer.FixSwitchExpression(ref line, walker.Lines, ref index, out _, out bool leftUnconverted);
+                if (leftUnconverted) return walker.Lines[walker.Index];
+            }
+            if (line.EndsWith(";"))
+                JavaToDotNetSourceFixer.FixLocalVariableDeclaration(ref line, index, walker.Lines, ref index);
+            JavaToDotNetSourceFixer.FixGenerics(ref line);
+            JavaToDotNetSourceFixer.RemoveUnecessaryParenthesisIfDottingIsBeingUsed(ref line);
+            foreach (var call in helperCalls)
+            {
+                if (StringFunctions.IndexOf(line, call.Java, 0, false, true) == -1) continue;
+                line = StringFunctions.ReplaceOccurrences(line, call.Java, call.CSharp, true, false, true);
+                helpers.Add(call.Helper);
+            }
+            return FinishStatement(line, walker);
+        }
+
+        /// <summary>
+        /// The steps every field and statement ends with: lambda arrows, type names, and the new
+        /// names of renamed fields of the class.
+        /// </summary>
+        private static string FinishStatement(string line, JavaLineWalker walker)
+        {
+            line = StringFunctions.ReplaceOccurrences(line, "->", "=>", true, false, true);
+            JavaToDotNetSourceFixer.FixTypes(ref line);
+            if (SymbolRepository.Current.Types.TryGetValue(walker.ClassName, out SymbolRepository.TypeData type))
+            {
+                foreach (KeyValuePair<string, string> rename in type.Renames)
+                {
+                    line = StringFunctions.Replace(line, Keyword.THIS + "." + rename.Key, Keyword.THIS + "." + rename.Value, true, true);
+                    if (!SymbolRepository.Current.Variables.Any(v => v.Name == rename.Key))
+                        line = StringFunctions.Replace(line, rename.Key, rename.Value, true, true);
+                }
+            }
+            return line;
+        }
+
+        /// <summary>
+        /// Calls of a property's getter and setter become uses of the property: "x.getName()"
+        /// gives "x.Name", and "setName(v);" gives "Name = v;".
+        /// </summary>
+        private static void RewritePropertyAccessorCalls(List<string> output)
+        {
+            // A getter is registered as soon as it is found, even when its setter then keeps the
+            // field from becoming a property; only the properties written are taken.
+            foreach (string property in TypeFixer.Properties.Where(p => SymbolRepository.Current.Types.Values.Any(t => t.Renames.ContainsValue(p))))
+            {
+                string stem = property.StartsWith("Is") ? property.Substring(2) : property;
+                string getter = property.StartsWith("Is") ? "is" + stem : "get" + property;
+                for (int i = 0; i < output.Count; i++)
+                {
+                    if (output[i].TrimStart().StartsWith(CommentHandler.CommentPrefix)) continue;
+                    output[i] = Regex.Replace(output[i], @"\b" + getter + @"\(\s*\)", property);
+                    output[i] = Regex.Replace(output[i], @"\bset" + stem + @"\((.*)\);\s*$", property + " = $1;");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stage 6: the snippet wrapper comes off, the usings go on top, the package becomes the
+        /// namespace (or the default namespace from the options), and the helper classes the
+        /// conversion used are appended.
+        /// </summary>
+        public static string _g3667(string code, string context, bool allowSnippet)
+        {
+            List<string> lines = code.Split('\n').ToList();
+            foreach (string marker in new[] { JavaLineWalker.SnippetMethod, JavaLineWalker.SnippetClass })
+            {
+                int head = lines.FindIndex(l => l.Contains(marker));
+                if (head == -1) continue;
+                lines.RemoveRange(head, 2);
+                lines.RemoveAt(lines.FindLastIndex(l => l.Trim() == "}"));
+            }
+            string ns = package.Length > 0 ? package : Options.DeclarationsOptions.DefaultNamespaceIfPackageMissing.Trim();
+            while (lines.Count > 0 && lines[lines.Count - 1].Trim().Length == 0) lines.RemoveAt(lines.Count - 1);
+            List<string> usings = UsingsRegistry.Namespaces.Select(n => Keyword.USING + " " + n + ";").Where(u => !imports.Contains(u)).OrderBy(u => u.Contains(" static ")).ThenBy(u => u.TrimEnd(';'), System.StringComparer.Ordinal).ToList();
+            List<string> result = new List<string>(usings);
+            bool importsAtTop = ns.Length == 0 || Options.MethodOptions.PlaceExistingUsingStatementsAtTop;
+            if (importsAtTop) result.AddRange(imports);
+            if (result.Count > 0) result.Add("");
+            if (ns.Length > 0)
+            {
+                result.Add("namespace " + ns);
+                result.Add("{");
+                if (!importsAtTop && imports.Count > 0) result.AddRange(imports.Select(u => "\t" + u).Append(""));
+                result.AddRange(lines.Select(l => l.Trim().Length > 0 ? "\t" + l : l));
+                result.Add("}");
+            }
+            else
+                result.AddRange(lines);
+            foreach (HelperClass helper in helpers)
+            {
+                result.Add("");
+                result.Add(helper == HelperClass.DateTimeHelper ? JavaToCSharpHelperClasses.DateTimeHelperClassText : JavaToCSharpHelperClasses.MathHelperClassText);
+            }
+            return string.Join("\n", result);
+        }
+    }
+}
