@@ -36,23 +36,26 @@ namespace Dorbevo
 
         /// <summary>
         /// Converts the Java in the source pane into the output pane. Convert is disabled and
-        /// Cancel enabled while it runs; a cancelled conversion leaves the output as it was.
+        /// Cancel enabled while it runs; a cancelled conversion leaves the output as it was and
+        /// does not count for the nag.
         /// </summary>
         internal async Task ConvertSnippet()
         {
             if (await MainWindowHost.WarnIfConverting())
                 return;
             SnippetConversionAllowed = false;
+            string converted;
             try
             {
-                string converted = JavaToCSharpConverter.SampleConverter.Convert(txtSnippetSource.Text ?? "", true, "");
-                if (!AppCore.EmergencyBreakActive)
-                    _g1342(converted);
+                converted = JavaToCSharpConverter.SampleConverter.Convert(txtSnippetSource.Text ?? "", true, "");
             }
             finally
             {
                 SnippetConversionAllowed = true;
             }
+            if (AppCore.EmergencyBreakActive)
+                return;
+            _g1342(converted);
             await MainWindowHost.NagScreenDoDialog();
         }
 

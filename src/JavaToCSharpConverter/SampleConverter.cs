@@ -107,8 +107,8 @@ namespace JavaToCSharpConverter
                     // also lets other UI events run re-entrantly during the wait.
                     var frame = new Avalonia.Threading.DispatcherFrame();
                     System.ComponentModel.RunWorkerCompletedEventHandler done = (s, e) => frame.Continue = false;
+                    // The completion is posted to this thread, so it is seen inside the frame.
                     worker.RunWorkerCompleted += done;
-                    worker.RunWorkerAsync(job);
                     Avalonia.Threading.Dispatcher.UIThread.PushFrame(frame);
                     worker.RunWorkerCompleted -= done;
                 }
