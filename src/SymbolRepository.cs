@@ -48,6 +48,10 @@ internal sealed class SymbolRepository
 	internal sealed class TypeData
 	{
 		public string Kind = Keyword.CLASS, Outer = "", Base = "";
+		/// <summary>
+		/// A functional interface that becomes a delegate; Invoke is the name of its method.
+		/// </summary>
+		public string Invoke = "";
 		public readonly List<string> Interfaces = new List<string>();
 		public readonly List<VariableInfo> Fields = new List<VariableInfo>();
 		public readonly List<string> Methods = new List<string>(), StaticMethods = new List<string>();

@@ -81,6 +81,9 @@ internal static class TypeMapper
 		if (!Types.TryGetValue(name, out var entry) || SymbolRepository.Current.Types.ContainsKey(name)) return typeName;
 		bool visible = typeName.Contains('.') ? entry.Package + "." + name == typeName : VisiblePackages.Contains(entry.Package) || VisibleTypes.Contains(name);
 		if (!visible) return typeName;
+		// A fully qualified Java name keeps a full .NET name unless the option asks for usings.
+		if (typeName.Contains('.') && entry.Namespace.Length > 0 && !Options.DeclarationsOptions.ShortenReferencesSameAsCSharpUsingStatements)
+			return entry.Namespace + "." + entry.Target;
 		if (entry.Namespace.Length > 0) UsingsRegistry.Add(entry.Namespace);
 		return entry.Target;
 	}
@@ -137,6 +140,10 @@ internal static class TypeFixer
 		int diamond = StringFunctions.IndexOf(initializer, "<>", 0, false, true);
 		if (diamond > -1 && genericArguments.Length > 0 && StringFunctions.IndexOfWord(initializer, Keyword.NEW, 0, true) > -1)
 			initializer = StringFunctions.Replace(initializer, diamond, 2, genericArguments);
+		// With the option, creating an object of exactly the declared type becomes "new(...)".
+		string creation = " = " + Keyword.NEW + " " + type + genericArguments + "(";
+		if (Options.Converter.UseTargetTypedNew && initializer.StartsWith(creation) && BracketsHandler.DetermineClosedParenthesisIndex(initializer, creation.Length - 1) == initializer.Length - 1)
+			initializer = " = " + Keyword.NEW + initializer.Substring(creation.Length - 1);
 	}
 
 	/// <summary>

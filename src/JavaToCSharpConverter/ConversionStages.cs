@@ -41,6 +41,22 @@ namespace JavaToCSharpConverter
                     lines.Add(line);
                     continue;
                 }
+                // A Java text block becomes one C# string literal, held by a marker until the end.
+                int block = line.IndexOf("\"\"\"");
+                if (block > -1 && line.Substring(block + 3).Trim().Length == 0)
+                {
+                    List<string> content = new List<string>();
+                    string closing = null, after = "";
+                    while (++i < raw.Length && raw[i].IndexOf("\"\"\"") == -1)
+                        content.Add(raw[i].TrimEnd());
+                    if (i < raw.Length)
+                    {
+                        string last = raw[i].Substring(0, raw[i].IndexOf("\"\"\""));
+                        if (last.Trim().Length > 0) content.Add(last); else closing = last;
+                        after = raw[i].Substring(raw[i].IndexOf("\"\"\"") + 3);
+                    }
+                    line = line.Substring(0, block) + _g3642.AddTextBlock(content, closing, StringFunctions.GetIndentation(line)) + after;
+                }
                 // A statement or header broken over lines is joined while its parentheses are open.
                 while (OpenParentheses(line) > 0 && i + 1 < raw.Length && line.IndexOf('{') == -1 && raw[i + 1].IndexOf('{') == -1)
                     line += " " + raw[++i].Trim();
@@ -161,6 +177,7 @@ namespace JavaToCSharpConverter
                 return;
             }
             List<string> lines = code.Split('\n').ToList();
+            List<string> functionalInterfaces = new List<string>();
             JavaLineWalker walker = new JavaLineWalker(lines);
             while (walker.MoveNext())
             {
@@ -181,6 +198,9 @@ namespace JavaToCSharpConverter
                         string name = IdentifierFinder.GetIdentifierAt(line, StringFunctions.IndexOf(line, JavaLineWalker.TypeKeyword(line.Trim()), 0, true, true) + JavaLineWalker.TypeKeyword(line.Trim()).Length);
                         symbols.Type(name).Kind = JavaLineWalker.TypeKeyword(line.Trim());
                         symbols.Type(name).Outer = className;
+                        int previous = CodeUtilities.PreviousNonEmptyLineIndex(lines, walker.Index - 1);
+                        if (walker.Kind == LineKind.InterfaceHeader && previous > -1 && lines[previous].Trim() == "@FunctionalInterface" && Options.DeclarationsOptions.FunctionalInterfacesToDelegates)
+                            functionalInterfaces.Add(name);
                     }
                 }
                 else if (scope == MemberSearchScope.BaseClasses && walker.Kind != LineKind.Other && JavaLineWalker.TypeKeyword(line.Trim()).Length > 0)
@@ -198,6 +218,9 @@ namespace JavaToCSharpConverter
                     JavaToDotNetSourceFixer.FixFieldDeclaration(ref line, className, scope == MemberSearchScope.Members ? FieldStage.Members : FieldStage.FieldInitializers, null, false, false, lines, className, out _, null, null);
                 }
             }
+            // A functional interface with its one method becomes a delegate.
+            foreach (string name in functionalInterfaces.Where(n => symbols.Type(n).Methods.Count == 1))
+                symbols.Type(name).Invoke = symbols.Type(name).Methods[0];
         }
 
         /// <summary>

@@ -12,6 +12,8 @@ namespace JavaToCSharpConverter
         private static string package = "";
         private static readonly List<string> imports = new List<string>();
         private static readonly HashSet<HelperClass> helpers = new HashSet<HelperClass>();
+        private static readonly List<string> textBlocks = new List<string>();
+        private const string TextBlockMarker = "JavaToDotNetTextBlock";
 
         /// <summary>
         /// Java calls that a helper class of JavaToCSharpHelperClasses replaces.
@@ -27,6 +29,25 @@ namespace JavaToCSharpConverter
             package = "";
             imports.Clear();
             helpers.Clear();
+            textBlocks.Clear();
+        }
+
+        /// <summary>
+        /// Keeps the C# literal of a Java text block and returns the marker that stands for it.
+        /// The indentation common to the lines (and the closing delimiter on its own line) is not
+        /// part of the text; a closing delimiter on its own line ends the text with a line break.
+        /// The literal is verbatim or raw as Miscellaneous Options ask.
+        /// </summary>
+        public static string AddTextBlock(List<string> content, string closing, string indentation)
+        {
+            int strip = content.Where(l => l.Trim().Length > 0).Select(l => StringFunctions.GetIndentation(l).Length).Concat(closing != null ? new[] { closing.Length } : new int[0]).DefaultIfEmpty(0).Min();
+            List<string> text = content.Select(l => (l.Length > strip ? l.Substring(strip) : "").Replace("\\\"", "\"").Replace("\\\\", "\\")).ToList();
+            if (closing != null) text.Add("");
+            if (Options.Converter.ConvertMultilineStringSetting == StringLiteralStyle.RawStringLiteral)
+                textBlocks.Add("\"\"\"\n" + string.Join("\n", text.Select(t => indentation + t)) + "\n" + indentation + "\"\"\"");
+            else
+                textBlocks.Add("@\"" + string.Join("\n", text).Replace("\"", "\"\"") + "\"");
+            return TextBlockMarker + (textBlocks.Count - 1);
         }
 
         public static string Copyright_LorriVik_g3666(string code, bool unused, bool unused2, object unused3, bool isComplete, string context)
@@ -92,7 +113,13 @@ namespace JavaToCSharpConverter
                     case LineKind.InterfaceHeader:
                     case LineKind.EnumHeader:
                     case LineKind.AnnotationType:
+                        string typeName = walker.Kind == LineKind.InterfaceHeader ? IdentifierFinder.GetIdentifierAt(line, StringFunctions.IndexOfWord(line, Keyword.INTERFACE, 0, true) + Keyword.INTERFACE.Length) : "";
                         line = ConvertTypeHeader(line, walker, output);
+                        if (SymbolRepository.Current.Types.TryGetValue(typeName, out SymbolRepository.TypeData functional) && functional.Invoke.Length > 0)
+                        {
+                            skipUntil = LineFinder.FindBlockEnd(lines, index);
+                            line = ConvertDelegate(line, walker.Lines.GetRange(index, skipUntil - index), functional.Invoke);
+                        }
                         break;
                     case LineKind.MethodHeader:
                     case LineKind.AbstractMethodHeader:
@@ -157,7 +184,7 @@ namespace JavaToCSharpConverter
             List<string> constraints = new List<string>();
             JavaToDotNetSourceFixer.FixGenerics(ref line, constraints);
             List<string> bases = new List<string>();
-            foreach (string keyword in new[] { Keyword.EXTENDS, Keyword.IMPLEMENTS })
+            foreach (string keyword in kind == Keyword.ENUM ? new string[0] : new[] { Keyword.EXTENDS, Keyword.IMPLEMENTS })
             {
                 int index = StringFunctions.IndexOfWord(line, keyword, 0, true);
                 if (index == -1) continue;
@@ -184,6 +211,28 @@ namespace JavaToCSharpConverter
             line += string.Concat(constraints.Select(c => " " + c));
             JavaToDotNetSourceFixer.FixTypes(ref line);
             return line;
+        }
+
+        /// <summary>
+        /// A functional interface becomes a delegate with the signature of its one method, under
+        /// the name of the interface.
+        /// </summary>
+        private static string ConvertDelegate(string header, List<string> block, string invoke)
+        {
+            int interfaceIndex = StringFunctions.IndexOfWord(header, Keyword.INTERFACE, 0, true);
+            string name = header.Substring(interfaceIndex + Keyword.INTERFACE.Length).Trim();
+            int end = name.IndexOf(" where ");
+            string where = end > -1 ? name.Substring(end) : "";
+            name = end > -1 ? name.Substring(0, end) : name;
+            string method = block.First(l => JavaSymbol.GetMethodName(l) == invoke).Trim();
+            App.JavaCode = method;
+            JavaToDotNetSourceFixer.ReplaceJavaKeywords(ref method);
+            List<string> constraints = new List<string>();
+            JavaToDotNetSourceFixer.FixGenerics(ref method, constraints);
+            JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref method, "", true, false, out _, constraints, out _, out _, false, out _, out _);
+            JavaToDotNetSourceFixer.FixTypes(ref method);
+            method = StringFunctions.Replace(method, invoke, name, false, true).TrimEnd(';');
+            return header.Substring(0, interfaceIndex) + "delegate " + method + where + ";";
         }
 
         /// <summary>
@@ -229,6 +278,9 @@ namespace JavaToCSharpConverter
             JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref line, className, isInterface, addOverride, out bool isSynchronized, constraints, out name, out VariableResult result, true, out _, out _);
             if (isInterface)
             {
+                // Interface members with a body, static or private ones need C# 8 interfaces.
+                if (!Options.MethodOptions.AllowExtendedInterfaces && (walker.Kind == LineKind.MethodHeader || StringFunctions.IndexOfWord(line, Keyword.STATIC, 0, true) > -1 || StringFunctions.IndexOfWord(line, Keyword.PRIVATE, 0, true) > -1))
+                    ErrorReporter.ReportError(StringFunctions.IndexOfWord(line, Keyword.STATIC, 0, true) > -1 ? ConversionNoteType.NoEquivalentToInterfaceStaticMethods_JavaToCSharp : StringFunctions.IndexOfWord(line, Keyword.PRIVATE, 0, true) > -1 ? ConversionNoteType.NoEquivalentToInterfacePrivateMethods_JavaToCSharp : ConversionNoteType.NoEquivalentToInterfaceDefaultMethods_JavaToCSharp);
                 foreach (string modifier in new[] { Keyword.PUBLIC, Keyword.ABSTRACT, Keyword.DEFAULT })
                     line = StringFunctions.Replace(line, modifier + " ", "", false, true);
             }
@@ -311,6 +363,15 @@ namespace JavaToCSharpConverter
                 JavaToDotNetSourceFixer.FixLocalVariableDeclaration(ref line, index, walker.Lines, ref index);
             JavaToDotNetSourceFixer.FixGenerics(ref line);
             JavaToDotNetSourceFixer.RemoveUnecessaryParenthesisIfDottingIsBeingUsed(ref line);
+            JavaToDotNetSourceFixer.FixCasts(ref line);
+            JavaToDotNetSourceFixer.FixQualifiedGenericCalls(ref line);
+            foreach (VariableInfo variable in SymbolRepository.Current.Variables)
+            {
+                // A call through a functional interface that became a delegate invokes the
+                // delegate.
+                if (SymbolRepository.Current.Types.TryGetValue(variable.Type, out SymbolRepository.TypeData delegateType) && delegateType.Invoke.Length > 0)
+                    line = StringFunctions.ReplaceOccurrences(line, variable.Name + "." + delegateType.Invoke + "(", variable.Name + "(", true, true, true);
+            }
             foreach (var call in helperCalls)
             {
                 if (StringFunctions.IndexOf(line, call.Java, 0, false, true) == -1) continue;
@@ -327,17 +388,39 @@ namespace JavaToCSharpConverter
         private static string FinishStatement(string line, JavaLineWalker walker)
         {
             line = StringFunctions.ReplaceOccurrences(line, "->", "=>", true, false, true);
+            if (Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars)
+                line = ToVerbatimStrings(line);
             JavaToDotNetSourceFixer.FixTypes(ref line);
             if (SymbolRepository.Current.Types.TryGetValue(walker.ClassName, out SymbolRepository.TypeData type))
             {
                 foreach (KeyValuePair<string, string> rename in type.Renames)
                 {
-                    line = StringFunctions.Replace(line, Keyword.THIS + "." + rename.Key, Keyword.THIS + "." + rename.Value, true, true);
-                    if (!SymbolRepository.Current.Variables.Any(v => v.Name == rename.Key))
-                        line = StringFunctions.Replace(line, rename.Key, rename.Value, true, true);
+                    // Calls of a method with the field's name and members of other objects keep
+                    // their names; a local variable of that name hides the field.
+                    bool hidden = SymbolRepository.Current.Variables.Any(v => v.Name == rename.Key);
+                    for (int i = StringFunctions.IndexOfWord(line, rename.Key, 0, true); i > -1; i = StringFunctions.IndexOfWord(line, rename.Key, i + 1, true))
+                    {
+                        bool viaThis = i >= 5 && line.Substring(i - 5, 5) == Keyword.THIS + ".";
+                        if (StringFunctions.NextNonSpaceChar(line, i + rename.Key.Length) == '(' || !viaThis && (hidden || i > 0 && line[i - 1] == '.')) continue;
+                        line = StringFunctions.Replace(line, i, rename.Key.Length, rename.Value);
+                    }
                 }
             }
             return line;
+        }
+
+        /// <summary>
+        /// A string literal whose escapes are only backslashes and quotes becomes a verbatim
+        /// string: "C:\\dir" gives @"C:\dir".
+        /// </summary>
+        private static string ToVerbatimStrings(string line)
+        {
+            return Regex.Replace(line, "(?<![@'\\w])\"((?:[^\"\\\\]|\\\\.)*)\"", m =>
+            {
+                string text = m.Groups[1].Value;
+                if (text.IndexOf('\\') == -1 || !Regex.IsMatch(text, "^(?:[^\\\\]|\\\\[\\\\\"])*$")) return m.Value;
+                return "@\"" + text.Replace("\\\"", "\"\"").Replace("\\\\", "\\") + "\"";
+            });
         }
 
         /// <summary>
@@ -398,7 +481,10 @@ namespace JavaToCSharpConverter
                 result.Add("");
                 result.Add(helper == HelperClass.DateTimeHelper ? JavaToCSharpHelperClasses.DateTimeHelperClassText : JavaToCSharpHelperClasses.MathHelperClassText);
             }
-            return string.Join("\n", result);
+            string assembled = string.Join("\n", result);
+            for (int i = textBlocks.Count - 1; i >= 0; i--)
+                assembled = assembled.Replace(TextBlockMarker + i, textBlocks[i]);
+            return assembled;
         }
     }
 }
