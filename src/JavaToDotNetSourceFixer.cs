@@ -1735,6 +1735,8 @@ internal static class JavaToDotNetSourceFixer
 	public static void FixImport(ref string line, Dictionary<string, string> idKeywordsRaw, Dictionary<string, string> idKeywordsFinal, ImportMapper importMapper, out bool removeLine)
 	{
 		removeLine = false;
+		// The filter reads the import as written: "import a.b.*;" starts with "a.b".
+		string importLine = line;
 		if (StringFunctions.IndexOfWord(line, Keyword.STATIC, 0, true) > -1)
 		{
 			// A static import is removed when the mapper converts it or the filter ignores it. A
@@ -1832,7 +1834,7 @@ internal static class JavaToDotNetSourceFixer
 			}
 		}
 
-		if (Options.MiscellaneousOptions.IsIgnoredImport(line))
+		if (Options.MiscellaneousOptions.IsIgnoredImport(importLine))
 		{
 			removeLine = true;
 			return;

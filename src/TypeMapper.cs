@@ -188,11 +188,14 @@ internal static class TypeFixer
 
 /// <summary>
 /// The namespaces the converted code uses. A known Java package stands for its .NET namespace
-/// and makes its types visible to the type mapping.
+/// and makes its types visible to the type mapping. A package imported with a wildcard is only
+/// recorded, since its import line becomes its using (or is omitted).
 /// </summary>
 internal static class UsingsRegistry
 {
 	public static readonly List<string> Namespaces = new List<string>();
+
+	private static readonly HashSet<string> importedPackages = new HashSet<string>();
 
 	private static readonly Dictionary<string, string> Packages = new Dictionary<string, string>
 	{
@@ -200,9 +203,15 @@ internal static class UsingsRegistry
 		{ "java.util.function", "System" }, { "java.util.stream", "System.Linq" }, { "java.io", "System.IO" }, { "java.math", "System.Numerics" }
 	};
 
+	public static void Clear()
+	{
+		Namespaces.Clear();
+		importedPackages.Clear();
+	}
+
 	public static bool TryMapPackage(string name, out string mappedNamespace) => Packages.TryGetValue(name, out mappedNamespace);
 
-	public static bool Contains(string name) => Namespaces.Contains(TryMapPackage(name, out string ns) && TypeMapper.VisiblePackages.Contains(name) ? ns : name);
+	public static bool Contains(string name) => importedPackages.Contains(name) || Namespaces.Contains(name);
 
 	public static void Add(string name)
 	{
@@ -217,7 +226,8 @@ internal static class UsingsRegistry
 	public static void Add(string name, out bool alreadyAdded)
 	{
 		alreadyAdded = Contains(name);
-		Add(name);
+		if (TryMapPackage(name, out _)) TypeMapper.VisiblePackages.Add(name);
+		importedPackages.Add(name);
 	}
 }
 

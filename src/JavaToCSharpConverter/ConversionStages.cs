@@ -16,7 +16,7 @@ namespace JavaToCSharpConverter
         {
             SymbolRepository.Reset();
             TypeMapper.Reset();
-            UsingsRegistry.Namespaces.Clear();
+            UsingsRegistry.Clear();
             ConstructorInitializers.Queued.Clear();
             TypeFixer.Properties.Clear();
             _g168.Copyright_LorriVik_g86();

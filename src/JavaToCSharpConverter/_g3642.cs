@@ -328,6 +328,12 @@ namespace JavaToCSharpConverter
             if (walker.TypeBlock?.TypeKind == Keyword.INTERFACE && StringFunctions.IndexOfWord(line, Keyword.STATIC, 0, true) == -1)
                 line = StringFunctions.GetIndentation(line) + Keyword.PUBLIC + " " + Keyword.STATIC + " " + Keyword.FINAL + " " + line.Trim().Replace(Keyword.PUBLIC + " ", "");
             JavaToDotNetSourceFixer.ReplaceJavaKeywords(ref line);
+            int index = walker.Index;
+            if (JavaSymbol.IsSwitchExpression(line, walker.Lines, index, out _))
+            {
+                JavaToDotNetSourceFixer.FixSwitchExpression(ref line, walker.Lines, ref index, out _, out bool leftUnconverted);
+                if (leftUnconverted) return walker.Lines[walker.Index];
+            }
             ConstructorInitializers.Owner = className;
             JavaToDotNetSourceFixer.FixFieldDeclaration(ref line, className, FieldStage.Conversion, type?.Inherited, true, false, javaLines, className, out _, null, null);
             JavaToDotNetSourceFixer.FixGenerics(ref line);
