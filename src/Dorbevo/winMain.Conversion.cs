@@ -43,7 +43,7 @@ namespace Dorbevo
         {
             if (await MainWindowHost.WarnIfConverting())
                 return;
-            SnippetConversionAllowed = false;
+            SnippetConversionAllowed = cmdConvertSnippet.IsEnabled = false;
             string converted;
             try
             {
@@ -51,7 +51,7 @@ namespace Dorbevo
             }
             finally
             {
-                SnippetConversionAllowed = true;
+                SnippetConversionAllowed = cmdConvertSnippet.IsEnabled = true;
             }
             if (AppCore.EmergencyBreakActive)
                 return;

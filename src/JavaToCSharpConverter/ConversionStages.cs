@@ -88,51 +88,57 @@ namespace JavaToCSharpConverter
                 lines.Add(indentation + code.Substring(0, end));
                 code = code.Substring(end).Trim();
             }
-            // "} else {", "} catch (E e) {": the closing brace goes on a line of its own
-            if (code.Length > 1 && code[0] == '}' && char.IsLetter(code.Substring(1).TrimStart()[0]))
+            // Braces of blocks go on lines of their own, and so does each statement; braces of
+            // array initializers, lambda bodies and arguments stay where they are.
+            bool[] mask = StringFunctions.QuotedMask(code);
+            int parentheses = 0, inline = 0, level = 0, start = 0;
+            List<string> segments = new List<string>();
+            for (int i = 0; i < code.Length; i++)
             {
-                lines.Add(indentation + "}");
-                AddSplit(indentation + code.Substring(1).Trim() + tail, lines);
-                return;
-            }
-            int brace = HeaderBrace(code);
-            if (brace > 0)
-            {
-                string rest = code.Substring(brace + 1).Trim();
-                lines.Add(indentation + code.Substring(0, brace).TrimEnd() + (rest.Length == 0 ? tail : ""));
-                lines.Add(indentation + "{");
-                if (rest.EndsWith("}") && !rest.EndsWith("{}") || rest == "}")
+                char c = code[i];
+                if (mask[i]) continue;
+                if (c == '(') parentheses++;
+                else if (c == ')') parentheses--;
+                else if (parentheses > 0) continue;
+                else if (c == '{' && (inline > 0 || IsInlineOpening(code.Substring(start, i - start)))) inline++;
+                else if (c == '}' && inline > 0) inline--;
+                else if (c == '{' || c == '}' || c == ';' && inline == 0)
                 {
-                    if (rest.Length > 1) AddSplit(indentation + unit + rest.Substring(0, rest.Length - 1).Trim(), lines);
-                    lines.Add(indentation + "}" + tail);
+                    int end = i + 1;
+                    if (c == '}')
+                    {
+                        while (end < code.Length && ");,".IndexOf(code[end]) > -1) end++;
+                        segments.Add(code.Substring(start, i - start));
+                        start = i;
+                    }
+                    else if (c == '{')
+                    {
+                        segments.Add(code.Substring(start, i - start));
+                        start = i;
+                    }
+                    segments.Add(code.Substring(start, end - start));
+                    start = end;
+                    i = end - 1;
                 }
-                else if (rest.Length > 0)
-                    AddSplit(indentation + unit + rest + tail, lines);
-                return;
             }
-            lines.Add(indentation + code + tail);
+            segments.Add(code.Substring(start));
+            foreach (string segment in segments.Select(x => x.Trim()).Where(x => x.Length > 0))
+            {
+                if (segment[0] == '}') level = System.Math.Max(level - 1, 0);
+                lines.Add(indentation + string.Concat(Enumerable.Repeat(unit, level)) + segment + tail);
+                tail = "";
+                if (segment == "{") level++;
+            }
+            if (tail.Length > 0) lines.Add(indentation + tail.Trim());
         }
 
         /// <summary>
-        /// The '{' that opens the block of a header (not an array initializer, lambda body or
-        /// argument), or -1.
+        /// Whether a '{' after this text opens an array initializer or a lambda body.
         /// </summary>
-        private static int HeaderBrace(string code)
+        private static bool IsInlineOpening(string before)
         {
-            bool[] mask = StringFunctions.QuotedMask(code);
-            int depth = 0;
-            for (int i = 0; i < code.Length; i++)
-            {
-                if (mask[i]) continue;
-                if (code[i] == '(') depth++;
-                else if (code[i] == ')') depth--;
-                else if (code[i] == '{' && depth == 0)
-                {
-                    string before = code.Substring(0, i).TrimEnd();
-                    return before.Length == 0 || "=,([]".IndexOf(before[before.Length - 1]) > -1 || before.EndsWith("->") ? -1 : i;
-                }
-            }
-            return -1;
+            before = before.TrimEnd();
+            return before.Length > 0 && "=,([]".IndexOf(before[before.Length - 1]) > -1 || before.EndsWith("->");
         }
     }
 

@@ -106,7 +106,7 @@ namespace JavaToCSharpConverter
                         continue;
                     case LineKind.ImportStatement:
                         JavaToDotNetSourceFixer.FixImport(ref line, null, null, importMapper, out bool removeLine);
-                        output.AddRange(ErrorReporter.TakeNotes(indentation));
+                        imports.AddRange(ErrorReporter.TakeNotes(""));
                         if (!removeLine) imports.Add(line.Trim());
                         continue;
                     case LineKind.ClassHeader:
@@ -182,6 +182,7 @@ namespace JavaToCSharpConverter
             string indentation = StringFunctions.GetIndentation(line);
             string kind = JavaLineWalker.TypeKeyword(line.Trim());
             List<string> constraints = new List<string>();
+            JavaToDotNetSourceFixer.ReplaceJavaKeywords(ref line);
             JavaToDotNetSourceFixer.FixGenerics(ref line, constraints);
             List<string> bases = new List<string>();
             foreach (string keyword in kind == Keyword.ENUM ? new string[0] : new[] { Keyword.EXTENDS, Keyword.IMPLEMENTS })
@@ -378,24 +379,24 @@ namespace JavaToCSharpConverter
                 if (SymbolRepository.Current.Types.TryGetValue(variable.Type, out SymbolRepository.TypeData delegateType) && delegateType.Invoke.Length > 0)
                     line = StringFunctions.ReplaceOccurrences(line, variable.Name + "." + delegateType.Invoke + "(", variable.Name + "(", true, true, true);
             }
-            foreach (var call in helperCalls)
-            {
-                if (StringFunctions.IndexOf(line, call.Java, 0, false, true) == -1) continue;
-                line = StringFunctions.ReplaceOccurrences(line, call.Java, call.CSharp, true, false, true);
-                helpers.Add(call.Helper);
-            }
             return FinishStatement(line, walker);
         }
 
         /// <summary>
-        /// The steps every field and statement ends with: lambda arrows, type names, and the new
-        /// names of renamed fields of the class.
+        /// The steps every field and statement ends with: lambda arrows, string literals, calls
+        /// that a helper class replaces, type names, and the new names of renamed fields.
         /// </summary>
         private static string FinishStatement(string line, JavaLineWalker walker)
         {
             line = StringFunctions.ReplaceOccurrences(line, "->", "=>", true, false, true);
             if (Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars)
                 line = ToVerbatimStrings(line);
+            foreach (var call in helperCalls)
+            {
+                if (StringFunctions.IndexOf(line, call.Java, 0, false, true) == -1) continue;
+                line = StringFunctions.ReplaceOccurrences(line, call.Java, call.CSharp, true, false, true);
+                helpers.Add(call.Helper);
+            }
             JavaToDotNetSourceFixer.FixTypes(ref line);
             if (SymbolRepository.Current.Types.TryGetValue(walker.ClassName, out SymbolRepository.TypeData type))
             {

@@ -38,7 +38,7 @@ namespace JavaToCSharpConverter.Tests
             bool cancelWasEnabled = false;
             Dispatcher.UIThread.Post(() =>
             {
-                cancelWasEnabled = window.ctxCancelConversion.IsEnabled && !window.ctxConvertSnippet.IsEnabled;
+                cancelWasEnabled = window.ctxCancelConversion.IsEnabled && window.tbCancel.IsEnabled && !window.cmdConvertSnippet.IsEnabled && !window.mnuConvertSnippet.IsEnabled;
                 Click(window.ctxCancelConversion);
             });
             Click(window.ctxConvertSnippet);
