@@ -90,6 +90,11 @@ namespace JavaToCSharpConverter
             }
             // Braces of blocks go on lines of their own, and so does each statement; braces of
             // array initializers, lambda bodies and arguments stay where they are.
+            if (code.Length == 0 && tail.Length == 0)
+            {
+                lines.Add("");
+                return;
+            }
             bool[] mask = StringFunctions.QuotedMask(code);
             int parentheses = 0, inline = 0, level = 0, start = 0;
             List<string> segments = new List<string>();

@@ -86,9 +86,12 @@ namespace JavaToCSharpConverter
         public static string Convert(string source, bool allowSnippet, string context)
         {
             // Marks a conversion as running and clears an earlier stop request. LoadSample checks
-            // this flag before starting, and the finally block always clears it.
+            // this flag before starting, and the finally block always restores it. Within a
+            // folder conversion, which holds the flag for all its files, a stop request stays.
+            bool withinConversion = MainWindowHost.IsConverting;
             MainWindowHost.SetConverting(true);
-            AppCore.EmergencyBreakActive = false;
+            if (!withinConversion)
+                AppCore.EmergencyBreakActive = false;
             try
             {
                 ConversionJob job = new ConversionJob(source, allowSnippet, context);
@@ -117,7 +120,7 @@ namespace JavaToCSharpConverter
             }
             finally
             {
-                MainWindowHost.SetConverting(false);
+                MainWindowHost.SetConverting(withinConversion);
             }
         }
 
