@@ -87,9 +87,12 @@ internal sealed class SymbolRepository
 
 	private TypeData Find(string name) => Types.TryGetValue(name ?? "", out TypeData data) ? data : null;
 
-	private static readonly HashSet<string> Structs = new HashSet<string> { "DateTime", "Guid", "decimal", "TimeSpan", "System.Numerics.BigInteger" };
+	private static readonly HashSet<string> Structs = new HashSet<string> { "DateTime", "Guid", "decimal", "TimeSpan", "BigInteger" };
 
-	public bool IsStructType(string name) => Structs.Contains(name) || Structs.Contains(TypeMapper.MapType(name));
+	/// <summary>
+	/// A .NET struct type (not a primitive) that a Java type maps to, such as DateTime for Date.
+	/// </summary>
+	public bool IsStructType(string name) => Structs.Contains(IdentifierFinder.GetLastIdentifier(TypeMapper.MapType(name), -1));
 
 	public bool IsPrimitiveWrapper(string name) => TypeMapper.IsWrapper(name);
 

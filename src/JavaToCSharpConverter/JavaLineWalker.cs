@@ -40,10 +40,6 @@ namespace JavaToCSharpConverter
         public bool IsEnumConstant;
         public bool IsAnnotation;
         public LineKind Kind;
-        /// <summary>
-        /// The blocks the last line closed, innermost first.
-        /// </summary>
-        public readonly List<JavaBlock> Closed = new List<JavaBlock>();
 
         public JavaLineWalker(List<string> lines)
         {
@@ -77,7 +73,6 @@ namespace JavaToCSharpConverter
 
         public bool MoveNext()
         {
-            Closed.Clear();
             if (Index >= 0)
             {
                 foreach (char brace in braces[Index])
@@ -88,10 +83,7 @@ namespace JavaToCSharpConverter
                         pending = null;
                     }
                     else if (Blocks.Count > 0)
-                    {
-                        Closed.Add(Blocks[Blocks.Count - 1]);
                         Blocks.RemoveAt(Blocks.Count - 1);
-                    }
                 }
                 if (braces[Index].Length > 0) SetClassContext();
             }

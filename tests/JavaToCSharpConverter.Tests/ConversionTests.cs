@@ -67,13 +67,18 @@ namespace JavaToCSharpConverter.Tests
         [AvaloniaFact]
         public void GetterSetterPairsBecomeProperties()
         {
-            string cs = Convert("public class P {\n\tprivate String name;\n\tprivate boolean active;\n\tprivate int age;\n" +
+            string java = "public class P {\n\tprivate String name;\n\tprivate boolean active;\n\tprivate int age;\n" +
                 "\tpublic String getName()\n\t{\n\t\treturn name;\n\t}\n\tpublic void setName(String name)\n\t{\n\t\tthis.name = name;\n\t}\n" +
                 "\tprotected boolean isActive()\n\t{\n\t\treturn active;\n\t}\n\tpublic int getAge()\n\t{\n\t\treturn age;\n\t}\n\tpublic void setAge(int a)\n\t{\n\t\tif (a > 0) age = a;\n\t}\n" +
-                "\tvoid copy(P p) {\n\t\tsetName(p.getName());\n\t\tboolean b = p.isActive();\n\t}\n}");
+                "\tvoid copy(P p) {\n\t\tsetName(p.getName());\n\t\tboolean b = p.isActive();\n\t}\n}";
+            string cs = Convert(java);
             Assert.Equal("public class P\n{\n\tpublic virtual string Name {get;set;}\n\tprotected internal virtual bool IsActive {get;}\n\tprivate int age;\n" +
                 "\tpublic int getAge()\n\t{\n\t\treturn age;\n\t}\n\tpublic void setAge(int a)\n\t{\n\t\tif (a > 0) age = a;\n\t}\n" +
                 "\tinternal void copy(P p)\n\t{\n\t\tName = p.Name;\n\t\tbool b = p.IsActive;\n\t}\n}", cs);
+            WithSetting(() => Options.DeclarationsOptions.MethodsToPropertiesIncludeIs = false, () => Options.DeclarationsOptions.MethodsToPropertiesIncludeIs = true,
+                () => Assert.Contains("\tprivate bool active;\n", Convert(java)));
+            WithSetting(() => Options.DeclarationsOptions.MethodsToProperties = false, () => Options.DeclarationsOptions.MethodsToProperties = true,
+                () => Assert.Contains("\tprivate string name;\n\tprivate bool active;\n", Convert(java)));
         }
 
         [AvaloniaFact]
