@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 
 /// <summary>
@@ -79,4 +80,66 @@ public static class DorbevoSettings
         map.TryGetValue(GetSetting(key, defaultName), out var value) ? value : map[defaultName];
 
     public static void SetEnum<T>(string key, T value) where T : struct, Enum => SaveSetting(key, value.ToString());
+
+    /// <summary>
+    /// The first entry of an options file names the product it belongs to.
+    /// </summary>
+    private const string OptionsFileMarker = "options_file_of";
+
+    /// <summary>
+    /// Window places and sizes, the last tab and the options file folder are not options, so
+    /// export, import and reset leave them alone.
+    /// </summary>
+    private static bool IsOption(string key) =>
+        !key.Contains("_avalonia") && key is not ("main_window_state" or "maximized_before_minimized" or "last_main_tab" or "options_file_folder");
+
+    /// <summary>
+    /// Writes every stored option to an options file; options never set keep their default.
+    /// </summary>
+    public static void ExportOptions(string fileName)
+    {
+        var options = new Dictionary<string, string> { [OptionsFileMarker] = AppCore.ProductName };
+        foreach (var pair in Values.Where(pair => IsOption(pair.Key)))
+            options[pair.Key] = pair.Value;
+        File.WriteAllText(fileName, JsonSerializer.Serialize(options, new JsonSerializerOptions { WriteIndented = true }));
+    }
+
+    /// <summary>
+    /// Replaces every option by those of the file, options not in it going back to their
+    /// defaults; false, with nothing changed, when the file is not an options file.
+    /// </summary>
+    public static bool ImportOptions(string fileName)
+    {
+        Dictionary<string, string> options;
+        try
+        {
+            options = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(fileName));
+        }
+        catch (Exception ex) when (ex is JsonException || ex is IOException || ex is UnauthorizedAccessException)
+        {
+            return false;
+        }
+        if (options == null || !options.Remove(OptionsFileMarker))
+            return false;
+        RemoveOptions();
+        foreach (var pair in options.Where(pair => IsOption(pair.Key)))
+            Values[pair.Key] = pair.Value ?? "";
+        Save();
+        return true;
+    }
+
+    /// <summary>
+    /// Sets every option back to its default by removing its stored value.
+    /// </summary>
+    public static void ResetOptions()
+    {
+        RemoveOptions();
+        Save();
+    }
+
+    private static void RemoveOptions()
+    {
+        foreach (var key in Values.Keys.Where(IsOption).ToList())
+            Values.Remove(key);
+    }
 }

@@ -18,10 +18,10 @@ namespace Dorbevo
             if (Avalonia.Controls.Design.IsDesignMode) return;
             this.Title = "Additions and Omissions";
             
-            this.txtCommentCode.Text = Options.CommentTags.CommentCodeTag;
-            this.txtUncommentAndConvertCodeInCommentsTag.Text = Options.CommentTags.UncommentAndConvertTag;
-            this.txtUncommentCodeInCommentsTag.Text = Options.CommentTags.UncommentWithoutConversionTag;
-            this.txtOmitCodeTag.Text = Options.CommentTags.OmitCodeTag;
+            this.txtCommentCode.Text = Options.MiscellaneousOptions.CommentCodeTag;
+            this.txtUncommentAndConvertCodeInCommentsTag.Text = Options.MiscellaneousOptions.ConvertAndUncommentCodeInComments;
+            this.txtUncommentCodeInCommentsTag.Text = Options.MiscellaneousOptions.UncommentCodeInComments;
+            this.txtOmitCodeTag.Text = Options.MiscellaneousOptions.DeleteCodeTag;
             
             if (AppCore.TargetUsesIncludes)
             {
@@ -87,10 +87,10 @@ namespace Dorbevo
             
             // Tags are trimmed so stray spaces cannot stop a tag from matching. The text added to
             // the top of files is saved exactly as typed.
-            Options.CommentTags.CommentCodeTag = this.txtCommentCode.Text.Trim();
-            Options.CommentTags.UncommentAndConvertTag = this.txtUncommentAndConvertCodeInCommentsTag.Text.Trim();
-            Options.CommentTags.UncommentWithoutConversionTag = this.txtUncommentCodeInCommentsTag.Text.Trim();
-            Options.CommentTags.OmitCodeTag = this.txtOmitCodeTag.Text.Trim();
+            Options.MiscellaneousOptions.CommentCodeTag = this.txtCommentCode.Text.Trim();
+            Options.MiscellaneousOptions.ConvertAndUncommentCodeInComments = this.txtUncommentAndConvertCodeInCommentsTag.Text.Trim();
+            Options.MiscellaneousOptions.UncommentCodeInComments = this.txtUncommentCodeInCommentsTag.Text.Trim();
+            Options.MiscellaneousOptions.DeleteCodeTag = this.txtOmitCodeTag.Text.Trim();
 
             // This is set before Close so a caller reading Outcome after the dialog closes sees
             // OK.

@@ -68,7 +68,7 @@ namespace Dorbevo
             {
                 if (MessageRow._selected)
                 {
-                    MessageSettings.EnableMessage(MessageKeys.GetKey(MessageRow._messageEnum));
+                    MessageSettings.SetMessageEnabled(MessageKeys.GetKey(MessageRow._messageEnum), true);
                 }
                 else
                 {

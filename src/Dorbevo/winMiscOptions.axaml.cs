@@ -24,44 +24,44 @@ internal partial class winMiscOptions : Window, IOutcomeDialog
 
         Title = "Miscellaneous Options";
 
-        txtConflictRenamingTag.Text = Options.Common.ConflictRenamingTag;
+        txtConflictRenamingTag.Text = Options.MiscellaneousOptions.ConflictRenamingTag;
         // Puts the caret at the start of the loaded tag.
         txtConflictRenamingTag.SelectionStart = 0;
 
         // Exactly one radio button in each group is checked, so the IsChecked!.Value reads on OK
         // never see null.
-        if (Options.Common.ConflictRenamingAsSuffix)
+        if (Options.MiscellaneousOptions.ConflictRenamingAsSuffix)
             optConflictRenamingSuffix.IsChecked = true;
         else
             optConflictRenamingPrefix.IsChecked = true;
 
-        if (Options.CSharpFeatures.TextBlockConversion == StringLiteralStyle.Verbatim)
+        if (Options.Converter.ConvertMultilineStringSetting == StringLiteralStyle.VerbatimString)
             optVerbatimStrings.IsChecked = true;
         else
             optRawStringLiterals.IsChecked = true;
 
-        chkConvertComplexEnumsToClasses.IsChecked = Options.Conversion.ConvertComplexEnumsToClasses;
-        chkUseNullableEnumsForInstancesNotConvertedToClasses.IsChecked = Options.Conversion.UseNullableEnumsForInstancesNotConvertedToClasses;
-        chkCopyNonCodeFiles.IsChecked = Options.Common.CopyNonCodeFiles;
-        chkPromoteTypesToPublic.IsChecked = Options.Conversion.PromoteTypesToPublic;
-        chkPromoteNonPrivateInstanceMethodsToPublic.IsChecked = Options.Conversion.PromoteNonPrivateInstanceMethodsToPublic;
-        chkPromoteNestedClassPrivateMembersToInternal.IsChecked = Options.Conversion.PromoteNestedClassPrivateMembersToInternal;
-        chkFunctionalInterfacesToDelegates.IsChecked = Options.Conversion.FunctionalInterfacesToDelegates;
-        chkAddUsingStatementsToMinimizeNamespaceReferences.IsChecked = Options.Conversion.AddUsingStatementsToMinimizeNamespaceReferences;
-        chkConvertGenericTypeArgsToPrimitiveTypes.IsChecked = Options.Imports.ConvertGenericTypeArgsToPrimitiveTypes;
-        chkStringsWithEscapedCharsToVerbatimStrings.IsChecked = Options.Conversion.StringsWithEscapedCharsToVerbatimStrings;
-        chkAssumeImportJavaUtilForSnippetConversions.IsChecked = Options.Imports.AssumeImportJavaUtil;
-        chkAssumeImportJavaUtilConcurrentForSnippetConversions.IsChecked = Options.Imports.AssumeImportJavaUtilConcurrent;
-        chkAssumeImportJavaUtilFunctionForSnippetConversions.IsChecked = Options.Imports.AssumeImportJavaUtilFunction;
-        chkAssumeImportJavaUtilStreamForSnippetConversions.IsChecked = Options.Imports.AssumeImportJavaUtilStream;
-        chkAllowExtendedInterfaceMethods.IsChecked = Options.Conversion.AllowExtendedInterfaceMethods;
-        chkCSharpInParams.IsChecked = Options.Conversion.FinalParamsToInParams;
-        chkPlaceExistingUsingStatementsAtTop.IsChecked = Options.Conversion.PlaceExistingUsingStatementsAtTop;
-        chkUseTargetTypedNew.IsChecked = Options.CSharpFeatures.UseTargetTypedNew;
-        chkUnsignedShift.IsChecked = Options.Conversion.UnsignedShift;
+        chkConvertComplexEnumsToClasses.IsChecked = Options.DeclarationsOptions.ConvertComplexEnumsToClasses;
+        chkUseNullableEnumsForInstancesNotConvertedToClasses.IsChecked = Options.DeclarationsOptions.EnumTypesToNullableTypes;
+        chkCopyNonCodeFiles.IsChecked = Options.MiscellaneousOptions.CopyNonCodeFiles;
+        chkPromoteTypesToPublic.IsChecked = Options.DeclarationsOptions.PromoteTypesToPublic;
+        chkPromoteNonPrivateInstanceMethodsToPublic.IsChecked = Options.DeclarationsOptions.PromoteMethodsToPublic;
+        chkPromoteNestedClassPrivateMembersToInternal.IsChecked = Options.DeclarationsOptions.PromoteNestedClassFieldsMethodsToInternal;
+        chkFunctionalInterfacesToDelegates.IsChecked = Options.DeclarationsOptions.FunctionalInterfacesToDelegates;
+        chkAddUsingStatementsToMinimizeNamespaceReferences.IsChecked = Options.DeclarationsOptions.ShortenReferencesSameAsCSharpUsingStatements;
+        chkConvertGenericTypeArgsToPrimitiveTypes.IsChecked = Options.MiscellaneousOptions.UsePrimitivesForGenericTypeArgs;
+        chkStringsWithEscapedCharsToVerbatimStrings.IsChecked = Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars;
+        chkAssumeImportJavaUtilForSnippetConversions.IsChecked = Options.MiscellaneousOptions.AssumeImportJavaUtilForCode;
+        chkAssumeImportJavaUtilConcurrentForSnippetConversions.IsChecked = Options.MiscellaneousOptions.AssumeImportJavaUtilConcurrentForCode;
+        chkAssumeImportJavaUtilFunctionForSnippetConversions.IsChecked = Options.MiscellaneousOptions.AssumeImportJavaUtilFunctionForCode;
+        chkAssumeImportJavaUtilStreamForSnippetConversions.IsChecked = Options.MiscellaneousOptions.AssumeImportJavaUtilStreamForCode;
+        chkAllowExtendedInterfaceMethods.IsChecked = Options.MethodOptions.AllowExtendedInterfaces;
+        chkCSharpInParams.IsChecked = Options.MethodOptions.ConvertFinalParamsToCSharpInParams;
+        chkPlaceExistingUsingStatementsAtTop.IsChecked = Options.MethodOptions.PlaceExistingUsingStatementsAtTop;
+        chkUseTargetTypedNew.IsChecked = Options.Converter.UseTargetTypedNew;
+        chkUnsignedShift.IsChecked = Options.MiscellaneousOptions.UnsignedShift;
 
-        txtDefaultNamespaceIfPackageMissing.Text = Options.Conversion.DefaultNamespaceIfPackageMissing;
-        txtIgnoreImports.Text = Options.Imports.IgnoreImports;
+        txtDefaultNamespaceIfPackageMissing.Text = Options.DeclarationsOptions.DefaultNamespaceIfPackageMissing;
+        txtIgnoreImports.Text = Options.MiscellaneousOptions.IgnoreImports;
     }
 
     private void cmdCancel_Click(object? sender, RoutedEventArgs e)
@@ -77,7 +77,7 @@ internal partial class winMiscOptions : Window, IOutcomeDialog
     {
         // Checks the trimmed text, the same value stored below, so leading or trailing spaces
         // cannot make an otherwise invalid tag pass.
-        if (!Options.Common.IsValidRenamingTag(txtConflictRenamingTag.Text.Trim()))
+        if (!Options.MiscellaneousOptions.IsValidRenamingTag(txtConflictRenamingTag.Text.Trim()))
         {
             await DialogHelper.ShowInfoMessage(this, "Enter a conflict renaming tag.");
             // Returns focus to the tag box so the user can correct it; the dialog stays open and
@@ -86,43 +86,43 @@ internal partial class winMiscOptions : Window, IOutcomeDialog
             return;
         }
 
-        Options.Common.ConflictRenamingTag = txtConflictRenamingTag.Text.Trim();
+        Options.MiscellaneousOptions.ConflictRenamingTag = txtConflictRenamingTag.Text.Trim();
         // Prefix is stored as false, so this single flag covers both radio buttons.
-        Options.Common.ConflictRenamingAsSuffix = optConflictRenamingSuffix.IsChecked!.Value;
+        Options.MiscellaneousOptions.ConflictRenamingAsSuffix = optConflictRenamingSuffix.IsChecked!.Value;
 
         // Anything other than the verbatim choice is saved as raw string literals, matching how
         // the form loads the setting.
         if (optVerbatimStrings.IsChecked!.Value)
-            Options.CSharpFeatures.TextBlockConversion = StringLiteralStyle.Verbatim;
+            Options.Converter.ConvertMultilineStringSetting = StringLiteralStyle.VerbatimString;
         else
-            Options.CSharpFeatures.TextBlockConversion = StringLiteralStyle.RawStringLiteral;
+            Options.Converter.ConvertMultilineStringSetting = StringLiteralStyle.RawStringLiteral;
 
         // The check boxes have no three-state setting, so IsChecked is true or false here.
-        Options.Conversion.ConvertComplexEnumsToClasses = chkConvertComplexEnumsToClasses.IsChecked!.Value;
-        Options.Conversion.UseNullableEnumsForInstancesNotConvertedToClasses = chkUseNullableEnumsForInstancesNotConvertedToClasses.IsChecked!.Value;
-        Options.Common.CopyNonCodeFiles = chkCopyNonCodeFiles.IsChecked!.Value;
-        Options.Conversion.PromoteTypesToPublic = chkPromoteTypesToPublic.IsChecked!.Value;
-        Options.Conversion.PromoteNonPrivateInstanceMethodsToPublic = chkPromoteNonPrivateInstanceMethodsToPublic.IsChecked!.Value;
-        Options.Conversion.PromoteNestedClassPrivateMembersToInternal = chkPromoteNestedClassPrivateMembersToInternal.IsChecked!.Value;
-        Options.Conversion.FunctionalInterfacesToDelegates = chkFunctionalInterfacesToDelegates.IsChecked!.Value;
-        Options.Conversion.AddUsingStatementsToMinimizeNamespaceReferences = chkAddUsingStatementsToMinimizeNamespaceReferences.IsChecked!.Value;
-        Options.Imports.ConvertGenericTypeArgsToPrimitiveTypes = chkConvertGenericTypeArgsToPrimitiveTypes.IsChecked!.Value;
-        Options.Conversion.StringsWithEscapedCharsToVerbatimStrings = chkStringsWithEscapedCharsToVerbatimStrings.IsChecked!.Value;
-        Options.Imports.AssumeImportJavaUtil = chkAssumeImportJavaUtilForSnippetConversions.IsChecked!.Value;
-        Options.Imports.AssumeImportJavaUtilConcurrent = chkAssumeImportJavaUtilConcurrentForSnippetConversions.IsChecked!.Value;
-        Options.Imports.AssumeImportJavaUtilFunction = chkAssumeImportJavaUtilFunctionForSnippetConversions.IsChecked!.Value;
-        Options.Imports.AssumeImportJavaUtilStream = chkAssumeImportJavaUtilStreamForSnippetConversions.IsChecked!.Value;
-        Options.Conversion.AllowExtendedInterfaceMethods = chkAllowExtendedInterfaceMethods.IsChecked!.Value;
-        Options.Conversion.FinalParamsToInParams = chkCSharpInParams.IsChecked!.Value;
-        Options.Conversion.PlaceExistingUsingStatementsAtTop = chkPlaceExistingUsingStatementsAtTop.IsChecked!.Value;
-        Options.CSharpFeatures.UseTargetTypedNew = chkUseTargetTypedNew.IsChecked!.Value;
-        Options.Conversion.UnsignedShift = chkUnsignedShift.IsChecked!.Value;
+        Options.DeclarationsOptions.ConvertComplexEnumsToClasses = chkConvertComplexEnumsToClasses.IsChecked!.Value;
+        Options.DeclarationsOptions.EnumTypesToNullableTypes = chkUseNullableEnumsForInstancesNotConvertedToClasses.IsChecked!.Value;
+        Options.MiscellaneousOptions.CopyNonCodeFiles = chkCopyNonCodeFiles.IsChecked!.Value;
+        Options.DeclarationsOptions.PromoteTypesToPublic = chkPromoteTypesToPublic.IsChecked!.Value;
+        Options.DeclarationsOptions.PromoteMethodsToPublic = chkPromoteNonPrivateInstanceMethodsToPublic.IsChecked!.Value;
+        Options.DeclarationsOptions.PromoteNestedClassFieldsMethodsToInternal = chkPromoteNestedClassPrivateMembersToInternal.IsChecked!.Value;
+        Options.DeclarationsOptions.FunctionalInterfacesToDelegates = chkFunctionalInterfacesToDelegates.IsChecked!.Value;
+        Options.DeclarationsOptions.ShortenReferencesSameAsCSharpUsingStatements = chkAddUsingStatementsToMinimizeNamespaceReferences.IsChecked!.Value;
+        Options.MiscellaneousOptions.UsePrimitivesForGenericTypeArgs = chkConvertGenericTypeArgsToPrimitiveTypes.IsChecked!.Value;
+        Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars = chkStringsWithEscapedCharsToVerbatimStrings.IsChecked!.Value;
+        Options.MiscellaneousOptions.AssumeImportJavaUtilForCode = chkAssumeImportJavaUtilForSnippetConversions.IsChecked!.Value;
+        Options.MiscellaneousOptions.AssumeImportJavaUtilConcurrentForCode = chkAssumeImportJavaUtilConcurrentForSnippetConversions.IsChecked!.Value;
+        Options.MiscellaneousOptions.AssumeImportJavaUtilFunctionForCode = chkAssumeImportJavaUtilFunctionForSnippetConversions.IsChecked!.Value;
+        Options.MiscellaneousOptions.AssumeImportJavaUtilStreamForCode = chkAssumeImportJavaUtilStreamForSnippetConversions.IsChecked!.Value;
+        Options.MethodOptions.AllowExtendedInterfaces = chkAllowExtendedInterfaceMethods.IsChecked!.Value;
+        Options.MethodOptions.ConvertFinalParamsToCSharpInParams = chkCSharpInParams.IsChecked!.Value;
+        Options.MethodOptions.PlaceExistingUsingStatementsAtTop = chkPlaceExistingUsingStatementsAtTop.IsChecked!.Value;
+        Options.Converter.UseTargetTypedNew = chkUseTargetTypedNew.IsChecked!.Value;
+        Options.MiscellaneousOptions.UnsignedShift = chkUnsignedShift.IsChecked!.Value;
 
         // Trimmed like the tag; an empty box saves an empty string.
-        Options.Conversion.DefaultNamespaceIfPackageMissing = txtDefaultNamespaceIfPackageMissing.Text.Trim();
+        Options.DeclarationsOptions.DefaultNamespaceIfPackageMissing = txtDefaultNamespaceIfPackageMissing.Text.Trim();
         // Saved as one semicolon-delimited string, as the label asks; it is not split or checked
         // here.
-        Options.Imports.IgnoreImports = txtIgnoreImports.Text.Trim();
+        Options.MiscellaneousOptions.IgnoreImports = txtIgnoreImports.Text.Trim();
 
         // Set before Close so the caller reads OK once the window has closed.
         Outcome = DialogOutcome.OK;

@@ -283,10 +283,7 @@ namespace Dorbevo
 					// 1 edited, removal leaves 2 and the new entry is inserted at index 1.
 					_clonedMemberReplacements[selectedType].RemoveAt(existingIndex);
 					var newMemberReplacement = inst.NewMemberReplacement;
-					if (existingIndex == _clonedMemberReplacements[selectedType].Count - 1)
-						_clonedMemberReplacements[selectedType].Add(newMemberReplacement);
-					else
-						_clonedMemberReplacements[selectedType].Insert(existingIndex, newMemberReplacement);
+					_clonedMemberReplacements[selectedType].Insert(existingIndex, newMemberReplacement);
 					((ListBoxItem)lsbMembers.SelectedItem).Tag = newMemberReplacement;
 					PopulateMembers();
 				}

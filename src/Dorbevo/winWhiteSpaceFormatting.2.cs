@@ -110,12 +110,11 @@ namespace Dorbevo
 	
 		_loadingControlStructureOptions = true;
 		
-		// When breaking is off, the sub-options are disabled and left at their control defaults
-		// rather than loaded. The minimum conditions and line length values below are still loaded
-		// either way, so they are kept when the user turns breaking back on.
-		if (Options.FormattingOptions.BreakControlStatements)
+		// The sub-options are loaded whether breaking is on or off, and only disabled when it is
+		// off, so OK saves them back unchanged and they are kept when the user turns breaking back
+		// on.
 		{
-			this.chkBreakControlStatements.IsChecked = true;
+			this.chkBreakControlStatements.IsChecked = Options.FormattingOptions.BreakControlStatements;
 			
 			if (Options.FormattingOptions.LinesStartWithLogicalOperators)
 				this.optLinesStartWithLogicalOps.IsChecked = true;
@@ -146,7 +145,7 @@ namespace Dorbevo
 			else
 				this.optControlStructuresEitherCondition.IsChecked = true;
 		}
-		else
+		if (!Options.FormattingOptions.BreakControlStatements)
 			EnableBreakControlStucturesOptions(false);
 	
 		this.numControlStructuresMinimumConditions.Value = Options.FormattingOptions.ControlStructuresMinimumConditions;
@@ -161,9 +160,8 @@ namespace Dorbevo
 
 		_loadingMethodDeclarationsOptions = true;
 	
-		if (Options.FormattingOptions.BreakMethodDeclarations)
 		{
-			this.chkBreakMethodDeclarations.IsChecked = true;
+			this.chkBreakMethodDeclarations.IsChecked = Options.FormattingOptions.BreakMethodDeclarations;
 			this.chkMethodDeclarationsFirstItemOnNewLine.IsChecked = Options.FormattingOptions.MethodDeclarationsFirstItemOnNewLine;
 	
 			if (Options.FormattingOptions.MethodDeclarationsClosingParenthesisOnNewLine)
@@ -174,7 +172,7 @@ namespace Dorbevo
 			else
 				this.chkMethodDeclarationsIndentClosingParenthesis.IsEnabled = false;
 		}
-		else
+		if (!Options.FormattingOptions.BreakMethodDeclarations)
 			EnableBreakMethodDeclarationsOptions(false);
 	
 		this.numMaximumNumberOfParameterCharactersPerLine.Value = Options.FormattingOptions.MaximumParameterCharactersPerLine;
@@ -187,9 +185,8 @@ namespace Dorbevo
 	
 		_loadingMethodCallsOptions = true;
 	
-		if (Options.FormattingOptions.BreakMethodCalls)
 		{
-			this.chkBreakMethodCalls.IsChecked = true;
+			this.chkBreakMethodCalls.IsChecked = Options.FormattingOptions.BreakMethodCalls;
 			this.chkMethodCallsFirstItemOnNewLine.IsChecked = Options.FormattingOptions.MethodCallsFirstItemOnNewLine;
 		
 			if (Options.FormattingOptions.MethodCallsClosingParenthesisOnNewLine)
@@ -202,7 +199,7 @@ namespace Dorbevo
 				this.chkMethodCallsIndentClosingParenthesis.IsEnabled = false;
 			}
 		}
-		else
+		if (!Options.FormattingOptions.BreakMethodCalls)
 		{
 			EnableBreakMethodCallsOptions(false);
 		}
@@ -215,20 +212,18 @@ namespace Dorbevo
 		DisplayMethodCallsExample();
 
 		
-		// The concatenation group follows the same load pattern. The operator position radios are
-		// set only when breaking is on, and the minimum line length is loaded regardless.
+		// The concatenation group follows the same load pattern.
 		_loadingStringConcatenationOptions = true;
 		
-		if (Options.FormattingOptions.BreakStringLiteralConcatenation)
 		{
-			this.chkBreakStringLiteralConcatenation.IsChecked = true;
+			this.chkBreakStringLiteralConcatenation.IsChecked = Options.FormattingOptions.BreakStringLiteralConcatenation;
 			
 			if (Options.FormattingOptions.LinesStartWithConcatenationOperator)
 				this.optLinesStartWithConcatenationOperator.IsChecked = true;
 			else
 				this.optLinesEndWithConcatenationOperator.IsChecked = true;
 		}
-		else
+		if (!Options.FormattingOptions.BreakStringLiteralConcatenation)
 			EnableBreakStringLiteralConcatenationOptions(false);
 	
 		this.numStringConcatenationMinimumLineLength.Value = Options.FormattingOptions.StringConcatenationMinimumLineLength;
@@ -312,7 +307,10 @@ namespace Dorbevo
 		{
 			Options.FormattingOptions.ControlStructuresFirstConditionOnNewLine = chkControlStructuresFirstConditionOnNewLine.IsChecked.Value;
 			Options.FormattingOptions.ControlStructuresClosingParenthesisOnNewLine = chkControlStructuresClosingParenthesisOnNewLine.IsChecked.Value;
-			Options.FormattingOptions.ControlStructuresIndentClosingParenthesis = chkControlStructuresIndentClosingParenthesis.IsChecked.Value;
+			// The indent box is loaded only when the closing parenthesis goes on a new line, so
+			// only then is it saved back.
+			if (chkControlStructuresClosingParenthesisOnNewLine.IsChecked.Value)
+				Options.FormattingOptions.ControlStructuresIndentClosingParenthesis = chkControlStructuresIndentClosingParenthesis.IsChecked.Value;
 		}
 	
 		Options.FormattingOptions.ControlStructuresMinimumConditions = (int)((int)numControlStructuresMinimumConditions.Value);
@@ -323,7 +321,8 @@ namespace Dorbevo
 		Options.FormattingOptions.BreakMethodDeclarations = chkBreakMethodDeclarations.IsChecked.Value;
 		Options.FormattingOptions.MethodDeclarationsFirstItemOnNewLine = chkMethodDeclarationsFirstItemOnNewLine.IsChecked.Value;
 		Options.FormattingOptions.MethodDeclarationsClosingParenthesisOnNewLine = chkMethodDeclarationsClosingParenthesisOnNewLine.IsChecked.Value;
-		Options.FormattingOptions.MethodDeclarationsIndentClosingParenthesis = chkMethodDeclarationsIndentClosingParenthesis.IsChecked.Value;
+		if (chkMethodDeclarationsClosingParenthesisOnNewLine.IsChecked.Value)
+			Options.FormattingOptions.MethodDeclarationsIndentClosingParenthesis = chkMethodDeclarationsIndentClosingParenthesis.IsChecked.Value;
 	
 		Options.FormattingOptions.MaximumParameterCharactersPerLine = (int)((int)numMaximumNumberOfParameterCharactersPerLine.Value);
 		Options.FormattingOptions.MethodDeclarationsMinimumItems = (int)((int)numMethodDeclarationsMinimumItems.Value);
@@ -332,7 +331,8 @@ namespace Dorbevo
 		Options.FormattingOptions.BreakMethodCalls = chkBreakMethodCalls.IsChecked.Value;
 		Options.FormattingOptions.MethodCallsFirstItemOnNewLine = chkMethodCallsFirstItemOnNewLine.IsChecked.Value;
 		Options.FormattingOptions.MethodCallsClosingParenthesisOnNewLine = chkMethodCallsClosingParenthesisOnNewLine.IsChecked.Value;
-		Options.FormattingOptions.MethodCallsIndentClosingParenthesis = chkMethodCallsIndentClosingParenthesis.IsChecked.Value;
+		if (chkMethodCallsClosingParenthesisOnNewLine.IsChecked.Value)
+			Options.FormattingOptions.MethodCallsIndentClosingParenthesis = chkMethodCallsIndentClosingParenthesis.IsChecked.Value;
 	
 		Options.FormattingOptions.MaximumArgumentCharactersPerLine = (int)((int)numMaximumNumberOfArgumentCharactersPerLine.Value);
 		Options.FormattingOptions.MethodCallsMinimumItems = (int)((int)numMethodCallsMinimumItems.Value);
@@ -581,6 +581,165 @@ namespace Dorbevo
 		
 	
 	
+
+
+	private void chkBreakControlStatements_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		EnableBreakControlStucturesOptions(this.chkBreakControlStatements.IsChecked.Value);
+		this.chkControlStructuresIndentClosingParenthesis.IsEnabled &= this.chkControlStructuresClosingParenthesisOnNewLine.IsChecked.Value;
+		DisplayControlStructuresExample();
+	}
+
+	private void LogicalOperatorPlacement_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		// Once per switch, as in OpeningBraces_CheckedChanged.
+		if (sender is Avalonia.Controls.RadioButton radio && !radio.IsChecked.Value)
+			DisplayControlStructuresExample();
+	}
+
+	private void chkControlStructuresFirstConditionOnNewLine_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		DisplayControlStructuresExample();
+	}
+
+	private void chkControlStructuresClosingParenthesisOnNewLine_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		// Indenting the closing parenthesis applies only when it goes on its own line.
+		this.chkControlStructuresIndentClosingParenthesis.IsEnabled = this.chkControlStructuresClosingParenthesisOnNewLine.IsChecked.Value;
+		DisplayControlStructuresExample();
+	}
+
+	private void chkControlStructuresIndentClosingParenthesis_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		DisplayControlStructuresExample();
+	}
+
+	private void numControlStructuresMinimumConditions_ValueChanged(object sender, NumericUpDownValueChangedEventArgs e)
+	{
+		DisplayControlStructuresExample();
+	}
+
+	private void numControlStructuresMinimumLineLength_ValueChanged(object sender, NumericUpDownValueChangedEventArgs e)
+	{
+		DisplayControlStructuresExample();
+	}
+
+	private void chkBreakMethodDeclarations_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		EnableBreakMethodDeclarationsOptions(this.chkBreakMethodDeclarations.IsChecked.Value);
+		DisplayMethodDeclarationsExample();
+	}
+
+	private void chkMethodDeclarationsFirstItemOnNewLine_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		DisplayMethodDeclarationsExample();
+	}
+
+	private void chkMethodDeclarationsClosingParenthesisOnNewLine_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		this.chkMethodDeclarationsIndentClosingParenthesis.IsEnabled = this.chkMethodDeclarationsClosingParenthesisOnNewLine.IsChecked.Value;
+		DisplayMethodDeclarationsExample();
+	}
+
+	private void chkMethodDeclarationsIndentClosingParenthesis_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		DisplayMethodDeclarationsExample();
+	}
+
+	private void numMaximumNumberOfParameterCharactersPerLine_ValueChanged(object sender, NumericUpDownValueChangedEventArgs e)
+	{
+		DisplayMethodDeclarationsExample();
+	}
+
+	private void numMethodDeclarationsMinimumItems_ValueChanged(object sender, NumericUpDownValueChangedEventArgs e)
+	{
+		DisplayMethodDeclarationsExample();
+	}
+
+	private void chkBreakMethodCalls_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		EnableBreakMethodCallsOptions(this.chkBreakMethodCalls.IsChecked.Value);
+		DisplayMethodCallsExample();
+	}
+
+	private void chkMethodCallsFirstItemOnNewLine_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		DisplayMethodCallsExample();
+	}
+
+	private void chkMethodCallsClosingParenthesisOnNewLine_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		this.chkMethodCallsIndentClosingParenthesis.IsEnabled = this.chkMethodCallsClosingParenthesisOnNewLine.IsChecked.Value;
+		DisplayMethodCallsExample();
+	}
+
+	private void chkMethodCallsIndentClosingParenthesis_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		DisplayMethodCallsExample();
+	}
+
+	private void numMaximumNumberOfArgumentCharactersPerLine_ValueChanged(object sender, NumericUpDownValueChangedEventArgs e)
+	{
+		DisplayMethodCallsExample();
+	}
+
+	private void numMethodCallsMinimumItems_ValueChanged(object sender, NumericUpDownValueChangedEventArgs e)
+	{
+		DisplayMethodCallsExample();
+	}
+
+	private void chkBreakStringLiteralConcatenation_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		EnableBreakStringLiteralConcatenationOptions(this.chkBreakStringLiteralConcatenation.IsChecked.Value);
+		DisplayStringConcatenationExample();
+	}
+
+	private void ConcatenationOperatorPlacement_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		if (sender is Avalonia.Controls.RadioButton radio && !radio.IsChecked.Value)
+			DisplayStringConcatenationExample();
+	}
+
+	private void numStringConcatenationMinimumLineLength_ValueChanged(object sender, NumericUpDownValueChangedEventArgs e)
+	{
+		DisplayStringConcatenationExample();
+	}
+
+	/// <summary>
+	/// Like EnableBreakControlStucturesOptions; the indent box stays off while the closing
+	/// parenthesis is not on its own line.
+	/// </summary>
+	private void EnableBreakMethodDeclarationsOptions(bool enable)
+	{
+		this.chkMethodDeclarationsFirstItemOnNewLine.IsEnabled = enable;
+		this.chkMethodDeclarationsClosingParenthesisOnNewLine.IsEnabled = enable;
+		this.chkMethodDeclarationsIndentClosingParenthesis.IsEnabled = enable && this.chkMethodDeclarationsClosingParenthesisOnNewLine.IsChecked.Value;
+		EnableLabelAndNumber(this.lblMaximumParameterCharacters, this.numMaximumNumberOfParameterCharactersPerLine, enable);
+		EnableLabelAndNumber(this.lblMethodDeclarationsMinimumItems, this.numMethodDeclarationsMinimumItems, enable);
+	}
+
+	private void EnableBreakMethodCallsOptions(bool enable)
+	{
+		this.chkMethodCallsFirstItemOnNewLine.IsEnabled = enable;
+		this.chkMethodCallsClosingParenthesisOnNewLine.IsEnabled = enable;
+		this.chkMethodCallsIndentClosingParenthesis.IsEnabled = enable && this.chkMethodCallsClosingParenthesisOnNewLine.IsChecked.Value;
+		EnableLabelAndNumber(this.lblMaximumArgumentCharacters, this.numMaximumNumberOfArgumentCharactersPerLine, enable);
+		EnableLabelAndNumber(this.lblMethodCallsMinimumItems, this.numMethodCallsMinimumItems, enable);
+	}
+
+	private void EnableBreakStringLiteralConcatenationOptions(bool enable)
+	{
+		this.optLinesStartWithConcatenationOperator.IsEnabled = enable;
+		this.optLinesEndWithConcatenationOperator.IsEnabled = enable;
+		EnableLabelAndNumber(this.lblStringConcatenationMinimumLineLength, this.numStringConcatenationMinimumLineLength, enable);
+	}
+
+	private static void EnableLabelAndNumber(Label label, NumericUpDown number, bool enable)
+	{
+		label.IsEnabled = enable;
+		label.FontWeight = enable ? FontWeight.Normal : FontWeight.ExtraLight;
+		number.IsEnabled = enable;
+	}
 
 	#endregion
 	}

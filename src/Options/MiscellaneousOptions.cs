@@ -244,6 +244,93 @@ namespace Options
 
         //^---------------------------------------------------^
 
+        private const string ConflictRenamingTagKey = "conflict_renaming_tag";
+        public static string ConflictRenamingTag
+        {
+            get
+            {
+                return DorbevoSettings.GetSetting(ConflictRenamingTagKey, "_Renamed");
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(ConflictRenamingTagKey, value);
+            }
+
+        }//end ConflictRenamingTag
+
+        //^---------------------------------------------------^
+
+        /// <summary>
+        /// The tag becomes part of a renamed identifier, so it must be non-empty and hold only
+        /// letters, digits and underscores.
+        /// </summary>
+        public static bool IsValidRenamingTag(string tag)
+        {
+            if (tag.Length == 0)
+                return false;
+
+            foreach (char c in tag)
+            {
+                if (!char.IsLetterOrDigit(c) && c != '_')
+                    return false;
+            }// next c
+
+            return true;
+
+        }//end IsValidRenamingTag
+
+        //^---------------------------------------------------^
+
+        private const string ConflictRenamingAsSuffixKey = "conflict_renaming_as_suffix";
+        public static bool ConflictRenamingAsSuffix
+        {
+            get
+            {
+                // The tag is appended unless the user chose a prefix.
+                return DorbevoSettings.GetSetting(ConflictRenamingAsSuffixKey, true);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(ConflictRenamingAsSuffixKey, value);
+            }
+
+        }//end ConflictRenamingAsSuffix
+
+        //^---------------------------------------------------^
+
+        private const string CopyNonCodeFilesKey = "copy_non_code_files";
+        public static bool CopyNonCodeFiles
+        {
+            get
+            {
+                return DorbevoSettings.GetSetting(CopyNonCodeFilesKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(CopyNonCodeFilesKey, value);
+            }
+
+        }//end CopyNonCodeFiles
+
+        //^---------------------------------------------------^
+
+        private const string UnsignedShiftKey = "convert_unsigned_shift";
+        public static bool UnsignedShift
+        {
+            get
+            {
+                // Off by default: the C# 11 >>> operator needs a recent compiler.
+                return DorbevoSettings.GetSetting(UnsignedShiftKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(UnsignedShiftKey, value);
+            }
+
+        }//end UnsignedShift
+
+        //^---------------------------------------------------^
+
     }//end MiscellaneousOptions
 
 }//end namespace Options

@@ -1,0 +1,151 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace Options
+{
+    /// <summary>
+    /// Braces and spacing of C-style output. FormatBraces and FormatSpacing work on any C# text,
+    /// so the dialog's example boxes and the last pass of a conversion format code the same way.
+    /// </summary>
+    public static class CStyleOptions
+    {
+        private static bool Get(string key, bool defaultValue) => DorbevoSettings.GetSetting(key, defaultValue);
+
+        public static bool OpeningBracesOnSameLine { get => Get("opening_braces_on_same_line", false); set => DorbevoSettings.SaveSetting("opening_braces_on_same_line", value); }
+        public static bool IndentBraces { get => Get("indent_braces", false); set => DorbevoSettings.SaveSetting("indent_braces", value); }
+        public static bool ElseAndCatchOnSameLineAsClosingBrace { get => Get("else_and_catch_on_same_line_as_closing_brace", false); set => DorbevoSettings.SaveSetting("else_and_catch_on_same_line_as_closing_brace", value); }
+        public static bool WhileOnSameLineAsClosingBrace { get => Get("while_on_same_line_as_closing_brace", true); set => DorbevoSettings.SaveSetting("while_on_same_line_as_closing_brace", value); }
+        public static bool RemoveBracesForSingleStatementBlocks { get => Get("remove_braces_for_single_statement_blocks", false); set => DorbevoSettings.SaveSetting("remove_braces_for_single_statement_blocks", value); }
+        public static bool RegardCommentsAsStatements { get => Get("regard_comments_as_statements", false); set => DorbevoSettings.SaveSetting("regard_comments_as_statements", value); }
+        public static bool PadParenthesisContents { get => Get("pad_parenthesis_contents", false); set => DorbevoSettings.SaveSetting("pad_parenthesis_contents", value); }
+        public static bool PadBraceInitializers { get => Get("pad_brace_initializers", true); set => DorbevoSettings.SaveSetting("pad_brace_initializers", value); }
+        public static bool PadBracketContents { get => Get("pad_bracket_contents", false); set => DorbevoSettings.SaveSetting("pad_bracket_contents", value); }
+        public static bool SpacesAroundUnaryOperators { get => Get("spaces_around_unary_operators", false); set => DorbevoSettings.SaveSetting("spaces_around_unary_operators", value); }
+        public static bool SpaceAfterKeywordsInControlFlow { get => Get("space_after_keywords_in_control_flow", true); set => DorbevoSettings.SaveSetting("space_after_keywords_in_control_flow", value); }
+        public static bool SpaceAfterCommentToken { get => Get("space_after_comment_token", false); set => DorbevoSettings.SaveSetting("space_after_comment_token", value); }
+        public static bool SpacesAroundBinaryOperators { get => Get("spaces_around_binary_operators", true); set => DorbevoSettings.SaveSetting("spaces_around_binary_operators", value); }
+
+        private const string BracesSample =
+            "if (value > 0)\n{\n    Process(value);\n}\nelse\n{\n    // nothing to process\n    Reset();\n}\ndo\n{\n    value--;\n}\nwhile (value > 0);";
+        private const string SpacingSample =
+            "int[] values = {1, 2, 3};\nfor (int i = 0; i < values.Length; i++)\n{\n    //add the next value\n    total += -values[i] * (i+1);\n    if (!done) Log(total);\n}";
+
+        public static string GetBracesExample(bool indentBraces, bool openingBracesOnSameLine, bool elseAndCatchOnSameLine, bool removeBracesForSingleStatementBlocks, bool regardCommentsAsStatements) =>
+            FormattingOptions.FormatIndentation(FormatBraces(BracesSample, indentBraces, openingBracesOnSameLine, elseAndCatchOnSameLine, WhileOnSameLineAsClosingBrace, removeBracesForSingleStatementBlocks, regardCommentsAsStatements), FormattingOptions.UseTabs, FormattingOptions.TabSize);
+
+        public static string GetSpacingExample(bool padParenthesisContents, bool padBraceInitializers, bool padBracketContents, bool spacesAroundUnaryOperators, bool spacesAroundBinaryOperators, bool spaceAfterKeywordsInControlFlow, bool spaceAfterCommentToken) =>
+            FormatSpacing(SpacingSample, padParenthesisContents, padBraceInitializers, padBracketContents, spacesAroundUnaryOperators, spacesAroundBinaryOperators, spaceAfterKeywordsInControlFlow, spaceAfterCommentToken);
+
+        /// <summary>
+        /// Places braces: the code is first brought to braces on their own lines, then single
+        /// statement blocks lose their braces, else/catch/finally and the while of do-while join
+        /// the closing brace, opening braces join their header, and brace lines are indented one
+        /// level, as chosen.
+        /// </summary>
+        public static string FormatBraces(string code, bool indentBraces, bool openingBracesOnSameLine, bool elseAndCatchOnSameLine, bool whileOnSameLine, bool removeBracesForSingleStatementBlocks, bool regardCommentsAsStatements)
+        {
+            var protectedLines = FormattingOptions.Protect(code, out var literals);
+            bool IsComment(string body) => Regex.IsMatch(body, "^(\uE000\\d+\uE001\\s*)+$") &&
+                Regex.Matches(body, "\uE000(\\d+)\uE001").All(m => literals[int.Parse(m.Groups[1].Value)].StartsWith("/"));
+            var lines = new List<string>();
+            foreach (string line in protectedLines)
+            {
+                string indent = FormattingOptions.IndentOf(line);
+                string body = line.Trim();
+                if (Regex.IsMatch(body, @"^}\s*(else|catch|finally|while)\b"))
+                {
+                    lines.Add(indent + "}");
+                    body = body.Substring(1).Trim();
+                }
+                if (body.Length > 1 && body.EndsWith("{"))
+                {
+                    lines.Add(indent + body.Substring(0, body.Length - 1).TrimEnd());
+                    body = "{";
+                }
+                lines.Add(body.Length > 0 ? indent + body : "");
+            }
+
+            for (int i = 1; removeBracesForSingleStatementBlocks && i + 2 < lines.Count; i++)
+            {
+                if (lines[i].Trim() != "{" || !Regex.IsMatch(lines[i - 1].Trim(), @"^(if|else|for|foreach|while)\b") || lines[i - 1].TrimEnd().EndsWith(";"))
+                    continue;
+                int close = lines.FindIndex(i + 1, l => l.Trim().StartsWith("}") || l.Trim() == "{");
+                if (close < 0 || lines[close] != FormattingOptions.IndentOf(lines[i]) + "}")
+                    continue;
+                var body = lines.GetRange(i + 1, close - i - 1).Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
+                var statements = body.Where(l => !IsComment(l)).ToList();
+                if (statements.Count == 1 && statements[0].EndsWith(";") && !Regex.IsMatch(statements[0], @"^(if|else)\b") && (regardCommentsAsStatements ? body.Count : statements.Count) == 1)
+                {
+                    lines.RemoveAt(close);
+                    lines.RemoveAt(i);
+                }
+            }
+
+            var result = new List<string>();
+            foreach (string line in lines)
+            {
+                string body = line.Trim();
+                string previous = result.Count > 0 ? result[result.Count - 1].Trim() : "";
+                bool joins = previous == "}" && (elseAndCatchOnSameLine && Regex.IsMatch(body, @"^(else|catch|finally)\b") || whileOnSameLine && Regex.IsMatch(body, @"^while\b.*;$"))
+                    || openingBracesOnSameLine && body == "{" && previous.Length > 0 && !IsComment(previous) && !Regex.IsMatch(previous, @"([;{}]|\uE001)$|^#");
+                if (joins)
+                    result[result.Count - 1] = result[result.Count - 1].TrimEnd() + " " + body;
+                else
+                    result.Add(line);
+            }
+            for (int i = 0; indentBraces && i < result.Count; i++)
+            {
+                if (result[i].Trim() == "{" || result[i].Trim().StartsWith("}"))
+                    result[i] = FormattingOptions.IndentOf(result[i]) + "    " + result[i].TrimStart();
+            }
+            return FormattingOptions.Restore(result, literals);
+        }
+
+        /// <summary>
+        /// Sets the spaces inside parentheses, brace initializers and brackets, around unary
+        /// operators and after control flow keywords as chosen; spaces around binary operators and
+        /// after a comment token are added when chosen and otherwise left as written.
+        /// </summary>
+        public static string FormatSpacing(string code, bool padParenthesisContents, bool padBraceInitializers, bool padBracketContents, bool spacesAroundUnaryOperators, bool spacesAroundBinaryOperators, bool spaceAfterKeywordsInControlFlow, bool spaceAfterCommentToken)
+        {
+            var lines = FormattingOptions.Protect(code, out var literals);
+            const string operand = @"[\w)\]\uE001""']";
+            for (int i = 0; i < lines.Count; i++)
+            {
+                string line = lines[i];
+                line = Regex.Replace(line, @"\b(if|for|foreach|while|switch|catch|using|lock|fixed)\s*\(", spaceAfterKeywordsInControlFlow ? "$1 (" : "$1(");
+                line = Pad(line, '(', ')', padParenthesisContents);
+                line = Pad(line, '[', ']', padBracketContents);
+                line = Pad(line, '{', '}', padBraceInitializers);
+                string unarySpace = spacesAroundUnaryOperators ? " " : "";
+                // prefix !, ~, ++, -- and a sign after an operator or at the start; postfix ++ and --
+                line = Regex.Replace(line, @"(?<!" + operand + @"\s*)(!(?!=)|~|\+\+|--|(?<!(\+\+|--)\s*)[-+](?![-+=]))[ \t]*(?=[\w(.\uE000])", m => m.Groups[1].Value + unarySpace);
+                line = Regex.Replace(line, @"(?<=[\w)\]])[ \t]*(\+\+|--)(?![\w(\uE000])", m => unarySpace + m.Groups[1].Value);
+                if (spacesAroundBinaryOperators)
+                {
+                    line = Regex.Replace(line, @"(?<=\S)[ \t]*(\+\+|--|==|!=|<=|>=|&&|\|\||\?\?=?|=>|[-+*/%&|^]=|[-+*/%=])[ \t]*(?=\S)", m =>
+                    {
+                        string before = line.Substring(0, m.Index);
+                        bool binary = m.Groups[1].Value.Length > 1 || Regex.IsMatch(before, operand + @"\s*$") && !Regex.IsMatch(before, @"(\+\+|--)\s*$|\b\d+(\.\d+)?[eE]$");
+                        return binary && m.Groups[1].Value != "++" && m.Groups[1].Value != "--" ? " " + m.Groups[1].Value + " " : m.Value;
+                    });
+                }
+                lines[i] = line;
+            }
+            return FormattingOptions.Restore(lines, literals, literal =>
+                spaceAfterCommentToken ? Regex.Replace(literal, @"^(//+)(?=[^\s/])", "$1 ") : literal);
+        }
+
+        /// <summary>
+        /// Adds or removes one space inside a non-empty pair on the same line.
+        /// </summary>
+        private static string Pad(string line, char open, char close, bool pad)
+        {
+            string o = Regex.Escape(open.ToString()), c = Regex.Escape(close.ToString());
+            if (pad)
+                return Regex.Replace(Regex.Replace(line, o + @"(?=[^\s" + c + "])", open + " "), @"(?<=[^\s" + o + "])" + c, " " + close);
+            return Regex.Replace(Regex.Replace(line, o + @"[ \t]+(?=[^\s" + c + "])", open.ToString()), @"(?<=[^\s" + o + @"])[ \t]+" + c, close.ToString());
+        }
+    }
+}
