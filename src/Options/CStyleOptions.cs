@@ -75,7 +75,7 @@ namespace Options
                     continue;
                 var body = lines.GetRange(i + 1, close - i - 1).Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
                 var statements = body.Where(l => !IsComment(l)).ToList();
-                if (statements.Count == 1 && statements[0].EndsWith(";") && !Regex.IsMatch(statements[0], @"^(if|else)\b") && (regardCommentsAsStatements ? body.Count : statements.Count) == 1)
+                if (statements.Count == 1 && Regex.Replace(statements[0], "(\\s*\uE000\\d+\uE001)+$", "").EndsWith(";") && !Regex.IsMatch(statements[0], @"^(if|else)\b") && (regardCommentsAsStatements ? body.Count : statements.Count) == 1)
                 {
                     lines.RemoveAt(close);
                     lines.RemoveAt(i);
@@ -142,7 +142,7 @@ namespace Options
         /// </summary>
         private static string Pad(string line, char open, char close, bool pad)
         {
-            string o = Regex.Escape(open.ToString()), c = Regex.Escape(close.ToString());
+            string o = "\\" + open, c = "\\" + close;
             if (pad)
                 return Regex.Replace(Regex.Replace(line, o + @"(?=[^\s" + c + "])", open + " "), @"(?<=[^\s" + o + "])" + c, " " + close);
             return Regex.Replace(Regex.Replace(line, o + @"[ \t]+(?=[^\s" + c + "])", open.ToString()), @"(?<=[^\s" + o + @"])[ \t]+" + c, close.ToString());
