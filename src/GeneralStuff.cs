@@ -179,7 +179,17 @@ sealed class FindController
         LastMatchWholeWord = _matchWholeWord;
         LastMatchUsingRegEx = _matchUsingRegEx;
         if (_matchUsingRegEx)
-            regularExpression = new Regex(LastFind, LastMatchCase ? RegexOptions.None : RegexOptions.IgnoreCase);
+        {
+            try
+            {
+                regularExpression = new Regex(LastFind, LastMatchCase ? RegexOptions.None : RegexOptions.IgnoreCase);
+            }
+            catch (ArgumentException)
+            {
+                await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, RegexErrorMessage);
+                return;
+            }
+        }
         await FindIt();
     }
     private async System.Threading.Tasks.Task FindIt()
@@ -200,7 +210,7 @@ sealed class FindController
         }
 
         if (regexException)
-            await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, "The regex specified caused an exception in the call to System.Text.RegularExpressions.Regex.Match.");
+            await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, RegexErrorMessage);
 
         if (result > -1)
         {
@@ -250,5 +260,6 @@ sealed class FindController
             return RegCodeFormatter.IndexOfIgnoreCase(str, LastFind, startPos);
     }
     private static string LastFind = "";
+    private const string RegexErrorMessage = "The regex specified caused an exception in the call to System.Text.RegularExpressions.Regex.Match.";
 }
 #pragma warning restore CS1573

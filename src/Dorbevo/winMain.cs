@@ -86,6 +86,7 @@ namespace Dorbevo
             SetMainCaption();
 
             chkSyncScrolling.IsChecked = Options.MiscellaneousOptions.SyncScrolling;
+            InitializeSnippetPanes();
 
             _sourceSearch = new FindController(txtSnippetSource, this);
             _outputSearch = new FindController(txtSnippetOutput, this);
@@ -112,9 +113,9 @@ namespace Dorbevo
             ActivateAggregateTab();
             
 
-            // Tunnel routing lets the window see drops before child controls such as text boxes
-            // handle them, so a file can be dropped onto the snippet source.
-            this.AddHandler(DragDrop.DropEvent, new EventHandler<DragEventArgs>(txtSnippetSource_DragDrop), RoutingStrategies.Tunnel|RoutingStrategies.Direct);
+            // The drop event only bubbles, so the window sees it on its way up from the control it
+            // lands on; that way a file can be dropped onto the snippet source.
+            this.AddHandler(DragDrop.DropEvent, new EventHandler<DragEventArgs>(txtSnippetSource_DragDrop), RoutingStrategies.Tunnel|RoutingStrategies.Direct|RoutingStrategies.Bubble);
 
             TraceLog.Write("- main form constructor");
         }
