@@ -24,7 +24,7 @@ static class HelpLauncher
             _ = DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, "No web browser could be started. Please visit:\r\n" + url);
     }
 
-    private static bool StartBrowser(string url)
+    public static bool StartBrowser(string url)
     {
         try
         {
