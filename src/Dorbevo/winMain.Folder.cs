@@ -207,7 +207,7 @@ namespace Dorbevo
         {
             _sortingHistoryByCode = Equals(e.Column.Header, "Original Messages");
             if (_sortingHistoryByCode)
-                e.Column.CustomSortComparer = Comparer<object>.Create((a, b) =>
+                e.Column.CustomSortComparer ??= Comparer<object>.Create((a, b) =>
                     int.Parse(((ConversionHistoryEntry)a).OriginalMessages).CompareTo(int.Parse(((ConversionHistoryEntry)b).OriginalMessages)));
         }
 
@@ -226,12 +226,13 @@ namespace Dorbevo
         /// The history grid shows the window's view model; the two source kinds get their Browse
         /// button, and Convert Project its handler. The radio buttons caption the two source
         /// boxes, so the one source caption is not shown: beside them it would stand on the
-        /// target folder's row.
+        /// target folder's row. The progress bar shows only while a conversion runs.
         /// </summary>
         private void InitializeBrowseConvertFunctions()
         {
             DataContext = _viewModel;
             lblSource.IsVisible = false;
+            TurnOffProgress();
             cmdProjectBrowse.Click += cmdProjectBrowse_Click;
             mnuConvertProject.Click += mnuConvertProject_Click;
             optProject.IsCheckedChanged += SourceKind_CheckedChanged;

@@ -246,6 +246,16 @@ namespace JavaToCSharpConverter.Tests
             window.grdHistory.RaiseEvent(new TappedEventArgs(InputElement.DoubleTappedEvent, null));
             Assert.Equal(Path.Combine(root, "src"), window.txtFolderSource.Text);
             Assert.Equal(Path.Combine(root, "out"), window.txtTarget.Text);
+
+            // The message counts sort as numbers: 2, 9, 10.
+            var history = ((MainWindowHistoryViewModel)window.DataContext).ConversionHistory;
+            history.Clear();
+            foreach (string count in new[] { "9", "10", "2" })
+                history.Add(new ConversionHistoryEntry { OriginalMessages = count });
+            Dispatcher.UIThread.RunJobs();
+            window.grdHistory.Columns[3].Sort();
+            Dispatcher.UIThread.RunJobs();
+            Assert.Equal(new[] { "2", "9", "10" }, window.grdHistory.CollectionView.Cast<ConversionHistoryEntry>().Select(r => r.OriginalMessages));
             window.Close();
         }
 
