@@ -89,10 +89,11 @@ namespace Dorbevo
                 DorbevoSettings.SetBool(FILE_ENCODING_CONFIRMED, true);
             }
 
-            var request = new ConversionRequest(FolderOf(source), target);
+            ConversionRequest request;
             AppCore.EmergencyBreakActive = false;
             try
             {
+                request = new ConversionRequest(FolderOf(source), target);
                 await ConversionActions.RunConversion(request);
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
