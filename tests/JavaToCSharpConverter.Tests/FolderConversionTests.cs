@@ -14,14 +14,24 @@ using static JavaToCSharpConverter.Tests.MainWindowTests;
 
 namespace JavaToCSharpConverter.Tests
 {
-    public class FolderConversionTests
+    public class FolderConversionTests : IDisposable
     {
+        private static readonly System.Collections.Generic.List<string> roots = new();
+
+        public void Dispose()
+        {
+            roots.ForEach(root => Directory.Delete(root, true));
+            roots.Clear();
+        }
+
         /// <summary>
-        /// A Java folder with two classes, one in a subfolder, and a non-code file.
+        /// A Java folder with two classes, one in a subfolder, and a non-code file; it is removed
+        /// after the test.
         /// </summary>
         private static string MakeJavaFolder()
         {
             string root = Path.Combine(Path.GetTempPath(), "j2cs-folder-" + Guid.NewGuid().ToString("N"));
+            roots.Add(root);
             Directory.CreateDirectory(Path.Combine(root, "src", "pkg"));
             File.WriteAllText(Path.Combine(root, "src", "A.java"), "public class A {\n    int x = 1;\n}\n");
             File.WriteAllText(Path.Combine(root, "src", "pkg", "B.java"), "package pkg;\npublic class B {\n    String s = \"caf\u00e9\";\n}\n");
