@@ -86,9 +86,12 @@ namespace JavaToCSharpConverter
         public static string Convert(string source, bool allowSnippet, string context)
         {
             // Marks a conversion as running and clears an earlier stop request. LoadSample checks
-            // this flag before starting, and the finally block always clears it.
+            // this flag before starting, and the finally block puts it back as it was, so a
+            // folder conversion stays marked as running (and stoppable) from file to file.
+            bool wasConverting = MainWindowHost.IsConverting;
             MainWindowHost.SetConverting(true);
-            AppCore.EmergencyBreakActive = false;
+            if (!wasConverting)
+                AppCore.EmergencyBreakActive = false;
             try
             {
                 ConversionJob job = new ConversionJob(source, allowSnippet, context);
@@ -117,7 +120,7 @@ namespace JavaToCSharpConverter
             }
             finally
             {
-                MainWindowHost.SetConverting(false);
+                MainWindowHost.SetConverting(wasConverting);
             }
         }
 

@@ -5,7 +5,7 @@ namespace Options
     /// <summary>
     /// Miscellaneous Options Source file
     /// </summary>
-    public static partial class MiscellaneousOptions
+    public static class MiscellaneousOptions
     {
         private const string UsePrimitivesForGenericTypeArgsKey = "use_primitives_for_generic_type_args";
         public static bool UsePrimitivesForGenericTypeArgs
