@@ -15,10 +15,13 @@ namespace Dorbevo
         /// </summary>
         public DialogOutcome Outcome { get; set; } = DialogOutcome.Cancel;
 
+        private readonly int _size;
+
         public winFont() => InitializeComponent();
 
         public winFont(FontFamily family, double size) : this()
         {
+            _size = (int)size;
             lsbFamilies.ItemsSource = FontManager.Current.SystemFonts.Select(f => f.Name).OrderBy(n => n).ToList();
             lsbFamilies.SelectedItem = family.Name;
             numSize.Value = (decimal)size;
@@ -29,7 +32,10 @@ namespace Dorbevo
         /// </summary>
         public string FamilyName => lsbFamilies.SelectedItem as string;
 
-        public int FontSizeChosen => (int)(numSize.Value ?? 0);
+        /// <summary>
+        /// An emptied size box keeps the size the dialog was opened with.
+        /// </summary>
+        public int FontSizeChosen => (int)(numSize.Value ?? _size);
 
         protected override void OnOpened(System.EventArgs e)
         {

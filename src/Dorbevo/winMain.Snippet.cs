@@ -4,7 +4,6 @@ namespace Dorbevo
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.IO;
-    using System.Linq;
     using System.Threading.Tasks;
     using Avalonia;
     using Avalonia.Controls;
@@ -25,10 +24,12 @@ namespace Dorbevo
 
         /// <summary>
         /// Saves the synchronized scrolling toggle when it changes, keeps the pane commands in step
-        /// with the panes, and brings back the panes' fonts.
+        /// with the panes, and brings back the panes' fonts. Until a pane has had the focus, the
+        /// edit commands and find act on the source pane.
         /// </summary>
         private void InitializeSnippetPanes()
         {
+            _lastFocusWasSnippetSource = true;
             chkSyncScrolling.IsCheckedChanged += (_, _) => Options.MiscellaneousOptions.SyncScrolling = chkSyncScrolling.IsChecked == true;
             // The selection has no change event, so the context menus catch up when they open.
             txtSnippetSource.ContextMenu.Opening += (_, _) => EnableSourceCodeActions();
@@ -84,7 +85,7 @@ namespace Dorbevo
         /// </summary>
         private async void txtSnippetSource_DragDrop(object sender, DragEventArgs e)
         {
-            string fileName = e.Data.GetFiles()?.FirstOrDefault()?.TryGetLocalPath();
+            string fileName = e.DataTransfer.TryGetFile()?.TryGetLocalPath();
             if ((e.Source as Visual)?.FindAncestorOfType<TextBox>(true) == txtSnippetSource && File.Exists(fileName))
             {
                 e.Handled = true;

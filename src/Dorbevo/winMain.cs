@@ -115,7 +115,7 @@ namespace Dorbevo
 
             // The drop event only bubbles, so the window sees it on its way up from the control it
             // lands on; that way a file can be dropped onto the snippet source.
-            this.AddHandler(DragDrop.DropEvent, new EventHandler<DragEventArgs>(txtSnippetSource_DragDrop), RoutingStrategies.Tunnel|RoutingStrategies.Direct|RoutingStrategies.Bubble);
+            this.AddHandler(DragDrop.DropEvent, new EventHandler<DragEventArgs>(txtSnippetSource_DragDrop), RoutingStrategies.Bubble);
 
             TraceLog.Write("- main form constructor");
         }

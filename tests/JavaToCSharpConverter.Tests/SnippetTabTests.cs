@@ -82,8 +82,8 @@ namespace JavaToCSharpConverter.Tests
             var window = OpenSnippetTab();
             string path = Path.GetTempFileName();
             File.WriteAllText(path, "class A {}");
-            var data = new DataObject();
-            data.Set(DataFormats.Files, new[] { await window.StorageProvider.TryGetFileFromPathAsync(new Uri(path)) });
+            var data = new DataTransfer();
+            data.Add(DataTransferItem.CreateFile(await window.StorageProvider.TryGetFileFromPathAsync(new Uri(path))));
             window.txtSnippetOutput.RaiseEvent(new DragEventArgs(DragDrop.DropEvent, data, window.txtSnippetOutput, new Point(), KeyModifiers.None));
             Assert.Equal("", window.txtSnippetSource.Text);
             window.txtSnippetSource.RaiseEvent(new DragEventArgs(DragDrop.DropEvent, data, window.txtSnippetSource, new Point(), KeyModifiers.None));
@@ -92,7 +92,7 @@ namespace JavaToCSharpConverter.Tests
         }
 
         [AvaloniaFact]
-        public async Task EditMenuActsOnThePaneThatLastHadTheFocus()
+        public async Task EditMenuAndItsHotKeysActOnThePaneThatLastHadTheFocus()
         {
             var window = OpenSnippetTab("int a;", "int b;");
             window.txtSnippetSource.Focus();
@@ -100,9 +100,11 @@ namespace JavaToCSharpConverter.Tests
             Click(window.mnuCut);
             Dispatcher.UIThread.RunJobs();
             Assert.Equal("", window.txtSnippetSource.Text);
-            Click(window.mnuPaste);
+            window.KeyPress(Key.V, RawInputModifiers.Control, PhysicalKey.V, "v");
             Dispatcher.UIThread.RunJobs();
             Assert.Equal("int a;", window.txtSnippetSource.Text);
+            Click(window.mnuUndo);
+            Assert.Equal("", window.txtSnippetSource.Text);
 
             window.txtSnippetOutput.Focus();
             window.txtSnippetOutput.SelectAll();
