@@ -258,6 +258,11 @@ namespace JavaToCSharpConverter.Tests
             Press(window.tbFind);
             Dispatcher.UIThread.RunJobs();
             Assert.Equal("There is no original code to search.", window.OwnedWindows.OfType<winMessageBoxSimple>().Last().txtMessage.Text);
+            window.OwnedWindows.Last().Close();
+            window.txtSnippetOutput.Focus();
+            Click(window.mnuFind);
+            Dispatcher.UIThread.RunJobs();
+            Assert.Equal("There is no converted code to search.", window.OwnedWindows.OfType<winMessageBoxSimple>().Last().txtMessage.Text);
             window.Close();
         }
     }
