@@ -31,6 +31,10 @@ namespace Dorbevo
         {
             _lastFocusWasSnippetSource = true;
             chkSyncScrolling.IsCheckedChanged += (_, _) => Options.MiscellaneousOptions.SyncScrolling = chkSyncScrolling.IsChecked == true;
+            // Opening the main menu takes the focus from the pane; its Cut and Copy need the
+            // selection still there.
+            txtSnippetSource.ClearSelectionOnLostFocus = false;
+            txtSnippetOutput.ClearSelectionOnLostFocus = false;
             // The selection has no change event, so the context menus catch up when they open.
             txtSnippetSource.ContextMenu.Opening += (_, _) => EnableSourceCodeActions();
             txtSnippetOutput.ContextMenu.Opening += (_, _) => EnableOutputCodeActions();

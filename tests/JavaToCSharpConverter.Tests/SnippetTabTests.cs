@@ -97,6 +97,8 @@ namespace JavaToCSharpConverter.Tests
             var window = OpenSnippetTab("int a;", "int b;");
             window.txtSnippetSource.Focus();
             window.txtSnippetSource.SelectAll();
+            // Opening the menu with the mouse takes the focus from the pane.
+            window.cmdInsertFile.Focus();
             Click(window.mnuCut);
             Dispatcher.UIThread.RunJobs();
             Assert.Equal("", window.txtSnippetSource.Text);
