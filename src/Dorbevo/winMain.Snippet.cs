@@ -4,7 +4,6 @@ namespace Dorbevo
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.IO;
-    using System.Linq;
     using System.Threading.Tasks;
     using Avalonia;
     using Avalonia.Controls;
@@ -25,11 +24,17 @@ namespace Dorbevo
 
         /// <summary>
         /// Saves the synchronized scrolling toggle when it changes, keeps the pane commands in step
-        /// with the panes, and brings back the panes' fonts.
+        /// with the panes, and brings back the panes' fonts. Until a pane has had the focus, the
+        /// edit commands and find act on the source pane.
         /// </summary>
         private void InitializeSnippetPanes()
         {
+            _lastFocusWasSnippetSource = true;
             chkSyncScrolling.IsCheckedChanged += (_, _) => Options.MiscellaneousOptions.SyncScrolling = chkSyncScrolling.IsChecked == true;
+            // Opening the main menu takes the focus from the pane; its Cut and Copy need the
+            // selection still there.
+            txtSnippetSource.ClearSelectionOnLostFocus = false;
+            txtSnippetOutput.ClearSelectionOnLostFocus = false;
             // The selection has no change event, so the context menus catch up when they open.
             txtSnippetSource.ContextMenu.Opening += (_, _) => EnableSourceCodeActions();
             txtSnippetOutput.ContextMenu.Opening += (_, _) => EnableOutputCodeActions();
@@ -84,7 +89,7 @@ namespace Dorbevo
         /// </summary>
         private async void txtSnippetSource_DragDrop(object sender, DragEventArgs e)
         {
-            string fileName = e.Data.GetFiles()?.FirstOrDefault()?.TryGetLocalPath();
+            string fileName = e.DataTransfer.TryGetFile()?.TryGetLocalPath();
             if ((e.Source as Visual)?.FindAncestorOfType<TextBox>(true) == txtSnippetSource && File.Exists(fileName))
             {
                 e.Handled = true;
