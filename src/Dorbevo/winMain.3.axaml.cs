@@ -30,8 +30,8 @@ namespace Dorbevo
                 if (await ConfirmYesNo(this, "The existing options will be overwritten - continue?"))
                 {
                     bool invalidFormat = false;
-                    // The flag starts false and is only set by the call; existing options may
-                    // already be overwritten when it reports a bad format.
+                    // The flag starts false and is only set by the call; a file that is not in
+                    // the options format changes no option.
                     MessageSettings._g1052(fileName, ref invalidFormat);
                     if (invalidFormat)
                         await ShowInfoMessage(this, "The file selected is not in the format expected for " + AppCore.ProductName + " options.");

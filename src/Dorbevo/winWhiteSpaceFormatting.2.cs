@@ -56,6 +56,13 @@ namespace Dorbevo
 			this.lblIndentLength.Content = "Number of spaces";
 
 		SetIndentTabProperties();
+
+		if (Options.FormattingOptions.LineEndingsCrLf)
+			this.optSlashRSlashN.IsChecked = true;
+		else
+			this.optSlashN.IsChecked = true;
+		this.chkStartLINQQueriesOnNewLine.IsChecked = Options.FormattingOptions.StartLinqQueriesOnNewLine;
+		this.chkBreakLINQQueriesOnKeywords.IsChecked = Options.FormattingOptions.BreakLinqQueriesOnKeywords;
 	
 	
 		// These handlers are attached before the saved values are loaded, so the loads below fire
@@ -275,6 +282,9 @@ namespace Dorbevo
 		Options.FormattingOptions.TabSize = (int)((int)numTabSize.Value);
 
 		Options.FormattingOptions.UseTabs = optTabs.IsChecked.Value;
+		Options.FormattingOptions.LineEndingsCrLf = optSlashRSlashN.IsChecked.Value;
+		Options.FormattingOptions.StartLinqQueriesOnNewLine = chkStartLINQQueriesOnNewLine.IsChecked.Value;
+		Options.FormattingOptions.BreakLinqQueriesOnKeywords = chkBreakLINQQueriesOnKeywords.IsChecked.Value;
 	
 		Options.CStyleOptions.OpeningBracesOnSameLine = optOpeningBracesOnSameLine.IsChecked.Value;
 		Options.CStyleOptions.IndentBraces = chkIndentBraces.IsChecked.Value;

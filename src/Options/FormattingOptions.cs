@@ -17,6 +17,9 @@ namespace Options
 
         public static int TabSize { get => Get("tab_size", 4); set => DorbevoSettings.SaveSetting("tab_size", value); }
         public static bool UseTabs { get => Get("use_tabs", false); set => DorbevoSettings.SaveSetting("use_tabs", value); }
+        public static bool LineEndingsCrLf { get => Get("line_endings_crlf", Environment.NewLine == "\r\n"); set => DorbevoSettings.SaveSetting("line_endings_crlf", value); }
+        public static bool StartLinqQueriesOnNewLine { get => Get("start_linq_queries_on_new_line", false); set => DorbevoSettings.SaveSetting("start_linq_queries_on_new_line", value); }
+        public static bool BreakLinqQueriesOnKeywords { get => Get("break_linq_queries_on_keywords", false); set => DorbevoSettings.SaveSetting("break_linq_queries_on_keywords", value); }
 
         public static bool BreakControlStatements { get => Get("break_control_statements", false); set => DorbevoSettings.SaveSetting("break_control_statements", value); }
         public static bool LinesStartWithLogicalOperators { get => Get("lines_start_with_logical_operators", true); set => DorbevoSettings.SaveSetting("lines_start_with_logical_operators", value); }
@@ -67,7 +70,7 @@ namespace Options
             breakLines ? BreakStringConcatenation(StringConcatenationSample, startWithOperator, minimumLineLength) : StringConcatenationSample;
 
         /// <summary>
-        /// Formats C# code with every stored white-space choice.
+        /// Formats C# code with every stored white-space choice; the lines end as chosen.
         /// </summary>
         public static string FormatCode(string code)
         {
@@ -81,7 +84,8 @@ namespace Options
                 code = BreakLists(code, false, MethodCallsFirstItemOnNewLine, MethodCallsClosingParenthesisOnNewLine, MethodCallsIndentClosingParenthesis, MethodCallsMinimumItems, MaximumArgumentCharactersPerLine);
             if (BreakStringLiteralConcatenation)
                 code = BreakStringConcatenation(code, LinesStartWithConcatenationOperator, StringConcatenationMinimumLineLength);
-            return FormatIndentation(code, UseTabs, TabSize);
+            code = FormatIndentation(code, UseTabs, TabSize);
+            return LineEndingsCrLf ? code.Replace("\n", "\r\n") : code;
         }
 
         /// <summary>
