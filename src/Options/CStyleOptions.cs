@@ -111,6 +111,8 @@ namespace Options
         {
             var lines = FormattingOptions.Protect(code, out var literals);
             const string operand = @"[\w)\]\uE001""']";
+            // an operator after these keywords is unary
+            const string keywords = @"\b(?:return|case|in|throw|await|yield|else|is|as)";
             for (int i = 0; i < lines.Count; i++)
             {
                 string line = lines[i];
@@ -120,14 +122,14 @@ namespace Options
                 line = Pad(line, '{', '}', padBraceInitializers);
                 string unarySpace = spacesAroundUnaryOperators ? " " : "";
                 // prefix !, ~, ++, -- and a sign after an operator or at the start; postfix ++ and --
-                line = Regex.Replace(line, @"(?<!" + operand + @"\s*)(!(?!=)|~|\+\+|--|(?<!(\+\+|--)\s*)[-+](?![-+=]))[ \t]*(?=[\w(.\uE000])", m => m.Groups[1].Value + unarySpace);
+                line = Regex.Replace(line, @"(?<=(^|[^\w)\]\uE001""'\s]|" + keywords + @")\s*)(?<op>!(?!=)|~|\+\+|--|(?<!(\+\+|--)\s*)[-+](?![-+=]))[ \t]*(?=[\w(.\uE000])", m => m.Groups["op"].Value + unarySpace);
                 line = Regex.Replace(line, @"(?<=[\w)\]])[ \t]*(\+\+|--)(?![\w(\uE000])", m => unarySpace + m.Groups[1].Value);
                 if (spacesAroundBinaryOperators)
                 {
                     line = Regex.Replace(line, @"(?<=\S)[ \t]*(\+\+|--|==|!=|<=|>=|&&|\|\||\?\?=?|=>|[-+*/%&|^]=|[-+*/%=])[ \t]*(?=\S)", m =>
                     {
                         string before = line.Substring(0, m.Index);
-                        bool binary = m.Groups[1].Value.Length > 1 || Regex.IsMatch(before, operand + @"\s*$") && !Regex.IsMatch(before, @"(\+\+|--)\s*$|\b\d+(\.\d+)?[eE]$");
+                        bool binary = m.Groups[1].Value.Length > 1 || Regex.IsMatch(before, operand + @"\s*$") && !Regex.IsMatch(before, @"(\+\+|--)\s*$|\b\d+(\.\d+)?[eE]$|" + keywords + @"\s*$");
                         return binary && m.Groups[1].Value != "++" && m.Groups[1].Value != "--" ? " " + m.Groups[1].Value + " " : m.Value;
                     });
                 }
