@@ -119,7 +119,7 @@ public static class DorbevoSettings
         {
             return false;
         }
-        if (options == null || !options.Remove(OptionsFileMarker))
+        if (options == null || !options.Remove(OptionsFileMarker, out var product) || product != AppCore.ProductName)
             return false;
         RemoveOptions();
         foreach (var pair in options.Where(pair => IsOption(pair.Key)))

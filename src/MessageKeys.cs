@@ -8,7 +8,8 @@ static class MessageKeys
     public static string GetKey(ConversionNoteType id) => "message_enabled_" + id;
 
     /// <summary>
-    /// The note's text, made from its name: "MultiCatch_JavaToDotNet" gives "Multi catch".
+    /// The note's text, made from its name: "MultiCatch_JavaToDotNet" gives "Multi catch", and
+    /// "DotNet" is written ".NET".
     /// </summary>
     public static string GetText(ConversionNoteType id)
     {
@@ -24,6 +25,6 @@ static class MessageKeys
             else
                 sb.Append(name[i]);
         }
-        return sb.ToString();
+        return sb.ToString().Replace("Dot net", ".NET").Replace("dot net", ".NET");
     }
 }
