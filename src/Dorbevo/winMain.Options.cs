@@ -4,7 +4,6 @@ namespace Dorbevo
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.IO;
-    using System.Threading.Tasks;
     using Avalonia.Controls;
     using Avalonia.Input;
     using Avalonia.Interactivity;
