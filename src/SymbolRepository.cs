@@ -130,7 +130,7 @@ internal sealed class SymbolRepository
 
 	/// <summary>
 	/// Records a field. A field named like its class or like a method of its class cannot keep
-	/// its name in C#, so it gets a rename.
+	/// its name in C#, so it is renamed with the conflict renaming tag of the options.
 	/// </summary>
 	public void AddField(string name, bool isPrivate, bool wasPrivate, string className, string type, bool isConstant, bool isStatic, string genericArguments, string arraySuffix, string javaType, bool applyRenames, string propertyName)
 	{
@@ -141,7 +141,8 @@ internal sealed class SymbolRepository
 		else if (name == className || data.Methods.Contains(name))
 		{
 			renameKinds[className + "." + name] = name == className ? NameConflictType.MemberSameNameAsEnclosingType : NameConflictType.FieldSameNameAsClassMethod;
-			data.Renames[name] = name + (name == className ? "_Renamed" : "_Field");
+			string tag = Options.MiscellaneousOptions.ConflictRenamingTag;
+			data.Renames[name] = Options.MiscellaneousOptions.ConflictRenamingAsSuffix ? name + tag : tag + name;
 		}
 	}
 

@@ -61,6 +61,8 @@ namespace JavaToCSharpConverter
             bool hasOverride = false;
             int skipUntil = -1, skipLine = -1;
             List<string> constructorBody = null;
+            // The symbol passes report what this stage reports again, at its line.
+            ErrorReporter.TakeNotes("");
             while (walker.MoveNext())
             {
                 if (AppCore.EmergencyBreakActive) break;
@@ -391,6 +393,8 @@ namespace JavaToCSharpConverter
             line = StringFunctions.ReplaceOccurrences(line, "->", "=>", true, false, true);
             if (Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars)
                 line = ToVerbatimStrings(line);
+            if (!Options.MiscellaneousOptions.UnsignedShift)
+                line = ToSignedShifts(line, walker.ClassName);
             foreach (var call in helperCalls)
             {
                 if (StringFunctions.IndexOf(line, call.Java, 0, false, true) == -1) continue;
@@ -414,6 +418,21 @@ namespace JavaToCSharpConverter
                 }
             }
             return line;
+        }
+
+        /// <summary>
+        /// Without C# 11's ">>>", an unsigned shift shifts the unsigned value: "x >>> 2" gives
+        /// "(int)((uint)x >> 2)", or the long forms for a long variable.
+        /// </summary>
+        private static string ToSignedShifts(string line, string className)
+        {
+            return Regex.Replace(line, @"([\w.]+)\s*>>>(=?)\s*([\w.]+)", m =>
+            {
+                string name = m.Groups[1].Value;
+                string type = (SymbolRepository.Current.Variables.LastOrDefault(v => v.Name == name) ?? SymbolRepository.Current.GetField(className, name))?.Type == "long" ? "long" : "int";
+                string shift = "(" + type + ")((u" + type + ")" + name + " >> " + m.Groups[3].Value + ")";
+                return m.Groups[2].Value.Length > 0 ? name + " = " + shift : shift;
+            });
         }
 
         /// <summary>

@@ -33,11 +33,12 @@ namespace JavaToCSharpConverter.Tests
         [AvaloniaFact]
         public void FieldDeclarations()
         {
-            string cs = Convert("class A {\n\tstatic final int MAX = 10;\n\tfinal static String[] NAMES = {\"a\"};\n\tprivate static final Object LOCK = new Object();\n\tfinal int size;\n" +
+            string cs = Convert("class A {\n\tint len;\n\tint len() { return len; }\n\tstatic final int MAX = 10;\n\tfinal static String[] NAMES = {\"a\"};\n\tprivate static final Object LOCK = new Object();\n\tfinal int size;\n" +
                 "\tprotected int a[], b;\n\tint c = 1, d;\n\tprivate int total = count() + 1;\n\tint count() { return 1; }\n}");
             Assert.Contains("\tinternal const int MAX = 10;\n\tinternal static readonly string[] NAMES = {\"a\"};\n\tprivate static readonly object LOCK = new object();\n\tinternal readonly int size;\n" +
                 "\tprotected internal int[] a; protected internal int b;\n\tinternal int c = 1, d;\n\tprivate int total;\n", cs);
             Assert.Contains("\tpublic A()\n\t{\n\t\ttotal = count() + 1;\n\t}\n}", cs);
+            Assert.Contains("\t//WARNING: Field cannot be named same as method\n\tinternal int len_Renamed;\n\tinternal int len()\n\t{\n\t\treturn len_Renamed;\n", cs);
         }
 
         [AvaloniaFact]
@@ -166,18 +167,19 @@ namespace JavaToCSharpConverter.Tests
         public void SyntaxOptionsChangeTheOutput()
         {
             string java = "@FunctionalInterface\ninterface Op { int apply(int a); }\ninterface I { default void d() {} }\nvoid f(Op op) {\n\tString p = \"C:\\\\t\\\"x\\\"\";\n\tString q = \"a\\n\";\n" +
-                "\tjava.util.ArrayList<String> l = new java.util.ArrayList<>();\n\tString t = \"\"\"\n\t\tHi \"you\"\n\t\t\"\"\";\n\tint r = op.apply(1);\n}";
+                "\tjava.util.ArrayList<String> l = new java.util.ArrayList<>();\n\tString t = \"\"\"\n\t\tHi \"you\"\n\t\t\"\"\";\n\tint r = op.apply(1);\n\tr >>>= 2;\n}";
             Assert.Equal("internal delegate int Op(int a);\ninternal interface I\n{\n\tvoid d()\n\t{\n\t}\n}\ninternal void f(Op op)\n{\n\tstring p = \"C:\\\\t\\\"x\\\"\";\n\tstring q = \"a\\n\";\n" +
-                "\tSystem.Collections.Generic.List<string> l = new System.Collections.Generic.List<string>();\n\tstring t = @\"Hi \"\"you\"\"\n\";\n\tint r = op(1);\n}", Convert(java));
+                "\tSystem.Collections.Generic.List<string> l = new System.Collections.Generic.List<string>();\n\tstring t = @\"Hi \"\"you\"\"\n\";\n\tint r = op(1);\n\tr = (int)((uint)r >> 2);\n}", Convert(java));
             Options.DeclarationsOptions.FunctionalInterfacesToDelegates = false;
             Options.MethodOptions.AllowExtendedInterfaces = false;
             Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars = true;
             Options.Converter.UseTargetTypedNew = true;
             Options.Converter.ConvertMultilineStringSetting = StringLiteralStyle.RawStringLiteral;
+            Options.MiscellaneousOptions.UnsignedShift = true;
             try
             {
                 Assert.Equal("internal interface Op\n{\n\tint apply(int a);\n}\ninternal interface I\n{\n\t//WARNING: No equivalent to interface default methods\n\tvoid d()\n\t{\n\t}\n}\ninternal void f(Op op)\n{\n\tstring p = @\"C:\\t\"\"x\"\"\";\n\tstring q = \"a\\n\";\n" +
-                    "\tSystem.Collections.Generic.List<string> l = new();\n\tstring t = \"\"\"\n\tHi \"you\"\n\n\t\"\"\";\n\tint r = op.apply(1);\n}", Convert(java));
+                    "\tSystem.Collections.Generic.List<string> l = new();\n\tstring t = \"\"\"\n\tHi \"you\"\n\n\t\"\"\";\n\tint r = op.apply(1);\n\tr >>>= 2;\n}", Convert(java));
             }
             finally
             {
@@ -186,6 +188,7 @@ namespace JavaToCSharpConverter.Tests
                 Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars = false;
                 Options.Converter.UseTargetTypedNew = false;
                 Options.Converter.ConvertMultilineStringSetting = StringLiteralStyle.VerbatimString;
+                Options.MiscellaneousOptions.UnsignedShift = false;
             }
         }
     }
