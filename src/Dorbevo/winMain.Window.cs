@@ -119,6 +119,9 @@ namespace Dorbevo
         protected override void OnClosing(WindowClosingEventArgs e)
         {
             base.OnClosing(e);
+            // A conversion still running stops at its next check once the main window closes.
+            if (MainWindowHost.IsConverting)
+                AppCore.EmergencyBreakActive = true;
             DialogPositionMemory.SaveWindowState(this, _lastNonMinimizedWindowState, _lastNormalStateWidth, _lastNormalStateHeight);
             DorbevoSettings.SaveSetting(LAST_MAIN_TAB, tabMain.SelectedIndex);
         }

@@ -225,7 +225,7 @@ namespace JavaToCSharpConverter
                 }
                 else if ((scope == MemberSearchScope.Members || scope == MemberSearchScope.FieldInitializers) && walker.Kind == LineKind.FieldDeclaration)
                 {
-                    ConstructorInitializers.Owner = className;
+                    ConstructorInitializers.Owner = walker.ConstructorOwner;
                     JavaToDotNetSourceFixer.FixFieldDeclaration(ref line, className, scope == MemberSearchScope.Members ? FieldStage.Members : FieldStage.FieldInitializers, null, false, false, lines, className, out _, null, null);
                 }
             }

@@ -69,6 +69,12 @@ namespace JavaToCSharpConverter
         /// </summary>
         public string ClassName => TypeBlock == null || TypeBlock.Name == SnippetClass ? "" : TypeBlock.Name;
 
+        /// <summary>
+        /// The class whose constructors take the field initializers moved out of its fields; an
+        /// anonymous class has no constructor, so its initializers stay.
+        /// </summary>
+        public string ConstructorOwner => TypeBlock?.Kind == Type ? ClassName : "";
+
         public bool AtClassLevel => Blocks.Count == 0 || Blocks[Blocks.Count - 1].Kind == Type || Blocks[Blocks.Count - 1].Kind == Anonymous;
 
         public bool MoveNext()

@@ -117,10 +117,11 @@ namespace JavaToCSharpConverter
                     case LineKind.AnnotationType:
                         string typeName = walker.Kind == LineKind.InterfaceHeader ? IdentifierFinder.GetIdentifierAt(line, StringFunctions.IndexOfWord(line, Keyword.INTERFACE, 0, true) + Keyword.INTERFACE.Length) : "";
                         line = ConvertTypeHeader(line, walker, output);
-                        if (SymbolRepository.Current.Types.TryGetValue(typeName, out SymbolRepository.TypeData functional) && functional.Invoke.Length > 0)
+                        int end = LineFinder.FindBlockEnd(lines, index);
+                        if (SymbolRepository.Current.Types.TryGetValue(typeName, out SymbolRepository.TypeData functional) && functional.Invoke.Length > 0 && end > index)
                         {
-                            skipUntil = LineFinder.FindBlockEnd(lines, index);
-                            line = ConvertDelegate(line, walker.Lines.GetRange(index, skipUntil - index), functional.Invoke);
+                            skipUntil = end;
+                            line = ConvertDelegate(line, walker.Lines.GetRange(index, end - index), functional.Invoke);
                         }
                         break;
                     case LineKind.MethodHeader:
@@ -331,13 +332,15 @@ namespace JavaToCSharpConverter
             if (walker.TypeBlock?.TypeKind == Keyword.INTERFACE && StringFunctions.IndexOfWord(line, Keyword.STATIC, 0, true) == -1)
                 line = StringFunctions.GetIndentation(line) + Keyword.PUBLIC + " " + Keyword.STATIC + " " + Keyword.FINAL + " " + line.Trim().Replace(Keyword.PUBLIC + " ", "");
             JavaToDotNetSourceFixer.ReplaceJavaKeywords(ref line);
+            // C# has no transient modifier.
+            line = StringFunctions.Replace(line, "transient ", "", false, true);
             int index = walker.Index;
             if (JavaSymbol.IsSwitchExpression(line, walker.Lines, index, out _))
             {
                 JavaToDotNetSourceFixer.FixSwitchExpression(ref line, walker.Lines, ref index, out _, out bool leftUnconverted);
                 if (leftUnconverted) return walker.Lines[walker.Index];
             }
-            ConstructorInitializers.Owner = className;
+            ConstructorInitializers.Owner = walker.ConstructorOwner;
             JavaToDotNetSourceFixer.FixFieldDeclaration(ref line, className, FieldStage.Conversion, type?.Inherited, true, false, javaLines, className, out _, null, null);
             JavaToDotNetSourceFixer.FixGenerics(ref line);
             JavaToDotNetSourceFixer.MakeAccessModifiersPublic(ref line);
