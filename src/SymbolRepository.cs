@@ -60,6 +60,11 @@ internal sealed class SymbolRepository
 		/// </summary>
 		public readonly HashSet<string> InterfaceMethods = new HashSet<string>();
 		public readonly List<VariableInfo> Inherited = new List<VariableInfo>();
+		public readonly HashSet<string> InheritedMethods = new HashSet<string>();
+		/// <summary>
+		/// Methods a class of the code overrides, which must be virtual in C#.
+		/// </summary>
+		public readonly HashSet<string> Overridden = new HashSet<string>();
 		/// <summary>
 		/// Members that get another name in C#: a field turned into a property, or a name C#
 		/// does not allow there.

@@ -183,7 +183,14 @@ namespace JavaToCSharpConverter
                     if (scope == MemberSearchScope.BaseInterfaceMembers)
                         type.InterfaceMethods.UnionWith(AllBases(name, false).SelectMany(b => symbols.Type(b).Methods));
                     else
+                    {
                         type.Inherited.AddRange(AllBases(name, true).SelectMany(b => symbols.Type(b).Fields));
+                        foreach (string b in AllBases(name, true))
+                        {
+                            type.InheritedMethods.UnionWith(symbols.Type(b).Methods);
+                            symbols.Type(b).Overridden.UnionWith(symbols.Type(b).Methods.Intersect(type.Methods));
+                        }
+                    }
                 }
                 return;
             }

@@ -276,10 +276,13 @@ namespace JavaToCSharpConverter
             JavaToDotNetSourceFixer.FixGenerics(ref line, constraints);
             // "override" needs a base class; a method that implements an interface of the code is
             // no override.
-            bool implementsInterface = type != null && type.InterfaceMethods.Contains(name) && !type.Inherited.Any() && (type.Base.Length == 0 || !SymbolRepository.Current.Types.ContainsKey(type.Base));
+            bool implementsInterface = type != null && type.InterfaceMethods.Contains(name) && !type.InheritedMethods.Contains(name);
             bool addOverride = hasOverride && !isInterface && !implementsInterface && (type == null || typeBlock.Kind == JavaLineWalker.Anonymous ? type?.Kind != Keyword.INTERFACE : type.Base.Length > 0);
             string className = typeBlock?.Kind == JavaLineWalker.Anonymous ? typeBlock.Name + AnonymousClass.Marker : walker.ClassName;
             JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref line, className, isInterface, addOverride, out bool isSynchronized, constraints, out name, out VariableResult result, true, out _, out _);
+            // Java methods are virtual; one that a class of the code overrides must be in C#.
+            if (!addOverride && type != null && type.Overridden.Contains(name) && StringFunctions.IndexOfWord(line, Keyword.STATIC, 0, true) == -1 && StringFunctions.IndexOfWord(line, Keyword.PRIVATE, 0, true) == -1)
+                TypeFixer.AddModifier(ref line, Keyword.VIRTUAL);
             if (isInterface)
             {
                 // Interface members with a body, static or private ones need C# 8 interfaces.

@@ -49,6 +49,10 @@ namespace JavaToCSharpConverter.Tests
             Assert.Equal("using System;\nusing System.Collections.Generic;\n\ninternal class B : A\n{\n\t//WARNING: Method throws clause\n\tinternal B(int n) : base(n)\n\t{\n\t}\n" +
                 "\t//WARNING: Method throws clause\n\tpublic override T max<T, T1>(IList<T1> list, params T[] more) where T : IComparable<T> where T1 : T\n\t{\n\t\treturn base.max(list);\n\t}\n" +
                 "\tpublic static void Main(string[] args)\n\t{\n\t}\n\t//NOTE: Strictfp\n\tprotected internal void calc(in int x)\n\t{\n\t}\n\tinternal int domain()\n\t{\n\t\treturn 0;\n\t}\n}", cs);
+            cs = Convert("interface I { void m(); }\nclass P { void n() {} }\nclass C extends P implements I {\n\t@Override public void m() {}\n\t@Override void n() {}\n\tvoid m2() {}\n}");
+            Assert.Contains("\tpublic void m()\n", cs);
+            Assert.Contains("\tinternal override void n()\n", cs);
+            Assert.Contains("\tinternal virtual void n()\n", cs);
         }
 
         [AvaloniaFact]
