@@ -65,9 +65,10 @@ namespace JavaToCSharpConverter
         public JavaBlock TypeBlock => Blocks.LastOrDefault(b => b.Kind == Type || b.Kind == Anonymous);
 
         /// <summary>
-        /// The name of the innermost type; "" outside any type and in the snippet wrapper.
+        /// The name of the innermost type; "" outside any type and in the snippet wrapper. An
+        /// anonymous class is named after its base type, with the anonymous class marker.
         /// </summary>
-        public string ClassName => TypeBlock == null || TypeBlock.Name == SnippetClass ? "" : TypeBlock.Name;
+        public string ClassName => TypeBlock == null || TypeBlock.Name == SnippetClass ? "" : TypeBlock.Name + (TypeBlock.Kind == Anonymous ? AnonymousClass.Marker : "");
 
         /// <summary>
         /// The class whose constructors take the field initializers moved out of its fields; an
@@ -101,9 +102,8 @@ namespace JavaToCSharpConverter
         private void SetClassContext()
         {
             List<string> names = Blocks.Where(b => b.Kind == Type && b.Name != SnippetClass).Select(b => b.Name).ToList();
-            string className = TypeBlock?.Kind == Anonymous ? TypeBlock.Name + AnonymousClass.Marker : ClassName;
             if (names.Count > 0 && names[names.Count - 1] == ClassName) names.RemoveAt(names.Count - 1);
-            ClassContext.Current = new ClassContext(className, names);
+            ClassContext.Current = new ClassContext(ClassName, names);
         }
 
         private void Classify()

@@ -277,9 +277,10 @@ namespace JavaToCSharpConverter
             // "override" needs a base class; a method that implements an interface of the code is
             // no override.
             bool implementsInterface = type != null && type.InterfaceMethods.Contains(name) && !type.InheritedMethods.Contains(name);
-            bool addOverride = hasOverride && !isInterface && !implementsInterface && (type == null || typeBlock.Kind == JavaLineWalker.Anonymous ? type?.Kind != Keyword.INTERFACE : type.Base.Length > 0);
-            string className = typeBlock?.Kind == JavaLineWalker.Anonymous ? typeBlock.Name + AnonymousClass.Marker : walker.ClassName;
-            JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref line, className, isInterface, addOverride, out bool isSynchronized, constraints, out name, out VariableResult result, true, out _, out _);
+            SymbolRepository.TypeData anonymousBase = null;
+            if (typeBlock?.Kind == JavaLineWalker.Anonymous) SymbolRepository.Current.Types.TryGetValue(typeBlock.Name, out anonymousBase);
+            bool addOverride = hasOverride && !isInterface && !implementsInterface && (typeBlock?.Kind == JavaLineWalker.Anonymous ? anonymousBase?.Kind != Keyword.INTERFACE : type == null || type.Base.Length > 0);
+            JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref line, walker.ClassName, isInterface, addOverride, out bool isSynchronized, constraints, out name, out VariableResult result, true, out _, out _);
             // Java methods are virtual; one that a class of the code overrides must be in C#.
             if (!addOverride && type != null && type.Overridden.Contains(name) && StringFunctions.IndexOfWord(line, Keyword.STATIC, 0, true) == -1 && StringFunctions.IndexOfWord(line, Keyword.PRIVATE, 0, true) == -1)
                 TypeFixer.AddModifier(ref line, Keyword.VIRTUAL);

@@ -34,10 +34,10 @@ namespace JavaToCSharpConverter.Tests
         public void FieldDeclarations()
         {
             string cs = Convert("class A {\n\tint len;\n\tint len() { return len; }\n\tstatic final int MAX = 10;\n\tfinal static String[] NAMES = {\"a\"};\n\tprivate static final Object LOCK = new Object();\n\tfinal int size;\n" +
-                "\tprotected int a[], b;\n\tint c = 1, d;\n\tprivate int total = count() + 1;\n\tint count() { return 1; }\n}");
+                "\tprotected int a[], b;\n\tint c = 1, d;\n\tprivate int total = count() + 1;\n\tint count() { return 1; }\n\tvoid g() {\n\t\tObject o = new Object() {\n\t\t\tint k = count();\n\t\t};\n\t}\n}");
             Assert.Contains("\tinternal const int MAX = 10;\n\tinternal static readonly string[] NAMES = {\"a\"};\n\tprivate static readonly object LOCK = new object();\n\tinternal readonly int size;\n" +
                 "\tprotected internal int[] a; protected internal int b;\n\tinternal int c = 1, d;\n\tprivate int total;\n", cs);
-            Assert.Contains("\tpublic A()\n\t{\n\t\ttotal = count() + 1;\n\t}\n}", cs);
+            Assert.Contains("\t\t\tinternal int k = count();\n\t\t};\n\t}\n\tpublic A()\n\t{\n\t\ttotal = count() + 1;\n\t}\n}", cs);
             Assert.Contains("\t//WARNING: Field cannot be named same as method\n\tinternal int len_Renamed;\n\tinternal int len()\n\t{\n\t\treturn len_Renamed;\n", cs);
         }
 
