@@ -1408,10 +1408,8 @@ internal static class JavaToDotNetSourceFixer
 				if (typeName.Length > 0 && IdentifierFinder.IsTypeName(typeName))
 				{
 					string mappedType = TypeMapper.MapType(typeName);
-#if TYPED_EXPRESSION_FIXER // the typed-expression converter (_g3749) is not in the build yet
-					TypedExpressionFixer fixer = new TypedExpressionFixer(typeName, mappedType, genericArguments, rest, new FixOptions());
-					fixer.Apply(ref line, "", ref castIndex, ref expressionEnd, "");
-#endif
+					_g3749 fixer = new _g3749(typeName, mappedType, genericArguments, rest, new _g698());
+					fixer._g3798(ref line, ref castIndex, ref expressionEnd);
 				}
 			}
 		}
@@ -1713,11 +1711,9 @@ internal static class JavaToDotNetSourceFixer
 			if (CodeUtilities.TryGetCallBounds(ref line, ref keywordIndex, ref argumentsOpenIndex, out expressionStart, out expressionEnd))
 			{
 				string mappedType = TypeMapper.MapType(typeName);
-#if TYPED_EXPRESSION_FIXER // the typed-expression converter (_g3749) is not in the build yet
-				TypedExpressionFixer fixer = new TypedExpressionFixer(typeName, mappedType, genericArguments, "", new FixOptions());
+				_g3749 fixer = new _g3749(typeName, mappedType, genericArguments, "", new _g698());
 				int fixEnd = expressionEnd + 1;
-				fixer.Apply(ref line, "", ref expressionStart, ref fixEnd, "");
-#endif
+				fixer._g3798(ref line, ref expressionStart, ref fixEnd);
 			}
 		}
 	}

@@ -13,6 +13,7 @@ internal class VariableInfo
 	public string Name = "";
 	public string NewName = "";
 	public string Type = "";
+	public string JavaType = "", GenericArguments = "", ArraySuffix = "";
 	public bool IsPrivate;
 	public bool IsStatic;
 }
@@ -128,7 +129,7 @@ internal sealed class SymbolRepository
 	public void AddField(string name, bool isPrivate, bool wasPrivate, string className, string type, bool isConstant, bool isStatic, string genericArguments, string arraySuffix, string javaType, bool applyRenames, string propertyName)
 	{
 		TypeData data = Type(className);
-		data.Fields.Add(new VariableInfo { Name = name, Type = type, IsPrivate = wasPrivate, IsStatic = isStatic });
+		data.Fields.Add(new VariableInfo { Name = name, Type = type, IsPrivate = wasPrivate, IsStatic = isStatic, JavaType = javaType, GenericArguments = genericArguments, ArraySuffix = arraySuffix });
 		if (propertyName.Length > 0)
 			data.Renames[name] = propertyName;
 		else if (name == className || data.Methods.Contains(name))
@@ -140,7 +141,7 @@ internal sealed class SymbolRepository
 
 	public VariableInfo AddVariable(string name, string type, int lineIndex, bool isConstant, string genericArguments, string arraySuffix, string javaType)
 	{
-		VariableInfo variable = new VariableInfo { Name = name, Type = type };
+		VariableInfo variable = new VariableInfo { Name = name, Type = type, JavaType = javaType, GenericArguments = genericArguments, ArraySuffix = arraySuffix };
 		Variables.Add(variable);
 		return variable;
 	}

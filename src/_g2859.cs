@@ -6,14 +6,14 @@ internal static partial class _g2859
 	/// Readonly fixes only these references. The tables' contents can still be changed, and every
 	/// caller shares them because they are static, so writes here affect all translations.
 	/// </summary>
-	private static readonly Dictionary<string, _g218> typeKindMap1;
-	private static readonly Dictionary<string, _g218> typeKindMap2;
-	private static readonly Dictionary<string, _g218> typeKindMap3;
-	private static readonly Dictionary<string, _g218> typeKindMap4;
-	private static readonly Dictionary<string, _g218> typeKindMap5;
-	private static readonly Dictionary<string, _g218> typeKindMap6;
-	private static readonly Dictionary<string, _g218> typeKindMap7;
-	private static readonly Dictionary<string, _g218> typeKindMap8;
+	private static readonly Dictionary<string, PrimitiveType> typeKindMap1;
+	private static readonly Dictionary<string, PrimitiveType> typeKindMap2;
+	private static readonly Dictionary<string, PrimitiveType> typeKindMap3;
+	private static readonly Dictionary<string, PrimitiveType> typeKindMap4;
+	private static readonly Dictionary<string, PrimitiveType> typeKindMap5;
+	private static readonly Dictionary<string, PrimitiveType> typeKindMap6;
+	private static readonly Dictionary<string, PrimitiveType> typeKindMap7;
+	private static readonly Dictionary<string, PrimitiveType> typeKindMap8;
 	private static readonly List<string> stringList1;
 	private static readonly List<_g2894> entryList;
 	private static readonly List<string> stringList2;
@@ -30,7 +30,7 @@ internal static partial class _g2859
 	private static readonly HashSet<string> stringSet4;
 	private static readonly HashSet<string> stringSet5;
 	private static readonly HashSet<string> stringSet6;
-	private static readonly Dictionary<string, _g218> typeKindMap9;
+	private static readonly Dictionary<string, PrimitiveType> typeKindMap9;
 	private static readonly Dictionary<string, _g360> valueKindMap1;
 	private static readonly Dictionary<string, _g360> valueKindMap2;
 	private static readonly Dictionary<string, _g360> valueKindMap3;
@@ -40,7 +40,7 @@ internal static partial class _g2859
 	/// the class.
 	/// </summary>
 	private static bool flag;
-	private static readonly Dictionary<string, _g218> typeKindMap10;
+	private static readonly Dictionary<string, PrimitiveType> typeKindMap10;
 	private static readonly List<string> stringList7;
 	private static readonly List<string> stringList8;
 	private static readonly List<string> stringList9;

@@ -71,7 +71,7 @@ internal sealed class _g3749 : _g2200
 		if (hasGenericArguments)
 		{
 			string brackets = _g2857;
-			_g3402._g3405(ref brackets);
+			brackets = TypeMapper.MapTypes(brackets);
 			Copyright_LorriVik_g2851 = brackets;
 		   _g367 = _g1722.Copyright_LorriVik_g1731(Copyright_LorriVik_g2851);
 		}
@@ -99,7 +99,7 @@ internal sealed class _g3749 : _g2200
 
 		// Unboxing data is gathered only when that option is on; otherwise the method name is
 		// empty and the boxed branch is not taken.
-		if (Options._g3427._g3447)
+		if (Options.MiscellaneousOptions.UsePrimitivesForGenericTypeArgs)
 		{
 			isBoxedType = _g130._g145(_g155, out unboxingMethod);
 		}
@@ -108,11 +108,11 @@ internal sealed class _g3749 : _g2200
 			unboxingMethod = "";
 		}
 
-		bool netType = _g2347._g2353(_g155, "System.");
+		bool netType = StringUtils.StartsWith(_g155, "System.");
 
 	   methodConversions = _g2204(_g2855, _g2857, chainedType);
 
-	   if (foundTypesFromConvertedChainedType && typeElement._g2227 == _g219.EnumType)
+	   if (foundTypesFromConvertedChainedType && typeElement._g2227 == TypeCategory.EnumType)
 		{
 			_g2852 = true;
 		}
@@ -145,17 +145,17 @@ internal sealed class _g3749 : _g2200
 			   break;
 		}
 
-		_g218 primitiveType = _g2859._g2934(_g155);
+		PrimitiveType primitiveType = _g2859._g2934(_g155);
 
-		if (primitiveType == _g218.SByte || primitiveType == _g218.Short || primitiveType == _g218.Int || primitiveType == _g218.Long)
+		if (primitiveType == PrimitiveType.SByte || primitiveType == PrimitiveType.Short || primitiveType == PrimitiveType.Int || primitiveType == PrimitiveType.Long)
 		{
 			isNumeric = true;
 		}
-		else if (primitiveType == _g218.Float)
+		else if (primitiveType == PrimitiveType.Float)
 		{
 			isNumeric = true;
 		}
-		else if (primitiveType == _g218.String)
+		else if (primitiveType == PrimitiveType.String)
 		{
 			isString = true;
 		}
@@ -194,11 +194,11 @@ internal sealed class _g3749 : _g2200
 		{
 			isRandom = true;
 		}
-		else if (primitiveType == _g218.NA)
+		else if (primitiveType == PrimitiveType.None)
 		{
 			SetTypeFlags(_g155);
 
-			if (!netType && !_g2347._g2353(_g155, "java."))
+			if (!netType && !StringUtils.StartsWith(_g155, "java."))
 			{
 				CheckBaseTypes(chainedType, _g155, _g367, foundTypesFromConvertedChainedType);
 			}
@@ -212,7 +212,7 @@ internal sealed class _g3749 : _g2200
 		{
 			arrayElementType = new _g3749(_g2855, _g155, _g2857, "", _g2208);
 		}
-		else if (primitiveType == _g218.NA)
+		else if (primitiveType == PrimitiveType.None)
 		{
 			CreateElementType();
 		}
@@ -246,7 +246,7 @@ internal sealed class _g3749 : _g2200
 
 			_g3735 typeElement;
 
-			if (!_g2347._g2353(convertedType, "System.") && !_g2347._g2353(convertedType, "java.") && _g3815._g3382._g2473(chainedType._g365, chainedType._g367, out typeElement))
+			if (!StringUtils.StartsWith(convertedType, "System.") && !StringUtils.StartsWith(convertedType, "java.") && _g3815._g3382._g2473(chainedType._g365, chainedType._g367, out typeElement))
 			{
 				System.Collections.Generic.HashSet<_g362> chainedTypeElements = new System.Collections.Generic.HashSet<_g362>();
 				_g3815._g3382._g2479(typeElement._g2308, typeElement._g367, chainedTypeElements);
@@ -257,8 +257,8 @@ internal sealed class _g3749 : _g2200
 					SetTypeFlags(convertedChainedType);
 				}
 
-				// Stops walking deeper base types when App._g62 is set.
-				if (App._g62)
+				// Stops walking deeper base types when AppCore.EmergencyBreakActive is set.
+				if (AppCore.EmergencyBreakActive)
 				{
 					return;
 				}
@@ -296,7 +296,7 @@ internal sealed class _g3749 : _g2200
 			isList = true;
 			isListInterface = true;
 		}
-		else if (_g2347._g2355(typeName, "Exception"))
+		else if (StringUtils.EndsWith(typeName, "Exception"))
 		{
 			isException = true;
 		}
@@ -328,7 +328,7 @@ internal sealed class _g3749 : _g2200
 		{
 			Copyright_LorriVik_g3791 = true;
 		}
-		else if (_g2347._g2355(typeName, ".Enumerator"))
+		else if (StringUtils.EndsWith(typeName, ".Enumerator"))
 		{
 			Copyright_LorriVik_g3791 = true;
 		}
@@ -386,9 +386,9 @@ internal sealed class _g3749 : _g2200
 		}
 		else if (typeName == "ByteBuffer")
 		{
-			Copyright_LorriVik_g3351._g3359(_g3350.ByteBufferSimulation);
+			Copyright_LorriVik_g3351._g3359(HelperClass.ByteBufferSimulation);
 		}
-		else if (_g2347._g2353(typeName, "System.IO."))
+		else if (StringUtils.StartsWith(typeName, "System.IO."))
 		{
 			// Each stream flag is set once; after that the same name falls through to the next
 			// branches.
@@ -442,7 +442,7 @@ internal sealed class _g3749 : _g2200
 				else
 				{
                     _g2853 = true;
-                    _g2548._g2588(chainedBrackets, out string type, out string arguments, out string chainedChainedType);
+                    CodeUtilities.SplitTypeName(chainedBrackets, out string type, out string arguments, out string chainedChainedType);
 
                     var convertedType = _g3840._g3844(type);
 
@@ -458,16 +458,16 @@ internal sealed class _g3749 : _g2200
 	/// Returns null whenever no element access follows end; end and expression change only when one
 	/// is consumed.
 	/// </summary>
-	private _g3749 GetNextElementType(ref string code, ref string expression, ref int end, out Copyright_LorriVik_g2846 elementKind)
+	private _g3749 GetNextElementType(ref string code, ref string expression, ref int end, out IndexerTargetType elementKind)
 	{
-		elementKind = Copyright_LorriVik_g2846.None;
+		elementKind = IndexerTargetType.None;
 
 		if (_g2850)
 		{
-			if (end < code.Length && _g2369._g2438(code, end) == '[')
+			if (end < code.Length && StringFunctions.NextNonSpaceChar(code, end) == '[')
 			{
 				int open = code.IndexOf('[', end);
-				char c = _g2369._g2438(code, open + 1);
+				char c = StringFunctions.NextNonSpaceChar(code, open + 1);
 
 				// Empty brackets, commas and nested '[' right after the opening bracket are not an
 				// index, so they are skipped.
@@ -489,7 +489,7 @@ internal sealed class _g3749 : _g2200
 
 							if (arrayElementType != null)
 							{
-								elementKind = Copyright_LorriVik_g2846.ArrayObjectType;
+								elementKind = IndexerTargetType.ArrayObjectType;
 								return arrayElementType;
 							}
 
@@ -514,29 +514,29 @@ internal sealed class _g3749 : _g2200
 
 			if (end < code.Length)
 			{
-				if (_g2369._g2438(code, end) == '[')
+				if (StringFunctions.NextNonSpaceChar(code, end) == '[')
 				{
 					int open = code.IndexOf('[', end);
-					int close = Copyright_LorriVik_g171._g179(code, open);
+					int close = BracketsHandler.DetermineClosedSquareBracketIndex(code, open);
 
 					if (close > -1)
 					{
 						expression += code.Substring(end, 1 + close - end);
 						end = close + 1;
-						elementKind = Copyright_LorriVik_g2846._g2558;
+						elementKind = IndexerTargetType.GenericTypeWithIndexer;
 						return elementType;
 					}
 				}
-				else if (_g2369._g2399(code, end, ".get(", true, true, true))
+				else if (StringFunctions.BeginsWith(code, end, ".get(", true, true, true))
 				{
 					int open = code.IndexOf('(', end);
-					int close = Copyright_LorriVik_g171._g179(code, open);
+					int close = BracketsHandler.DetermineClosedParenthesisIndex(code, open);
 
 					if (close > -1)
 					{
 						expression += code.Substring(end, 1 + close - end);
 						end = close + 1;
-						elementKind = Copyright_LorriVik_g2846._g2558;
+						elementKind = IndexerTargetType.GenericTypeWithIndexer;
 						return elementType;
 					}
 				}
@@ -568,7 +568,7 @@ internal sealed class _g3749 : _g2200
 
 			if (_g393._g422(code, start, end, out int newIndex, out int endOfFunction))
 			{
-				if (App._g62)
+				if (AppCore.EmergencyBreakActive)
 				{
 					return;
 				}
@@ -578,7 +578,7 @@ internal sealed class _g3749 : _g2200
 				int endOfCall = endOfFunction + 1;
 				self._g3798(ref code, ref newIndex, ref endOfCall);
 
-				int found = _g2369._g2423(code, expression, start, true);
+				int found = StringFunctions.IndexOfWord(code, expression, start, true);
 
 				// If the expression no longer sits at start, the range is moved to where it was
 				// found, or left alone when it is gone, and this pass stops.
@@ -600,7 +600,7 @@ internal sealed class _g3749 : _g2200
 			// array or an element container.
 			while (firstTime || (self._g2848 || self._g2850))
 			{
-				Copyright_LorriVik_g2846 literalArrayInitializer = Copyright_LorriVik_g2846.None;
+				IndexerTargetType literalArrayInitializer = IndexerTargetType.None;
 
 				if (firstTime)
 				{
@@ -672,7 +672,7 @@ internal sealed class _g3749 : _g2200
 				{
 					Copyright_LorriVik_g3521._g3632(ref code, expression, ref start, ref end);
 
-					if (end < code.Length && _g2369._g2399(code, end, '[', true))
+					if (end < code.Length && StringFunctions.BeginsWith(code, end, '[', true))
 					{
 						int open = end;
 
@@ -680,7 +680,7 @@ internal sealed class _g3749 : _g2200
 						// is added.
 						if (code[open + 1] != '"')
 						{
-							int close = Copyright_LorriVik_g171._g179(code, open);
+							int close = BracketsHandler.DetermineClosedSquareBracketIndex(code, open);
 
 							if (close > -1)
 							{
@@ -704,24 +704,24 @@ internal sealed class _g3749 : _g2200
 				{
 					AddCompoundAssignmentCast(ref code, self._g155, end);
 				}
-				else if (self.isBoxedType && Options._g3427._g3447 && end < code.Length)
+				else if (self.isBoxedType && Options.MiscellaneousOptions.UsePrimitivesForGenericTypeArgs && end < code.Length)
 				{
 					if (self.unboxingMethod.Length > 0)
 					{
-						// Removes the dot and the unboxing method name after the variable, leaving
-						// only the parentheses.
-						if (_g2369._g2399(code, end, "." + self.unboxingMethod + "(", false, true, true))
+						// Removes the dot, the unboxing method name and its empty parentheses after
+						// the variable.
+						if (StringFunctions.BeginsWith(code, end, "." + self.unboxingMethod + "(", false, true, true))
 						{
-							code = code.Remove(end, 1 + self.unboxingMethod.Length);
+							code = code.Remove(end, 3 + self.unboxingMethod.Length);
 						}
 					}
 					else
 					{
 						foreach (string method in Copyright_LorriVik_g1811._g1814)
 						{
-							if (_g2369._g2399(code, end, "." + method + "(", false, true, true))
+							if (StringFunctions.BeginsWith(code, end, "." + method + "(", false, true, true))
 							{
-								code = code.Remove(end, 1 + method.Length);
+								code = code.Remove(end, 3 + method.Length);
 								break;
 							}
 						}
@@ -756,16 +756,16 @@ internal sealed class _g3749 : _g2200
 					// one is needed.
 					Copyright_LorriVik_g3521._g3639(ref code, expression, ref start, ref end, self.Copyright_LorriVik_g2851, self.isListInterface);
 
-					if (end < code.Length && _g2369._g2399(code, end, ".Add(", false, true, true))
+					if (end < code.Length && StringFunctions.BeginsWith(code, end, ".Add(", false, true, true))
 					{
 						int open = code.IndexOf('(', end);
-						int close = Copyright_LorriVik_g171._g179(code, open);
+						int close = BracketsHandler.DetermineClosedParenthesisIndex(code, open);
 
 						if (close > -1)
 						{
-							string methodArgs = Copyright_LorriVik_g171._g177(code, open, close);
+							string methodArgs = BracketsHandler.GetTextInside(code, open, close);
 
-							if (methodArgs.Length > 0 && _g2369._g2419(methodArgs, ',', false).Length == 1)
+							if (methodArgs.Length > 0 && StringFunctions.Split(methodArgs, ',', false).Length == 1)
 							{
 								if (self.elementType != null)
 								{
@@ -773,24 +773,24 @@ internal sealed class _g3749 : _g2200
 
 									if (methodArgsConv.Length > 0 && self.elementType.castHelper._g3808(ref methodArgsConv, false))
 									{
-										code = _g2347._g2349(code, open + 1, close - open - 1, methodArgsConv);
+										code = StringFunctions.Replace(code, open + 1, close - open - 1, methodArgsConv);
 									}
 								}
 							}
 						}
 					}
-					else if (end < code.Length && _g2369._g2399(code, end, ".Insert(", false, true, true))
+					else if (end < code.Length && StringFunctions.BeginsWith(code, end, ".Insert(", false, true, true))
 					{
 						int open = code.IndexOf('(', end);
-						int close = Copyright_LorriVik_g171._g179(code, open);
+						int close = BracketsHandler.DetermineClosedParenthesisIndex(code, open);
 
 						if (close > -1)
 						{
-							string methodArgs = Copyright_LorriVik_g171._g177(code, open, close);
+							string methodArgs = BracketsHandler.GetTextInside(code, open, close);
 
 							if (methodArgs.Length > 0)
 							{
-								var methodArgsList = _g2369._g2419(methodArgs, ',', false);
+								var methodArgsList = StringFunctions.Split(methodArgs, ',', false);
 
 								if (methodArgsList.Length == 2)
 								{
@@ -802,7 +802,7 @@ internal sealed class _g3749 : _g2200
 										{
 											// Only the second Insert argument is the element; the
 											// index is kept and both are joined again with ", ".
-											code = _g2347._g2349(code, open+1, close-open-1, methodArgsList[0].Trim() + ", " + methodArgsConv);
+											code = StringFunctions.Replace(code, open+1, close-open-1, methodArgsList[0].Trim() + ", " + methodArgsConv);
 										}
 									}
 								}
@@ -935,12 +935,12 @@ internal sealed class _g3749 : _g2200
 
 		// For sbyte and short the existing int cast on the right side is replaced by a cast to the
 		// variable's own type; for other types it is left as is.
-		if (_g2347._g2353(rest, "= (int)"))
+		if (StringUtils.StartsWith(rest, "= (int)"))
 		{
 			if (typeName == "sbyte" || typeName == "short")
 			{
-				int start = _g2347._g2358(code, "(int)", end);
-				code = _g2347._g2349(code, start, "(int)".Length, "(" + typeName + ")");
+				int start = StringUtils.IndexOf(code, "(int)", end);
+				code = StringFunctions.Replace(code, start, "(int)".Length, "(" + typeName + ")");
 			}
 
 			return;
@@ -948,12 +948,12 @@ internal sealed class _g3749 : _g2200
 
 		// A compound assignment whose right side is wider than the variable gets a narrowing cast
 		// on that right side.
-		if (_g2347._g2353(rest, "+=") || _g2347._g2353(rest, "-=") || _g2347._g2353(rest, "*=") || _g2347._g2353(rest, "/=") || _g2347._g2353(rest, "%=") || _g2347._g2353(rest, "&=") || _g2347._g2353(rest, "|=") || _g2347._g2353(rest, "^=") || _g2347._g2353(rest, "<<=") || _g2347._g2353(rest, ">>="))
+		if (StringUtils.StartsWith(rest, "+=") || StringUtils.StartsWith(rest, "-=") || StringUtils.StartsWith(rest, "*=") || StringUtils.StartsWith(rest, "/=") || StringUtils.StartsWith(rest, "%=") || StringUtils.StartsWith(rest, "&=") || StringUtils.StartsWith(rest, "|=") || StringUtils.StartsWith(rest, "^=") || StringUtils.StartsWith(rest, "<<=") || StringUtils.StartsWith(rest, ">>="))
 		{
 			// This takes the first '=' in the code, which is assumed to belong to the compound
 			// operator just matched.
 			int equals = code.IndexOf('=');
-			string fullReplace = _g2548._g2613(code, equals, Copyright_LorriVik_g2546.None).Trim();
+			string fullReplace = CodeUtilities.GetTextAfterIndex(code, equals, TextScanOptions.None).Trim();
 
 			if (fullReplace.Length == 0)
 			{
@@ -964,8 +964,8 @@ internal sealed class _g3749 : _g2200
 
 			if (AddNarrowingCast(typeName, ref fullReplaceConv))
 			{
-				int start = _g2347._g2358(code, fullReplace, equals);
-				code = _g2347._g2349(code, start, fullReplace.Length, fullReplaceConv);
+				int start = StringUtils.IndexOf(code, fullReplace, equals);
+				code = StringFunctions.Replace(code, start, fullReplace.Length, fullReplaceConv);
 			}
 		}
 	}
@@ -978,7 +978,7 @@ internal sealed class _g3749 : _g2200
 	/// </summary>
 	private static bool AddNarrowingCast(string typeName, ref string expression)
 	{
-		_g218 castFrom = _g2859._g2943(expression);
+		PrimitiveType castFrom = _g2859._g2943(expression);
 		bool mustBeCast = false;
 		bool isLiteral = Copyright_LorriVik_g2121._g2123(expression);
 
@@ -986,12 +986,12 @@ internal sealed class _g3749 : _g2200
 		{
 			if (isLiteral)
 			{
-				if (Copyright_LorriVik_g2121._g2128(expression, _g218.SByte))
+				if (Copyright_LorriVik_g2121._g2128(expression, PrimitiveType.SByte))
 				{
 					mustBeCast = true;
 				}
 			}
-			else if (castFrom == _g218.Short || castFrom == _g218.Int || castFrom == _g218.Long || castFrom == _g218.Float || castFrom == _g218.Double)
+			else if (castFrom == PrimitiveType.Short || castFrom == PrimitiveType.Int || castFrom == PrimitiveType.Long || castFrom == PrimitiveType.Float || castFrom == PrimitiveType.Double)
 			{
 				mustBeCast = true;
 			}
@@ -1000,12 +1000,12 @@ internal sealed class _g3749 : _g2200
 		{
 			if (isLiteral)
 			{
-				if (Copyright_LorriVik_g2121._g2128(expression, _g218.Short))
+				if (Copyright_LorriVik_g2121._g2128(expression, PrimitiveType.Short))
 				{
 					mustBeCast = true;
 				}
 			}
-			else if (castFrom == _g218.Int || castFrom == _g218.Long || castFrom == _g218.Float || castFrom == _g218.Double)
+			else if (castFrom == PrimitiveType.Int || castFrom == PrimitiveType.Long || castFrom == PrimitiveType.Float || castFrom == PrimitiveType.Double)
 			{
 				mustBeCast = true;
 			}
@@ -1014,12 +1014,12 @@ internal sealed class _g3749 : _g2200
 		{
 			if (isLiteral)
 			{
-				if (Copyright_LorriVik_g2121._g2128(expression, _g218.Int))
+				if (Copyright_LorriVik_g2121._g2128(expression, PrimitiveType.Int))
 				{
 					mustBeCast = true;
 				}
 			}
-			else if (castFrom == _g218.Long || castFrom == _g218.Float || castFrom == _g218.Double)
+			else if (castFrom == PrimitiveType.Long || castFrom == PrimitiveType.Float || castFrom == PrimitiveType.Double)
 			{
 				mustBeCast = true;
 			}
@@ -1028,19 +1028,19 @@ internal sealed class _g3749 : _g2200
 		{
 			if (isLiteral)
 			{
-				if (Copyright_LorriVik_g2121._g2128(expression, _g218.Long))
+				if (Copyright_LorriVik_g2121._g2128(expression, PrimitiveType.Long))
 				{
 					mustBeCast = true;
 				}
 			}
-			else if (castFrom == _g218.Float || castFrom == _g218.Double)
+			else if (castFrom == PrimitiveType.Float || castFrom == PrimitiveType.Double)
 			{
 				mustBeCast = true;
 			}
 		}
 		else if (typeName == "float")
 		{
-			if (castFrom == _g218.Double)
+			if (castFrom == PrimitiveType.Double)
 			{
 				mustBeCast = true;
 			}
@@ -1080,11 +1080,11 @@ internal sealed class _g3749 : _g2200
 
 				if (open > -1)
 				{
-					int close = Copyright_LorriVik_g171._g179(code, open);
+					int close = BracketsHandler.DetermineClosedParenthesisIndex(code, open);
 
 					if (close > -1)
 					{
-						if (App._g62)
+						if (AppCore.EmergencyBreakActive)
 						{
 							return;
 						}
@@ -1100,11 +1100,11 @@ internal sealed class _g3749 : _g2200
 
 				if (open > -1)
 				{
-					int close = Copyright_LorriVik_g171._g179(code, open);
+					int close = BracketsHandler.DetermineClosedParenthesisIndex(code, open);
 
 					if (close > -1)
 					{
-						string methodArgs = Copyright_LorriVik_g171._g177(code, open, close);
+						string methodArgs = BracketsHandler.GetTextInside(code, open, close);
 
 						if (methodArgs.Length > 0)
 						{
@@ -1125,7 +1125,7 @@ internal sealed class _g3749 : _g2200
 							if (method._g2017.Contains(elementCall))
 							{
 								int targetArgOrder = -1;
-								string[] callOrder = _g2369._g2419(method._g2017, ',', false);
+								string[] callOrder = StringFunctions.Split(method._g2017, ',', false);
 
 								for (int i = 0; i < callOrder.Length; i++)
 								{
@@ -1139,7 +1139,7 @@ internal sealed class _g3749 : _g2200
 								if (targetArgOrder > -1)
 								{
 									string fullReplace = methodArgs;
-									string[] methodArgsList = _g2369._g2419(methodArgs, ',', false);
+									string[] methodArgsList = StringFunctions.Split(methodArgs, ',', false);
 
 									if (methodArgsList.Length > targetArgOrder)
 									{
@@ -1171,11 +1171,11 @@ internal sealed class _g3749 : _g2200
 
 				if (open > -1)
 				{
-					int close = Copyright_LorriVik_g171._g179(code, open);
+					int close = BracketsHandler.DetermineClosedParenthesisIndex(code, open);
 
 					if (close > -1)
 					{
-						if (App._g62)
+						if (AppCore.EmergencyBreakActive)
 						{
 							return;
 						}
@@ -1191,18 +1191,18 @@ internal sealed class _g3749 : _g2200
 
 				if (open > -1)
 				{
-					int close = Copyright_LorriVik_g171._g179(code, open);
+					int close = BracketsHandler.DetermineClosedParenthesisIndex(code, open);
 
 					if (close > -1)
 					{
-						string methodArgs = Copyright_LorriVik_g171._g177(code, open, close);
+						string methodArgs = BracketsHandler.GetTextInside(code, open, close);
 
 						// For put, the value is "a2"; nothing is cast when the call order has no
 						// "a2".
 						if (methodArgs.Length > 0 && method._g2017.Contains("a2"))
 						{
 							int targetArgOrder = -1;
-							string[] callOrder = _g2369._g2419(method._g2017, ',', false);
+							string[] callOrder = StringFunctions.Split(method._g2017, ',', false);
 
 							for (int i = 0; i < callOrder.Length; i++)
 							{
@@ -1216,7 +1216,7 @@ internal sealed class _g3749 : _g2200
 							if (targetArgOrder > -1)
 							{
 								string fullReplace = methodArgs;
-								string[] methodArgsList = _g2369._g2419(methodArgs, ',', false);
+								string[] methodArgsList = StringFunctions.Split(methodArgs, ',', false);
 
 								if (methodArgsList.Length > targetArgOrder)
 								{

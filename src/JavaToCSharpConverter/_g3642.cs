@@ -11,7 +11,6 @@ namespace JavaToCSharpConverter
     {
         private static string package = "";
         private static readonly List<string> imports = new List<string>();
-        private static readonly HashSet<HelperClass> helpers = new HashSet<HelperClass>();
 
         /// <summary>
         /// Java calls that a helper class of JavaToCSharpHelperClasses replaces.
@@ -26,7 +25,7 @@ namespace JavaToCSharpConverter
         {
             package = "";
             imports.Clear();
-            helpers.Clear();
+            Copyright_LorriVik_g3351.Clear();
         }
 
         public static string Copyright_LorriVik_g3666(string code, bool unused, bool unused2, object unused3, bool isComplete, string context)
@@ -280,6 +279,7 @@ namespace JavaToCSharpConverter
             JavaToDotNetSourceFixer.FixFieldDeclaration(ref line, className, FieldStage.Conversion, type?.Inherited, true, false, javaLines, className, out _, null, null);
             JavaToDotNetSourceFixer.FixGenerics(ref line);
             JavaToDotNetSourceFixer.MakeAccessModifiersPublic(ref line);
+            ConvertTypedExpressions(ref line);
             return FinishStatement(line, walker);
         }
 
@@ -315,9 +315,21 @@ namespace JavaToCSharpConverter
             {
                 if (StringFunctions.IndexOf(line, call.Java, 0, false, true) == -1) continue;
                 line = StringFunctions.ReplaceOccurrences(line, call.Java, call.CSharp, true, false, true);
-                helpers.Add(call.Helper);
+                Copyright_LorriVik_g3351._g3359(call.Helper);
             }
+            ConvertTypedExpressions(ref line);
             return FinishStatement(line, walker);
+        }
+
+        /// <summary>
+        /// The Java calls on expressions of known type become .NET calls: on casts, on qualified
+        /// "new" expressions, and on variables, fields, parameters and string literals.
+        /// </summary>
+        private static void ConvertTypedExpressions(ref string line)
+        {
+            JavaToDotNetSourceFixer.FixCasts(ref line);
+            JavaToDotNetSourceFixer.FixQualifiedGenericCalls(ref line);
+            _g3815.FixTypedExpressions(ref line);
         }
 
         /// <summary>
@@ -393,12 +405,7 @@ namespace JavaToCSharpConverter
             }
             else
                 result.AddRange(lines);
-            foreach (HelperClass helper in helpers)
-            {
-                result.Add("");
-                result.Add(helper == HelperClass.DateTimeHelper ? JavaToCSharpHelperClasses.DateTimeHelperClassText : JavaToCSharpHelperClasses.MathHelperClassText);
-            }
-            return string.Join("\n", result);
+            return Copyright_LorriVik_g3351.AppendHelperClasses(string.Join("\n", result));
         }
     }
 }

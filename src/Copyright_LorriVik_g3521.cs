@@ -1,0 +1,364 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+/// <summary>
+/// One method conversion, read from a rule "name/arguments=C# text", where arguments is a count,
+/// "*" for any, or the exact argument text. In the C# text a1, a2, ... stand for the Java
+/// arguments, a* for all of them and $ for the expression. A text starting with '.' or '['
+/// follows the expression; any other text replaces the expression and the call. Markers at the
+/// end: "#Helper" needs that helper class, "@Family" converts the calls chained after it with that
+/// family, and "~Note" reports that note (a rule that is only a note keeps the call).
+/// </summary>
+internal sealed class _g2004
+{
+	public readonly string _g2005;
+	public readonly bool _g2012;
+	public readonly string _g2017;
+	public readonly int ArgumentCount;
+	public readonly string ExactArguments;
+	public readonly string Text;
+	public readonly HelperClass Helper;
+	public readonly _g360? Next;
+	public readonly ConversionNoteType? Note;
+
+	public _g2004(string rule)
+	{
+		int equals = rule.IndexOf('=');
+		string[] key = rule.Substring(0, equals).Split('/');
+		_g2005 = key[0];
+		ArgumentCount = key[1] == "*" ? -1 : int.TryParse(key[1], out int count) ? count : 1;
+		ExactArguments = char.IsDigit(key[1][0]) || key[1] == "*" ? null : key[1];
+		string text = rule.Substring(equals + 1);
+		int marker;
+		if ((marker = text.IndexOf('~')) > -1)
+		{
+			string name = text.Substring(marker + 1);
+			Note = Enum.GetValues<ConversionNoteType>().First(n => n.ToString().StartsWith(name + "_"));
+			text = text.Substring(0, marker);
+		}
+		if ((marker = text.IndexOf('@')) > -1)
+		{
+			Next = Enum.Parse<_g360>(text.Substring(marker + 1));
+			text = text.Substring(0, marker);
+		}
+		if ((marker = text.IndexOf('#')) > -1)
+		{
+			Helper = Enum.Parse<HelperClass>(text.Substring(marker + 1));
+			text = text.Substring(0, marker);
+		}
+		Text = text;
+		// The argument order of the converted call, e.g. "a2, a1" for setElementAt.
+		_g2017 = string.Join(", ", System.Text.RegularExpressions.Regex.Matches(text, @"\ba\d+\b").Select(m => m.Value));
+		_g2012 = text.StartsWith('.') && text.EndsWith(')');
+	}
+
+	public bool Fits(string[] arguments, string argumentText)
+	{
+		return ExactArguments != null ? argumentText.Trim() == ExactArguments : ArgumentCount == -1 || ArgumentCount == arguments.Length;
+	}
+
+	/// <summary>
+	/// The C# text with the arguments and the expression put in.
+	/// </summary>
+	public string Expand(string[] arguments, string expression)
+	{
+		StringBuilder sb = new StringBuilder();
+		for (int i = 0; i < Text.Length; i++)
+		{
+			char c = Text[i];
+			bool wordStart = i == 0 || !char.IsLetterOrDigit(Text[i - 1]);
+			if (c == '$')
+			{
+				sb.Append(expression);
+			}
+			else if (c == 'a' && wordStart && i + 1 < Text.Length && Text[i + 1] == '*')
+			{
+				sb.Append(string.Join(", ", arguments));
+				i++;
+			}
+			else if (c == 'a' && wordStart && i + 1 < Text.Length && char.IsDigit(Text[i + 1]))
+			{
+				int n = Text[++i] - '0';
+				sb.Append(n <= arguments.Length ? arguments[n - 1] : "");
+			}
+			else
+			{
+				sb.Append(c);
+			}
+		}
+		return sb.ToString();
+	}
+}
+
+/// <summary>
+/// Applies method-conversion tables to the call that follows a typed expression.
+/// </summary>
+internal static class Copyright_LorriVik_g2031
+{
+	/// <summary>
+	/// Reads the call ".name(arguments)" that starts at index; false when none does.
+	/// </summary>
+	public static bool TryReadCall(string code, int index, out string name, out int close, out string[] arguments, out string argumentText)
+	{
+		name = "";
+		close = -1;
+		arguments = null;
+		argumentText = "";
+		if (index >= code.Length || code[index] != '.')
+		{
+			return false;
+		}
+		int open = index + 1;
+		while (open < code.Length && (char.IsLetterOrDigit(code[open]) || code[open] == '_'))
+		{
+			open++;
+		}
+		name = code.Substring(index + 1, open - index - 1);
+		if (name.Length == 0 || open >= code.Length || code[open] != '(' || (close = BracketsHandler.DetermineClosedParenthesisIndex(code, open)) == -1)
+		{
+			return false;
+		}
+		argumentText = BracketsHandler.GetTextInside(code, open, close);
+		arguments = argumentText.Trim().Length == 0 ? new string[0] : StringFunctions.Split(argumentText, ',', false).Select(a => a.Trim()).ToArray();
+		return true;
+	}
+
+	/// <summary>
+	/// Converts the call after end by the first entry of the table that fits it. end stays at the
+	/// end of the expression, unless the entry replaced the expression itself.
+	/// </summary>
+	public static bool _g2044(ref string code, List<_g2004> table, string expression, ref int start, ref int end, out _g2004 matched)
+	{
+		matched = null;
+		if (table == null || !TryReadCall(code, end, out string name, out int close, out string[] arguments, out string argumentText))
+		{
+			return false;
+		}
+		matched = table.FirstOrDefault(c => c._g2005 == name && c.Fits(arguments, argumentText));
+		if (matched == null)
+		{
+			return false;
+		}
+		Apply(ref code, matched, arguments, expression, ref start, ref end, close);
+		return true;
+	}
+
+	public static void Apply(ref string code, _g2004 conversion, string[] arguments, string expression, ref int start, ref int end, int close)
+	{
+		if (conversion.Note != null)
+		{
+			ErrorReporter.ReportError(conversion.Note.Value);
+		}
+		// A rule that is only a note keeps the Java call.
+		if (conversion.Text.Length == 0 && conversion.Next == null)
+		{
+			return;
+		}
+		Copyright_LorriVik_g3351._g3359(conversion.Helper);
+		string text = conversion.Expand(arguments, expression);
+		int after;
+		if (text.Length == 0 || text[0] == '.' || text[0] == '[')
+		{
+			code = code.Substring(0, end) + text + code.Substring(close + 1);
+			after = end + text.Length;
+		}
+		else
+		{
+			code = code.Substring(0, start) + text + code.Substring(close + 1);
+			end = start + text.Length;
+			after = end;
+		}
+		if (conversion.Next != null)
+		{
+			int chainStart = start;
+			_g2044(ref code, _g2859.Conversions(conversion.Next.Value), code.Substring(start, after - start), ref chainStart, ref after, out _);
+		}
+	}
+}
+
+/// <summary>
+/// The per-type converters of _g3749: each converts the Java call that follows an expression of
+/// its type with the table of that type's family.
+/// </summary>
+internal static class Copyright_LorriVik_g3521
+{
+	private static void Convert(ref string code, _g360 family, string expression, ref int start, ref int end)
+	{
+		Copyright_LorriVik_g2031._g2044(ref code, _g2859.Conversions(family), expression, ref start, ref end, out _);
+	}
+
+	private static void Convert(ref string code, _g360 family, int start, int end)
+	{
+		Convert(ref code, family, code.Substring(start, end - start), ref start, ref end);
+	}
+
+	/// <summary>
+	/// For converters that get only the end: the expression is the chain of names, calls and
+	/// indexes that ends there.
+	/// </summary>
+	private static void Convert(ref string code, _g360 family, int end)
+	{
+		int start = end;
+		int depth = 0;
+		while (start > 0)
+		{
+			char c = code[start - 1];
+			if (c == ')' || c == ']')
+			{
+				depth++;
+			}
+			else if (c == '(' || c == '[')
+			{
+				if (depth == 0)
+				{
+					break;
+				}
+				depth--;
+			}
+			else if (depth == 0 && !char.IsLetterOrDigit(c) && c != '_' && c != '.')
+			{
+				break;
+			}
+			start--;
+		}
+		Convert(ref code, family, start, end);
+	}
+
+	/// <summary>
+	/// C# reads the expression with the type it has in Java, so no cast has been inserted and
+	/// nothing is left to do after one.
+	/// </summary>
+	public static bool _g3648(ref string code, string castText, string expression, int start, int end) => false;
+
+	/// <summary>
+	/// An Optional of a value type is a nullable value.
+	/// </summary>
+	public static void Copyright_LorriVik_g3646(ref string code, string javaGenericArgs, string expression, ref int start, ref int end) => Convert(ref code, _g360.Optional, expression, ref start, ref end);
+
+	public static void _g3632(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.String, expression, ref start, ref end);
+
+	public static void Copyright_LorriVik_g3576(ref string code, int end) => Convert(ref code, _g360.Disposable, end);
+
+	public static void _g3547(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Decimal, expression, ref start, ref end);
+
+	public static void _g3548(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.BigInteger, expression, ref start, ref end);
+
+	public static void Copyright_LorriVik_g3631(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Exception, expression, ref start, ref end);
+
+	public static void _g3622(ref string code, string expression, int start, int end) => Convert(ref code, _g360.StringBuilder, expression, ref start, ref end);
+
+	/// <summary>
+	/// list.remove(x) removes at an index when x is an int, else the element; on a list of ints
+	/// it cannot tell which, so the call is kept with a note.
+	/// </summary>
+	public static void _g3639(ref string code, string expression, ref int start, ref int end, string csGenericArgs, bool isListInterface)
+	{
+		if (Copyright_LorriVik_g2031.TryReadCall(code, end, out string name, out int close, out string[] arguments, out _) && name == "remove" && arguments.Length == 1)
+		{
+			bool byIndex = _g2859._g2943(arguments[0]) == PrimitiveType.Int;
+			string rule = byIndex && _g2859._g2934(_g1722._g1737(csGenericArgs)) == PrimitiveType.Int ? "remove/1=~CannotDetermineWhichOverloadOfRemoveMethodIsUsed" : byIndex ? "remove/1=.RemoveAt(a1)" : "remove/1=.Remove(a1)";
+			Copyright_LorriVik_g2031.Apply(ref code, new _g2004(rule), arguments, expression, ref start, ref end, close);
+			return;
+		}
+		Convert(ref code, _g360.List, expression, ref start, ref end);
+	}
+
+	public static void _g3638(ref string code, string expression, ref int start, ref int end, bool hasGenericArgs, bool isIDictionary, bool isConcurrent) => Convert(ref code, isIDictionary ? _g360.MapInterface : _g360.Map, expression, ref start, ref end);
+
+	public static void _g3644(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Collection, expression, ref start, ref end);
+
+	public static void _g3574(ref string code, string expression, string csGenericArgs, int start, int end) => Convert(ref code, _g360.Collection, expression, ref start, ref end);
+
+	public static void _g3642(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Set, expression, ref start, ref end);
+
+	public static void _g3637(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, _g360.Stack, expression, ref start, ref end);
+
+	public static void Copyright_LorriVik_g3636(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Set, expression, ref start, ref end);
+
+	public static void _g3635(ref string code, string expression, ref int start, ref int end, string csGenericArgs) => Convert(ref code, _g360.LinkedList, expression, ref start, ref end);
+
+	public static void _g3634(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, _g360.Set, expression, ref start, ref end);
+
+	public static void _g3579(ref string code, int end) => Convert(ref code, _g360.Iterator, end);
+
+	public static void Copyright_LorriVik_g3621(ref string code, int end) => Convert(ref code, _g360.Thread, end);
+
+	public static void Copyright_LorriVik_g3611(ref string code, int end) => Convert(ref code, _g360.Random, end);
+
+	public static void _g3620(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Type, expression, ref start, ref end);
+
+	public static void _g3619(ref string code, int start, int end) => Convert(ref code, _g360.Constructor, start, end);
+
+	public static void _g3629(ref string code, int end) => Convert(ref code, _g360.Date, end);
+
+	public static void _g3630(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.DateTime, expression, ref start, ref end);
+
+	public static void _g3628(ref string code, string expression, int start, int end) => Convert(ref code, _g360.DateTime, expression, ref start, ref end);
+
+	public static void _g3625(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.BitSet, expression, ref start, ref end);
+
+	public static void _g3623(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Uuid, expression, ref start, ref end);
+
+	public static void _g3624(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Latch, expression, ref start, ref end);
+
+	public static void Copyright_LorriVik_g3626(ref string code, int end) => Convert(ref code, _g360.Entry, end);
+
+	public static void _g3577(ref string code, int start, int end) => Convert(ref code, _g360.Comparator, start, end);
+
+	public static void _g3578(ref string code, int start, int end) => Convert(ref code, _g360.Comparable, start, end);
+
+	public static void _g3585(ref string code, int start, int end, bool isWriter) => Convert(ref code, isWriter ? _g360.Writer : _g360.OutputStream, start, end);
+
+	public static void Copyright_LorriVik_g3586(ref string code, int start, int end, bool isReader) => Convert(ref code, isReader ? _g360.Reader : _g360.InputStream, start, end);
+}
+
+/// <summary>
+/// The helper classes the converted code needs; their texts are appended once after it.
+/// </summary>
+internal static class Copyright_LorriVik_g3351
+{
+	private static readonly SortedSet<HelperClass> needed = new SortedSet<HelperClass>();
+
+	public static void _g3359(HelperClass helper)
+	{
+		if (helper != HelperClass.None)
+		{
+			needed.Add(helper);
+		}
+	}
+
+	public static void Clear()
+	{
+		needed.Clear();
+	}
+
+	/// <summary>
+	/// Appends the text of each helper class needed since the last call, and starts a new set.
+	/// </summary>
+	public static string AppendHelperClasses(string code)
+	{
+		foreach (HelperClass helper in needed)
+		{
+			string text = helper switch
+			{
+				HelperClass.ByteBufferSimulation => JavaToCSharpHelperClasses.ByteBufferSimulationClassText,
+				HelperClass.ArrayHelper => JavaToCSharpHelperClasses.ArrayHelperClassText,
+				HelperClass.DateTimeHelper => JavaToCSharpHelperClasses.DateTimeHelperClassText,
+				HelperClass.HashMapHelper => JavaToCSharpHelperClasses.HashMapHelperClassText,
+				HelperClass.CollectionHelper => JavaToCSharpHelperClasses.CollectionHelperClassText,
+				HelperClass.ListHelper => JavaToCSharpHelperClasses.ListHelperClassText,
+				HelperClass.StringHelper => JavaToCSharpHelperClasses.StringHelperClassText,
+				HelperClass.MathHelper => JavaToCSharpHelperClasses.MathHelperClassText,
+				_ => ""
+			};
+			if (text.Length > 0)
+			{
+				code = code + "\n\n" + text;
+			}
+		}
+		needed.Clear();
+		return code;
+	}
+}
