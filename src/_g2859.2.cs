@@ -90,14 +90,12 @@ internal static partial class _g2859
 				+ "min/2=Math.Min(a1, a2)|sqrt/1=Math.Sqrt(a1)|pow/2=Math.Pow(a1, a2)|floor/1=Math.Floor(a1)|ceil/1=Math.Ceiling(a1)|round/1=(long)Math.Round(a1, MidpointRounding.AwayFromZero)"),
 			new _g2894(_g360.Wrapper, "parseInt/1=int.Parse(a1)|parseLong/1=long.Parse(a1)|parseDouble/1=double.Parse(a1)|parseBoolean/1=bool.Parse(a1)|valueOf/1=Convert.ToString(a1)|"
 				+ "format/*=string.Format(a*)~JavaFormatSpecifierCannotBeConverted|join/*=string.Join(a*)|sort/1=a1.Sort()|reverse/1=a1.Reverse()|max/1=a1.Max()|min/1=a1.Min()|"
-				+ "equals/2=Equals(a1, a2)|hash/*=HashCode.Combine(a*)|isNull/1=(a1 == null)|nonNull/1=(a1 != null)"),
+				+ "equals/2=Equals(a1, a2)|toString/0=.ToString()|equals/1=.Equals(a1)|compareTo/1=.CompareTo(a1)|hashCode/0=.GetHashCode()|hash/*=HashCode.Combine(a*)|isNull/1=(a1 == null)|nonNull/1=(a1 != null)"),
 		};
 
-		// The Java types whose table applies by name, before the per-type converters.
+		// The Java types whose table applies by name, before the per-type converters. Lists and
+		// maps go to their per-type converters, after which an element access [..] is followed.
 		valueKindMap1 = new Dictionary<string, _g360>();
-		Families(_g360.List, "List ArrayList Vector AbstractList CopyOnWriteArrayList");
-		Families(_g360.MapInterface, "Map SortedMap NavigableMap ConcurrentMap");
-		Families(_g360.Map, "HashMap TreeMap Hashtable LinkedHashMap ConcurrentHashMap");
 		Families(_g360.Stream, "Stream IntStream LongStream DoubleStream");
 		Families(_g360.Arrays, "Arrays");
 		Families(_g360.System, "System");

@@ -187,15 +187,24 @@ internal static class Copyright_LorriVik_g2121
 
 internal static class _g1722
 {
-	public static int Copyright_LorriVik_g1731(string genericArgs) => StringFunctions.Split(GenericsHelper.StripBrackets(genericArgs), ',', true).Length;
+	public static int Copyright_LorriVik_g1731(string genericArgs) => Arguments(genericArgs).Length;
 
 	/// <summary>
 	/// The element type of generic arguments: the last one, so the value type of a map.
 	/// </summary>
 	public static string _g1737(string genericArgs)
 	{
-		string[] arguments = StringFunctions.Split(GenericsHelper.StripBrackets(genericArgs), ',', true);
+		string[] arguments = Arguments(genericArgs);
 		return arguments.Length == 0 ? "" : arguments[arguments.Length - 1].Trim();
+	}
+
+	/// <summary>
+	/// The top-level arguments inside the outer angle brackets only, so "&lt;K, List&lt;V&gt;&gt;" keeps "List&lt;V&gt;".
+	/// </summary>
+	private static string[] Arguments(string genericArgs)
+	{
+		genericArgs = genericArgs.Trim();
+		return genericArgs.Length < 2 ? new string[0] : StringFunctions.Split(genericArgs.Substring(1, genericArgs.Length - 2), ',', true);
 	}
 }
 
