@@ -279,8 +279,7 @@ namespace JavaToCSharpConverter
             JavaToDotNetSourceFixer.FixFieldDeclaration(ref line, className, FieldStage.Conversion, type?.Inherited, true, false, javaLines, className, out _, null, null);
             JavaToDotNetSourceFixer.FixGenerics(ref line);
             JavaToDotNetSourceFixer.MakeAccessModifiersPublic(ref line);
-            ConvertTypedExpressions(ref line);
-            return FinishStatement(line, walker);
+            return ConvertTypedExpressions(line, walker);
         }
 
         private static string ConvertStatement(string line, JavaLineWalker walker, BlockParser.BlockState block)
@@ -317,19 +316,21 @@ namespace JavaToCSharpConverter
                 line = StringFunctions.ReplaceOccurrences(line, call.Java, call.CSharp, true, false, true);
                 Copyright_LorriVik_g3351._g3359(call.Helper);
             }
-            ConvertTypedExpressions(ref line);
-            return FinishStatement(line, walker);
+            return ConvertTypedExpressions(line, walker);
         }
 
         /// <summary>
-        /// The Java calls on expressions of known type become .NET calls: on casts, on qualified
-        /// "new" expressions, and on variables, fields, parameters and string literals.
+        /// The Java calls on expressions of known type become .NET calls: on casts and qualified
+        /// "new" expressions, then, once the type names are mapped, on variables, fields,
+        /// parameters and string literals.
         /// </summary>
-        private static void ConvertTypedExpressions(ref string line)
+        private static string ConvertTypedExpressions(string line, JavaLineWalker walker)
         {
             JavaToDotNetSourceFixer.FixCasts(ref line);
             JavaToDotNetSourceFixer.FixQualifiedGenericCalls(ref line);
+            line = FinishStatement(line, walker);
             _g3815.FixTypedExpressions(ref line);
+            return line;
         }
 
         /// <summary>
