@@ -12,7 +12,8 @@ internal sealed class _g3802
 
 	public _g3802(string csType, string csGenericArgs, string arraySuffix)
 	{
-		typeName = arraySuffix.Length == 0 && csGenericArgs.Length == 0 ? csType : "";
+		// A wrapper's element such as "short?" takes a cast to its primitive.
+		typeName = arraySuffix.Length == 0 && csGenericArgs.Length == 0 ? csType.TrimEnd('?') : "";
 		Copyright_LorriVik_g161 = "(" + csType + csGenericArgs + arraySuffix + ")";
 	}
 
