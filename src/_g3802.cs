@@ -147,7 +147,7 @@ internal static class _g393
 	{
 		newIndex = code.LastIndexOf(Keyword.NEW + " ", start, System.StringComparison.Ordinal);
 		endOfFunction = -1;
-		if (newIndex == -1 || code.Substring(newIndex + 4, start - newIndex - 4).Trim().Length > 0 || StringFunctions.NextNonSpaceChar(code, end) != '(')
+		if (newIndex == -1 || newIndex + 4 > start || code.Substring(newIndex + 4, start - newIndex - 4).Trim().Length > 0 || StringFunctions.NextNonSpaceChar(code, end) != '(')
 		{
 			return false;
 		}
