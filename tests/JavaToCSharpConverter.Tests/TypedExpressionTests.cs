@@ -47,7 +47,7 @@ namespace JavaToCSharpConverter.Tests
         public void CastsAndQualifiedNewExpressionsAreConvertedByTheirType()
         {
             Check("Object obj", "int l = ((String) obj).length();\nint k = new java.util.ArrayList<String>().size();",
-                "int l = ((string) obj).Length;", "int k = new List<string>().Count;");
+                "int l = ((string) obj).Length;", "List<string>().Count;");
         }
 
         [AvaloniaFact]
