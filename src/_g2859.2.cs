@@ -29,7 +29,7 @@ internal static partial class _g2859
 		const string collection = "size/0=.Count|isEmpty/0=($.Count == 0)|contains/1=.Contains(a1)|clear/0=.Clear()|stream/0=@Stream|toArray/0=.ToArray()|toArray/1=.ToArray()|"
 			+ "containsAll/1=.ContainsAll(a1)#CollectionHelper|removeAll/1=.RemoveAll(a1)#CollectionHelper|retainAll/1=.RetainAll(a1)#CollectionHelper|";
 		const string map = "size/0=.Count|isEmpty/0=($.Count == 0)|clear/0=.Clear()|put/2=[a1] = a2|get/1=[a1]|remove/1=.Remove(a1)|containsKey/1=.ContainsKey(a1)|containsValue/1=.ContainsValue(a1)|"
-				+ "keySet/0=.Keys|values/0=.Values|entrySet/0=.SetOfKeyValuePairs()#HashMapHelper|getOrDefault/2=.GetOrDefault(a1, a2)#HashMapHelper|putAll/1=.PutAll(a1)#HashMapHelper|putIfAbsent/2=.TryAdd(a1, a2)";
+				+ "keySet/0=.Keys@Collection|values/0=.Values@Collection|entrySet/0=.SetOfKeyValuePairs()#HashMapHelper@Set|getOrDefault/2=.GetOrDefault(a1, a2)#HashMapHelper|putAll/1=.PutAll(a1)#HashMapHelper|putIfAbsent/2=.TryAdd(a1, a2)";
 		entryList = new List<_g2894>
 		{
 			new _g2894(_g360.List, collection + "add/1=.Add(a1)|add/2=.Insert(a1, a2)|get/1=[a1]|set/2=[a1] = a2|indexOf/1=.IndexOf(a1)|lastIndexOf/1=.LastIndexOf(a1)|addAll/1=.AddRange(a1)|"
