@@ -86,11 +86,11 @@ namespace JavaToCSharpConverter
         public static string Convert(string source, bool allowSnippet, string context)
         {
             // Marks a conversion as running and clears an earlier stop request. LoadSample checks
-            // this flag before starting, and the finally block puts it back as it was, so a
-            // folder conversion stays marked as running (and stoppable) from file to file.
-            bool wasConverting = MainWindowHost.IsConverting;
+            // this flag before starting, and the finally block always restores it. Within a
+            // folder conversion, which holds the flag for all its files, a stop request stays.
+            bool withinConversion = MainWindowHost.IsConverting;
             MainWindowHost.SetConverting(true);
-            if (!wasConverting)
+            if (!withinConversion)
                 AppCore.EmergencyBreakActive = false;
             try
             {
@@ -120,7 +120,7 @@ namespace JavaToCSharpConverter
             }
             finally
             {
-                MainWindowHost.SetConverting(wasConverting);
+                MainWindowHost.SetConverting(withinConversion);
             }
         }
 

@@ -11,7 +11,6 @@ namespace JavaToCSharpConverter
     {
         private static string package = "";
         private static readonly List<string> imports = new List<string>();
-        private static readonly HashSet<HelperClass> helpers = new HashSet<HelperClass>();
         private static readonly List<string> textBlocks = new List<string>();
         private const string TextBlockMarker = "JavaToDotNetTextBlock";
 
@@ -28,7 +27,7 @@ namespace JavaToCSharpConverter
         {
             package = "";
             imports.Clear();
-            helpers.Clear();
+            Copyright_LorriVik_g3351.Clear();
             textBlocks.Clear();
         }
 
@@ -106,7 +105,7 @@ namespace JavaToCSharpConverter
                         continue;
                     case LineKind.ImportStatement:
                         JavaToDotNetSourceFixer.FixImport(ref line, null, null, importMapper, out bool removeLine);
-                        output.AddRange(ErrorReporter.TakeNotes(indentation));
+                        imports.AddRange(ErrorReporter.TakeNotes(""));
                         if (!removeLine) imports.Add(line.Trim());
                         continue;
                     case LineKind.ClassHeader:
@@ -182,6 +181,7 @@ namespace JavaToCSharpConverter
             string indentation = StringFunctions.GetIndentation(line);
             string kind = JavaLineWalker.TypeKeyword(line.Trim());
             List<string> constraints = new List<string>();
+            JavaToDotNetSourceFixer.ReplaceJavaKeywords(ref line);
             JavaToDotNetSourceFixer.FixGenerics(ref line, constraints);
             List<string> bases = new List<string>();
             foreach (string keyword in kind == Keyword.ENUM ? new string[0] : new[] { Keyword.EXTENDS, Keyword.IMPLEMENTS })
@@ -338,7 +338,7 @@ namespace JavaToCSharpConverter
             JavaToDotNetSourceFixer.FixFieldDeclaration(ref line, className, FieldStage.Conversion, type?.Inherited, true, false, javaLines, className, out _, null, null);
             JavaToDotNetSourceFixer.FixGenerics(ref line);
             JavaToDotNetSourceFixer.MakeAccessModifiersPublic(ref line);
-            return FinishStatement(line, walker);
+            return ConvertTypedExpressions(line, walker);
         }
 
         private static string ConvertStatement(string line, JavaLineWalker walker, BlockParser.BlockState block)
@@ -378,24 +378,35 @@ namespace JavaToCSharpConverter
                 if (SymbolRepository.Current.Types.TryGetValue(variable.Type, out SymbolRepository.TypeData delegateType) && delegateType.Invoke.Length > 0)
                     line = StringFunctions.ReplaceOccurrences(line, variable.Name + "." + delegateType.Invoke + "(", variable.Name + "(", true, true, true);
             }
-            foreach (var call in helperCalls)
-            {
-                if (StringFunctions.IndexOf(line, call.Java, 0, false, true) == -1) continue;
-                line = StringFunctions.ReplaceOccurrences(line, call.Java, call.CSharp, true, false, true);
-                helpers.Add(call.Helper);
-            }
-            return FinishStatement(line, walker);
+            return ConvertTypedExpressions(line, walker);
         }
 
         /// <summary>
-        /// The steps every field and statement ends with: lambda arrows, type names, and the new
-        /// names of renamed fields of the class.
+        /// Once the type names are mapped, the Java calls on variables, fields, parameters and
+        /// string literals become .NET calls.
+        /// </summary>
+        private static string ConvertTypedExpressions(string line, JavaLineWalker walker)
+        {
+            line = FinishStatement(line, walker);
+            _g3815.FixTypedExpressions(ref line);
+            return line;
+        }
+
+        /// <summary>
+        /// The steps every field and statement ends with: lambda arrows, string literals, calls
+        /// that a helper class replaces, type names, and the new names of renamed fields.
         /// </summary>
         private static string FinishStatement(string line, JavaLineWalker walker)
         {
             line = StringFunctions.ReplaceOccurrences(line, "->", "=>", true, false, true);
             if (Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars)
                 line = ToVerbatimStrings(line);
+            foreach (var call in helperCalls)
+            {
+                if (StringFunctions.IndexOf(line, call.Java, 0, false, true) == -1) continue;
+                line = StringFunctions.ReplaceOccurrences(line, call.Java, call.CSharp, true, false, true);
+                Copyright_LorriVik_g3351._g3359(call.Helper);
+            }
             JavaToDotNetSourceFixer.FixTypes(ref line);
             if (SymbolRepository.Current.Types.TryGetValue(walker.ClassName, out SymbolRepository.TypeData type))
             {
@@ -482,12 +493,7 @@ namespace JavaToCSharpConverter
             }
             else
                 result.AddRange(lines);
-            foreach (HelperClass helper in helpers)
-            {
-                result.Add("");
-                result.Add(helper == HelperClass.DateTimeHelper ? JavaToCSharpHelperClasses.DateTimeHelperClassText : JavaToCSharpHelperClasses.MathHelperClassText);
-            }
-            string assembled = string.Join("\n", result);
+            string assembled = Copyright_LorriVik_g3351.AppendHelperClasses(string.Join("\n", result));
             for (int i = textBlocks.Count - 1; i >= 0; i--)
                 assembled = assembled.Replace(TextBlockMarker + i, textBlocks[i]);
             return assembled;
