@@ -11,7 +11,6 @@ namespace JavaToCSharpConverter
     {
         private static string package = "";
         private static readonly List<string> imports = new List<string>();
-        private static readonly HashSet<HelperClass> helpers = new HashSet<HelperClass>();
         private static readonly List<string> textBlocks = new List<string>();
         private const string TextBlockMarker = "JavaToDotNetTextBlock";
 
@@ -28,7 +27,7 @@ namespace JavaToCSharpConverter
         {
             package = "";
             imports.Clear();
-            helpers.Clear();
+            Copyright_LorriVik_g3351.Clear();
             textBlocks.Clear();
         }
 
@@ -348,7 +347,7 @@ namespace JavaToCSharpConverter
             JavaToDotNetSourceFixer.FixFieldDeclaration(ref line, className, FieldStage.Conversion, type?.Inherited, true, false, javaLines, className, out _, null, null);
             JavaToDotNetSourceFixer.FixGenerics(ref line);
             JavaToDotNetSourceFixer.MakeAccessModifiersPublic(ref line);
-            return FinishStatement(line, walker);
+            return ConvertTypedExpressions(line, walker);
         }
 
         private static string ConvertStatement(string line, JavaLineWalker walker, BlockParser.BlockState block)
@@ -388,7 +387,18 @@ namespace JavaToCSharpConverter
                 if (SymbolRepository.Current.Types.TryGetValue(variable.Type, out SymbolRepository.TypeData delegateType) && delegateType.Invoke.Length > 0)
                     line = StringFunctions.ReplaceOccurrences(line, variable.Name + "." + delegateType.Invoke + "(", variable.Name + "(", true, true, true);
             }
-            return FinishStatement(line, walker);
+            return ConvertTypedExpressions(line, walker);
+        }
+
+        /// <summary>
+        /// Once the type names are mapped, the Java calls on variables, fields, parameters and
+        /// string literals become .NET calls.
+        /// </summary>
+        private static string ConvertTypedExpressions(string line, JavaLineWalker walker)
+        {
+            line = FinishStatement(line, walker);
+            _g3815.FixTypedExpressions(ref line);
+            return line;
         }
 
         /// <summary>
@@ -406,7 +416,7 @@ namespace JavaToCSharpConverter
             {
                 if (StringFunctions.IndexOf(line, call.Java, 0, false, true) == -1) continue;
                 line = StringFunctions.ReplaceOccurrences(line, call.Java, call.CSharp, true, false, true);
-                helpers.Add(call.Helper);
+                Copyright_LorriVik_g3351._g3359(call.Helper);
             }
             JavaToDotNetSourceFixer.FixTypes(ref line);
             if (SymbolRepository.Current.Types.TryGetValue(walker.ClassName, out SymbolRepository.TypeData type))
@@ -509,12 +519,7 @@ namespace JavaToCSharpConverter
             }
             else
                 result.AddRange(lines);
-            foreach (HelperClass helper in helpers)
-            {
-                result.Add("");
-                result.Add(helper == HelperClass.DateTimeHelper ? JavaToCSharpHelperClasses.DateTimeHelperClassText : JavaToCSharpHelperClasses.MathHelperClassText);
-            }
-            string assembled = string.Join("\n", result);
+            string assembled = Copyright_LorriVik_g3351.AppendHelperClasses(string.Join("\n", result));
             for (int i = textBlocks.Count - 1; i >= 0; i--)
                 assembled = assembled.Replace(TextBlockMarker + i, textBlocks[i]);
             return assembled;
