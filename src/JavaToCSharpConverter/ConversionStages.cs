@@ -316,8 +316,8 @@ namespace JavaToCSharpConverter
     }
 
     /// <summary>
-    /// Stage 7, the last text pass: no trailing white space, no runs of blank lines, and the line
-    /// endings of the platform.
+    /// Stage 7, the last text pass: no trailing white space, no runs of blank lines, then the
+    /// white-space formatting and line endings chosen in the formatting options.
     /// </summary>
     internal static class _g3557
     {
@@ -329,7 +329,8 @@ namespace JavaToCSharpConverter
                 if (line.Trim().Length == 0 && (lines.Count == 0 || lines[lines.Count - 1].Length == 0)) continue;
                 lines.Add(line.TrimEnd());
             }
-            code = string.Join(Environment.NewLine, lines).TrimEnd();
+            code = Options.FormattingOptions.FormatCode(string.Join("\n", lines).TrimEnd());
+            _g3642.RestoreTextBlocks(ref code);
         }
     }
 

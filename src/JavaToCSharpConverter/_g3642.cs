@@ -519,10 +519,18 @@ namespace JavaToCSharpConverter
             }
             else
                 result.AddRange(lines);
-            string assembled = Copyright_LorriVik_g3351.AppendHelperClasses(string.Join("\n", result));
+            return Copyright_LorriVik_g3351.AppendHelperClasses(string.Join("\n", result));
+        }
+
+        /// <summary>
+        /// Puts the literals of the text blocks in place of their markers, after the white-space
+        /// formatting, which must not change their text.
+        /// </summary>
+        public static void RestoreTextBlocks(ref string code)
+        {
+            string lineEnd = code.Contains("\r\n") ? "\r\n" : "\n";
             for (int i = textBlocks.Count - 1; i >= 0; i--)
-                assembled = assembled.Replace(TextBlockMarker + i, textBlocks[i]);
-            return assembled;
+                code = code.Replace(TextBlockMarker + i, textBlocks[i].Replace("\n", lineEnd));
         }
     }
 }

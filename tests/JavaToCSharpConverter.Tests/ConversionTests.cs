@@ -11,7 +11,16 @@ namespace JavaToCSharpConverter.Tests
     /// </summary>
     public class ConversionTests
     {
-        private static string Convert(string java, bool snippet = true) => Task.Run(() => SampleConverter.Convert(java, snippet, "")).Result.Replace("\r", "");
+        /// <summary>
+        /// Indents with tabs, as the Java here is indented.
+        /// </summary>
+        private static string Convert(string java, bool snippet = true)
+        {
+            string cs = "";
+            WithSetting(() => Options.FormattingOptions.UseTabs = true, () => Options.FormattingOptions.UseTabs = false,
+                () => cs = Task.Run(() => SampleConverter.Convert(java, snippet, "")).Result.Replace("\r", ""));
+            return cs;
+        }
 
         private static void WithSetting(Action set, Action reset, Action test)
         {
@@ -35,7 +44,7 @@ namespace JavaToCSharpConverter.Tests
         {
             string cs = Convert("class A {\n\tint len;\n\tint len() { return len; }\n\tstatic final int MAX = 10;\n\tfinal static String[] NAMES = {\"a\"};\n\tprivate static final Object LOCK = new Object();\n\tfinal int size;\n" +
                 "\tprotected int a[], b;\n\tint c = 1, d;\n\tprivate int total = count() + 1;\n\tint count() { return 1; }\n\tvoid g() {\n\t\tObject o = new Object() {\n\t\t\tint k = count();\n\t\t};\n\t}\n}");
-            Assert.Contains("\tinternal const int MAX = 10;\n\tinternal static readonly string[] NAMES = {\"a\"};\n\tprivate static readonly object LOCK = new object();\n\tinternal readonly int size;\n" +
+            Assert.Contains("\tinternal const int MAX = 10;\n\tinternal static readonly string[] NAMES = { \"a\" };\n\tprivate static readonly object LOCK = new object();\n\tinternal readonly int size;\n" +
                 "\tprotected internal int[] a; protected internal int b;\n\tinternal int c = 1, d;\n\tprivate int total;\n", cs);
             Assert.Contains("\t\t\tinternal int k = count();\n\t\t};\n\t}\n\tpublic A()\n\t{\n\t\ttotal = count() + 1;\n\t}\n}", cs);
             Assert.Contains("\t//WARNING: Field cannot be named same as method\n\tinternal int len_Renamed;\n\tinternal int len()\n\t{\n\t\treturn len_Renamed;\n", cs);
@@ -77,7 +86,7 @@ namespace JavaToCSharpConverter.Tests
                 "\tprotected boolean isActive()\n\t{\n\t\treturn active;\n\t}\n\tpublic int getAge()\n\t{\n\t\treturn age;\n\t}\n\tpublic void setAge(int a)\n\t{\n\t\tif (a > 0) age = a;\n\t}\n" +
                 "\tvoid copy(P p) {\n\t\tsetName(p.getName());\n\t\tboolean b = p.isActive();\n\t}\n}";
             string cs = Convert(java);
-            Assert.Equal("public class P\n{\n\tpublic virtual string Name {get;set;}\n\tprotected internal virtual bool IsActive {get;}\n\tprivate int age;\n" +
+            Assert.Equal("public class P\n{\n\tpublic virtual string Name { get;set; }\n\tprotected internal virtual bool IsActive { get; }\n\tprivate int age;\n" +
                 "\tpublic int getAge()\n\t{\n\t\treturn age;\n\t}\n\tpublic void setAge(int a)\n\t{\n\t\tif (a > 0) age = a;\n\t}\n" +
                 "\tinternal void copy(P p)\n\t{\n\t\tName = p.Name;\n\t\tbool b = p.IsActive;\n\t}\n}", cs);
             WithSetting(() => Options.DeclarationsOptions.MethodsToPropertiesIncludeIs = false, () => Options.DeclarationsOptions.MethodsToPropertiesIncludeIs = true,
@@ -183,7 +192,7 @@ namespace JavaToCSharpConverter.Tests
             try
             {
                 Assert.Equal("internal interface Op\n{\n\tint apply(int a);\n}\ninternal interface I\n{\n\t//WARNING: No equivalent to interface default methods\n\tvoid d()\n\t{\n\t}\n}\ninternal void f(Op op)\n{\n\tstring p = @\"C:\\t\"\"x\"\"\";\n\tstring q = \"a\\n\";\n" +
-                    "\tSystem.Collections.Generic.List<string> l = new();\n\tstring t = \"\"\"\n\tHi \"you\"\n\n\t\"\"\";\n\tint r = op.apply(1);\n\tr >>>= 2;\n}", Convert(java));
+                    "\tSystem.Collections.Generic.List<string> l = new();\n\tstring t = \"\"\"\n\tHi \"you\"\n\t\n\t\"\"\";\n\tint r = op.apply(1);\n\tr >>>= 2;\n}", Convert(java));
             }
             finally
             {
