@@ -3,6 +3,7 @@ namespace JavaToCSharpConverter
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Text.RegularExpressions;
 
     /// <summary>
     /// Stage 1, the Java preparation. It starts the run (the engine's state is cleared and, for
@@ -31,10 +32,27 @@ namespace JavaToCSharpConverter
             List<string> lines = new List<string>();
             string[] raw = source.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n');
             bool inComment = false;
+            string tagged = null;
             for (int i = 0; i < raw.Length; i++)
             {
                 string line = raw[i].TrimEnd();
                 string code = line.Trim();
+                // Code between the comment tags of the Additions and Omissions options
+                if (TagOf(code, out bool closes) is string tag && (tagged == null || closes && tag == tagged))
+                {
+                    tagged = closes ? null : tag;
+                    if (tag != Options.MiscellaneousOptions.DeleteCodeTag.Trim('<', '>', '/')) lines.Add(line);
+                    continue;
+                }
+                if (tagged != null)
+                {
+                    string uncommented = code.StartsWith(CommentHandler.CommentPrefix) ? code.Substring(2) : code;
+                    if (tagged == Options.MiscellaneousOptions.DeleteCodeTag.Trim('<', '>', '/')) continue;
+                    if (tagged == Options.MiscellaneousOptions.CommentCodeTag.Trim('<', '>', '/')) line = StringFunctions.GetIndentation(line) + CommentHandler.CommentPrefix + code;
+                    else if (tagged == Options.MiscellaneousOptions.UncommentCodeInComments.Trim('<', '>', '/')) line = StringFunctions.GetIndentation(line) + _g3642.VerbatimMarker + uncommented;
+                    else line = StringFunctions.GetIndentation(line) + uncommented;
+                    code = line.Trim();
+                }
                 if (inComment || code.StartsWith("/*") || code.StartsWith("//") || code.StartsWith("*"))
                 {
                     inComment = (inComment || code.StartsWith("/*")) && !code.Contains("*/");
@@ -64,6 +82,18 @@ namespace JavaToCSharpConverter
             }
             lineCount = lines.Count;
             return lines.Any(l => l.Trim().Length > 0) ? string.Join("\n", lines) : "";
+        }
+
+        /// <summary>
+        /// The tag of an option when the line is its opening ("//&lt;tag&gt;") or closing comment.
+        /// </summary>
+        private static string TagOf(string code, out bool closes)
+        {
+            Match match = Regex.Match(code, @"^//\s*<(/?)\s*(\w+)\s*>$");
+            closes = match.Groups[1].Value.Length > 0;
+            string tag = match.Groups[2].Value;
+            string[] tags = { Options.MiscellaneousOptions.DeleteCodeTag, Options.MiscellaneousOptions.CommentCodeTag, Options.MiscellaneousOptions.ConvertAndUncommentCodeInComments, Options.MiscellaneousOptions.UncommentCodeInComments };
+            return match.Success && tags.Any(t => t.Trim('<', '>', '/') == tag) ? tag : null;
         }
 
         private static int OpenParentheses(string line)
@@ -331,6 +361,7 @@ namespace JavaToCSharpConverter
             }
             code = Options.FormattingOptions.FormatCode(string.Join("\n", lines).TrimEnd());
             _g3642.RestoreTextBlocks(ref code);
+            code = Regex.Replace(code, "//\\s*" + _g3642.VerbatimMarker.Substring(2), "");
         }
     }
 

@@ -13,7 +13,9 @@ namespace JavaToCSharpConverter
             worker = new System.ComponentModel.BackgroundWorker();
             worker.WorkerReportsProgress = true;
             worker.WorkerSupportsCancellation = true;
-            worker.DoWork += Worker_DoWork;
+            // The engine keeps one conversion's state in static fields, so conversions on
+            // different threads take turns.
+            worker.DoWork += (sender, e) => { lock (worker) Worker_DoWork(sender, e); };
         }
 
         /// <summary>
@@ -99,7 +101,7 @@ namespace JavaToCSharpConverter
                 // Under this flag the work runs synchronously on the calling thread instead of on
                 // the worker.
                 if (MainWindowHost._g3275)
-                    Worker_DoWork(null, new System.ComponentModel.DoWorkEventArgs(job));
+                    lock (worker) Worker_DoWork(null, new System.ComponentModel.DoWorkEventArgs(job));
                 else
                 {
                     // RunWorkerAsync throws if the worker is already busy. The guard flag keeps a

@@ -15,6 +15,11 @@ namespace JavaToCSharpConverter
         private const string TextBlockMarker = "JavaToDotNetTextBlock";
 
         /// <summary>
+        /// Starts code that is uncommented without conversion: it passes the stages as a comment.
+        /// </summary>
+        public const string VerbatimMarker = "//JavaToDotNetVerbatim:";
+
+        /// <summary>
         /// Java calls that a helper class of JavaToCSharpHelperClasses replaces.
         /// </summary>
         private static readonly (string Java, string CSharp, HelperClass Helper)[] helperCalls =
@@ -504,6 +509,7 @@ namespace JavaToCSharpConverter
             }
             string ns = package.Length > 0 ? package : Options.DeclarationsOptions.DefaultNamespaceIfPackageMissing.Trim();
             while (lines.Count > 0 && lines[lines.Count - 1].Trim().Length == 0) lines.RemoveAt(lines.Count - 1);
+
             List<string> usings = UsingsRegistry.Namespaces.Select(n => Keyword.USING + " " + n + ";").Where(u => !imports.Contains(u)).OrderBy(u => u.Contains(" static ")).ThenBy(u => u.TrimEnd(';'), System.StringComparer.Ordinal).ToList();
             List<string> result = new List<string>(usings);
             bool importsAtTop = ns.Length == 0 || Options.MethodOptions.PlaceExistingUsingStatementsAtTop;
@@ -519,6 +525,9 @@ namespace JavaToCSharpConverter
             }
             else
                 result.AddRange(lines);
+            // Files of a folder conversion start with the text of the Additions and Omissions options.
+            if (!allowSnippet && Options.FileAdditions.FilesTop.Length > 0)
+                result.InsertRange(0, Options.FileAdditions.FilesTop.Replace("\r\n", "\n").Split('\n'));
             return Copyright_LorriVik_g3351.AppendHelperClasses(string.Join("\n", result));
         }
 

@@ -12,6 +12,11 @@ namespace JavaToCSharpConverter.Tests
     public class ConversionTests
     {
         /// <summary>
+        /// Every test starts from the default options, whatever other tests saved.
+        /// </summary>
+        public ConversionTests() => DorbevoSettings.ResetOptions();
+
+        /// <summary>
         /// Indents with tabs, as the Java here is indented.
         /// </summary>
         private static string Convert(string java, bool snippet = true)
@@ -112,6 +117,27 @@ namespace JavaToCSharpConverter.Tests
             Assert.Equal("using com.acme;\nusing Thing = com.other.Thing;\n\ninternal class A\n{\n}", Convert(java));
             WithSetting(() => Options.MiscellaneousOptions.IgnoreImports = " com.acme ; ", () => Options.MiscellaneousOptions.IgnoreImports = "java;javax",
                 () => Assert.Equal("using java.io;\nusing Thing = com.other.Thing;\n\ninternal class A\n{\n}", Convert(java)));
+        }
+
+        [AvaloniaFact]
+        public void AdditionsAndOmissionsApply()
+        {
+            string java = "class A {\n\t//<omit>\n\tint a;\n\t//</omit>\n\t//<comment>\n\tint b;\n\t//</comment>\n\t//<convert>\n\t//final int c = 1;\n\t//</convert>\n\t//<keep>\n\t//final int d = 1;\n\t//</keep>\n}";
+            Options.MiscellaneousOptions.DeleteCodeTag = "omit";
+            Options.MiscellaneousOptions.CommentCodeTag = "comment";
+            Options.MiscellaneousOptions.ConvertAndUncommentCodeInComments = "convert";
+            Options.MiscellaneousOptions.UncommentCodeInComments = "<keep>";
+            Options.FileAdditions.FilesTop = "// generated";
+            try
+            {
+                Assert.Equal("internal class A\n{\n\t//<comment>\n\t//int b;\n\t//</comment>\n\t//<convert>\n\tinternal readonly int c = 1;\n\t//</convert>\n\t//<keep>\n\tfinal int d = 1;\n\t//</keep>\n}", Convert(java));
+                Assert.StartsWith("// generated\ninternal class A", Convert(java, false));
+            }
+            finally
+            {
+                Options.MiscellaneousOptions.DeleteCodeTag = Options.MiscellaneousOptions.CommentCodeTag = Options.MiscellaneousOptions.ConvertAndUncommentCodeInComments = Options.MiscellaneousOptions.UncommentCodeInComments = "";
+                Options.FileAdditions.FilesTop = "";
+            }
         }
 
         [AvaloniaFact]

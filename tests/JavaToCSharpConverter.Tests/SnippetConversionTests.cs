@@ -11,6 +11,8 @@ namespace JavaToCSharpConverter.Tests
 {
     public class SnippetConversionTests
     {
+        public SnippetConversionTests() => DorbevoSettings.ResetOptions();
+
         [AvaloniaFact]
         public void ConvertButtonConvertsTheSourcePaneAndShowsTheNagOnce()
         {
