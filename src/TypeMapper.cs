@@ -29,6 +29,11 @@ internal static class TypeMapper
 
 	public static readonly HashSet<string> VisiblePackages = new HashSet<string>();
 
+	/// <summary>
+	/// The user's type replacements (Type and Member Replacements), read once per conversion.
+	/// </summary>
+	private static Dictionary<string, string> replacements = new Dictionary<string, string>();
+
 	private static readonly HashSet<string> VisibleTypes = new HashSet<string>();
 
 	private static Dictionary<string, (string, string, string)> Build()
@@ -56,6 +61,7 @@ internal static class TypeMapper
 		VisiblePackages.Clear();
 		VisiblePackages.Add("java.lang");
 		VisibleTypes.Clear();
+		replacements = MessageSettings.TypeReplacements;
 	}
 
 	public static bool IsPrimitive(string name) => Primitives.Contains(name);
@@ -75,6 +81,8 @@ internal static class TypeMapper
 
 	public static string MapType(string typeName)
 	{
+		// A type the user replaces takes the replacement; an empty one keeps the type's name.
+		if (replacements.TryGetValue(typeName, out string replacement) && replacement.Length > 0) return replacement;
 		if (typeName == "boolean") return "bool";
 		if (typeName == "byte") return "sbyte";
 		string name = IdentifierFinder.GetLastIdentifier(typeName, -1);

@@ -28,8 +28,12 @@ namespace JavaToCSharpConverter
             ("Math.random()", JavaToCSharpHelperClasses.MathHelperClassName + "." + JavaToCSharpHelperClasses.MathRandomNextDoubleMethodName, HelperClass.MathHelper)
         };
 
+        private static Dictionary<string, List<MemberReplacement>> memberReplacements = new Dictionary<string, List<MemberReplacement>>();
+
         public static void Start()
         {
+            memberReplacements = MessageSettings.MemberReplacements;
+            mdlConversions.UpdateMRRegex();
             package = "";
             imports.Clear();
             Copyright_LorriVik_g3351.Clear();
@@ -369,6 +373,7 @@ namespace JavaToCSharpConverter
                     if (names.Count == 1) SymbolRepository.Current.AddVariable(names[0], type, walker.Index, false, "", "", type);
                 }
             }
+            line = ReplaceMembers(line, walker.ClassName);
             if (StringFunctions.BeginsWith(line, 0, "synchronized", true, true, true))
                 line = StringFunctions.Replace(line, "synchronized", "lock", false, true);
             JavaToDotNetSourceFixer.ReplaceJavaKeywords(ref line);
@@ -403,6 +408,30 @@ namespace JavaToCSharpConverter
         {
             line = FinishStatement(line, walker);
             _g3815.FixTypedExpressions(ref line);
+            return line;
+        }
+
+        /// <summary>
+        /// The user's member replacements: a call of a replaced member on a variable or field of
+        /// the type becomes a call of the replacement, when its number of arguments is the
+        /// expected one or any number is allowed; the arguments are dropped when ignored.
+        /// </summary>
+        private static string ReplaceMembers(string line, string className)
+        {
+            for (Match call = mdlConversions.MemberReplacementRegex.Match(line); call.Success; call = mdlConversions.MemberReplacementRegex.Match(line, call.Index + 1))
+            {
+                string target = IdentifierFinder.GetQualifiedName(line, call.Index);
+                target = target.StartsWith(Keyword.THIS + ".") ? target.Substring(5) : target;
+                VariableInfo variable = SymbolRepository.Current.Variables.LastOrDefault(v => v.Name == target) ?? SymbolRepository.Current.GetField(className, target);
+                int open = call.Index + call.Length - 1, close = BracketsHandler.DetermineClosedParenthesisIndex(line, open);
+                if (variable == null || close == -1 || !memberReplacements.TryGetValue(IdentifierFinder.GetIdentifierAt(variable.JavaType.Length > 0 ? variable.JavaType : variable.Type, 0), out List<MemberReplacement> replacements))
+                    continue;
+                string arguments = BracketsHandler.GetTextInside(line, open, close);
+                int count = arguments.Trim().Length == 0 ? 0 : StringFunctions.Split(arguments, ',', false).Length;
+                MemberReplacement replacement = replacements.FirstOrDefault(r => r.OriginalFunction == call.Groups[1].Value && (r.AnyArgs || r.ExpectedArguments == count));
+                if (replacement != null)
+                    line = line.Substring(0, call.Index) + "." + replacement.ReplacementFunction + (replacement.IgnoreArgs ? "" : "(" + arguments + ")") + line.Substring(close + 1);
+            }
             return line;
         }
 

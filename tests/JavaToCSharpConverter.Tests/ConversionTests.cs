@@ -141,6 +141,23 @@ namespace JavaToCSharpConverter.Tests
         }
 
         [AvaloniaFact]
+        public void TypeAndMemberReplacementsApply()
+        {
+            MessageSettings.SetTypeReplacements(new() { ["Vector"] = "MyVector", ["Foo"] = "" });
+            MessageSettings.SetMemberReplacements(new() { ["Foo"] = new() { new MemberReplacement { OriginalFunction = "size", ReplacementFunction = "Count", IgnoreArgs = true },
+                new MemberReplacement { OriginalFunction = "put", ReplacementFunction = "Add", ExpectedArguments = 2 } } });
+            try
+            {
+                Assert.Equal("internal void f(Foo a, MyVector<string> v)\n{\n\tint n = a.Count;\n\ta.Add(1, 2);\n\ta.put(1);\n}",
+                    Convert("void f(Foo a, Vector<String> v) {\n\tint n = a.size();\n\ta.put(1, 2);\n\ta.put(1);\n}"));
+            }
+            finally
+            {
+                DorbevoSettings.ResetOptions();
+            }
+        }
+
+        [AvaloniaFact]
         public void NotesFollowTheConversionMessageOptions()
         {
             string key = MessageKeys.GetKey(ConversionNoteType.MethodThrowsClause_JavaToDotNet);
