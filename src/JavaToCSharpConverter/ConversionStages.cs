@@ -32,25 +32,25 @@ namespace JavaToCSharpConverter
             List<string> lines = new List<string>();
             string[] raw = source.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n');
             bool inComment = false;
+            // The comment tags of the Additions and Omissions options: omit, comment, uncomment
+            // with conversion, uncomment without conversion.
+            string[] tags = new[] { Options.MiscellaneousOptions.DeleteCodeTag, Options.MiscellaneousOptions.CommentCodeTag, Options.MiscellaneousOptions.ConvertAndUncommentCodeInComments, Options.MiscellaneousOptions.UncommentCodeInComments }.Select(t => t.Trim('<', '>', '/', ' ')).ToArray();
             string tagged = null;
             for (int i = 0; i < raw.Length; i++)
             {
                 string line = raw[i].TrimEnd();
                 string code = line.Trim();
-                // Code between the comment tags of the Additions and Omissions options
-                if (TagOf(code, out bool closes) is string tag && (tagged == null || closes && tag == tagged))
+                if (TagOf(code, tags, out bool closes) is string tag && (tagged == null || closes && tag == tagged))
                 {
                     tagged = closes ? null : tag;
-                    if (tag != Options.MiscellaneousOptions.DeleteCodeTag.Trim('<', '>', '/')) lines.Add(line);
+                    if (tag != tags[0]) lines.Add(line);
                     continue;
                 }
                 if (tagged != null)
                 {
+                    if (tagged == tags[0]) continue;
                     string uncommented = code.StartsWith(CommentHandler.CommentPrefix) ? code.Substring(2) : code;
-                    if (tagged == Options.MiscellaneousOptions.DeleteCodeTag.Trim('<', '>', '/')) continue;
-                    if (tagged == Options.MiscellaneousOptions.CommentCodeTag.Trim('<', '>', '/')) line = StringFunctions.GetIndentation(line) + CommentHandler.CommentPrefix + code;
-                    else if (tagged == Options.MiscellaneousOptions.UncommentCodeInComments.Trim('<', '>', '/')) line = StringFunctions.GetIndentation(line) + _g3642.VerbatimMarker + uncommented;
-                    else line = StringFunctions.GetIndentation(line) + uncommented;
+                    line = StringFunctions.GetIndentation(line) + (tagged == tags[1] ? CommentHandler.CommentPrefix + code : tagged == tags[3] ? _g3642.VerbatimMarker + uncommented : uncommented);
                     code = line.Trim();
                 }
                 if (inComment || code.StartsWith("/*") || code.StartsWith("//") || code.StartsWith("*"))
@@ -85,15 +85,14 @@ namespace JavaToCSharpConverter
         }
 
         /// <summary>
-        /// The tag of an option when the line is its opening ("//&lt;tag&gt;") or closing comment.
+        /// The tag when the line is the opening ("//&lt;tag&gt;") or closing comment of one of the
+        /// tags.
         /// </summary>
-        private static string TagOf(string code, out bool closes)
+        private static string TagOf(string code, string[] tags, out bool closes)
         {
             Match match = Regex.Match(code, @"^//\s*<(/?)\s*(\w+)\s*>$");
             closes = match.Groups[1].Value.Length > 0;
-            string tag = match.Groups[2].Value;
-            string[] tags = { Options.MiscellaneousOptions.DeleteCodeTag, Options.MiscellaneousOptions.CommentCodeTag, Options.MiscellaneousOptions.ConvertAndUncommentCodeInComments, Options.MiscellaneousOptions.UncommentCodeInComments };
-            return match.Success && tags.Any(t => t.Trim('<', '>', '/') == tag) ? tag : null;
+            return match.Success && tags.Contains(match.Groups[2].Value) ? match.Groups[2].Value : null;
         }
 
         private static int OpenParentheses(string line)
