@@ -14,5 +14,6 @@ internal enum LineKind
     AnnotationType,
     FieldDeclaration,
     ImportStatement,
-    PackageStatement
+    PackageStatement,
+    None
 }

@@ -60,11 +60,11 @@ namespace JavaToCSConverter
 			enumMemberNames.Clear();
 		}
 
-		public void HandleClassDescriptionLine(ref string convertedLine, LineConverter.ConversionContext localContext, ref State returnBlockType)
+		public void HandleClassDescriptionLine(ref string convertedLine, LineConverter.ConversionContext localContext, ref LineKind returnBlockType)
 		{
 			// C# nested enums and classes are static by nature, so a Java "static" modifier on the
 			// declaration is removed.
-			convertedLine = StringUtil.ReplaceAll(convertedLine, Keywords.STATIC_KEYWORD + " ", "", false, true);
+			convertedLine = StringFunctions.Replace(convertedLine, Keyword.STATIC + " ", "", false, true);
 
 			// Closing braces are taken out so GetClassName sees only the header, then put back.
 			SearchAndReplaceMisc.GetAndReplaceAllEndBraces(ref convertedLine, true);
@@ -75,7 +75,7 @@ namespace JavaToCSConverter
 
 			SearchAndReplaceMisc.RestoreAllEndBraces(ref convertedLine);
 
-			var parentName = NamespaceData.localPackage.ParentName;
+			var parentName = ClassContext.Current.OuterClassName;
 			string overallName;
 
 			// Complex enums are registered under their parent-qualified name, for example
@@ -94,55 +94,55 @@ namespace JavaToCSConverter
 
 			// Only a complex enum becomes a class, and only when the option asks for it. Otherwise
 			// it stays a C# enum, and its members are commented out further on.
-			if (isComplexEnum && Options.ConvertSettings.ConvertEnumToMemberStatic)
+			if (isComplexEnum && Options.DeclarationsOptions.ConvertComplexEnumsToClasses)
 			{
 				IsEnum = true;
 
-				localContext.blocksOut.Push(new BlockData(BlockEnum.ClassBlock, localContext));
+				localContext.blocksOut.Push(new BlockData(BlockType.ClassBlock, localContext));
 
-				NamespaceData.localPackage.Add(className, null, null, ComplexModifierEnum.EnumType, true, false, false, new HashSet<ConvModOptionEnum>());
+				NamespaceData.localPackage.Add(className, null, null, TypeCategory.EnumType, true, false, false, new HashSet<ConvModOptionEnum>());
 
 
 				// A constant with its own body needs an abstract base, so abstract methods make
 				// the class abstract and otherwise it is sealed.
 				if (hasAbstractMethods)
 				{
-					convertedLine = StringUtil.ReplaceAll(convertedLine, Keywords.JAVA_ENUM_KEYWORD, Keywords.CS_ABSTRACT_KEYWORD + " " + Keywords.CS_CLASS_KEYWORD, false, true);
+					convertedLine = StringFunctions.Replace(convertedLine, Keyword.ENUM, Keyword.ABSTRACT + " " + Keyword.CLASS, false, true);
 				}
 				else
 				{
-					convertedLine = StringUtil.ReplaceAll(convertedLine, Keywords.JAVA_ENUM_KEYWORD, Keywords.CS_SEALED_KEYWORD + " " + Keywords.CS_CLASS_KEYWORD, false, true);
+					convertedLine = StringFunctions.Replace(convertedLine, Keyword.ENUM, Keyword.SEALED + " " + Keyword.CLASS, false, true);
 				}
 
 				localContext.localEnumBlockMethodsMembers.Reset();
 
-				int implementsPos = StringUtil.IndexOfWord(convertedLine, Keywords.JAVA_IMPLEMENTS_KEYWORD, 0, true);
+				int implementsPos = StringFunctions.IndexOfWord(convertedLine, Keyword.IMPLEMENTS, 0, true);
 
 				if (implementsPos > -1)
 				{
 					// "implements" becomes ":", so the interfaces become base types of the class.
-					convertedLine = TextUtil.ReplaceAt(convertedLine, implementsPos, Keywords.JAVA_IMPLEMENTS_KEYWORD.Length, ":");
+					convertedLine = StringFunctions.Replace(convertedLine, implementsPos, Keyword.IMPLEMENTS.Length, ":");
 				}
 
-				returnBlockType = State.ClassHeader;
+				returnBlockType = LineKind.ClassHeader;
 			}
 			else
 			{
-				int implementsPos = StringUtil.IndexOfWord(convertedLine, Keywords.JAVA_IMPLEMENTS_KEYWORD, 0, true);
+				int implementsPos = StringFunctions.IndexOfWord(convertedLine, Keyword.IMPLEMENTS, 0, true);
 
 				if (implementsPos > -1)
 				{
 					// A C# enum cannot implement interfaces, so the implements clause is dropped.
 					convertedLine = convertedLine.Substring(0, implementsPos).TrimEnd();
 				}
-				localContext.blocksOut.Push(new BlockData(BlockEnum.EnumBlock, localContext));
+				localContext.blocksOut.Push(new BlockData(BlockType.EnumBlock, localContext));
 			}
 
 			string newName;
 			// The rename also applies to every other occurrence of the name in the line.
-			if (RenameMisc.TryGetNewName(className, out newName))
+			if (SymbolRepository.Current.TryGetRename(className, out newName, out _))
 			{
-				convertedLine = StringUtil.ReplaceAll(convertedLine, className, newName, false, true);
+				convertedLine = StringFunctions.Replace(convertedLine, className, newName, true, true);
 			}
 		}
 
@@ -151,7 +151,7 @@ namespace JavaToCSConverter
 		{
 			if (!localContext.skipEnumProcessing)
 			{
-				State lineType;
+				LineKind lineType;
 				bool hasClassBody;
 				bool hasLambda;
 				// Returns early when skipEnumProcessing is set, so the line passes through
@@ -162,7 +162,7 @@ namespace JavaToCSConverter
 				{
 					if (IsEnum)
 					{
-						if (lineType == State.None)
+						if (lineType == LineKind.None)
 						{
 							// A constant line: its generated static field is written straight into
 							// convSb and the line is marked as already converted.
@@ -171,62 +171,62 @@ namespace JavaToCSConverter
 							return;
 						}
 
-						if (lineType == State.FieldDeclaration)
+						if (lineType == LineKind.FieldDeclaration)
 						{
-							FieldHelper.ConvertFieldLine(ref convertedLine, legacyLinesSets, interestingIndex, ref index, localContext, convSb);
+							FieldHelper.ConvertFieldLine(ref convertedLine, legacyLinesSets, ref index);
 							bool inQuotes;
-							SearchAndReplaceMisc.ConvertFieldDeclaration(ref convertedLine, NamespaceData.localPackage.GetScopeName(), ConvertOptionEnum.None, NamespaceData.localPackage.CurrentClassName, true, legacyLinesSets, nonInterfaceString, out inQuotes, localContext.typeParameterNames, localContext.localVariableNames);
-							SearchAndReplaceMisc.ConvertTypeNames(ref convertedLine);
+							JavaToDotNetSourceFixer.FixFieldDeclaration(ref convertedLine, NamespaceData.localPackage.GetScopeName(), FieldStage.Conversion, null, true, false, legacyLinesSets, ClassContext.Current.ClassName, out inQuotes, null, null);
+							JavaToDotNetSourceFixer.FixTypes(ref convertedLine);
 							EnumTypeData.localPackage.ReplaceEnumReferences(ref convertedLine, NamespaceData.localPackage.GetScopeName(), true);
 							return;
 						}
 
 						// An abstract method is converted inside a temporary method scope, which
 						// is left again at once because it has no body.
-						if (lineType == State.AbstractMethodHeader)
+						if (lineType == LineKind.AbstractMethodHeader)
 						{
 							localContext.isFieldDeclarationPending = false;
-							NamespaceData.localPackage.EnterMethod(StringUtil.GetPrecedingComments(legacyLinesSets, interestingIndex));
+							NamespaceData.localPackage.EnterMethod(CommentStrings.GetPrecedingComments(legacyLinesSets, interestingIndex));
 							bool isGeneric;
 							string methodName;
-							MethodTypeEnum methodType;
+							VariableResult methodType;
 							int parameterCount;
 							bool hasThrows;
-							SearchAndReplaceMisc.ConvertMethodDeclaration(ref convertedLine, NamespaceData.localPackage.GetScopeName(), false, false, out isGeneric, interFaceLines, out methodName, out methodType, false, out parameterCount, out hasThrows);
+							JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref convertedLine, NamespaceData.localPackage.GetScopeName(), false, false, out isGeneric, interFaceLines, out methodName, out methodType, false, out parameterCount, out hasThrows);
 							NamespaceData.localPackage.ExitMethod();
-							SearchAndReplaceMisc.ConvertTypeNames(ref convertedLine);
+							JavaToDotNetSourceFixer.FixTypes(ref convertedLine);
 							localSkipVerify = true;
 							return;
 						}
 
-						if (lineType == State.MethodHeader)
+						if (lineType == LineKind.MethodHeader)
 						{
 							localContext.isFieldDeclarationPending = false;
 							LineConverter.ConvertMethodHeader(ref convertedLine, localContext, legacyLinesSets, interestingIndex, interFaceLines, ref tempOutCSharpLine);
-							SearchAndReplaceMisc.ConvertTypeNames(ref convertedLine);
+							JavaToDotNetSourceFixer.FixTypes(ref convertedLine);
 
 							// Members the enum declares itself are not generated again when the enum is closed.
-							if (StringUtil.IndexOfWord(convertedLine, Keywords.STATIC_KEYWORD, 0, true) > -1)
+							if (StringFunctions.IndexOfWord(convertedLine, Keyword.STATIC, 0, true) > -1)
 							{
-								if (StringUtil.IndexOfWord(convertedLine, "values", 0, true) > -1)
+								if (StringFunctions.IndexOfWord(convertedLine, "values", 0, true) > -1)
 								{
 									hasValues = true;
 								}
-								else if (StringUtil.IndexOfWord(convertedLine, "valueOf", 0, true) > -1)
+								else if (StringFunctions.IndexOfWord(convertedLine, "valueOf", 0, true) > -1)
 								{
 									hasValueOf = true;
 								}
 							}
-							else if (StringUtil.IndexOfWord(convertedLine, "toString", 0, true) > -1)
+							else if (StringFunctions.IndexOfWord(convertedLine, "toString", 0, true) > -1)
 							{
-								convertedLine = StringUtil.ReplaceAll(convertedLine, "toString", "ToString", false, true);
+								convertedLine = StringFunctions.Replace(convertedLine, "toString", "ToString", false, true);
 								hasToString = true;
 							}
-							else if (StringUtil.IndexOfWord(convertedLine, "ToString", 0, true) > -1)
+							else if (StringFunctions.IndexOfWord(convertedLine, "ToString", 0, true) > -1)
 							{
 								hasToString = true;
 							}
-							else if (StringUtil.IndexOfWord(convertedLine, "ordinal", 0, true) > -1)
+							else if (StringFunctions.IndexOfWord(convertedLine, "ordinal", 0, true) > -1)
 							{
 								hasOrdinal = true;
 							}
@@ -238,22 +238,22 @@ namespace JavaToCSConverter
 					{
 						// A plain C# enum cannot hold fields, methods or per-constant bodies, so
 						// these are commented out with a message.
-						if (lineType == State.FieldDeclaration)
+						if (lineType == LineKind.FieldDeclaration)
 						{
-							ConverterMessages.AddMessage(ConverterMessageKey.EnumField);
-							convertedLine = CommentStrings.CommentOutLine(convertedLine);
+							ErrorReporter.ReportError(ConversionNoteType.EnumField_JavaToDotNet);
+							convertedLine = CommentHandler.CommentOut(convertedLine);
 							localSkipVerify = true;
 						}
-						else if (lineType == State.MethodHeader)
+						else if (lineType == LineKind.MethodHeader)
 						{
-							ConverterMessages.AddMessage(ConverterMessageKey.EnumMethod);
+							ErrorReporter.ReportError(ConversionNoteType.EnumMethod_JavaToDotNet);
 							MethodCommenter.CommentOutMethod(ref convertedLine, legacyLinesSets, interestingIndex);
 							localSkipVerify = true;
 						}
-						else if (lineType == State.AbstractMethodHeader)
+						else if (lineType == LineKind.AbstractMethodHeader)
 						{
-							ConverterMessages.AddMessage(ConverterMessageKey.EnumMethod);
-							convertedLine = CommentStrings.CommentOutLine(convertedLine);
+							ErrorReporter.ReportError(ConversionNoteType.EnumMethod_JavaToDotNet);
+							convertedLine = CommentHandler.CommentOut(convertedLine);
 							localSkipVerify = true;
 						}
 
@@ -261,34 +261,34 @@ namespace JavaToCSConverter
 						{
 							if (hasClassBody)
 							{
-								ConverterMessages.AddMessage(ConverterMessageKey.EnumMemberValueSpecificClassBody);
-								convertedLine = CommentStrings.CommentOutLine(convertedLine);
+								ErrorReporter.ReportError(ConversionNoteType.EnumMemberValueSpecificClassBody_JavaSource);
+								convertedLine = CommentHandler.CommentOut(convertedLine);
 							}
 							else if (hasLambda)
 							{
-								ConverterMessages.AddMessage(ConverterMessageKey.EnumMemberLambdaInConstructorCall);
-								convertedLine = CommentStrings.CommentOutLine(convertedLine);
+								ErrorReporter.ReportError(ConversionNoteType.EnumMemberLambdaInConstructorCall_JavaSource);
+								convertedLine = CommentHandler.CommentOut(convertedLine);
 							}
 							localSkipVerify = true;
 						}
 
-						if (lineType == State.None)
+						if (lineType == LineKind.None)
 						{
 							// For example "RED(3)," gives "RED(3)", and "3" parses, so no message
 							// is added. A value such as "RED(\"r\")" does not parse, which adds
 							// the message and trims the trailing ';'.
 							string entireEnumLine = convertedLine.TrimEnd(',', ';', ' ');
 
-							if (TextUtil.EndsWithChar(entireEnumLine, ')'))
+							if (StringUtils.EndsWith(entireEnumLine, ')'))
 							{
 								int posOfLastParen = entireEnumLine.Length - 1;
 								int posOfFirstParen = ConversionUtil.FindBalanceObjBackward(entireEnumLine, posOfLastParen);
 
 								// A plain C# enum value can only be an integer.
 								int intLegacyEnumValue;
-								if (!Int32.TryParse(ConversionUtil.GetBetween(entireEnumLine, posOfFirstParen, posOfLastParen), out intLegacyEnumValue))
+								if (!Int32.TryParse(BracketsHandler.GetTextInside(entireEnumLine, posOfFirstParen, posOfLastParen), out intLegacyEnumValue))
 								{
-									ConverterMessages.AddMessage(ConverterMessageKey.NonOrdinalEnumValueConstruction);
+									ErrorReporter.ReportError(ConversionNoteType.NonOrdinalEnumValueConstruction_JavaToDotNet);
 									convertedLine = convertedLine.TrimEnd(';', ' ');
 								}
 							}
@@ -303,11 +303,11 @@ namespace JavaToCSConverter
 		/// lineWritten is true only after the constants have been written. A constant with a class
 		/// body or lambda is only flagged, and the method returns before the line is split.
 		/// </summary>
-		private void ProcessEnumConstantLine(ref string convertedLine, StringBuilder convSb, List<string> lines, int index, string leadingComments, ref string csToAppendToEnd, out bool lineWritten, out bool isMemberDeclaration, out State lineType, out bool hasClassBody, out bool hasLambda)
+		private void ProcessEnumConstantLine(ref string convertedLine, StringBuilder convSb, List<string> lines, int index, string leadingComments, ref string csToAppendToEnd, out bool lineWritten, out bool isMemberDeclaration, out LineKind lineType, out bool hasClassBody, out bool hasLambda)
 		{
 			lineWritten = false;
 			isMemberDeclaration = false;
-			lineType = State.Other;
+			lineType = LineKind.Other;
 			hasClassBody = false;
 			hasLambda = false;
 
@@ -318,9 +318,9 @@ namespace JavaToCSConverter
 					// Until the constant list ends, a '{' or "->" outside quotes marks a constant
 					// that cannot be written as a plain value. It counts as a lambda only if the
 					// line ends with ");" or "),".
-					if (StringUtil.IndexOfOutsideQuotes(convertedLine, '{', 0) > -1 || StringUtil.IndexOfOutsideQuotes(convertedLine, "->", 0, true, true) > -1)
+					if (StringFunctions.IndexOf(convertedLine, '{', 0) > -1 || StringFunctions.IndexOf(convertedLine, "->", 0, false, true) > -1)
 					{
-						if (StringUtil.IndexOfOutsideQuotes(convertedLine, "->", 0, true, true) > -1 && (TextUtil.EndsWithString(convertedLine, ");") || TextUtil.EndsWithString(convertedLine, "),")))
+						if (StringFunctions.IndexOf(convertedLine, "->", 0, false, true) > -1 && (StringUtils.EndsWith(convertedLine, ");") || StringUtils.EndsWith(convertedLine, "),")))
 						{
 							hasLambda = true;
 						}
@@ -330,7 +330,7 @@ namespace JavaToCSConverter
 						}
 
 						// A ';' closes the constant list, so later lines are read as members.
-						if (TextUtil.EndsWithChar(convertedLine, ';'))
+						if (StringUtils.EndsWith(convertedLine, ';'))
 						{
 							enumValuesEnded = true;
 						}
@@ -349,12 +349,12 @@ namespace JavaToCSConverter
 				}
 
 				// After the list has ended, a line with no recognised kind writes nothing.
-				if (lineType == State.None && enumValuesEnded)
+				if (lineType == LineKind.None && enumValuesEnded)
 				{
 					return;
 				}
 
-				string indent = StringUtil.GetLeadingWhitespace(convertedLine);
+				string indent = StringFunctions.GetIndentation(convertedLine);
 
 				if (leadingComments.Length > 0)
 				{
@@ -365,7 +365,7 @@ namespace JavaToCSConverter
 				// constant list would be lost.
 				for (int i = 0; i < enumParts.Length; i++)
 				{
-					if (TextUtil.EndsWithChar(enumParts[i], ';'))
+					if (StringUtils.EndsWith(enumParts[i], ';'))
 					{
 						enumValuesEnded = true;
 					}
@@ -375,7 +375,7 @@ namespace JavaToCSConverter
 					if (enumPart.Length != 0)
 					{
 						string annotation;
-						if (TextUtil.StartsWithString(enumPart, "@@"))
+						if (StringUtils.StartsWith(enumPart, "@@"))
 						{
 							bool isAttribute;
 							bool isComment;
@@ -386,17 +386,17 @@ namespace JavaToCSConverter
 							annotation = "";
 						}
 
-						string memberName = IdentifierHelper.GetIdentifierAt(enumPart, 0);
+						string memberName = IdentifierFinder.GetIdentifierAt(enumPart, 0);
 
 						// "RED(3)" becomes "RED = 3". When no balanced '(' is found, the part
 						// stays unchanged.
-						if (TextUtil.EndsWithChar(enumPart, ')'))
+						if (StringUtils.EndsWith(enumPart, ')'))
 						{
 							int posOfFirstParen = ConversionUtil.FindBalanceObjBackward(enumPart, enumPart.Length - 1);
 
 							if (posOfFirstParen > -1)
 							{
-								string enumValue = ConversionUtil.GetBetween(enumPart, posOfFirstParen, enumPart.Length - 1);
+								string enumValue = BracketsHandler.GetTextInside(enumPart, posOfFirstParen, enumPart.Length - 1);
 								enumPart = memberName + " = " + enumValue;
 							}
 						}
@@ -426,7 +426,7 @@ namespace JavaToCSConverter
 
 				if (!IsEnum && csToAppendToEnd.Length > 0)
 				{
-					convSb.Append(" " + CommentStrings.CS_START_BLOCK_COMMENTS_STRING + csToAppendToEnd);
+					convSb.Append(" " + CommentHandler.CommentPrefix + csToAppendToEnd);
 					csToAppendToEnd = "";
 				}
 
@@ -440,24 +440,24 @@ namespace JavaToCSConverter
 		/// </summary>
 		private void AddEnumMemberPrivate(string convertedLine, StringBuilder convSb, bool theMemberIsValueSpecificClassBody, bool theMemberIsLambdaInConstructorCall, ref string csToAppendToEnd)
 		{
-			bool isLastEnumValue = TextUtil.EndsWithChar(convertedLine, ';');
-			string leadingWsComments = StringUtil.GetLeadingWhitespace(convertedLine);
+			bool isLastEnumValue = StringUtils.EndsWith(convertedLine, ';');
+			string leadingWsComments = StringFunctions.GetIndentation(convertedLine);
 
 			// Constants with bodies or lambdas are still recorded by name, so InnerEnum and the
 			// static constructor still list them, but the line itself is left unconverted.
 			if ((theMemberIsValueSpecificClassBody || theMemberIsLambdaInConstructorCall))
 			{
-				string memberName = IdentifierHelper.GetIdentifierAt(convertedLine, 0);
+				string memberName = IdentifierFinder.GetIdentifierAt(convertedLine, 0);
 
 				enumMemberNames.Add(memberName);
 
 				if (theMemberIsValueSpecificClassBody)
 				{
-					ConverterMessages.AppendMessage(convSb, ConverterMessageKey.EnumMemberValueSpecificClassBody);
+					ConverterMessages.AppendMessage(convSb, ConversionNoteType.EnumMemberValueSpecificClassBody_JavaSource);
 				}
 				else if (theMemberIsLambdaInConstructorCall)
 				{
-					ConverterMessages.AppendMessage(convSb, ConverterMessageKey.EnumMemberLambdaInConstructorCall);
+					ConverterMessages.AppendMessage(convSb, ConversionNoteType.EnumMemberLambdaInConstructorCall_JavaSource);
 				}
 
 				UnconvertedCodeHelper.MarkLine(ref convertedLine);
@@ -468,7 +468,7 @@ namespace JavaToCSConverter
 			{
 				string entireEnumLine = convertedLine.TrimEnd(',', ';', ' ');
 
-				if (TextUtil.EndsWithChar(entireEnumLine, ')'))
+				if (StringUtils.EndsWith(entireEnumLine, ')'))
 				{
 					// Once any constant has arguments, the generated (name, innerEnum) constructor
 					// is left out, because the enum's own constructor is expected to take the
@@ -478,7 +478,7 @@ namespace JavaToCSConverter
 					int posOfLastParen = entireEnumLine.Length - 1;
 					int posOfFirstParen = ConversionUtil.FindBalanceObjBackward(entireEnumLine, posOfLastParen);
 
-					string enumValue = ConversionUtil.GetBetween(entireEnumLine, posOfFirstParen, posOfLastParen);
+					string enumValue = BracketsHandler.GetTextInside(entireEnumLine, posOfFirstParen, posOfLastParen);
 
 					string nameBeforeParens = entireEnumLine.Substring(0, posOfFirstParen).Trim();
 
@@ -487,7 +487,7 @@ namespace JavaToCSConverter
 					// For example, "RED(3)" in enum Color gives a field holding new Color("RED",
 					// InnerEnum.RED, 3). The Java modifiers are passed to the converter along with
 					// the rest of the line.
-					string instantiatedField = LineConverter.BalanceParensInstSubstitution("public static final " + UnconvertedClassNameLine + " " + nameBeforeParens + " = new " + UnconvertedClassNameLine + "(\"" + nameBeforeParens + "\", InnerEnum." + nameBeforeParens + ", " + enumValue + ");", false, null, false);
+					string instantiatedField = LineConverter.BalanceParensInstSubstitution("public static final " + UnconvertedClassNameLine + " " + nameBeforeParens + " = new " + UnconvertedClassNameLine + "(\"" + nameBeforeParens + "\", InnerEnum." + nameBeforeParens + ", " + enumValue + ");");
 
 					convSb.Append("\r\n" + leadingWsComments + instantiatedField.Trim());
 				}
@@ -500,7 +500,7 @@ namespace JavaToCSConverter
 				}
 				if (csToAppendToEnd.Length > 0)
 				{
-					convSb.Append(" " + CommentStrings.CS_START_BLOCK_COMMENTS_STRING +csToAppendToEnd);
+					convSb.Append(" " + CommentHandler.CommentPrefix +csToAppendToEnd);
 					csToAppendToEnd = "";
 				}
 			}
@@ -576,7 +576,7 @@ namespace JavaToCSConverter
 			int openParenPos = convertedLine.IndexOf('(');
 			if (openParenPos > -1)
 			{
-				if (StringUtil.FindNonWhitespace(convertedLine, openParenPos + 1) == ')')
+				if (StringFunctions.NextNonSpaceChar(convertedLine, openParenPos + 1) == ')')
 				{
 					convertedLine = convertedLine.Insert(openParenPos + 1, "string name, InnerEnum innerEnum");
 				}
@@ -596,11 +596,11 @@ namespace JavaToCSConverter
 			convSb.Append("\r\n");
 			if (localContext.isStaticConstructor)
 			{
-				EnumStaticConstructor(convSb, StringUtil.GetLeadingWhitespace(convertedLine));
+				EnumStaticConstructor(convSb, StringFunctions.GetIndentation(convertedLine));
 			}
 			else
 			{
-				EnumInstanceConstructor(convSb, StringUtil.GetLeadingWhitespace(convertedLine));
+				EnumInstanceConstructor(convSb, StringFunctions.GetIndentation(convertedLine));
 			}
 		}
 
@@ -628,14 +628,14 @@ namespace JavaToCSConverter
 		/// </summary>
 		private void WriteEnumBlockStart(StringBuilder convSb, string leadingWsComments)
 		{
-			string indent = StringUtil.GetLeadingWhitespace(leadingWsComments) + Constants.INDENT_STRING;
+			string indent = StringFunctions.GetIndentation(leadingWsComments) + Constants.INDENT_STRING;
 
 			if (!this.hasValues)
 			{
 				convSb.Append("\r\n");
 				string nestedEnumString = "values";
 
-				if (Options.ConvertSettings.FormalizeMemberNames)
+				if (Options.DeclarationsOptions.FormalizeMemberNames)
 				{
 					string nameInCamelCase = RenameMisc.CamelCaseMemberName(nestedEnumString, false);
 
@@ -655,7 +655,7 @@ namespace JavaToCSConverter
 				convSb.Append("\r\n");
 				String nestedOrdinalString = "ordinal";
 
-				if (Options.ConvertSettings.FormalizeMemberNames)
+				if (Options.DeclarationsOptions.FormalizeMemberNames)
 				{
 					string nameInCamelCase = RenameMisc.CamelCaseMemberName(nestedOrdinalString, false);
 
@@ -686,7 +686,7 @@ namespace JavaToCSConverter
 
 				String nestedValueOfString = "valueOf";
 
-				if (Options.ConvertSettings.FormalizeMemberNames)
+				if (Options.DeclarationsOptions.FormalizeMemberNames)
 				{
 					string nameInCamelCase = RenameMisc.CamelCaseMemberName(nestedValueOfString, false);
 

@@ -4,7 +4,7 @@ using System.Text;
 namespace JavaToCSConverter
 {
 	/// <summary>
-	/// Helpers that close converted blocks and write the labels needed by labelled loops. State is
+	/// Helpers that close converted blocks and write the labels needed by labelled loops. LineKind is
 	/// static, so one conversion at a time shares a single pending closing.
 	/// </summary>
 	internal static class GlobalMembersEnumContext
@@ -20,7 +20,7 @@ namespace JavaToCSConverter
 			pendingClosing.WriteClosing(closingLine, convertedLine, lines, index, isEnum);
 			if (csToAppendToEnd.Length > 0)
 			{
-				convertedLine.Append(" " + CommentStrings.CS_START_BLOCK_COMMENTS_STRING +csToAppendToEnd);
+				convertedLine.Append(" " + CommentHandler.CommentPrefix +csToAppendToEnd);
 				csToAppendToEnd = "";
 			}
 		}
@@ -40,43 +40,44 @@ namespace JavaToCSConverter
 
 			if (localContext.blocksOut.Count == 0)
 			{
+				pendingClosing = new PendingBlockClosing("", BlockType.UnknownBlock);
 				return;
 			}
 			BlockData blockData = localContext.blocksOut.Pop();
 
-			if (!onlyWhenWaiting || blockData.stateEnum == BlockLevelState.WaitingForClosingBrace)
+			if (!onlyWhenWaiting || blockData.stateEnum == ParseState.WaitingForClosingBrace)
 			{
 				switch (blockData.blockEnum)
 				{
-					case BlockEnum.MethodBlock:
+					case BlockType.MethodBlock:
 						isMethod = true;
 						break;
-					case BlockEnum.EnumBlock:
+					case BlockType.EnumBlock:
 						// Leaving an enum block stops the public modifier from being added to what
 						// follows.
 						localContext.addPublicModifier = false;
 						isEnumBlock = true;
 						break;
-					case BlockEnum.InterfaceBlock:
+					case BlockType.InterfaceBlock:
 						isInterface = true;
 						break;
-					case BlockEnum.ClassBlock:
+					case BlockType.ClassBlock:
 						isClass = true;
 						break;
-					case BlockEnum.RecordBlock:
+					case BlockType.RecordBlock:
 						isRecord = true;
 						break;
-					case BlockEnum.UnknownBlock:
-					case BlockEnum.LockBlock:
-					case BlockEnum.IfBlock:
-					case BlockEnum.ElseIfBlock:
-					case BlockEnum.ElseBlock:
-					case BlockEnum.SwitchBlock:
-					case BlockEnum.DoWhileBlock:
-					case BlockEnum.WhileBlock:
-					case BlockEnum.ForBlock:
-					case BlockEnum.TryBlock:
-					case BlockEnum.CatchBlock:
+					case BlockType.UnknownBlock:
+					case BlockType.LockBlock:
+					case BlockType.IfBlock:
+					case BlockType.ElseIfBlock:
+					case BlockType.ElseBlock:
+					case BlockType.SwitchBlock:
+					case BlockType.DoWhileBlock:
+					case BlockType.WhileBlock:
+					case BlockType.ForBlock:
+					case BlockType.TryBlock:
+					case BlockType.CatchBlock:
 						break;
 				}
 
@@ -89,9 +90,9 @@ namespace JavaToCSConverter
 		private sealed class PendingBlockClosing
 		{
 			private readonly string loopLabel;
-			private readonly BlockEnum blockEnum;
+			private readonly BlockType blockEnum;
 
-			public PendingBlockClosing(string loopLabel, BlockEnum blockEnum)
+			public PendingBlockClosing(string loopLabel, BlockType blockEnum)
 			{
 				this.loopLabel = loopLabel;
 				this.blockEnum = blockEnum;
@@ -124,9 +125,9 @@ namespace JavaToCSConverter
 				}
 			}
 
-			private static bool IsLoopBlock(BlockEnum blockEnum)
+			private static bool IsLoopBlock(BlockType blockEnum)
 			{
-				if (blockEnum == BlockEnum.DoWhileBlock || blockEnum == BlockEnum.WhileBlock || blockEnum == BlockEnum.ForBlock)
+				if (blockEnum == BlockType.DoWhileBlock || blockEnum == BlockType.WhileBlock || blockEnum == BlockType.ForBlock)
 				return true;
 
 				return false;
@@ -147,12 +148,12 @@ namespace JavaToCSConverter
 				}
 				else if (index < lines.Count - 1)
 				{
-					int nextIndex = LineUtil.GetNextNonBlankLineIndex(lines, index + 1);
+					int nextIndex = CodeUtilities.NextNonEmptyLineIndex(lines, index + 1);
 					if (nextIndex == -1)
 					{
 						writeSemiColon = true;
 					}
-					else if (StringUtil.StartsWithAfterWhitespace(lines[nextIndex], 0, '}', true))
+					else if (StringFunctions.BeginsWith(lines[nextIndex], 0, '}', true))
 					{
 						writeSemiColon = true;
 					}

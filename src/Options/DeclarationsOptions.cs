@@ -233,6 +233,23 @@ namespace Options
 
         //^---------------------------------------------------^
 
+        private const string FormalizeMemberNamesKey = "formalize_member_names";
+        public static bool FormalizeMemberNames
+        {
+            get
+            {
+                // Off by default: the members an enum class gets keep their Java names.
+                return DorbevoSettings.GetSetting(FormalizeMemberNamesKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(FormalizeMemberNamesKey, value);
+            }
+
+        }//end FormalizeMemberNames
+
+        //^---------------------------------------------------^
+
         private const string EnumTypesToNullableTypesKey = "enum_types_to_nullable_types";
         /// <summary>
         /// The nullable-type switches that follow are all off by default and are stored
