@@ -334,6 +334,8 @@ namespace JavaToCSConverter
 						{
 							enumValuesEnded = true;
 						}
+						// Still a constant line, so that it is recorded and written unconverted.
+						lineType = LineKind.None;
 						return;
 					}
 				}

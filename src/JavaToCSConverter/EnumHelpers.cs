@@ -69,7 +69,7 @@ namespace JavaToCSConverter
 		/// </summary>
 		public static void MarkLine(ref string line)
 		{
-			line = string.Join(" ", line.Split('\r', '\n')).Trim();
+			line = System.Text.RegularExpressions.Regex.Replace(line, @"\s+", " ").Trim();
 		}
 	}
 

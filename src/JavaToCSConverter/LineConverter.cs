@@ -45,6 +45,7 @@ namespace JavaToCSConverter
 
 		private static readonly Regex LabelRegex = new Regex(@"^(\s*)(?!default\b)([A-Za-z_$][\w$]*)\s*:(?!:)\s*(?=(for|while|do)\b|$)");
 		private static readonly Regex LabelJumpRegex = new Regex(@"\b(break|continue)\s+([A-Za-z_$][\w$]*)\s*;");
+		private static readonly Regex ConstantRegex = new Regex(@"^\s*[A-Za-z_$][\w$]*\s*(\(.*\))?\s*$");
 		private static readonly Regex BlockHeaderRegex = new Regex(@"^\s*(?:\}\s*)?(else\s+if|if|else|for|while|do|switch|try|catch|finally|synchronized|class|interface|enum|record|@interface)\b|\b(class|interface|enum|record)\s+[A-Za-z_$]");
 
 		/// <summary>
@@ -105,6 +106,15 @@ namespace JavaToCSConverter
 
 			if (inEnumBlock && !ctx.skipEnumProcessing)
 			{
+				// A constant whose class body starts on the next line is taken in whole, so that
+				// EnumContext sees its body.
+				int open = CodeUtilities.NextNonEmptyLineIndex(lines, index + 1);
+				int close = open > -1 && lines[open].Trim() == "{" ? LineFinder.FindBlockEnd(lines, open) : -1;
+				if (ConstantRegex.IsMatch(line) && close > -1)
+				{
+					line = string.Join("\n", lines.GetRange(index, close - index + 1));
+					index = close;
+				}
 				string message = "", trailing = "";
 				bool written = false, converted = false;
 				ctx.enumContext.AddEnumMember(ref line, ctx, lines, index, ref index, convSb, ctx.typeParameterNames, "", ref message, ref trailing, ref written, ref converted);
