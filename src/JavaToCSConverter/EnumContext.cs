@@ -28,6 +28,8 @@ namespace JavaToCSConverter
 			private set;
 		}
 
+		public bool ValuesEnded => enumValuesEnded;
+
 		/// <summary>
 		/// Clears only the per-declaration state; the member flags and names are cleared by
 		/// InitEnum.

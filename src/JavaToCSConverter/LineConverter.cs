@@ -51,7 +51,8 @@ namespace JavaToCSConverter
 		/// <summary>
 		/// Handles one Java line for the main conversion. Labels are taken off their loop, labelled
 		/// jumps become gotos, braces open and close blocks, and lines of an enum go through
-		/// EnumContext. Returns true when the line has been written to convSb.
+		/// EnumContext. Returns true when the line has been written to convSb: an enum's lines and
+		/// the closings of enums, enum constructors and labelled blocks.
 		/// </summary>
 		public static bool ConvertBlockLine(ref string line, ConversionContext ctx, List<string> lines, ref int index, StringBuilder convSb)
 		{
@@ -76,7 +77,7 @@ namespace JavaToCSConverter
 			BlockData top = ctx.blocksOut.Count > 0 ? ctx.blocksOut.Peek() : null;
 			bool inEnumBlock = top != null && top == ctx.enumBlock;
 
-			if (trimmed.StartsWith("}"))
+			if (trimmed.StartsWith("}") && top != null)
 			{
 				bool closesEnumClass = inEnumBlock && ctx.enumContext.IsEnum;
 				bool closesEnumConstructor = top != null && top.isEnumConstructor;
@@ -89,6 +90,12 @@ namespace JavaToCSConverter
 					ctx.enumContext.Reset();
 				if (inEnumBlock)
 					ctx.enumBlock = null;
+				// Other closings are written by the main conversion.
+				if (!closesEnumConstructor && !inEnumBlock && top.loopLabel.Length == 0)
+				{
+					NoteBlockHeader(line, ctx);
+					return false;
+				}
 				string csToAppendToEnd = "";
 				GlobalMembersEnumContext.AppendBlockClosing(line, lines, index, convSb, ref csToAppendToEnd, isEnumBlock || !(isClass || isInterface || isRecord));
 				return true;
@@ -110,7 +117,7 @@ namespace JavaToCSConverter
 				// EnumContext sees its body.
 				int open = CodeUtilities.NextNonEmptyLineIndex(lines, index + 1);
 				int close = open > -1 && lines[open].Trim() == "{" ? LineFinder.FindBlockEnd(lines, open) : -1;
-				if (ConstantRegex.IsMatch(line) && close > -1)
+				if (!ctx.enumContext.ValuesEnded && ConstantRegex.IsMatch(line) && close > -1)
 				{
 					line = string.Join("\n", lines.GetRange(index, close - index + 1));
 					index = close;
@@ -118,6 +125,8 @@ namespace JavaToCSConverter
 				string message = "", trailing = "";
 				bool written = false, converted = false;
 				ctx.enumContext.AddEnumMember(ref line, ctx, lines, index, ref index, convSb, ctx.typeParameterNames, "", ref message, ref trailing, ref written, ref converted);
+				foreach (string note in ErrorReporter.TakeNotes(StringFunctions.GetIndentation(line)))
+					convSb.Append("\r\n" + note);
 				if (!written)
 					convSb.Append("\r\n" + line);
 				NoteBlockHeader(line, ctx);
