@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -57,8 +58,16 @@ namespace JavaToCSConverter
 		public static bool ConvertBlockLine(ref string line, ConversionContext ctx, List<string> lines, ref int index, StringBuilder convSb)
 		{
 			string trimmed = line.Trim();
-			if (trimmed.StartsWith("//") || trimmed.StartsWith("/*") || trimmed.StartsWith("*"))
-				return false;
+			BlockData top = ctx.blocksOut.Count > 0 ? ctx.blocksOut.Peek() : null;
+			bool inEnumBlock = top != null && top == ctx.enumBlock;
+			// Comments, also the members EnumContext has commented out, stay as they are.
+			if (trimmed.StartsWith("//") || trimmed.StartsWith("/*") || trimmed.StartsWith("*") || trimmed.StartsWith("@") && !trimmed.StartsWith("@interface"))
+			{
+				bool keep = inEnumBlock && !trimmed.StartsWith("@");
+				if (keep)
+					convSb.Append("\r\n" + line);
+				return keep;
+			}
 
 			// "outer: for (...)" keeps "outer" for the loop's block; the C# labels are written
 			// where the block ends.
@@ -74,8 +83,6 @@ namespace JavaToCSConverter
 			// "break outer;" leaves the labelled loop and "continue outer;" goes on with its next round.
 			line = LabelJumpRegex.Replace(line, m => "goto " + m.Groups[2].Value + (m.Groups[1].Value == "break" ? ClassHelper.BREAK_LABEL_SUFFIX : ClassHelper.CONTINUE_LABEL_SUFFIX) + ";");
 
-			BlockData top = ctx.blocksOut.Count > 0 ? ctx.blocksOut.Peek() : null;
-			bool inEnumBlock = top != null && top == ctx.enumBlock;
 
 			if (trimmed.StartsWith("}") && top != null)
 			{
@@ -119,7 +126,7 @@ namespace JavaToCSConverter
 				int close = open > -1 && lines[open].Trim() == "{" ? LineFinder.FindBlockEnd(lines, open) : -1;
 				if (!ctx.enumContext.ValuesEnded && ConstantRegex.IsMatch(line) && close > -1)
 				{
-					line = string.Join("\n", lines.GetRange(index, close - index + 1));
+					line = StringFunctions.GetIndentation(line) + string.Join(" ", lines.GetRange(index, close - index + 1).Select(l => l.Trim()));
 					index = close;
 				}
 				string message = "", trailing = "";
@@ -137,7 +144,10 @@ namespace JavaToCSConverter
 			{
 				LineKind kind = LineKind.EnumHeader;
 				ctx.enumContext.HandleClassDescriptionLine(ref line, ctx, ref kind);
+				JavaToDotNetSourceFixer.AddPublicAndOrStaticForNonMembersAndIndentifyTypeMethodOfInterface(ref line, true);
 				ctx.enumBlock = ctx.blocksOut.Peek();
+				if (ctx.enumContext.IsEnum)
+					UsingsRegistry.Add("System.Collections.Generic");
 				convSb.Append("\r\n" + line);
 				return true;
 			}
@@ -188,7 +198,10 @@ namespace JavaToCSConverter
 		/// </summary>
 		public static void ConvertMethodHeader(ref string line, ConversionContext ctx, List<string> lines, int index, List<string> interfaceLines, ref string csToAppendToEnd)
 		{
-			JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref line, ClassContext.Current.ClassName, false, false, out _, interfaceLines, out _, out _, true, out _, out bool isConstructor);
+			int previous = CodeUtilities.PreviousNonEmptyLineIndex(lines, index - 1);
+			bool addOverride = previous > -1 && lines[previous].Trim() == "@Override";
+			App.JavaCode = line.Trim();
+			JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref line, ClassContext.Current.ClassName, false, addOverride, out _, interfaceLines, out _, out _, true, out _, out bool isConstructor);
 			if (isConstructor && ctx.enumContext.IsEnum)
 			{
 				ctx.enumContext.CheckForEnumSingleValCopyConstructor(ref line);

@@ -62,7 +62,7 @@ namespace JavaToCSharpConverter
 		/// </summary>
 		public static string Restore(string converted)
 		{
-			converted = Regex.Replace(converted, @"[ \t]*" + KeptLineMarker + @"(\d+)", m => keptLines[int.Parse(m.Groups[1].Value)]);
+			converted = Regex.Replace(converted, @"[ \t]*//\s*" + KeptLineMarker.Substring(2) + @"(\d+)", m => keptLines[int.Parse(m.Groups[1].Value)]);
 			string top = Options.FileAdditions.FilesTop;
 			return top.Trim().Length > 0 ? top.TrimEnd() + "\r\n" + converted : converted;
 		}
