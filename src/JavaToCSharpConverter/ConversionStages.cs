@@ -14,6 +14,7 @@ namespace JavaToCSharpConverter
     {
         public static string _g1803(string source, out int lineCount, bool unused, bool allowSnippet, string context, bool unused2)
         {
+            source = mdlConversions.ApplyReplacements(CodeTags.Apply(source));
             SymbolRepository.Reset();
             TypeMapper.Reset();
             UsingsRegistry.Namespaces.Clear();
@@ -148,6 +149,7 @@ namespace JavaToCSharpConverter
         public static void _g1895(string code, MemberSearchScope scope, bool isComplete, string context, string unused)
         {
             SymbolRepository symbols = SymbolRepository.Current;
+            if (scope == MemberSearchScope.TypesAndStaticMembers) JavaToCSConverter.EnumTypeData.localPackage.Collect(code);
             if (scope == MemberSearchScope.BaseInterfaceMembers || scope == MemberSearchScope.BaseClassMembers)
             {
                 foreach (string name in symbols.Types.Keys.ToList())
@@ -288,7 +290,7 @@ namespace JavaToCSharpConverter
                 if (line.Trim().Length == 0 && (lines.Count == 0 || lines[lines.Count - 1].Length == 0)) continue;
                 lines.Add(line.TrimEnd());
             }
-            code = string.Join(Environment.NewLine, lines).TrimEnd();
+            code = CodeTags.Restore(Options.FormattingOptions.FormatCode(string.Join(Environment.NewLine, lines).TrimEnd()));
         }
     }
 

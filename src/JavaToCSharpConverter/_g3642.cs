@@ -40,6 +40,8 @@ namespace JavaToCSharpConverter
             bool hasOverride = false;
             int skipUntil = -1, skipLine = -1;
             List<string> constructorBody = null;
+            JavaToCSConverter.LineConverter.ConversionContext blockContext = new JavaToCSConverter.LineConverter.ConversionContext();
+            System.Text.StringBuilder blockOutput = new System.Text.StringBuilder();
             while (walker.MoveNext())
             {
                 if (AppCore.EmergencyBreakActive) break;
@@ -48,6 +50,14 @@ namespace JavaToCSharpConverter
                 string indentation = StringFunctions.GetIndentation(line);
                 string trimmed = line.Trim();
                 if (index <= skipUntil || index == skipLine || trimmed == "ignore") continue;
+                // Enums, loop labels and the closings they need.
+                if (JavaToCSConverter.LineConverter.ConvertBlockLine(ref line, blockContext, lines, ref index, blockOutput))
+                {
+                    output.AddRange(blockOutput.ToString().Split("\r\n").Skip(1));
+                    blockOutput.Clear();
+                    skipUntil = index;
+                    continue;
+                }
                 if (trimmed.Contains(JavaLineWalker.SnippetClass) || trimmed.Contains(JavaLineWalker.SnippetMethod))
                 {
                     output.Add(line);
