@@ -30,6 +30,8 @@ namespace JavaToCSConverter
 
 		public bool ValuesEnded => enumValuesEnded;
 
+		public bool HasStaticBlock;
+
 		/// <summary>
 		/// Clears only the per-declaration state; the member flags and names are cleared by
 		/// InitEnum.
@@ -58,6 +60,7 @@ namespace JavaToCSConverter
 			hasOrdinal = false;
 			hasValueOf = false;
 			hasValues = false;
+			HasStaticBlock = false;
 
 			enumMemberNames.Clear();
 		}
@@ -521,8 +524,8 @@ namespace JavaToCSConverter
 			convertedLine.Append("\r\n" + leadingWsComments + "private static readonly List<" + UnconvertedClassNameLine + "> valueList = new List<" + UnconvertedClassNameLine + ">();");
 
 			// An empty enum gets no static constructor, because there are no members to add to
-			// valueList.
-			if (!isEmptyEnum)
+			// valueList; an enum with a static block of its own fills valueList there.
+			if (!isEmptyEnum && !HasStaticBlock)
 			{
 				convertedLine.Append("\r\n");
 				convertedLine.Append("\r\n" + leadingWsComments + "static " + UnconvertedClassNameLine + "()");

@@ -137,7 +137,7 @@ namespace JavaToCSConverter
 			}
 
 			string trimmed = line.Trim();
-			int paren = trimmed.IndexOf('(');
+			int paren = trimmed == Keyword.STATIC ? 0 : trimmed.IndexOf('(');
 			int equals = StringFunctions.IndexOf(trimmed, '=', 0);
 			if (paren > -1 && (equals == -1 || paren < equals) && !trimmed.StartsWith("@@"))
 				lineType = StringFunctions.IndexOfWord(trimmed, Keyword.ABSTRACT, 0, true) > -1 && trimmed.EndsWith(";") ? LineKind.AbstractMethodHeader : LineKind.MethodHeader;

@@ -91,6 +91,7 @@ namespace JavaToCSConverter
 				GlobalMembersEnumContext.CloseBlock(ctx, lines, index, false, out bool isClass, out _, out bool isInterface, out bool isEnumBlock, out bool isRecord);
 				if (closesEnumConstructor)
 					ctx.enumContext.AppendConstructorBody(line, convSb, ctx);
+				ctx.isStaticConstructor &= !closesEnumConstructor;
 				if (closesEnumClass)
 					ctx.enumContext.InitEnum(convSb, line);
 				else if (isEnumBlock)
@@ -146,6 +147,9 @@ namespace JavaToCSConverter
 				ctx.enumContext.HandleClassDescriptionLine(ref line, ctx, ref kind);
 				JavaToDotNetSourceFixer.AddPublicAndOrStaticForNonMembersAndIndentifyTypeMethodOfInterface(ref line, true);
 				ctx.enumBlock = ctx.blocksOut.Peek();
+				int open = CodeUtilities.NextNonEmptyLineIndex(lines, index + 1);
+				int close = open > -1 ? LineFinder.FindBlockEnd(lines, open) : -1;
+				ctx.enumContext.HasStaticBlock = close > -1 && lines.GetRange(open, close - open).Any(l => l.Trim() == Keyword.STATIC);
 				if (ctx.enumContext.IsEnum)
 					UsingsRegistry.Add("System.Collections.Generic");
 				convSb.Append("\r\n" + line);
@@ -198,6 +202,13 @@ namespace JavaToCSConverter
 		/// </summary>
 		public static void ConvertMethodHeader(ref string line, ConversionContext ctx, List<string> lines, int index, List<string> interfaceLines, ref string csToAppendToEnd)
 		{
+			// A static block fills valueList in the static constructor it becomes.
+			if (line.Trim() == Keyword.STATIC)
+			{
+				line = StringFunctions.GetIndentation(line) + Keyword.STATIC + " " + ClassContext.Current.ClassName + "()";
+				ctx.isStaticConstructor = ctx.pendingEnumConstructor = ctx.enumContext.IsEnum;
+				return;
+			}
 			int previous = CodeUtilities.PreviousNonEmptyLineIndex(lines, index - 1);
 			bool addOverride = previous > -1 && lines[previous].Trim() == "@Override";
 			App.JavaCode = line.Trim();

@@ -120,6 +120,8 @@ namespace JavaToCSharpConverter.Tests
             Options.FormattingOptions.UseTabs = false;
             Options.FormattingOptions.TabSize = 2;
             Assert.Contains("\n  internal void f(", Convert(java));
+            Options.FormattingOptions.UseTabs = true;
+            Assert.Contains("\n\tinternal void f(", Convert(java));
 
             Options.CStyleOptions.OpeningBracesOnSameLine = true;
             Options.CStyleOptions.ElseAndCatchOnSameLineAsClosingBrace = true;
