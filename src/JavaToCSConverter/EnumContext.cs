@@ -182,7 +182,7 @@ namespace JavaToCSConverter
 							bool inQuotes;
 							JavaToDotNetSourceFixer.FixFieldDeclaration(ref convertedLine, NamespaceData.localPackage.GetScopeName(), FieldStage.Conversion, null, true, false, legacyLinesSets, ClassContext.Current.ClassName, out inQuotes, null, null);
 							JavaToDotNetSourceFixer.FixTypes(ref convertedLine);
-							EnumTypeData.localPackage.ReplaceEnumReferences(ref convertedLine, NamespaceData.localPackage.GetScopeName(), true);
+							EnumTypeData.localPackage.ReplaceEnumReferences(ref convertedLine, NamespaceData.localPackage.GetScopeName(), false);
 							return;
 						}
 

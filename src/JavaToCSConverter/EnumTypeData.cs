@@ -93,14 +93,21 @@ namespace JavaToCSConverter
 
 		/// <summary>
 		/// Puts the enum's name in front of its bare constants on the line, for example a switch
-		/// label "case RED:" becomes "case Color.RED:".
+		/// label "case RED:" becomes "case Color.RED:". Of an enum converted to a class, the
+		/// instances are meant, or with toInnerEnum the InnerEnum values a switch can test.
 		/// </summary>
-		public void ReplaceEnumReferences(ref string line, string enumName, bool qualify)
+		public void ReplaceEnumReferences(ref string line, string enumName, bool toInnerEnum)
 		{
-			if (!qualify || !enums.TryGetValue(enumName, out EnumInfo info))
+			if (!enums.TryGetValue(enumName, out EnumInfo info))
 				return;
+			string prefix = toInnerEnum && IsClass(enumName) ? enumName + ".InnerEnum." : enumName + ".";
 			foreach (string constant in info.Constants)
-				line = Regex.Replace(line, @"(?<![\w$.""])" + Regex.Escape(constant) + @"\b(?!\s*\()", enumName + "." + constant);
+				line = Regex.Replace(line, @"(?<![\w$.""])" + Regex.Escape(constant) + @"\b(?!\s*\()", prefix + constant);
 		}
+
+		/// <summary>
+		/// Whether the enum becomes a class: it is complex and the option asks for it.
+		/// </summary>
+		public bool IsClass(string enumName) => IsComplexEnum(enumName, out _, out _) && Options.DeclarationsOptions.ConvertComplexEnumsToClasses;
 	}
 }

@@ -130,14 +130,21 @@ namespace JavaToCSConverter
 					line = StringFunctions.GetIndentation(line) + string.Join(" ", lines.GetRange(index, close - index + 1).Select(l => l.Trim()));
 					index = close;
 				}
-				string message = "", trailing = "";
-				bool written = false, converted = false;
-				ctx.enumContext.AddEnumMember(ref line, ctx, lines, index, ref index, convSb, ctx.typeParameterNames, "", ref message, ref trailing, ref written, ref converted);
-				foreach (string note in ErrorReporter.TakeNotes(StringFunctions.GetIndentation(line)))
-					convSb.Append("\r\n" + note);
-				if (!written)
-					convSb.Append("\r\n" + line);
-				NoteBlockHeader(line, ctx);
+				// EnumContext reads one constant a line, each with its own ',' or ';'.
+				bool split = !ctx.enumContext.ValuesEnded;
+				string[] parts = split && line.Trim().Length > 0 ? StringFunctions.Split(line.Trim(), ',', true) : new[] { line.Trim() };
+				for (int i = 0; i < parts.Length; i++)
+				{
+					string part = StringFunctions.GetIndentation(line) + parts[i].Trim() + (split && (i < parts.Length - 1 || line.TrimEnd().EndsWith(",")) ? "," : "");
+					string message = "", trailing = "";
+					bool written = false, converted = false;
+					ctx.enumContext.AddEnumMember(ref part, ctx, lines, index, ref index, convSb, ctx.typeParameterNames, "", ref message, ref trailing, ref written, ref converted);
+					foreach (string note in ErrorReporter.TakeNotes(StringFunctions.GetIndentation(part)))
+						convSb.Append("\r\n" + note);
+					if (!written)
+						convSb.Append("\r\n" + part);
+					NoteBlockHeader(part, ctx);
+				}
 				return true;
 			}
 
@@ -160,6 +167,9 @@ namespace JavaToCSConverter
 			if (top != null && top.switchEnumName.Length > 0 && StringFunctions.BeginsWith(line, 0, Keyword.CASE, true, true, true))
 				EnumTypeData.localPackage.ReplaceEnumReferences(ref line, top.switchEnumName, true);
 			NoteBlockHeader(line, ctx);
+			// A switch on an enum converted to a class tests the instance's InnerEnum value.
+			if (ctx.pendingSwitchEnum.Length > 0 && EnumTypeData.localPackage.IsClass(ctx.pendingSwitchEnum))
+				line = line.Insert(BracketsHandler.DetermineClosedParenthesisIndex(line, line.IndexOf('(')), ".innerEnumValue");
 			return false;
 		}
 

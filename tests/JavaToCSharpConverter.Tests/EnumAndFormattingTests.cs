@@ -45,8 +45,13 @@ namespace JavaToCSharpConverter.Tests
             Assert.Contains("valueList.Add(PLUS);", cs);
             Assert.Contains("abstract int apply(int a);", cs);
 
-            string colors = "enum Color\n{\n\tRED(3),\n\tGREEN(5);\n\tprivate int v;\n\tColor(int v)\n\t{\n\t\tthis.v = v;\n\t}\n}\n";
-            Assert.Contains("public static readonly Color RED = new Color(\"RED\", InnerEnum.RED, 3);", Convert(colors));
+            string colors = "enum Color\n{\n\tRED(3), GREEN(5);\n\tprivate int v;\n\tColor(int v)\n\t{\n\t\tthis.v = v;\n\t}\n}\n";
+            string colorSwitch = "class A\n{\n\tint f(Color c)\n\t{\n\t\tswitch (c)\n\t\t{\n\t\t\tcase RED:\n\t\t\t\treturn 1;\n\t\t}\n\t\treturn 0;\n\t}\n}";
+            cs = Convert(colors + colorSwitch);
+            Assert.Contains("public static readonly Color RED = new Color(\"RED\", InnerEnum.RED, 3);", cs);
+            Assert.Contains("public static readonly Color GREEN = new Color(\"GREEN\", InnerEnum.GREEN, 5);", cs);
+            Assert.Contains("switch (c.innerEnumValue)", cs);
+            Assert.Contains("case Color.InnerEnum.RED:", cs);
 
             Options.DeclarationsOptions.ConvertComplexEnumsToClasses = false;
             cs = Convert(colors);
