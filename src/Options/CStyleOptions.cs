@@ -75,7 +75,7 @@ namespace Options
                     continue;
                 var body = lines.GetRange(i + 1, close - i - 1).Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
                 var statements = body.Where(l => !IsComment(l)).ToList();
-                if (statements.Count == 1 && statements[0].EndsWith(";") && !Regex.IsMatch(statements[0], @"^(if|else)\b") && (regardCommentsAsStatements ? body.Count : statements.Count) == 1)
+                if (statements.Count == 1 && Regex.Replace(statements[0], "(\\s*\uE000\\d+\uE001)+$", "").EndsWith(";") && !Regex.IsMatch(statements[0], @"^(if|else)\b") && (regardCommentsAsStatements ? body.Count : statements.Count) == 1)
                 {
                     lines.RemoveAt(close);
                     lines.RemoveAt(i);
@@ -111,6 +111,8 @@ namespace Options
         {
             var lines = FormattingOptions.Protect(code, out var literals);
             const string operand = @"[\w)\]\uE001""']";
+            // an operator after these keywords is unary
+            const string keywords = @"\b(?:return|case|in|throw|await|yield|else|is|as)";
             for (int i = 0; i < lines.Count; i++)
             {
                 string line = lines[i];
@@ -120,14 +122,14 @@ namespace Options
                 line = Pad(line, '{', '}', padBraceInitializers);
                 string unarySpace = spacesAroundUnaryOperators ? " " : "";
                 // prefix !, ~, ++, -- and a sign after an operator or at the start; postfix ++ and --
-                line = Regex.Replace(line, @"(?<!" + operand + @"\s*)(!(?!=)|~|\+\+|--|(?<!(\+\+|--)\s*)[-+](?![-+=]))[ \t]*(?=[\w(.\uE000])", m => m.Groups[1].Value + unarySpace);
+                line = Regex.Replace(line, @"(?<=(^|[^\w)\]\uE001""'\s]|" + keywords + @")\s*)(?<op>!(?!=)|~|\+\+|--|(?<!(\+\+|--)\s*)[-+](?![-+=]))[ \t]*(?=[\w(.\uE000])", m => m.Groups["op"].Value + unarySpace);
                 line = Regex.Replace(line, @"(?<=[\w)\]])[ \t]*(\+\+|--)(?![\w(\uE000])", m => unarySpace + m.Groups[1].Value);
                 if (spacesAroundBinaryOperators)
                 {
                     line = Regex.Replace(line, @"(?<=\S)[ \t]*(\+\+|--|==|!=|<=|>=|&&|\|\||\?\?=?|=>|[-+*/%&|^]=|[-+*/%=])[ \t]*(?=\S)", m =>
                     {
                         string before = line.Substring(0, m.Index);
-                        bool binary = m.Groups[1].Value.Length > 1 || Regex.IsMatch(before, operand + @"\s*$") && !Regex.IsMatch(before, @"(\+\+|--)\s*$|\b\d+(\.\d+)?[eE]$");
+                        bool binary = m.Groups[1].Value.Length > 1 || Regex.IsMatch(before, operand + @"\s*$") && !Regex.IsMatch(before, @"(\+\+|--)\s*$|\b\d+(\.\d+)?[eE]$|" + keywords + @"\s*$");
                         return binary && m.Groups[1].Value != "++" && m.Groups[1].Value != "--" ? " " + m.Groups[1].Value + " " : m.Value;
                     });
                 }
@@ -142,7 +144,7 @@ namespace Options
         /// </summary>
         private static string Pad(string line, char open, char close, bool pad)
         {
-            string o = Regex.Escape(open.ToString()), c = Regex.Escape(close.ToString());
+            string o = "\\" + open, c = "\\" + close;
             if (pad)
                 return Regex.Replace(Regex.Replace(line, o + @"(?=[^\s" + c + "])", open + " "), @"(?<=[^\s" + o + "])" + c, " " + close);
             return Regex.Replace(Regex.Replace(line, o + @"[ \t]+(?=[^\s" + c + "])", open.ToString()), @"(?<=[^\s" + o + @"])[ \t]+" + c, close.ToString());
