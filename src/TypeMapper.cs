@@ -81,6 +81,9 @@ internal static class TypeMapper
 		if (!Types.TryGetValue(name, out var entry) || SymbolRepository.Current.Types.ContainsKey(name)) return typeName;
 		bool visible = typeName.Contains('.') ? entry.Package + "." + name == typeName : VisiblePackages.Contains(entry.Package) || VisibleTypes.Contains(name);
 		if (!visible) return typeName;
+		// A fully qualified Java name keeps a full .NET name unless the option asks for usings.
+		if (typeName.Contains('.') && entry.Namespace.Length > 0 && !Options.DeclarationsOptions.ShortenReferencesSameAsCSharpUsingStatements)
+			return entry.Namespace + "." + entry.Target;
 		if (entry.Namespace.Length > 0) UsingsRegistry.Add(entry.Namespace);
 		return entry.Target;
 	}
@@ -137,6 +140,10 @@ internal static class TypeFixer
 		int diamond = StringFunctions.IndexOf(initializer, "<>", 0, false, true);
 		if (diamond > -1 && genericArguments.Length > 0 && StringFunctions.IndexOfWord(initializer, Keyword.NEW, 0, true) > -1)
 			initializer = StringFunctions.Replace(initializer, diamond, 2, genericArguments);
+		// With the option, creating an object of exactly the declared type becomes "new(...)".
+		string creation = " = " + Keyword.NEW + " " + type + genericArguments + "(";
+		if (Options.Converter.UseTargetTypedNew && initializer.StartsWith(creation) && BracketsHandler.DetermineClosedParenthesisIndex(initializer, creation.Length - 1) == initializer.Length - 1)
+			initializer = " = " + Keyword.NEW + initializer.Substring(creation.Length - 1);
 	}
 
 	/// <summary>
@@ -181,11 +188,14 @@ internal static class TypeFixer
 
 /// <summary>
 /// The namespaces the converted code uses. A known Java package stands for its .NET namespace
-/// and makes its types visible to the type mapping.
+/// and makes its types visible to the type mapping. A package imported with a wildcard is only
+/// recorded, since its import line becomes its using (or is omitted).
 /// </summary>
 internal static class UsingsRegistry
 {
 	public static readonly List<string> Namespaces = new List<string>();
+
+	private static readonly HashSet<string> importedPackages = new HashSet<string>();
 
 	private static readonly Dictionary<string, string> Packages = new Dictionary<string, string>
 	{
@@ -193,9 +203,15 @@ internal static class UsingsRegistry
 		{ "java.util.function", "System" }, { "java.util.stream", "System.Linq" }, { "java.io", "System.IO" }, { "java.math", "System.Numerics" }
 	};
 
+	public static void Clear()
+	{
+		Namespaces.Clear();
+		importedPackages.Clear();
+	}
+
 	public static bool TryMapPackage(string name, out string mappedNamespace) => Packages.TryGetValue(name, out mappedNamespace);
 
-	public static bool Contains(string name) => Namespaces.Contains(TryMapPackage(name, out string ns) && TypeMapper.VisiblePackages.Contains(name) ? ns : name);
+	public static bool Contains(string name) => importedPackages.Contains(name) || Namespaces.Contains(name);
 
 	public static void Add(string name)
 	{
@@ -210,7 +226,8 @@ internal static class UsingsRegistry
 	public static void Add(string name, out bool alreadyAdded)
 	{
 		alreadyAdded = Contains(name);
-		Add(name);
+		if (TryMapPackage(name, out _)) TypeMapper.VisiblePackages.Add(name);
+		importedPackages.Add(name);
 	}
 }
 

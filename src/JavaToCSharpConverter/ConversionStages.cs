@@ -17,7 +17,7 @@ namespace JavaToCSharpConverter
             source = mdlConversions.ApplyReplacements(CodeTags.Apply(source));
             SymbolRepository.Reset();
             TypeMapper.Reset();
-            UsingsRegistry.Namespaces.Clear();
+            UsingsRegistry.Clear();
             ConstructorInitializers.Queued.Clear();
             TypeFixer.Properties.Clear();
             _g168.Copyright_LorriVik_g86();
@@ -41,6 +41,22 @@ namespace JavaToCSharpConverter
                     inComment = (inComment || code.StartsWith("/*")) && !code.Contains("*/");
                     lines.Add(line);
                     continue;
+                }
+                // A Java text block becomes one C# string literal, held by a marker until the end.
+                int block = line.IndexOf("\"\"\"");
+                if (block > -1 && line.Substring(block + 3).Trim().Length == 0)
+                {
+                    List<string> content = new List<string>();
+                    string closing = null, after = "";
+                    while (++i < raw.Length && raw[i].IndexOf("\"\"\"") == -1)
+                        content.Add(raw[i].TrimEnd());
+                    if (i < raw.Length)
+                    {
+                        string last = raw[i].Substring(0, raw[i].IndexOf("\"\"\""));
+                        if (last.Trim().Length > 0) content.Add(last); else closing = last;
+                        after = raw[i].Substring(raw[i].IndexOf("\"\"\"") + 3);
+                    }
+                    line = line.Substring(0, block) + _g3642.AddTextBlock(content, closing, StringFunctions.GetIndentation(line)) + after;
                 }
                 // A statement or header broken over lines is joined while its parentheses are open.
                 while (OpenParentheses(line) > 0 && i + 1 < raw.Length && line.IndexOf('{') == -1 && raw[i + 1].IndexOf('{') == -1)
@@ -73,51 +89,57 @@ namespace JavaToCSharpConverter
                 lines.Add(indentation + code.Substring(0, end));
                 code = code.Substring(end).Trim();
             }
-            // "} else {", "} catch (E e) {": the closing brace goes on a line of its own
-            if (code.Length > 1 && code[0] == '}' && char.IsLetter(code.Substring(1).TrimStart()[0]))
+            // Braces of blocks go on lines of their own, and so does each statement; braces of
+            // array initializers, lambda bodies and arguments stay where they are.
+            bool[] mask = StringFunctions.QuotedMask(code);
+            int parentheses = 0, inline = 0, level = 0, start = 0;
+            List<string> segments = new List<string>();
+            for (int i = 0; i < code.Length; i++)
             {
-                lines.Add(indentation + "}");
-                AddSplit(indentation + code.Substring(1).Trim() + tail, lines);
-                return;
-            }
-            int brace = HeaderBrace(code);
-            if (brace > 0)
-            {
-                string rest = code.Substring(brace + 1).Trim();
-                lines.Add(indentation + code.Substring(0, brace).TrimEnd() + (rest.Length == 0 ? tail : ""));
-                lines.Add(indentation + "{");
-                if (rest.EndsWith("}") && !rest.EndsWith("{}") || rest == "}")
+                char c = code[i];
+                if (mask[i]) continue;
+                if (c == '(') parentheses++;
+                else if (c == ')') parentheses--;
+                else if (parentheses > 0) continue;
+                else if (c == '{' && (inline > 0 || IsInlineOpening(code.Substring(start, i - start)))) inline++;
+                else if (c == '}' && inline > 0) inline--;
+                else if (c == '{' || c == '}' || c == ';' && inline == 0)
                 {
-                    if (rest.Length > 1) AddSplit(indentation + unit + rest.Substring(0, rest.Length - 1).Trim(), lines);
-                    lines.Add(indentation + "}" + tail);
+                    int end = i + 1;
+                    if (c == '}')
+                    {
+                        while (end < code.Length && ");,".IndexOf(code[end]) > -1) end++;
+                        segments.Add(code.Substring(start, i - start));
+                        start = i;
+                    }
+                    else if (c == '{')
+                    {
+                        segments.Add(code.Substring(start, i - start));
+                        start = i;
+                    }
+                    segments.Add(code.Substring(start, end - start));
+                    start = end;
+                    i = end - 1;
                 }
-                else if (rest.Length > 0)
-                    AddSplit(indentation + unit + rest + tail, lines);
-                return;
             }
-            lines.Add(indentation + code + tail);
+            segments.Add(code.Substring(start));
+            foreach (string segment in segments.Select(x => x.Trim()).Where(x => x.Length > 0))
+            {
+                if (segment[0] == '}') level = System.Math.Max(level - 1, 0);
+                lines.Add(indentation + string.Concat(Enumerable.Repeat(unit, level)) + segment + tail);
+                tail = "";
+                if (segment == "{") level++;
+            }
+            if (tail.Length > 0) lines.Add(indentation + tail.Trim());
         }
 
         /// <summary>
-        /// The '{' that opens the block of a header (not an array initializer, lambda body or
-        /// argument), or -1.
+        /// Whether a '{' after this text opens an array initializer or a lambda body.
         /// </summary>
-        private static int HeaderBrace(string code)
+        private static bool IsInlineOpening(string before)
         {
-            bool[] mask = StringFunctions.QuotedMask(code);
-            int depth = 0;
-            for (int i = 0; i < code.Length; i++)
-            {
-                if (mask[i]) continue;
-                if (code[i] == '(') depth++;
-                else if (code[i] == ')') depth--;
-                else if (code[i] == '{' && depth == 0)
-                {
-                    string before = code.Substring(0, i).TrimEnd();
-                    return before.Length == 0 || "=,([]".IndexOf(before[before.Length - 1]) > -1 || before.EndsWith("->") ? -1 : i;
-                }
-            }
-            return -1;
+            before = before.TrimEnd();
+            return before.Length > 0 && "=,([]".IndexOf(before[before.Length - 1]) > -1 || before.EndsWith("->");
         }
     }
 
@@ -163,6 +185,7 @@ namespace JavaToCSharpConverter
                 return;
             }
             List<string> lines = code.Split('\n').ToList();
+            List<string> functionalInterfaces = new List<string>();
             JavaLineWalker walker = new JavaLineWalker(lines);
             while (walker.MoveNext())
             {
@@ -183,6 +206,9 @@ namespace JavaToCSharpConverter
                         string name = IdentifierFinder.GetIdentifierAt(line, StringFunctions.IndexOf(line, JavaLineWalker.TypeKeyword(line.Trim()), 0, true, true) + JavaLineWalker.TypeKeyword(line.Trim()).Length);
                         symbols.Type(name).Kind = JavaLineWalker.TypeKeyword(line.Trim());
                         symbols.Type(name).Outer = className;
+                        int previous = CodeUtilities.PreviousNonEmptyLineIndex(lines, walker.Index - 1);
+                        if (walker.Kind == LineKind.InterfaceHeader && previous > -1 && lines[previous].Trim() == "@FunctionalInterface" && Options.DeclarationsOptions.FunctionalInterfacesToDelegates)
+                            functionalInterfaces.Add(name);
                     }
                 }
                 else if (scope == MemberSearchScope.BaseClasses && walker.Kind != LineKind.Other && JavaLineWalker.TypeKeyword(line.Trim()).Length > 0)
@@ -200,6 +226,9 @@ namespace JavaToCSharpConverter
                     JavaToDotNetSourceFixer.FixFieldDeclaration(ref line, className, scope == MemberSearchScope.Members ? FieldStage.Members : FieldStage.FieldInitializers, null, false, false, lines, className, out _, null, null);
                 }
             }
+            // A functional interface with its one method becomes a delegate.
+            foreach (string name in functionalInterfaces.Where(n => symbols.Type(n).Methods.Count == 1))
+                symbols.Type(name).Invoke = symbols.Type(name).Methods[0];
         }
 
         /// <summary>
