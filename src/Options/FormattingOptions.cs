@@ -16,7 +16,7 @@ namespace Options
         private static int Get(string key, int defaultValue) => DorbevoSettings.GetSetting(key, defaultValue);
 
         public static int TabSize { get => Get("tab_size", 4); set => DorbevoSettings.SaveSetting("tab_size", value); }
-        public static bool UseTabs { get => Get("use_tabs", false); set => DorbevoSettings.SaveSetting("use_tabs", value); }
+        public static bool UseTabs { get => Get("use_tabs", true); set => DorbevoSettings.SaveSetting("use_tabs", value); }
         public static bool LineEndingsCrLf { get => Get("line_endings_crlf", Environment.NewLine == "\r\n"); set => DorbevoSettings.SaveSetting("line_endings_crlf", value); }
         public static bool StartLinqQueriesOnNewLine { get => Get("start_linq_queries_on_new_line", false); set => DorbevoSettings.SaveSetting("start_linq_queries_on_new_line", value); }
         public static bool BreakLinqQueriesOnKeywords { get => Get("break_linq_queries_on_keywords", false); set => DorbevoSettings.SaveSetting("break_linq_queries_on_keywords", value); }

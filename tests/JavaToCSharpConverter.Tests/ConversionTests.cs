@@ -35,7 +35,7 @@ namespace JavaToCSharpConverter.Tests
         {
             string cs = Convert("class A {\n\tstatic final int MAX = 10;\n\tfinal static String[] NAMES = {\"a\"};\n\tprivate static final Object LOCK = new Object();\n\tfinal int size;\n" +
                 "\tprotected int a[], b;\n\tint c = 1, d;\n\tprivate int total = count() + 1;\n\tint count() { return 1; }\n}");
-            Assert.Contains("\tinternal const int MAX = 10;\n\tinternal static readonly string[] NAMES = {\"a\"};\n\tprivate static readonly object LOCK = new object();\n\tinternal readonly int size;\n" +
+            Assert.Contains("\tinternal const int MAX = 10;\n\tinternal static readonly string[] NAMES = { \"a\" };\n\tprivate static readonly object LOCK = new object();\n\tinternal readonly int size;\n" +
                 "\tprotected internal int[] a; protected internal int b;\n\tinternal int c = 1, d;\n\tprivate int total;\n", cs);
             Assert.Contains("\tpublic A()\n\t{\n\t\ttotal = count() + 1;\n\t}\n}", cs);
         }
@@ -71,7 +71,7 @@ namespace JavaToCSharpConverter.Tests
                 "\tpublic String getName()\n\t{\n\t\treturn name;\n\t}\n\tpublic void setName(String name)\n\t{\n\t\tthis.name = name;\n\t}\n" +
                 "\tprotected boolean isActive()\n\t{\n\t\treturn active;\n\t}\n\tpublic int getAge()\n\t{\n\t\treturn age;\n\t}\n\tpublic void setAge(int a)\n\t{\n\t\tif (a > 0) age = a;\n\t}\n" +
                 "\tvoid copy(P p) {\n\t\tsetName(p.getName());\n\t\tboolean b = p.isActive();\n\t}\n}");
-            Assert.Equal("public class P\n{\n\tpublic virtual string Name {get;set;}\n\tprotected internal virtual bool IsActive {get;}\n\tprivate int age;\n" +
+            Assert.Equal("public class P\n{\n\tpublic virtual string Name { get;set; }\n\tprotected internal virtual bool IsActive { get; }\n\tprivate int age;\n" +
                 "\tpublic int getAge()\n\t{\n\t\treturn age;\n\t}\n\tpublic void setAge(int a)\n\t{\n\t\tif (a > 0) age = a;\n\t}\n" +
                 "\tinternal void copy(P p)\n\t{\n\t\tName = p.Name;\n\t\tbool b = p.IsActive;\n\t}\n}", cs);
         }

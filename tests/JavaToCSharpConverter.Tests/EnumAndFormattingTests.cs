@@ -8,8 +8,10 @@ namespace JavaToCSharpConverter.Tests
     /// Enums, labelled loops, replacements, additions and omissions, and white-space formatting,
     /// each through SampleConverter.Convert.
     /// </summary>
-    public class EnumAndFormattingTests
+    public class EnumAndFormattingTests : System.IDisposable
     {
+        public void Dispose() => Reset();
+
         private static string Convert(string java) => SampleConverter.Convert(java, true, "").Replace("\r\n", "\n");
 
         private static void Reset()
@@ -24,11 +26,11 @@ namespace JavaToCSharpConverter.Tests
             Reset();
             Samples.GetSourceAndTarget("Enums", out string source, out _);
             string cs = Convert(source);
-            Assert.Contains("public enum SimpleEnum\n{\n    FOO,\n    BAR\n}", cs);
+            Assert.Contains("public enum SimpleEnum\n{\n\tFOO,\n\tBAR\n}", cs);
             Assert.Contains("public sealed class ComplexEnum", cs);
             Assert.Contains("public static readonly ComplexEnum FOO = new ComplexEnum(\"FOO\", InnerEnum.FOO, \"Foo\");", cs);
             Assert.Contains("ComplexEnum(string name, InnerEnum innerEnum, string enumValue)", cs);
-            Assert.Contains("        nameValue = name;\n        ordinalValue = nextOrdinal++;", cs);
+            Assert.Contains("\t\tnameValue = name;\n\t\tordinalValue = nextOrdinal++;", cs);
             Assert.Contains("public static ComplexEnum[] values()", cs);
             Assert.Contains("public int ordinal()", cs);
             Assert.Contains("public override string ToString()", cs);
@@ -55,9 +57,9 @@ namespace JavaToCSharpConverter.Tests
 
             Options.DeclarationsOptions.ConvertComplexEnumsToClasses = false;
             cs = Convert(colors);
-            Assert.Contains("enum Color\n{\n    RED = 3,\n    GREEN = 5", cs);
-            Assert.Contains("    //private int v;", cs);
-            Assert.Contains("    //Color(int v)", cs);
+            Assert.Contains("enum Color\n{\n\tRED = 3,\n\tGREEN = 5", cs);
+            Assert.Contains("\t//private int v;", cs);
+            Assert.Contains("\t//Color(int v)", cs);
             Assert.Contains("Enum field", cs);
 
             cs = Convert("enum Fruit { APPLE, PEAR }\nclass A\n{\n\tint f(Fruit fruit)\n\t{\n\t\tswitch (fruit)\n\t\t{\n\t\t\tcase APPLE:\n\t\t\t\treturn 1;\n\t\t}\n\t\treturn 0;\n\t}\n}");
@@ -71,8 +73,8 @@ namespace JavaToCSharpConverter.Tests
             string cs = Convert("class A\n{\n\tvoid f()\n\t{\n\t\touter:\n\t\tfor (int i = 0; i < 3; i++)\n\t\t{\n\t\t\tinner: while (true)\n\t\t\t{\n\t\t\t\tif (i == 1) continue outer;\n\t\t\t\tbreak inner;\n\t\t\t}\n\t\t}\n\t}\n}");
             Assert.Contains("goto outerContinue;", cs);
             Assert.Contains("goto innerBreak;", cs);
-            Assert.Contains("    outerContinue:;\n        }\nouterBreak:;", cs);
-            Assert.Contains("    innerContinue:;\n            }\ninnerBreak:", cs);
+            Assert.Contains("\touterContinue:;\n\t\t}\nouterBreak:;", cs);
+            Assert.Contains("\tinnerContinue:;\n\t\t\t}\ninnerBreak:", cs);
             Assert.DoesNotContain("outer:", cs);
         }
 

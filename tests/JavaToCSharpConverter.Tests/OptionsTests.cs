@@ -12,8 +12,11 @@ using static JavaToCSharpConverter.Tests.MainWindowTests;
 
 namespace JavaToCSharpConverter.Tests
 {
-    public class OptionsTests
+    public class OptionsTests : IDisposable
     {
+        // The conversions of other tests read the options, so each test leaves the defaults.
+        public void Dispose() => DorbevoSettings.ResetOptions();
+
         private static void Press(Button button)
         {
             button.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
@@ -78,7 +81,7 @@ namespace JavaToCSharpConverter.Tests
             Assert.StartsWith("if (value > 0)\n{", dialog.txtBracesExample.Text);
             dialog.optOpeningBracesOnSameLine.IsChecked = true;
             dialog.chkPlaceElseAndCatchOnSameLineAsClosingBrace.IsChecked = true;
-            Assert.StartsWith("if (value > 0) {\n    Process(value);\n} else {", dialog.txtBracesExample.Text);
+            Assert.StartsWith("if (value > 0) {\n\tProcess(value);\n} else {", dialog.txtBracesExample.Text);
 
             Assert.False(dialog.optLinesStartWithLogicalOps.IsEnabled);
             dialog.chkBreakMethodCalls.IsChecked = true;

@@ -18,7 +18,7 @@ namespace JavaToCSharpConverter.Tests
             window.tabMain.SelectedIndex = 1;
             window.txtSnippetSource.Text = "public class A extends B\n{\n\tfinal int x = 1;\n}";
             window.cmdConvertSnippet.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
-            Assert.Equal("public class A : B\n{\n    internal readonly int x = 1;\n}", window.txtSnippetOutput.Text.Replace("\r", ""));
+            Assert.Equal("public class A : B\n{\n\tinternal readonly int x = 1;\n}", window.txtSnippetOutput.Text.Replace("\r", ""));
             Assert.True(window.mnuConvertSnippet.IsEnabled);
             Assert.False(window.ctxCancelConversion.IsEnabled);
             OwnedDialog<winFreeEditionNag>(window).Close();
