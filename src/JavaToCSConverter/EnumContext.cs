@@ -191,7 +191,7 @@ namespace JavaToCSConverter
 						if (lineType == LineKind.AbstractMethodHeader)
 						{
 							localContext.isFieldDeclarationPending = false;
-							NamespaceData.localPackage.EnterMethod(CommentStrings.GetPrecedingComments(legacyLinesSets, interestingIndex));
+							NamespaceData.localPackage.EnterMethod();
 							bool isGeneric;
 							string methodName;
 							VariableResult methodType;

@@ -35,17 +35,6 @@ namespace JavaToCSConverter
 		/// Written in front of a line that is left as it was in Java.
 		/// </summary>
 		public const string CS_UNCONVERTED_LINE_STRING = "//TODO Unconverted: ";
-
-		/// <summary>
-		/// The comment lines right above a declaration, joined by line breaks.
-		/// </summary>
-		public static string GetPrecedingComments(List<string> lines, int index)
-		{
-			int first = index;
-			while (first > 0 && lines[first - 1].TrimStart().StartsWith(CommentHandler.CommentPrefix))
-				first--;
-			return string.Join("\r\n", lines.GetRange(first, index - first));
-		}
 	}
 
 	internal static class ConverterMessages
@@ -220,7 +209,6 @@ namespace JavaToCSConverter
 	internal sealed class NamespaceData
 	{
 		public static readonly NamespaceData localPackage = new NamespaceData();
-		private string methodComments = "";
 
 		public string GetScopeName() => ClassContext.Current.ClassName;
 
@@ -236,8 +224,11 @@ namespace JavaToCSConverter
 			ClassContext.Current = new ClassContext(name, enclosing);
 		}
 
-		public void EnterMethod(string precedingComments) => methodComments = precedingComments;
+		/// <summary>
+		/// A method scope starts and ends without the variables of the one before.
+		/// </summary>
+		public void EnterMethod() => SymbolRepository.Current.Variables.Clear();
 
-		public void ExitMethod() => methodComments = "";
+		public void ExitMethod() => SymbolRepository.Current.Variables.Clear();
 	}
 }

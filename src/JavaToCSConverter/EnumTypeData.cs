@@ -81,7 +81,7 @@ namespace JavaToCSConverter
 		/// </summary>
 		public string GetEnumTypeOf(string expression)
 		{
-			if (enums.ContainsKey(expression))
+			if (expression.Length == 0 || enums.ContainsKey(expression))
 				return expression;
 			foreach (string name in enums.Keys.Where(k => !k.Contains('.')))
 			{

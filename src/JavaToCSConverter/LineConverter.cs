@@ -83,11 +83,10 @@ namespace JavaToCSConverter
 			// "break outer;" leaves the labelled loop and "continue outer;" goes on with its next round.
 			line = LabelJumpRegex.Replace(line, m => "goto " + m.Groups[2].Value + (m.Groups[1].Value == "break" ? ClassHelper.BREAK_LABEL_SUFFIX : ClassHelper.CONTINUE_LABEL_SUFFIX) + ";");
 
-
 			if (trimmed.StartsWith("}") && top != null)
 			{
 				bool closesEnumClass = inEnumBlock && ctx.enumContext.IsEnum;
-				bool closesEnumConstructor = top != null && top.isEnumConstructor;
+				bool closesEnumConstructor = top.isEnumConstructor;
 				GlobalMembersEnumContext.CloseBlock(ctx, lines, index, false, out bool isClass, out _, out bool isInterface, out bool isEnumBlock, out bool isRecord);
 				if (closesEnumConstructor)
 					ctx.enumContext.AppendConstructorBody(line, convSb, ctx);
