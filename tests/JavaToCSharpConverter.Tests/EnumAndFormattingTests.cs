@@ -90,12 +90,13 @@ namespace JavaToCSharpConverter.Tests
                     new MemberReplacement { OriginalFunction = "fill", ReplacementFunction = "Fill", ExpectedArguments = 1 } } }
             });
             mdlConversions.UpdateMRRegex();
-            string cs = Convert("class A\n{\n\tvoid f(Widget w, Box b)\n\t{\n\t\tw.spin(1, 2);\n\t\tint v = b.volume();\n\t\tb.fill(1);\n\t\tb.fill(1, 2);\n\t}\n}");
+            string cs = Convert("class A\n{\n\tvoid f(Widget w, Box b)\n\t{\n\t\tw.spin(1, 2);\n\t\tint v = b.volume();\n\t\tb.fill(1);\n\t\tb.fill(1, 2);\n\t\tb.spin(1);\n\t}\n}");
             Assert.Contains("Gadget w, Box b", cs);
             Assert.Contains("w.Rotate(1, 2);", cs);
             Assert.Contains("int v = b.Volume;", cs);
             Assert.Contains("b.Fill(1);", cs);
             Assert.Contains("b.fill(1, 2);", cs);
+            Assert.Contains("b.spin(1);", cs);
         }
 
         [Fact]
