@@ -13,6 +13,7 @@ internal class VariableInfo
 	public string Name = "";
 	public string NewName = "";
 	public string Type = "";
+	public string JavaType = "", GenericArguments = "", ArraySuffix = "";
 	public bool IsPrivate;
 	public bool IsStatic;
 }
@@ -60,6 +61,11 @@ internal sealed class SymbolRepository
 		/// </summary>
 		public readonly HashSet<string> InterfaceMethods = new HashSet<string>();
 		public readonly List<VariableInfo> Inherited = new List<VariableInfo>();
+		public readonly HashSet<string> InheritedMethods = new HashSet<string>();
+		/// <summary>
+		/// Methods a class of the code overrides, which must be virtual in C#.
+		/// </summary>
+		public readonly HashSet<string> Overridden = new HashSet<string>();
 		/// <summary>
 		/// Members that get another name in C#: a field turned into a property, or a name C#
 		/// does not allow there.
@@ -87,9 +93,12 @@ internal sealed class SymbolRepository
 
 	private TypeData Find(string name) => Types.TryGetValue(name ?? "", out TypeData data) ? data : null;
 
-	private static readonly HashSet<string> Structs = new HashSet<string> { "DateTime", "Guid", "decimal", "TimeSpan", "System.Numerics.BigInteger" };
+	private static readonly HashSet<string> Structs = new HashSet<string> { "DateTime", "Guid", "decimal", "TimeSpan", "BigInteger" };
 
-	public bool IsStructType(string name) => Structs.Contains(name) || Structs.Contains(TypeMapper.MapType(name));
+	/// <summary>
+	/// A .NET struct type (not a primitive) that a Java type maps to, such as DateTime for Date.
+	/// </summary>
+	public bool IsStructType(string name) => Structs.Contains(IdentifierFinder.GetLastIdentifier(TypeMapper.MapType(name), -1));
 
 	public bool IsPrimitiveWrapper(string name) => TypeMapper.IsWrapper(name);
 
@@ -127,24 +136,25 @@ internal sealed class SymbolRepository
 
 	/// <summary>
 	/// Records a field. A field named like its class or like a method of its class cannot keep
-	/// its name in C#, so it gets a rename.
+	/// its name in C#, so it is renamed with the conflict renaming tag of the options.
 	/// </summary>
 	public void AddField(string name, bool isPrivate, bool wasPrivate, string className, string type, bool isConstant, bool isStatic, string genericArguments, string arraySuffix, string javaType, bool applyRenames, string propertyName)
 	{
 		TypeData data = Type(className);
-		data.Fields.Add(new VariableInfo { Name = name, Type = type, IsPrivate = wasPrivate, IsStatic = isStatic });
+		data.Fields.Add(new VariableInfo { Name = name, Type = type, IsPrivate = wasPrivate, IsStatic = isStatic, JavaType = javaType, GenericArguments = genericArguments, ArraySuffix = arraySuffix });
 		if (propertyName.Length > 0)
 			data.Renames[name] = propertyName;
 		else if (name == className || data.Methods.Contains(name))
 		{
 			renameKinds[className + "." + name] = name == className ? NameConflictType.MemberSameNameAsEnclosingType : NameConflictType.FieldSameNameAsClassMethod;
-			data.Renames[name] = name + (name == className ? "_Renamed" : "_Field");
+			string tag = Options.MiscellaneousOptions.ConflictRenamingTag;
+			data.Renames[name] = Options.MiscellaneousOptions.ConflictRenamingAsSuffix ? name + tag : tag + name;
 		}
 	}
 
 	public VariableInfo AddVariable(string name, string type, int lineIndex, bool isConstant, string genericArguments, string arraySuffix, string javaType)
 	{
-		VariableInfo variable = new VariableInfo { Name = name, Type = type };
+		VariableInfo variable = new VariableInfo { Name = name, Type = type, JavaType = javaType, GenericArguments = genericArguments, ArraySuffix = arraySuffix };
 		Variables.Add(variable);
 		return variable;
 	}

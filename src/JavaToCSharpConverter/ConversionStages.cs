@@ -91,6 +91,11 @@ namespace JavaToCSharpConverter
             }
             // Braces of blocks go on lines of their own, and so does each statement; braces of
             // array initializers, lambda bodies and arguments stay where they are.
+            if (code.Length == 0 && tail.Length == 0)
+            {
+                lines.Add("");
+                return;
+            }
             bool[] mask = StringFunctions.QuotedMask(code);
             int parentheses = 0, inline = 0, level = 0, start = 0;
             List<string> segments = new List<string>();
@@ -180,7 +185,14 @@ namespace JavaToCSharpConverter
                     if (scope == MemberSearchScope.BaseInterfaceMembers)
                         type.InterfaceMethods.UnionWith(AllBases(name, false).SelectMany(b => symbols.Type(b).Methods));
                     else
+                    {
                         type.Inherited.AddRange(AllBases(name, true).SelectMany(b => symbols.Type(b).Fields));
+                        foreach (string b in AllBases(name, true))
+                        {
+                            type.InheritedMethods.UnionWith(symbols.Type(b).Methods);
+                            symbols.Type(b).Overridden.UnionWith(symbols.Type(b).Methods.Intersect(type.Methods));
+                        }
+                    }
                 }
                 return;
             }
@@ -222,7 +234,7 @@ namespace JavaToCSharpConverter
                 }
                 else if ((scope == MemberSearchScope.Members || scope == MemberSearchScope.FieldInitializers) && walker.Kind == LineKind.FieldDeclaration)
                 {
-                    ConstructorInitializers.Owner = className;
+                    ConstructorInitializers.Owner = walker.ConstructorOwner;
                     JavaToDotNetSourceFixer.FixFieldDeclaration(ref line, className, scope == MemberSearchScope.Members ? FieldStage.Members : FieldStage.FieldInitializers, null, false, false, lines, className, out _, null, null);
                 }
             }

@@ -40,10 +40,6 @@ namespace JavaToCSharpConverter
         public bool IsEnumConstant;
         public bool IsAnnotation;
         public LineKind Kind;
-        /// <summary>
-        /// The blocks the last line closed, innermost first.
-        /// </summary>
-        public readonly List<JavaBlock> Closed = new List<JavaBlock>();
 
         public JavaLineWalker(List<string> lines)
         {
@@ -69,15 +65,21 @@ namespace JavaToCSharpConverter
         public JavaBlock TypeBlock => Blocks.LastOrDefault(b => b.Kind == Type || b.Kind == Anonymous);
 
         /// <summary>
-        /// The name of the innermost type; "" outside any type and in the snippet wrapper.
+        /// The name of the innermost type; "" outside any type and in the snippet wrapper. An
+        /// anonymous class is named after its base type, with the anonymous class marker.
         /// </summary>
-        public string ClassName => TypeBlock == null || TypeBlock.Name == SnippetClass ? "" : TypeBlock.Name;
+        public string ClassName => TypeBlock == null || TypeBlock.Name == SnippetClass ? "" : TypeBlock.Name + (TypeBlock.Kind == Anonymous ? AnonymousClass.Marker : "");
+
+        /// <summary>
+        /// The class whose constructors take the field initializers moved out of its fields; an
+        /// anonymous class has no constructor, so its initializers stay.
+        /// </summary>
+        public string ConstructorOwner => TypeBlock?.Kind == Type ? ClassName : "";
 
         public bool AtClassLevel => Blocks.Count == 0 || Blocks[Blocks.Count - 1].Kind == Type || Blocks[Blocks.Count - 1].Kind == Anonymous;
 
         public bool MoveNext()
         {
-            Closed.Clear();
             if (Index >= 0)
             {
                 foreach (char brace in braces[Index])
@@ -88,10 +90,7 @@ namespace JavaToCSharpConverter
                         pending = null;
                     }
                     else if (Blocks.Count > 0)
-                    {
-                        Closed.Add(Blocks[Blocks.Count - 1]);
                         Blocks.RemoveAt(Blocks.Count - 1);
-                    }
                 }
                 if (braces[Index].Length > 0) SetClassContext();
             }
@@ -103,9 +102,8 @@ namespace JavaToCSharpConverter
         private void SetClassContext()
         {
             List<string> names = Blocks.Where(b => b.Kind == Type && b.Name != SnippetClass).Select(b => b.Name).ToList();
-            string className = TypeBlock?.Kind == Anonymous ? TypeBlock.Name + AnonymousClass.Marker : ClassName;
             if (names.Count > 0 && names[names.Count - 1] == ClassName) names.RemoveAt(names.Count - 1);
-            ClassContext.Current = new ClassContext(className, names);
+            ClassContext.Current = new ClassContext(ClassName, names);
         }
 
         private void Classify()

@@ -11,7 +11,6 @@ namespace JavaToCSharpConverter
     {
         private static string package = "";
         private static readonly List<string> imports = new List<string>();
-        private static readonly HashSet<HelperClass> helpers = new HashSet<HelperClass>();
         private static readonly List<string> textBlocks = new List<string>();
         private const string TextBlockMarker = "JavaToDotNetTextBlock";
 
@@ -28,7 +27,7 @@ namespace JavaToCSharpConverter
         {
             package = "";
             imports.Clear();
-            helpers.Clear();
+            Copyright_LorriVik_g3351.Clear();
             textBlocks.Clear();
         }
 
@@ -61,6 +60,8 @@ namespace JavaToCSharpConverter
             bool hasOverride = false;
             int skipUntil = -1, skipLine = -1;
             List<string> constructorBody = null;
+            // The symbol passes report what this stage reports again, at its line.
+            ErrorReporter.TakeNotes("");
             JavaToCSConverter.LineConverter.ConversionContext blockContext = new JavaToCSConverter.LineConverter.ConversionContext();
             System.Text.StringBuilder blockOutput = new System.Text.StringBuilder();
             while (walker.MoveNext())
@@ -125,10 +126,11 @@ namespace JavaToCSharpConverter
                     case LineKind.AnnotationType:
                         string typeName = walker.Kind == LineKind.InterfaceHeader ? IdentifierFinder.GetIdentifierAt(line, StringFunctions.IndexOfWord(line, Keyword.INTERFACE, 0, true) + Keyword.INTERFACE.Length) : "";
                         line = ConvertTypeHeader(line, walker, output);
-                        if (SymbolRepository.Current.Types.TryGetValue(typeName, out SymbolRepository.TypeData functional) && functional.Invoke.Length > 0)
+                        int end = LineFinder.FindBlockEnd(lines, index);
+                        if (SymbolRepository.Current.Types.TryGetValue(typeName, out SymbolRepository.TypeData functional) && functional.Invoke.Length > 0 && end > index)
                         {
-                            skipUntil = LineFinder.FindBlockEnd(lines, index);
-                            line = ConvertDelegate(line, walker.Lines.GetRange(index, skipUntil - index), functional.Invoke);
+                            skipUntil = end;
+                            line = ConvertDelegate(line, walker.Lines.GetRange(index, end - index), functional.Invoke);
                         }
                         break;
                     case LineKind.MethodHeader:
@@ -283,10 +285,14 @@ namespace JavaToCSharpConverter
             JavaToDotNetSourceFixer.FixGenerics(ref line, constraints);
             // "override" needs a base class; a method that implements an interface of the code is
             // no override.
-            bool implementsInterface = type != null && type.InterfaceMethods.Contains(name) && !type.Inherited.Any() && (type.Base.Length == 0 || !SymbolRepository.Current.Types.ContainsKey(type.Base));
-            bool addOverride = hasOverride && !isInterface && !implementsInterface && (type == null || typeBlock.Kind == JavaLineWalker.Anonymous ? type?.Kind != Keyword.INTERFACE : type.Base.Length > 0);
-            string className = typeBlock?.Kind == JavaLineWalker.Anonymous ? typeBlock.Name + AnonymousClass.Marker : walker.ClassName;
-            JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref line, className, isInterface, addOverride, out bool isSynchronized, constraints, out name, out VariableResult result, true, out _, out _);
+            bool implementsInterface = type != null && type.InterfaceMethods.Contains(name) && !type.InheritedMethods.Contains(name);
+            SymbolRepository.TypeData anonymousBase = null;
+            if (typeBlock?.Kind == JavaLineWalker.Anonymous) SymbolRepository.Current.Types.TryGetValue(typeBlock.Name, out anonymousBase);
+            bool addOverride = hasOverride && !isInterface && !implementsInterface && (typeBlock?.Kind == JavaLineWalker.Anonymous ? anonymousBase?.Kind != Keyword.INTERFACE : type == null || type.Base.Length > 0);
+            JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref line, walker.ClassName, isInterface, addOverride, out bool isSynchronized, constraints, out name, out VariableResult result, true, out _, out _);
+            // Java methods are virtual; one that a class of the code overrides must be in C#.
+            if (!addOverride && type != null && type.Overridden.Contains(name) && StringFunctions.IndexOfWord(line, Keyword.STATIC, 0, true) == -1 && StringFunctions.IndexOfWord(line, Keyword.PRIVATE, 0, true) == -1)
+                TypeFixer.AddModifier(ref line, Keyword.VIRTUAL);
             if (isInterface)
             {
                 // Interface members with a body, static or private ones need C# 8 interfaces.
@@ -339,17 +345,19 @@ namespace JavaToCSharpConverter
             if (walker.TypeBlock?.TypeKind == Keyword.INTERFACE && StringFunctions.IndexOfWord(line, Keyword.STATIC, 0, true) == -1)
                 line = StringFunctions.GetIndentation(line) + Keyword.PUBLIC + " " + Keyword.STATIC + " " + Keyword.FINAL + " " + line.Trim().Replace(Keyword.PUBLIC + " ", "");
             JavaToDotNetSourceFixer.ReplaceJavaKeywords(ref line);
+            // C# has no transient modifier.
+            line = StringFunctions.Replace(line, "transient ", "", false, true);
             int index = walker.Index;
             if (JavaSymbol.IsSwitchExpression(line, walker.Lines, index, out _))
             {
                 JavaToDotNetSourceFixer.FixSwitchExpression(ref line, walker.Lines, ref index, out _, out bool leftUnconverted);
                 if (leftUnconverted) return walker.Lines[walker.Index];
             }
-            ConstructorInitializers.Owner = className;
+            ConstructorInitializers.Owner = walker.ConstructorOwner;
             JavaToDotNetSourceFixer.FixFieldDeclaration(ref line, className, FieldStage.Conversion, type?.Inherited, true, false, javaLines, className, out _, null, null);
             JavaToDotNetSourceFixer.FixGenerics(ref line);
             JavaToDotNetSourceFixer.MakeAccessModifiersPublic(ref line);
-            return FinishStatement(line, walker);
+            return ConvertTypedExpressions(line, walker);
         }
 
         private static string ConvertStatement(string line, JavaLineWalker walker, BlockParser.BlockState block)
@@ -389,7 +397,18 @@ namespace JavaToCSharpConverter
                 if (SymbolRepository.Current.Types.TryGetValue(variable.Type, out SymbolRepository.TypeData delegateType) && delegateType.Invoke.Length > 0)
                     line = StringFunctions.ReplaceOccurrences(line, variable.Name + "." + delegateType.Invoke + "(", variable.Name + "(", true, true, true);
             }
-            return FinishStatement(line, walker);
+            return ConvertTypedExpressions(line, walker);
+        }
+
+        /// <summary>
+        /// Once the type names are mapped, the Java calls on variables, fields, parameters and
+        /// string literals become .NET calls.
+        /// </summary>
+        private static string ConvertTypedExpressions(string line, JavaLineWalker walker)
+        {
+            line = FinishStatement(line, walker);
+            _g3815.FixTypedExpressions(ref line);
+            return line;
         }
 
         /// <summary>
@@ -401,11 +420,13 @@ namespace JavaToCSharpConverter
             line = StringFunctions.ReplaceOccurrences(line, "->", "=>", true, false, true);
             if (Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars)
                 line = ToVerbatimStrings(line);
+            if (!Options.MiscellaneousOptions.UnsignedShift)
+                line = ToSignedShifts(line, walker.ClassName);
             foreach (var call in helperCalls)
             {
                 if (StringFunctions.IndexOf(line, call.Java, 0, false, true) == -1) continue;
                 line = StringFunctions.ReplaceOccurrences(line, call.Java, call.CSharp, true, false, true);
-                helpers.Add(call.Helper);
+                Copyright_LorriVik_g3351._g3359(call.Helper);
             }
             JavaToDotNetSourceFixer.FixTypes(ref line);
             if (SymbolRepository.Current.Types.TryGetValue(walker.ClassName, out SymbolRepository.TypeData type))
@@ -424,6 +445,21 @@ namespace JavaToCSharpConverter
                 }
             }
             return line;
+        }
+
+        /// <summary>
+        /// Without C# 11's ">>>", an unsigned shift shifts the unsigned value: "x >>> 2" gives
+        /// "(int)((uint)x >> 2)", or the long forms for a long variable.
+        /// </summary>
+        private static string ToSignedShifts(string line, string className)
+        {
+            return Regex.Replace(line, @"([\w.]+)\s*>>>(=?)\s*([\w.]+)", m =>
+            {
+                string name = m.Groups[1].Value;
+                string type = (SymbolRepository.Current.Variables.LastOrDefault(v => v.Name == name) ?? SymbolRepository.Current.GetField(className, name))?.Type == "long" ? "long" : "int";
+                string shift = "(" + type + ")((u" + type + ")" + name + " >> " + m.Groups[3].Value + ")";
+                return m.Groups[2].Value.Length > 0 ? name + " = " + shift : shift;
+            });
         }
 
         /// <summary>
@@ -493,12 +529,7 @@ namespace JavaToCSharpConverter
             }
             else
                 result.AddRange(lines);
-            foreach (HelperClass helper in helpers)
-            {
-                result.Add("");
-                result.Add(helper == HelperClass.DateTimeHelper ? JavaToCSharpHelperClasses.DateTimeHelperClassText : JavaToCSharpHelperClasses.MathHelperClassText);
-            }
-            string assembled = string.Join("\n", result);
+            string assembled = Copyright_LorriVik_g3351.AppendHelperClasses(string.Join("\n", result));
             for (int i = textBlocks.Count - 1; i >= 0; i--)
                 assembled = assembled.Replace(TextBlockMarker + i, textBlocks[i]);
             return assembled;

@@ -33,11 +33,12 @@ namespace JavaToCSharpConverter.Tests
         [AvaloniaFact]
         public void FieldDeclarations()
         {
-            string cs = Convert("class A {\n\tstatic final int MAX = 10;\n\tfinal static String[] NAMES = {\"a\"};\n\tprivate static final Object LOCK = new Object();\n\tfinal int size;\n" +
-                "\tprotected int a[], b;\n\tint c = 1, d;\n\tprivate int total = count() + 1;\n\tint count() { return 1; }\n}");
+            string cs = Convert("class A {\n\tint len;\n\tint len() { return len; }\n\tstatic final int MAX = 10;\n\tfinal static String[] NAMES = {\"a\"};\n\tprivate static final Object LOCK = new Object();\n\tfinal int size;\n" +
+                "\tprotected int a[], b;\n\tint c = 1, d;\n\tprivate int total = count() + 1;\n\tint count() { return 1; }\n\tvoid g() {\n\t\tObject o = new Object() {\n\t\t\tint k = count();\n\t\t};\n\t}\n}");
             Assert.Contains("\tinternal const int MAX = 10;\n\tinternal static readonly string[] NAMES = { \"a\" };\n\tprivate static readonly object LOCK = new object();\n\tinternal readonly int size;\n" +
                 "\tprotected internal int[] a; protected internal int b;\n\tinternal int c = 1, d;\n\tprivate int total;\n", cs);
-            Assert.Contains("\tpublic A()\n\t{\n\t\ttotal = count() + 1;\n\t}\n}", cs);
+            Assert.Contains("\t\t\tinternal int k = count();\n\t\t};\n\t}\n\tpublic A()\n\t{\n\t\ttotal = count() + 1;\n\t}\n}", cs);
+            Assert.Contains("\t//WARNING: Field cannot be named same as method\n\tinternal int len_Renamed;\n\tinternal int len()\n\t{\n\t\treturn len_Renamed;\n", cs);
         }
 
         [AvaloniaFact]
@@ -48,6 +49,10 @@ namespace JavaToCSharpConverter.Tests
             Assert.Equal("using System;\nusing System.Collections.Generic;\n\ninternal class B : A\n{\n\t//WARNING: Method throws clause\n\tinternal B(int n) : base(n)\n\t{\n\t}\n" +
                 "\t//WARNING: Method throws clause\n\tpublic override T max<T, T1>(IList<T1> list, params T[] more) where T : IComparable<T> where T1 : T\n\t{\n\t\treturn base.max(list);\n\t}\n" +
                 "\tpublic static void Main(string[] args)\n\t{\n\t}\n\t//NOTE: Strictfp\n\tprotected internal void calc(in int x)\n\t{\n\t}\n\tinternal int domain()\n\t{\n\t\treturn 0;\n\t}\n}", cs);
+            cs = Convert("interface I { void m(); }\nclass P { void n() {} }\nclass C extends P implements I {\n\t@Override public void m() {}\n\t@Override void n() {}\n\tvoid m2() {}\n}");
+            Assert.Contains("\tpublic void m()\n", cs);
+            Assert.Contains("\tinternal override void n()\n", cs);
+            Assert.Contains("\tinternal virtual void n()\n", cs);
         }
 
         [AvaloniaFact]
@@ -67,13 +72,18 @@ namespace JavaToCSharpConverter.Tests
         [AvaloniaFact]
         public void GetterSetterPairsBecomeProperties()
         {
-            string cs = Convert("public class P {\n\tprivate String name;\n\tprivate boolean active;\n\tprivate int age;\n" +
+            string java = "public class P {\n\tprivate String name;\n\tprivate boolean active;\n\tprivate int age;\n" +
                 "\tpublic String getName()\n\t{\n\t\treturn name;\n\t}\n\tpublic void setName(String name)\n\t{\n\t\tthis.name = name;\n\t}\n" +
                 "\tprotected boolean isActive()\n\t{\n\t\treturn active;\n\t}\n\tpublic int getAge()\n\t{\n\t\treturn age;\n\t}\n\tpublic void setAge(int a)\n\t{\n\t\tif (a > 0) age = a;\n\t}\n" +
-                "\tvoid copy(P p) {\n\t\tsetName(p.getName());\n\t\tboolean b = p.isActive();\n\t}\n}");
+                "\tvoid copy(P p) {\n\t\tsetName(p.getName());\n\t\tboolean b = p.isActive();\n\t}\n}";
+            string cs = Convert(java);
             Assert.Equal("public class P\n{\n\tpublic virtual string Name { get;set; }\n\tprotected internal virtual bool IsActive { get; }\n\tprivate int age;\n" +
                 "\tpublic int getAge()\n\t{\n\t\treturn age;\n\t}\n\tpublic void setAge(int a)\n\t{\n\t\tif (a > 0) age = a;\n\t}\n" +
                 "\tinternal void copy(P p)\n\t{\n\t\tName = p.Name;\n\t\tbool b = p.IsActive;\n\t}\n}", cs);
+            WithSetting(() => Options.DeclarationsOptions.MethodsToPropertiesIncludeIs = false, () => Options.DeclarationsOptions.MethodsToPropertiesIncludeIs = true,
+                () => Assert.Contains("\tprivate bool active;\n", Convert(java)));
+            WithSetting(() => Options.DeclarationsOptions.MethodsToProperties = false, () => Options.DeclarationsOptions.MethodsToProperties = true,
+                () => Assert.Contains("\tprivate string name;\n\tprivate bool active;\n", Convert(java)));
         }
 
         [AvaloniaFact]
@@ -161,18 +171,19 @@ namespace JavaToCSharpConverter.Tests
         public void SyntaxOptionsChangeTheOutput()
         {
             string java = "@FunctionalInterface\ninterface Op { int apply(int a); }\ninterface I { default void d() {} }\nvoid f(Op op) {\n\tString p = \"C:\\\\t\\\"x\\\"\";\n\tString q = \"a\\n\";\n" +
-                "\tjava.util.ArrayList<String> l = new java.util.ArrayList<>();\n\tString t = \"\"\"\n\t\tHi \"you\"\n\t\t\"\"\";\n\tint r = op.apply(1);\n}";
+                "\tjava.util.ArrayList<String> l = new java.util.ArrayList<>();\n\tString t = \"\"\"\n\t\tHi \"you\"\n\t\t\"\"\";\n\tint r = op.apply(1);\n\tr >>>= 2;\n}";
             Assert.Equal("internal delegate int Op(int a);\ninternal interface I\n{\n\tvoid d()\n\t{\n\t}\n}\ninternal void f(Op op)\n{\n\tstring p = \"C:\\\\t\\\"x\\\"\";\n\tstring q = \"a\\n\";\n" +
-                "\tSystem.Collections.Generic.List<string> l = new System.Collections.Generic.List<string>();\n\tstring t = @\"Hi \"\"you\"\"\n\";\n\tint r = op(1);\n}", Convert(java));
+                "\tSystem.Collections.Generic.List<string> l = new System.Collections.Generic.List<string>();\n\tstring t = @\"Hi \"\"you\"\"\n\";\n\tint r = op(1);\n\tr = (int)((uint)r >> 2);\n}", Convert(java));
             Options.DeclarationsOptions.FunctionalInterfacesToDelegates = false;
             Options.MethodOptions.AllowExtendedInterfaces = false;
             Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars = true;
             Options.Converter.UseTargetTypedNew = true;
             Options.Converter.ConvertMultilineStringSetting = StringLiteralStyle.RawStringLiteral;
+            Options.MiscellaneousOptions.UnsignedShift = true;
             try
             {
                 Assert.Equal("internal interface Op\n{\n\tint apply(int a);\n}\ninternal interface I\n{\n\t//WARNING: No equivalent to interface default methods\n\tvoid d()\n\t{\n\t}\n}\ninternal void f(Op op)\n{\n\tstring p = @\"C:\\t\"\"x\"\"\";\n\tstring q = \"a\\n\";\n" +
-                    "\tSystem.Collections.Generic.List<string> l = new();\n\tstring t = \"\"\"\n\tHi \"you\"\n\n\t\"\"\";\n\tint r = op.apply(1);\n}", Convert(java));
+                    "\tSystem.Collections.Generic.List<string> l = new();\n\tstring t = \"\"\"\n\tHi \"you\"\n\n\t\"\"\";\n\tint r = op.apply(1);\n\tr >>>= 2;\n}", Convert(java));
             }
             finally
             {
@@ -181,6 +192,7 @@ namespace JavaToCSharpConverter.Tests
                 Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars = false;
                 Options.Converter.UseTargetTypedNew = false;
                 Options.Converter.ConvertMultilineStringSetting = StringLiteralStyle.VerbatimString;
+                Options.MiscellaneousOptions.UnsignedShift = false;
             }
         }
     }
