@@ -200,7 +200,6 @@ namespace JavaToCSConverter
 	/// </summary>
 	internal enum ConvModOptionEnum
 	{
-		None
 	}
 
 	/// <summary>

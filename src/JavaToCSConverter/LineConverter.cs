@@ -21,7 +21,6 @@ namespace JavaToCSConverter
 			public readonly EnumBlockMembers localEnumBlockMethodsMembers = new EnumBlockMembers();
 			public readonly EnumContext enumContext = new EnumContext();
 			public readonly List<string> typeParameterNames = new List<string>();
-			public readonly List<string> localVariableNames = new List<string>();
 			public bool skipEnumProcessing;
 			public bool isFieldDeclarationPending;
 			public bool isStaticConstructor;
