@@ -11,7 +11,16 @@ namespace JavaToCSharpConverter.Tests
     /// </summary>
     public class ConversionTests
     {
-        private static string Convert(string java, bool snippet = true) => Task.Run(() => SampleConverter.Convert(java, snippet, "")).Result.Replace("\r", "");
+        /// <summary>
+        /// Indents with tabs, as the Java here is indented.
+        /// </summary>
+        private static string Convert(string java, bool snippet = true)
+        {
+            string cs = "";
+            WithSetting(() => Options.FormattingOptions.UseTabs = true, () => Options.FormattingOptions.UseTabs = false,
+                () => cs = Task.Run(() => SampleConverter.Convert(java, snippet, "")).Result.Replace("\r", ""));
+            return cs;
+        }
 
         private static void WithSetting(Action set, Action reset, Action test)
         {
@@ -183,7 +192,7 @@ namespace JavaToCSharpConverter.Tests
             try
             {
                 Assert.Equal("internal interface Op\n{\n\tint apply(int a);\n}\ninternal interface I\n{\n\t//WARNING: No equivalent to interface default methods\n\tvoid d()\n\t{\n\t}\n}\ninternal void f(Op op)\n{\n\tstring p = @\"C:\\t\"\"x\"\"\";\n\tstring q = \"a\\n\";\n" +
-                    "\tSystem.Collections.Generic.List<string> l = new();\n\tstring t = \"\"\"\n\tHi \"you\"\n\n\t\"\"\";\n\tint r = op.apply(1);\n\tr >>>= 2;\n}", Convert(java));
+                    "\tSystem.Collections.Generic.List<string> l = new();\n\tstring t = \"\"\"\n\tHi \"you\"\n\t\n\t\"\"\";\n\tint r = op.apply(1);\n\tr >>>= 2;\n}", Convert(java));
             }
             finally
             {

@@ -81,7 +81,7 @@ namespace JavaToCSharpConverter.Tests
             Assert.StartsWith("if (value > 0)\n{", dialog.txtBracesExample.Text);
             dialog.optOpeningBracesOnSameLine.IsChecked = true;
             dialog.chkPlaceElseAndCatchOnSameLineAsClosingBrace.IsChecked = true;
-            Assert.StartsWith("if (value > 0) {\n\tProcess(value);\n} else {", dialog.txtBracesExample.Text);
+            Assert.StartsWith("if (value > 0) {\n    Process(value);\n} else {", dialog.txtBracesExample.Text);
 
             Assert.False(dialog.optLinesStartWithLogicalOps.IsEnabled);
             dialog.chkBreakMethodCalls.IsChecked = true;
