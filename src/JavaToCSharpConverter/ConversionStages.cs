@@ -3,7 +3,6 @@ namespace JavaToCSharpConverter
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Text.RegularExpressions;
 
     /// <summary>
     /// Stage 1, the Java preparation. It starts the run (the engine's state is cleared and, for
@@ -15,6 +14,7 @@ namespace JavaToCSharpConverter
     {
         public static string _g1803(string source, out int lineCount, bool unused, bool allowSnippet, string context, bool unused2)
         {
+            source = mdlConversions.ApplyReplacements(CodeTags.Apply(source));
             SymbolRepository.Reset();
             TypeMapper.Reset();
             UsingsRegistry.Clear();
@@ -32,27 +32,10 @@ namespace JavaToCSharpConverter
             List<string> lines = new List<string>();
             string[] raw = source.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n');
             bool inComment = false;
-            // The comment tags of the Additions and Omissions options: omit, comment, uncomment
-            // with conversion, uncomment without conversion.
-            string[] tags = new[] { Options.MiscellaneousOptions.DeleteCodeTag, Options.MiscellaneousOptions.CommentCodeTag, Options.MiscellaneousOptions.ConvertAndUncommentCodeInComments, Options.MiscellaneousOptions.UncommentCodeInComments }.Select(t => t.Trim('<', '>', '/', ' ')).ToArray();
-            string tagged = null;
             for (int i = 0; i < raw.Length; i++)
             {
                 string line = raw[i].TrimEnd();
                 string code = line.Trim();
-                if (TagOf(code, tags, out bool closes) is string tag && (tagged == null || closes && tag == tagged))
-                {
-                    tagged = closes ? null : tag;
-                    if (tag != tags[0]) lines.Add(line);
-                    continue;
-                }
-                if (tagged != null)
-                {
-                    if (tagged == tags[0]) continue;
-                    string uncommented = code.StartsWith(CommentHandler.CommentPrefix) ? code.Substring(2) : code;
-                    line = StringFunctions.GetIndentation(line) + (tagged == tags[1] ? CommentHandler.CommentPrefix + code : tagged == tags[3] ? _g3642.VerbatimMarker + uncommented : uncommented);
-                    code = line.Trim();
-                }
                 if (inComment || code.StartsWith("/*") || code.StartsWith("//") || code.StartsWith("*"))
                 {
                     inComment = (inComment || code.StartsWith("/*")) && !code.Contains("*/");
@@ -82,17 +65,6 @@ namespace JavaToCSharpConverter
             }
             lineCount = lines.Count;
             return lines.Any(l => l.Trim().Length > 0) ? string.Join("\n", lines) : "";
-        }
-
-        /// <summary>
-        /// The tag when the line is the opening ("//&lt;tag&gt;") or closing comment of one of the
-        /// tags.
-        /// </summary>
-        private static string TagOf(string code, string[] tags, out bool closes)
-        {
-            Match match = Regex.Match(code, @"^//\s*<(/?)\s*(\w+)\s*>$");
-            closes = match.Groups[1].Value.Length > 0;
-            return match.Success && tags.Contains(match.Groups[2].Value) ? match.Groups[2].Value : null;
         }
 
         private static int OpenParentheses(string line)
@@ -204,6 +176,7 @@ namespace JavaToCSharpConverter
         public static void _g1895(string code, MemberSearchScope scope, bool isComplete, string context, string unused)
         {
             SymbolRepository symbols = SymbolRepository.Current;
+            if (scope == MemberSearchScope.TypesAndStaticMembers) JavaToCSConverter.EnumTypeData.localPackage.Collect(code);
             if (scope == MemberSearchScope.BaseInterfaceMembers || scope == MemberSearchScope.BaseClassMembers)
             {
                 foreach (string name in symbols.Types.Keys.ToList())
@@ -360,7 +333,7 @@ namespace JavaToCSharpConverter
             }
             code = Options.FormattingOptions.FormatCode(string.Join("\n", lines).TrimEnd());
             _g3642.RestoreTextBlocks(ref code);
-            code = Regex.Replace(code, "//\\s*" + _g3642.VerbatimMarker.Substring(2), "");
+            code = CodeTags.Restore(code);
         }
     }
 

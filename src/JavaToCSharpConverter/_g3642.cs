@@ -15,11 +15,6 @@ namespace JavaToCSharpConverter
         private const string TextBlockMarker = "JavaToDotNetTextBlock";
 
         /// <summary>
-        /// Starts code that is uncommented without conversion: it passes the stages as a comment.
-        /// </summary>
-        public const string VerbatimMarker = "//JavaToDotNetVerbatim:";
-
-        /// <summary>
         /// Java calls that a helper class of JavaToCSharpHelperClasses replaces.
         /// </summary>
         private static readonly (string Java, string CSharp, HelperClass Helper)[] helperCalls =
@@ -28,12 +23,8 @@ namespace JavaToCSharpConverter
             ("Math.random()", JavaToCSharpHelperClasses.MathHelperClassName + "." + JavaToCSharpHelperClasses.MathRandomNextDoubleMethodName, HelperClass.MathHelper)
         };
 
-        private static Dictionary<string, List<MemberReplacement>> memberReplacements = new Dictionary<string, List<MemberReplacement>>();
-
         public static void Start()
         {
-            memberReplacements = MessageSettings.MemberReplacements;
-            mdlConversions.UpdateMRRegex();
             package = "";
             imports.Clear();
             Copyright_LorriVik_g3351.Clear();
@@ -71,6 +62,8 @@ namespace JavaToCSharpConverter
             List<string> constructorBody = null;
             // The symbol passes report what this stage reports again, at its line.
             ErrorReporter.TakeNotes("");
+            JavaToCSConverter.LineConverter.ConversionContext blockContext = new JavaToCSConverter.LineConverter.ConversionContext();
+            System.Text.StringBuilder blockOutput = new System.Text.StringBuilder();
             while (walker.MoveNext())
             {
                 if (AppCore.EmergencyBreakActive) break;
@@ -79,6 +72,14 @@ namespace JavaToCSharpConverter
                 string indentation = StringFunctions.GetIndentation(line);
                 string trimmed = line.Trim();
                 if (index <= skipUntil || index == skipLine || trimmed == "ignore") continue;
+                // Enums, loop labels and the closings they need.
+                if (JavaToCSConverter.LineConverter.ConvertBlockLine(ref line, blockContext, lines, ref index, blockOutput))
+                {
+                    output.AddRange(blockOutput.ToString().Split("\r\n").Skip(1));
+                    blockOutput.Clear();
+                    skipUntil = index;
+                    continue;
+                }
                 if (trimmed.Contains(JavaLineWalker.SnippetClass) || trimmed.Contains(JavaLineWalker.SnippetMethod))
                 {
                     output.Add(line);
@@ -373,7 +374,6 @@ namespace JavaToCSharpConverter
                     if (names.Count == 1) SymbolRepository.Current.AddVariable(names[0], type, walker.Index, false, "", "", type);
                 }
             }
-            line = ReplaceMembers(line, walker.ClassName);
             if (StringFunctions.BeginsWith(line, 0, "synchronized", true, true, true))
                 line = StringFunctions.Replace(line, "synchronized", "lock", false, true);
             JavaToDotNetSourceFixer.ReplaceJavaKeywords(ref line);
@@ -408,30 +408,6 @@ namespace JavaToCSharpConverter
         {
             line = FinishStatement(line, walker);
             _g3815.FixTypedExpressions(ref line);
-            return line;
-        }
-
-        /// <summary>
-        /// The user's member replacements: a call of a replaced member on a variable or field of
-        /// the type becomes a call of the replacement, when its number of arguments is the
-        /// expected one or any number is allowed; the arguments are dropped when ignored.
-        /// </summary>
-        private static string ReplaceMembers(string line, string className)
-        {
-            for (Match call = mdlConversions.MemberReplacementRegex.Match(line); call.Success; call = mdlConversions.MemberReplacementRegex.Match(line, call.Index + 1))
-            {
-                string target = IdentifierFinder.GetQualifiedName(line, call.Index);
-                target = target.StartsWith(Keyword.THIS + ".") ? target.Substring(5) : target;
-                VariableInfo variable = SymbolRepository.Current.Variables.LastOrDefault(v => v.Name == target) ?? SymbolRepository.Current.GetField(className, target);
-                int open = call.Index + call.Length - 1, close = BracketsHandler.DetermineClosedParenthesisIndex(line, open);
-                if (variable == null || close == -1 || !memberReplacements.TryGetValue(IdentifierFinder.GetIdentifierAt(variable.JavaType.Length > 0 ? variable.JavaType : variable.Type, 0), out List<MemberReplacement> replacements))
-                    continue;
-                string arguments = BracketsHandler.GetTextInside(line, open, close);
-                int count = arguments.Trim().Length == 0 ? 0 : StringFunctions.Split(arguments, ',', false).Length;
-                MemberReplacement replacement = replacements.FirstOrDefault(r => r.OriginalFunction == call.Groups[1].Value && (r.AnyArgs || r.ExpectedArguments == count));
-                if (replacement != null)
-                    line = line.Substring(0, call.Index) + "." + replacement.ReplacementFunction + (replacement.IgnoreArgs ? "" : "(" + arguments + ")") + line.Substring(close + 1);
-            }
             return line;
         }
 
@@ -538,7 +514,6 @@ namespace JavaToCSharpConverter
             }
             string ns = package.Length > 0 ? package : Options.DeclarationsOptions.DefaultNamespaceIfPackageMissing.Trim();
             while (lines.Count > 0 && lines[lines.Count - 1].Trim().Length == 0) lines.RemoveAt(lines.Count - 1);
-
             List<string> usings = UsingsRegistry.Namespaces.Select(n => Keyword.USING + " " + n + ";").Where(u => !imports.Contains(u)).OrderBy(u => u.Contains(" static ")).ThenBy(u => u.TrimEnd(';'), System.StringComparer.Ordinal).ToList();
             List<string> result = new List<string>(usings);
             bool importsAtTop = ns.Length == 0 || Options.MethodOptions.PlaceExistingUsingStatementsAtTop;
@@ -554,9 +529,6 @@ namespace JavaToCSharpConverter
             }
             else
                 result.AddRange(lines);
-            // Files of a folder conversion start with the text of the Additions and Omissions options.
-            if (!allowSnippet && Options.FileAdditions.FilesTop.Length > 0)
-                result.InsertRange(0, Options.FileAdditions.FilesTop.Replace("\r\n", "\n").Split('\n'));
             return Copyright_LorriVik_g3351.AppendHelperClasses(string.Join("\n", result));
         }
 

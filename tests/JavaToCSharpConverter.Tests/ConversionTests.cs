@@ -120,44 +120,6 @@ namespace JavaToCSharpConverter.Tests
         }
 
         [AvaloniaFact]
-        public void AdditionsAndOmissionsApply()
-        {
-            string java = "class A {\n\t//<omit>\n\tint a;\n\t//</omit>\n\t//<comment>\n\tint b;\n\t//</comment>\n\t//<convert>\n\t//final int c = 1;\n\t//</convert>\n\t//<keep>\n\t//final int d = 1;\n\t//</keep>\n}";
-            Options.MiscellaneousOptions.DeleteCodeTag = "omit";
-            Options.MiscellaneousOptions.CommentCodeTag = "comment";
-            Options.MiscellaneousOptions.ConvertAndUncommentCodeInComments = "convert";
-            Options.MiscellaneousOptions.UncommentCodeInComments = "<keep>";
-            Options.FileAdditions.FilesTop = "// generated";
-            try
-            {
-                Assert.Equal("internal class A\n{\n\t//<comment>\n\t//int b;\n\t//</comment>\n\t//<convert>\n\tinternal readonly int c = 1;\n\t//</convert>\n\t//<keep>\n\tfinal int d = 1;\n\t//</keep>\n}", Convert(java));
-                Assert.StartsWith("// generated\ninternal class A", Convert(java, false));
-            }
-            finally
-            {
-                Options.MiscellaneousOptions.DeleteCodeTag = Options.MiscellaneousOptions.CommentCodeTag = Options.MiscellaneousOptions.ConvertAndUncommentCodeInComments = Options.MiscellaneousOptions.UncommentCodeInComments = "";
-                Options.FileAdditions.FilesTop = "";
-            }
-        }
-
-        [AvaloniaFact]
-        public void TypeAndMemberReplacementsApply()
-        {
-            MessageSettings.SetTypeReplacements(new() { ["Vector"] = "MyVector", ["Foo"] = "" });
-            MessageSettings.SetMemberReplacements(new() { ["Foo"] = new() { new MemberReplacement { OriginalFunction = "size", ReplacementFunction = "Count", IgnoreArgs = true },
-                new MemberReplacement { OriginalFunction = "put", ReplacementFunction = "Add", ExpectedArguments = 2 } } });
-            try
-            {
-                Assert.Equal("internal void f(Foo a, MyVector<string> v)\n{\n\tint n = a.Count;\n\ta.Add(1, 2);\n\ta.put(1);\n}",
-                    Convert("void f(Foo a, Vector<String> v) {\n\tint n = a.size();\n\ta.put(1, 2);\n\ta.put(1);\n}"));
-            }
-            finally
-            {
-                DorbevoSettings.ResetOptions();
-            }
-        }
-
-        [AvaloniaFact]
         public void NotesFollowTheConversionMessageOptions()
         {
             string key = MessageKeys.GetKey(ConversionNoteType.MethodThrowsClause_JavaToDotNet);

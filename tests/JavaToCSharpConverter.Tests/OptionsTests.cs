@@ -12,8 +12,11 @@ using static JavaToCSharpConverter.Tests.MainWindowTests;
 
 namespace JavaToCSharpConverter.Tests
 {
-    public class OptionsTests
+    public class OptionsTests : IDisposable
     {
+        // The conversions of other tests read the options, so each test leaves the defaults.
+        public void Dispose() => DorbevoSettings.ResetOptions();
+
         private static void Press(Button button)
         {
             button.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
