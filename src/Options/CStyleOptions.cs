@@ -126,7 +126,7 @@ namespace Options
                 line = Regex.Replace(line, @"(?<=[\w)\]])[ \t]*(\+\+|--)(?![\w(\uE000])", m => unarySpace + m.Groups[1].Value);
                 if (spacesAroundBinaryOperators)
                 {
-                    line = Regex.Replace(line, @"(?<=\S)[ \t]*(\+\+|--|>>>=|>>=|<<=|==|!=|<=|>=|&&|\|\||\?\?=?|=>|[-+*/%&|^]=|[-+*/%=])[ \t]*(?=\S)", m =>
+                    line = Regex.Replace(line, @"(?<=\S)[ \t]*(\+\+|--|>>>=|>>=|<<=|==|!=|<=|>=|&&|\|\||\?\?=?|=>|[-+*/%&|^]=|[-+*/%]|=(?!>))[ \t]*(?=\S)", m =>
                     {
                         string before = line.Substring(0, m.Index);
                         bool binary = m.Groups[1].Value.Length > 1 || Regex.IsMatch(before, operand + @"\s*$") && !Regex.IsMatch(before, @"(\+\+|--)\s*$|\b\d+(\.\d+)?[eE]$|" + keywords + @"\s*$");

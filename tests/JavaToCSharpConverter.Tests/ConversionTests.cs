@@ -74,13 +74,14 @@ namespace JavaToCSharpConverter.Tests
         {
             string cs = Convert("enum Color { RED, GREEN }\nvoid f(Object o, Color c) {\n\tif (o instanceof String s) {}\n\tfinal int k = 3;\n\tfinal String t = o.toString();\n" +
                 "\tint n = switch (c) {\n\t\tcase RED, GREEN -> 1;\n\t\tdefault -> 0;\n\t};\n\tint m = switch (k) {\n\t\tcase 1:\n\t\t\tyield 10;\n\t\tdefault:\n\t\t\tyield 0;\n\t};\n" +
-                "\tfor (final String x : names) {}\n\tRunnable r = () -> run(k);\n}");
+                "\tfor (final String x : names) {}\n\tRunnable r = () -> run(k);\n\tlist.forEach(x -> {\n\t\tf(x);\n\t});\n}");
             Assert.Contains("\tif (o is string s)\n", cs);
             Assert.Contains("\tconst int k = 3;\n\t//NOTE: Original variable marked final\n\tstring t = o.toString();\n", cs);
             Assert.Contains("\tint n = c switch\n\t{\n\t\tColor.RED or Color.GREEN => 1,\n\t\t_ => 0\n\t};\n", cs);
             Assert.Contains("\tint m = k switch\n\t{\n\t\t1 => 10,\n\t\t_ => 0\n\t};\n", cs);
             Assert.Contains("\tforeach (string x in names)\n", cs);
             Assert.Contains("\tRunnable r = () => run(k);\n", cs);
+            Assert.Contains("\tlist.forEach(x =>\n", cs);
         }
 
         [AvaloniaFact]
