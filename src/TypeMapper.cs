@@ -118,7 +118,7 @@ internal static class TypeMapper
 			{
 				string first = token.Substring(0, token.IndexOf('.'));
 				string firstMapped = MapType(first);
-				if (firstMapped != first && !char.IsLower(firstMapped[0])) mapped = firstMapped + token.Substring(first.Length);
+				if (firstMapped != first && !char.IsLower(firstMapped[0])) mapped = token == "Map.Entry" ? "KeyValuePair" : firstMapped + token.Substring(first.Length);
 			}
 			if (genericDepth > 0 && IsWrapper(token) && !Options.MiscellaneousOptions.UsePrimitivesForGenericTypeArgs) mapped += "?";
 			sb.Append(mapped);

@@ -48,6 +48,7 @@ namespace JavaToCSharpConverter.Tests
         {
             Check("Object obj", "int l = ((String) obj).length();\nint k = new java.util.ArrayList<String>().size();",
                 "int l = ((string) obj).Length;", "List<string>().Count;");
+            Check("java.util.Map<String, Integer> map", "for (Map.Entry<String, Integer> e : map.entrySet()) {}", "foreach (KeyValuePair<string, int> e in map.SetOfKeyValuePairs())");
         }
 
         [AvaloniaFact]
