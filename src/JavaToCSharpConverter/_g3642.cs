@@ -433,12 +433,13 @@ namespace JavaToCSharpConverter
             {
                 foreach (KeyValuePair<string, string> rename in type.Renames)
                 {
-                    // Calls of a method with the field's name and members of other objects keep
-                    // their names; a local variable of that name hides the field.
+                    // Calls of a method with the field's name and members of objects of other
+                    // types keep their names; a local variable of that name hides the field.
                     bool hidden = SymbolRepository.Current.Variables.Any(v => v.Name == rename.Key);
                     for (int i = StringFunctions.IndexOfWord(line, rename.Key, 0, true); i > -1; i = StringFunctions.IndexOfWord(line, rename.Key, i + 1, true))
                     {
-                        bool viaThis = i >= 5 && line.Substring(i - 5, 5) == Keyword.THIS + ".";
+                        string owner = i > 0 && line[i - 1] == '.' ? Regex.Match(line.Substring(0, i - 1), @"\w+$").Value : "";
+                        bool viaThis = owner == Keyword.THIS || SymbolRepository.Current.Variables.Any(v => v.Name == owner && v.Type == walker.ClassName);
                         if (StringFunctions.NextNonSpaceChar(line, i + rename.Key.Length) == '(' || !viaThis && (hidden || i > 0 && line[i - 1] == '.')) continue;
                         line = StringFunctions.Replace(line, i, rename.Key.Length, rename.Value);
                     }

@@ -99,6 +99,8 @@ namespace JavaToCSharpConverter.Tests
                 () => Assert.Contains("\tprivate bool active;\n", Convert(java)));
             WithSetting(() => Options.DeclarationsOptions.MethodsToProperties = false, () => Options.DeclarationsOptions.MethodsToProperties = true,
                 () => Assert.Contains("\tprivate string name;\n\tprivate bool active;\n", Convert(java)));
+            Assert.Contains("return Age > p.Age && q.age > 0;", Convert("class P {\n\tprivate int age;\n\tint getAge() { return age; }\n\tvoid setAge(int age) { this.age = age; }\n" +
+                "\tboolean older(P p, Q q) { return age > p.age && q.age > 0; }\n}"));
         }
 
         [AvaloniaFact]
