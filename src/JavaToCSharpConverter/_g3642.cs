@@ -363,13 +363,16 @@ namespace JavaToCSharpConverter
         private static string ConvertStatement(string line, JavaLineWalker walker, BlockParser.BlockState block)
         {
             string indentation = StringFunctions.GetIndentation(line);
-            Match forEach = Regex.Match(line.Trim(), @"^for\s*\((.*)\)$");
-            if (forEach.Success && StringFunctions.IndexOf(forEach.Groups[1].Value, ";", 0, false, true) == -1)
+            // The loop header ends at its closing parenthesis; a statement body may follow it.
+            string trimmed = line.Trim();
+            int close = Regex.IsMatch(trimmed, @"^for\s*\(") ? BracketsHandler.DetermineClosedParenthesisIndex(trimmed, trimmed.IndexOf('(')) : -1;
+            string header = close > -1 ? trimmed.Substring(trimmed.IndexOf('(') + 1, close - trimmed.IndexOf('(') - 1) : "";
+            if (close > -1 && StringFunctions.IndexOf(header, ";", 0, false, true) == -1)
             {
-                string[] parts = StringFunctions.Split(forEach.Groups[1].Value, ':', false);
+                string[] parts = StringFunctions.Split(header, ':', false);
                 if (parts.Length == 2)
                 {
-                    line = indentation + "foreach (" + StringFunctions.Replace(parts[0].Trim(), Keyword.FINAL + " ", "", false, true) + " in " + parts[1].Trim() + ")";
+                    line = indentation + "foreach (" + StringFunctions.Replace(parts[0].Trim(), Keyword.FINAL + " ", "", false, true) + " in " + parts[1].Trim() + ")" + trimmed.Substring(close + 1);
                     DeclarationParser.TryParse(parts[0] + ";", false, out _, out string type, out _, out List<string> names, out _, out _, out _, out _, out _, out _, out _, out _);
                     if (names.Count == 1) SymbolRepository.Current.AddVariable(names[0], type, walker.Index, false, "", "", type);
                 }
