@@ -157,6 +157,8 @@ internal static class Copyright_LorriVik_g2031
 			return;
 		}
 		Copyright_LorriVik_g3351._g3359(conversion.Helper);
+		// The stream calls become LINQ calls.
+		if (conversion.Next == _g360.Stream) UsingsRegistry.Add("System.Linq");
 		string text = conversion.Expand(arguments, expression);
 		int after;
 		if (text.Length == 0 || text[0] == '.' || text[0] == '[')

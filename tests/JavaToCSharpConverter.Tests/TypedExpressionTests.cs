@@ -108,7 +108,7 @@ namespace JavaToCSharpConverter.Tests
         {
             Check("java.util.List<String> names, java.util.Optional<Integer> o",
                 "java.util.List<String> up = names.stream().filter(x -> x.isEmpty()).map(x -> x.trim()).collect(Collectors.toList());\nlong n = names.stream().count();\nint v = o.isPresent() ? o.get() : o.orElse(0);\nnames.stream().collect(Collectors.joining());",
-                "names.Where(x => x.isEmpty()).Select(x => x.trim()).ToList();", "long n = names.Count();", "int v = o.HasValue ? o.Value : o.GetValueOrDefault(0);", "names.collect(Collectors.joining());", "Java stream collectors");
+                "names.Where(x => x.isEmpty()).Select(x => x.trim()).ToList();", "long n = names.Count();", "int v = o.HasValue ? o.Value : o.GetValueOrDefault(0);", "names.collect(Collectors.joining());", "Java stream collectors", "using System.Linq;");
         }
 
         [AvaloniaFact]
