@@ -1443,7 +1443,7 @@ internal static class JavaToDotNetSourceFixer
 						// unconverted, the method returns at once, because the block has already
 						// been handled. If not, the loop stops and the switch is reported as not
 						// converted below.
-						if (StringFunctions.BeginsWith(lines[innerIndex], 0, "yield ", true, true, true))
+						if (StringFunctions.IndexOfWord(lines[innerIndex], "yield", 0, true) > -1)
 						{
 							hasYield = true;
 							if (ModernSyntaxHandler.TryConvertYieldSwitch(ref line, lines, ref lineIndex, out leftUnconverted))

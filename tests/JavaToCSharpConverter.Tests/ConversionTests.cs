@@ -80,6 +80,7 @@ namespace JavaToCSharpConverter.Tests
             Assert.Contains("\tint n = c switch\n\t{\n\t\tColor.RED or Color.GREEN => 1,\n\t\t_ => 0\n\t};\n", cs);
             Assert.Contains("\tint m = k switch\n\t{\n\t\t1 => 10,\n\t\t_ => 0\n\t};\n", cs);
             Assert.Contains("\tforeach (string x in names)\n", cs);
+            Assert.Contains("//TODO TASK: Switch expression not converted\n", Convert("void f() {\n\tint n = switch (k) {\n\t\tcase 1 -> { yield 2; }\n\t\tdefault -> 0;\n\t};\n}"));
             Assert.Contains("\tforeach (int v in arr) total += v;\n", Convert("void f(int[] arr) {\n\tfor (int v : arr) total += v;\n}"));
             Assert.Contains("\tRunnable r = () => run(k);\n", cs);
             Assert.Contains("\tlist.forEach(x =>\n", cs);
