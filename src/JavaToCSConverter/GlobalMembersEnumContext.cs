@@ -118,8 +118,14 @@ namespace JavaToCSConverter
 				{
 					convSb.Append("\r\n" + closingLine.TrimEnd(';'));
 				}
-				// The break label is written for any labelled block, not only loops.
-				if (loopLabel.Length > 0)
+				// The break label is written for any labelled block, not only loops; a do-while
+				// loop ends after its while line, which then takes the label.
+				int whileIndex = blockEnum == BlockType.DoWhileBlock ? CodeUtilities.NextNonEmptyLineIndex(lines, index + 1) : -1;
+				if (loopLabel.Length > 0 && whileIndex > -1 && StringFunctions.BeginsWith(lines[whileIndex], 0, "while", true, true, true))
+				{
+					lines[whileIndex] += " " + loopLabel + ClassHelper.BREAK_LABEL_SUFFIX + ":;";
+				}
+				else if (loopLabel.Length > 0)
 				{
 					AppendLabel(convSb, loopLabel + ClassHelper.BREAK_LABEL_SUFFIX + ":", false, lines, index);
 				}

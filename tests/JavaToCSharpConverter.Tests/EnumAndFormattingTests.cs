@@ -76,6 +76,7 @@ namespace JavaToCSharpConverter.Tests
             Assert.Contains("    outerContinue:;\n        }\nouterBreak:;", cs);
             Assert.Contains("    innerContinue:;\n            }\ninnerBreak:", cs);
             Assert.DoesNotContain("outer:", cs);
+            Assert.Contains("} while (n > 2); loopBreak:;\n", Convert("void f(int n) {\n\tloop:\n\tdo {\n\t\tif (n == 3) break loop;\n\t} while (n > 2);\n}"));
         }
 
         [Fact]
