@@ -72,6 +72,13 @@ namespace JavaToCSharpConverter
                 string indentation = StringFunctions.GetIndentation(line);
                 string trimmed = line.Trim();
                 if (index <= skipUntil || index == skipLine || trimmed == "ignore") continue;
+                if ((walker.Kind == LineKind.MethodHeader || walker.Kind == LineKind.AbstractMethodHeader) && IsPropertyAccessor(walker))
+                {
+                    // The getter or setter became part of a property, in a class or an enum.
+                    skipUntil = walker.Kind == LineKind.MethodHeader ? LineFinder.FindBlockEnd(lines, index) : index;
+                    hasOverride = false;
+                    continue;
+                }
                 // Enums, loop labels and the closings they need.
                 if (JavaToCSConverter.LineConverter.ConvertBlockLine(ref line, blockContext, lines, ref index, blockOutput))
                 {
@@ -136,13 +143,6 @@ namespace JavaToCSharpConverter
                     case LineKind.MethodHeader:
                     case LineKind.AbstractMethodHeader:
                         block = new BlockParser.BlockState();
-                        if (IsPropertyAccessor(walker))
-                        {
-                            // The getter or setter became part of a property.
-                            skipUntil = walker.Kind == LineKind.MethodHeader ? LineFinder.FindBlockEnd(lines, index) : index;
-                            hasOverride = false;
-                            continue;
-                        }
                         line = ConvertMethodHeader(line, walker, hasOverride, output, ref skipLine, ref constructorBody);
                         break;
                     case LineKind.FieldDeclaration:

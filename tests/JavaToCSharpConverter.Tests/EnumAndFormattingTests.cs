@@ -54,6 +54,8 @@ namespace JavaToCSharpConverter.Tests
             Assert.Contains("public static readonly Color GREEN = new Color(\"GREEN\", InnerEnum.GREEN, 5);", cs);
             Assert.Contains("switch (c.innerEnumValue)", cs);
             Assert.Contains("case Color.InnerEnum.RED:", cs);
+            cs = Convert("enum Coin\n{\n\tPENNY(1);\n\tprivate final int cents;\n\tCoin(int cents)\n\t{\n\t\tthis.cents = cents;\n\t}\n\tpublic int getCents()\n\t{\n\t\treturn cents;\n\t}\n}");
+            Assert.DoesNotContain("return cents;", cs);
 
             Options.DeclarationsOptions.ConvertComplexEnumsToClasses = false;
             cs = Convert(colors);
