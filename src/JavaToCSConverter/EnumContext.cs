@@ -13,7 +13,7 @@ namespace JavaToCSConverter
 	{
 		private bool isEmptyEnum;
 		private bool enumValuesEnded;
-		private bool isComplexEnum;
+		private bool isComplexEnum, hasAbstractMethods;
 		private bool lastEnumLineEndsWithParen;
 		private bool hasToString;
 		private bool hasValueOf;
@@ -94,7 +94,6 @@ namespace JavaToCSConverter
 				overallName = className;
 			}
 
-			bool hasAbstractMethods;
 			isComplexEnum = EnumTypeData.localPackage.IsComplexEnum(overallName, out hasAbstractMethods, out isEmptyEnum);
 
 			// Only a complex enum becomes a class, and only when the option asks for it. Otherwise
@@ -181,6 +180,9 @@ namespace JavaToCSConverter
 							FieldHelper.ConvertFieldLine(ref convertedLine, legacyLinesSets, ref index);
 							bool inQuotes;
 							JavaToDotNetSourceFixer.FixFieldDeclaration(ref convertedLine, NamespaceData.localPackage.GetScopeName(), FieldStage.Conversion, null, true, false, legacyLinesSets, ClassContext.Current.ClassName, out inQuotes, null, null);
+							// A sealed class can have no virtual property.
+							if (!hasAbstractMethods)
+								convertedLine = StringFunctions.Replace(convertedLine, Keyword.VIRTUAL + " ", "", false, true);
 							JavaToDotNetSourceFixer.FixTypes(ref convertedLine);
 							EnumTypeData.localPackage.ReplaceEnumReferences(ref convertedLine, NamespaceData.localPackage.GetScopeName(), false);
 							return;

@@ -56,6 +56,7 @@ namespace JavaToCSharpConverter.Tests
             Assert.Contains("case Color.InnerEnum.RED:", cs);
             cs = Convert("enum Coin\n{\n\tPENNY(1);\n\tprivate final int cents;\n\tCoin(int cents)\n\t{\n\t\tthis.cents = cents;\n\t}\n\tpublic int getCents()\n\t{\n\t\treturn cents;\n\t}\n}");
             Assert.DoesNotContain("return cents;", cs);
+            Assert.Contains("    public int Cents { get; }\n", cs);
 
             Options.DeclarationsOptions.ConvertComplexEnumsToClasses = false;
             cs = Convert(colors);
