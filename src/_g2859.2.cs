@@ -55,25 +55,25 @@ internal static partial class _g2859
 				+ "startsWith/1=.StartsWith(a1)|startsWith/2=.StartsWith(a1, a2)#StringHelper|endsWith/1=.EndsWith(a1)|toUpperCase/0=.ToUpper()@String|toLowerCase/0=.ToLower()@String|trim/0=.Trim()@String|strip/0=.Trim()@String|"
 				+ "replace/2=.Replace(a1, a2)@String|replaceAll/2=System.Text.RegularExpressions.Regex.Replace($, a1, a2)@String|matches/1=System.Text.RegularExpressions.Regex.IsMatch($, \"^(?:\" + a1 + \")$\")|"
 				+ "split/1=.Split(a1, true)#StringHelper|toCharArray/0=.ToCharArray()|compareTo/1=string.CompareOrdinal($, a1)|hashCode/0=.GetHashCode()|isBlank/0=string.IsNullOrWhiteSpace($)|concat/1=($ + a1)@String"),
-			new _g2894(_g360.StringBuilder, "append/1=.Append(a1)@StringBuilder|append/3=.Append(a1, a2, a3)@StringBuilder|insert/2=.Insert(a1, a2)@StringBuilder|length/0=.Length|toString/0=.ToString()|"
+			new _g2894(_g360.StringBuilder, "append/1=.Append(a1)@StringBuilder|append/3=.Append(a1, a2, a3)@StringBuilder|insert/2=.Insert(a1, a2)@StringBuilder|length/0=.Length|toString/0=.ToString()@String|"
 				+ "charAt/1=[a1]|setCharAt/2=[a1] = a2|setLength/1=.Length = a1|deleteCharAt/1=.Remove(a1, 1)@StringBuilder|delete/2=.Remove(a1, (a2) - (a1))@StringBuilder|"
 				+ "indexOf/1=.ToString().IndexOf(a1)|isEmpty/0=($.Length == 0)|reverse/0=~NoDoNetStringBuilderReverse"),
 			new _g2894(_g360.Decimal, "add/1=($ + a1)@Decimal|subtract/1=($ - a1)@Decimal|multiply/1=($ * a1)@Decimal|divide/1=($ / a1)@Decimal|remainder/1=($ % a1)@Decimal|negate/0=(-$)@Decimal|abs/0=Math.Abs($)@Decimal|signum/0=Math.Sign($)|"
-				+ "max/1=Math.Max($, a1)@Decimal|min/1=Math.Min($, a1)@Decimal|setScale/2=Math.Round($, a1)@Decimal|compareTo/1=.CompareTo(a1)|equals/1=.Equals(a1)|toString/0=.ToString()|intValue/0=(int)$|longValue/0=(long)$|doubleValue/0=(double)$"),
+				+ "max/1=Math.Max($, a1)@Decimal|min/1=Math.Min($, a1)@Decimal|setScale/2=Math.Round($, a1)@Decimal|compareTo/1=.CompareTo(a1)|equals/1=.Equals(a1)|toString/0=.ToString()@String|intValue/0=(int)$|longValue/0=(long)$|doubleValue/0=(double)$"),
 			new _g2894(_g360.BigInteger, "add/1=($ + a1)@BigInteger|subtract/1=($ - a1)@BigInteger|multiply/1=($ * a1)@BigInteger|divide/1=($ / a1)@BigInteger|mod/1=($ % a1)@BigInteger|remainder/1=($ % a1)@BigInteger|negate/0=(-$)@BigInteger|abs/0=System.Numerics.BigInteger.Abs($)|"
-				+ "pow/1=System.Numerics.BigInteger.Pow($, a1)|gcd/1=System.Numerics.BigInteger.GreatestCommonDivisor($, a1)|signum/0=.Sign|compareTo/1=.CompareTo(a1)|equals/1=.Equals(a1)|toString/0=.ToString()|intValue/0=(int)$|longValue/0=(long)$"),
-			new _g2894(_g360.Exception, "getMessage/0=.Message|getLocalizedMessage/0=.Message|getCause/0=.InnerException|getStackTrace/0=.StackTrace|printStackTrace/0=Console.Error.WriteLine($)|toString/0=.ToString()"),
+				+ "pow/1=System.Numerics.BigInteger.Pow($, a1)|gcd/1=System.Numerics.BigInteger.GreatestCommonDivisor($, a1)|signum/0=.Sign|compareTo/1=.CompareTo(a1)|equals/1=.Equals(a1)|toString/0=.ToString()@String|intValue/0=(int)$|longValue/0=(long)$"),
+			new _g2894(_g360.Exception, "getMessage/0=.Message|getLocalizedMessage/0=.Message|getCause/0=.InnerException|getStackTrace/0=.StackTrace|printStackTrace/0=Console.Error.WriteLine($)|toString/0=.ToString()@String"),
 			new _g2894(_g360.Thread, "start/0=.Start()|join/0=.Join()|interrupt/0=.Interrupt()|isAlive/0=.IsAlive|getName/0=.Name|setName/1=.Name = a1|setDaemon/1=.IsBackground = a1|getId/0=.ManagedThreadId"),
 			new _g2894(_g360.Random, "nextInt/0=.Next()|nextInt/1=.Next(a1)|nextInt/2=.Next(a1, a2)|nextDouble/0=.NextDouble()|nextFloat/0=.NextSingle()|nextLong/0=.NextInt64()|nextBoolean/0=($.Next(2) == 1)|nextBytes/1=.NextBytes(a1)"),
 			new _g2894(_g360.Type, "getName/0=.FullName~TypeFullNameNotEquivalentToJavaClassName|getCanonicalName/0=.FullName~TypeFullNameNotEquivalentToJavaClassCanonicalName|getSimpleName/0=.Name|"
 				+ "isInstance/1=.IsInstanceOfType(a1)|isAssignableFrom/1=.IsAssignableFrom(a1)|getSuperclass/0=.BaseType|isInterface/0=.IsInterface|isArray/0=.IsArray|isEnum/0=.IsEnum|newInstance/0=Activator.CreateInstance($)"),
 			new _g2894(_g360.Constructor, "newInstance/*=.Invoke(new object[] {a*})|getName/0=.Name|getParameterCount/0=.GetParameters().Length"),
-			new _g2894(_g360.Date, "getTime/0=(long)($.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalMilliseconds|before/1=($ < a1)|after/1=($ > a1)|compareTo/1=.CompareTo(a1)|equals/1=.Equals(a1)|toString/0=.ToString()"),
+			new _g2894(_g360.Date, "getTime/0=(long)($.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalMilliseconds|before/1=($ < a1)|after/1=($ > a1)|compareTo/1=.CompareTo(a1)|equals/1=.Equals(a1)|toString/0=.ToString()@String"),
 			new _g2894(_g360.DateTime, "getYear/0=.Year|getMonthValue/0=.Month|getDayOfMonth/0=.Day|getDayOfYear/0=.DayOfYear|getDayOfWeek/0=.DayOfWeek|getHour/0=.Hour|getMinute/0=.Minute|getSecond/0=.Second|"
 				+ "plusYears/1=.AddYears(a1)|plusMonths/1=.AddMonths(a1)|plusDays/1=.AddDays(a1)|plusHours/1=.AddHours(a1)|plusMinutes/1=.AddMinutes(a1)|plusSeconds/1=.AddSeconds(a1)|"
 				+ "minusDays/1=.AddDays(-(a1))|isBefore/1=($ < a1)|isAfter/1=($ > a1)|isEqual/1=($ == a1)|toLocalDate/0=.Date|compareTo/1=.CompareTo(a1)|equals/1=.Equals(a1)"),
 			new _g2894(_g360.BitSet, "get/1=[a1]|set/1=[a1] = true|set/2=[a1] = a2|clear/1=[a1] = false|size/0=.Length|length/0=.Length|and/1=.And(a1)|or/1=.Or(a1)|xor/1=.Xor(a1)"),
-			new _g2894(_g360.Uuid, "toString/0=.ToString()|equals/1=.Equals(a1)|compareTo/1=.CompareTo(a1)|hashCode/0=.GetHashCode()"),
+			new _g2894(_g360.Uuid, "toString/0=.ToString()@String|equals/1=.Equals(a1)|compareTo/1=.CompareTo(a1)|hashCode/0=.GetHashCode()"),
 			new _g2894(_g360.Latch, "countDown/0=.Signal()|await/0=.Wait()|getCount/0=.CurrentCount"),
 			new _g2894(_g360.Entry, "getKey/0=.Key|getValue/0=.Value"),
 			new _g2894(_g360.Comparator, "compare/2=.Compare(a1, a2)"),
@@ -90,7 +90,7 @@ internal static partial class _g2859
 				+ "min/2=Math.Min(a1, a2)|sqrt/1=Math.Sqrt(a1)|pow/2=Math.Pow(a1, a2)|floor/1=Math.Floor(a1)|ceil/1=Math.Ceiling(a1)|round/1=(long)Math.Round(a1, MidpointRounding.AwayFromZero)"),
 			new _g2894(_g360.Wrapper, "parseInt/1=int.Parse(a1)|parseLong/1=long.Parse(a1)|parseDouble/1=double.Parse(a1)|parseBoolean/1=bool.Parse(a1)|valueOf/1=Convert.ToString(a1)|"
 				+ "format/*=string.Format(a*)~JavaFormatSpecifierCannotBeConverted|join/*=string.Join(a*)|sort/1=a1.Sort()|reverse/1=a1.Reverse()|max/1=a1.Max()|min/1=a1.Min()|"
-				+ "equals/2=Equals(a1, a2)|toString/0=.ToString()|equals/1=.Equals(a1)|compareTo/1=.CompareTo(a1)|hashCode/0=.GetHashCode()|hash/*=HashCode.Combine(a*)|isNull/1=(a1 == null)|nonNull/1=(a1 != null)"),
+				+ "equals/2=Equals(a1, a2)|toString/0=.ToString()@String|equals/1=.Equals(a1)|compareTo/1=.CompareTo(a1)|hashCode/0=.GetHashCode()|hash/*=HashCode.Combine(a*)|isNull/1=(a1 == null)|nonNull/1=(a1 != null)"),
 		};
 
 		// The Java types whose table applies by name, before the per-type converters. Lists and

@@ -82,9 +82,9 @@ namespace JavaToCSharpConverter.Tests
         {
             Check("String s, StringBuilder sb",
                 "int n = s.length();\nchar c = s.charAt(0);\nString t = s.substring(1, 3).trim();\nboolean e = s.equals(t) || s.isEmpty();\nString u = \"a\".toUpperCase();\n"
-                + "String[] p = s.split(\",\");\nsb.append(\"x\").append(n);\nsb.insert(0, c);\nint l = sb.length();",
+                + "String[] p = s.split(\",\");\nsb.append(\"x\").append(n);\nsb.insert(0, c);\nint l = sb.length();\nString w = sb.toString().trim();",
                 "int n = s.Length;", "char c = s[0];", "string t = s.Substring(1, (3) - (1)).Trim();", "bool e = s.Equals(t) || (s.Length == 0);", "string u = \"a\".ToUpper();",
-                "s.Split(\",\", true);", "class StringHelper", "sb.Append(\"x\").Append(n);", "sb.Insert(0, c);", "int l = sb.Length;");
+                "s.Split(\",\", true);", "class StringHelper", "sb.Append(\"x\").Append(n);", "sb.Insert(0, c);", "int l = sb.Length;", "string w = sb.ToString().Trim();");
         }
 
         [AvaloniaFact]
