@@ -457,7 +457,8 @@ namespace JavaToCSharpConverter
         /// </summary>
         private static string ToSignedShifts(string line, string className)
         {
-            return Regex.Replace(line, @"([\w.]+)\s*>>>(=?)\s*([\w.]+)", m =>
+            // An operand that is part of an arithmetic operation, which binds first, is left.
+            return Regex.Replace(line, @"(?<![\w.]|[-+*/%~]\s*)([\w.]+)\s*>>>(=?)\s*([\w.]+)(?![\w.(\[]|\s*[-+*/%])", m =>
             {
                 string name = m.Groups[1].Value;
                 string type = (SymbolRepository.Current.Variables.LastOrDefault(v => v.Name == name) ?? SymbolRepository.Current.GetField(className, name))?.Type == "long" ? "long" : "int";

@@ -193,6 +193,7 @@ namespace JavaToCSharpConverter.Tests
                 "\tjava.util.ArrayList<String> l = new java.util.ArrayList<>();\n\tString t = \"\"\"\n\t\tHi \"you\"\n\t\t\"\"\";\n\tint r = op.apply(1);\n\tr >>>= 2;\n}";
             Assert.Equal("internal delegate int Op(int a);\ninternal interface I\n{\n\tvoid d()\n\t{\n\t}\n}\ninternal void f(Op op)\n{\n\tstring p = \"C:\\\\t\\\"x\\\"\";\n\tstring q = \"a\\n\";\n" +
                 "\tSystem.Collections.Generic.List<string> l = new System.Collections.Generic.List<string>();\n\tstring t = @\"Hi \"\"you\"\"\n\";\n\tint r = op(1);\n\tr = (int)((uint)r >> 2);\n}", Convert(java));
+            Assert.Contains("\tint m = a + b >>> 1;\n\tint h = (int)((uint)x >> 2);\n", Convert("void f(int x, int a, int b) {\n\tint m = a + b >>> 1;\n\tint h = x >>> 2;\n}"));
             Options.DeclarationsOptions.FunctionalInterfacesToDelegates = false;
             Options.MethodOptions.AllowExtendedInterfaces = false;
             Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars = true;
