@@ -1232,6 +1232,13 @@ internal static class JavaToDotNetSourceFixer
 	public static void FixGenerics(ref string line)
 	{
 		FixGenerics(ref line, null);
+		// Outside a parameter list no type parameter can stand for a wildcard: it becomes its
+		// bound, or object.
+		if (line.Contains("JavaToDotNetGenericWildcard"))
+		{
+			ErrorReporter.ReportError(ConversionNoteType.WildcardGenerics_JavaToDotNet);
+			line = line.Replace("JavaToDotNetGenericWildcard extends ", "").Replace("JavaToDotNetGenericWildcard", "object");
+		}
 	}
 
 	public static void FixGenerics(ref string line, List<string> constraints)

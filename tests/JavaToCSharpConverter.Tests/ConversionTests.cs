@@ -81,6 +81,7 @@ namespace JavaToCSharpConverter.Tests
             Assert.Contains("\tint m = k switch\n\t{\n\t\t1 => 10,\n\t\t_ => 0\n\t};\n", cs);
             Assert.Contains("\tforeach (string x in names)\n", cs);
             Assert.Contains("//TODO TASK: Switch expression not converted\n", Convert("void f() {\n\tint n = switch (k) {\n\t\tcase 1 -> { yield 2; }\n\t\tdefault -> 0;\n\t};\n}"));
+            Assert.Contains("\t//WARNING: Wildcard generics\n\tIList<object> x = null;\n", Convert("void f() {\n\tList<?> x = null;\n}"));
             Assert.Contains("\tforeach (int v in arr) total += v;\n", Convert("void f(int[] arr) {\n\tfor (int v : arr) total += v;\n}"));
             Assert.Contains("\tRunnable r = () => run(k);\n", cs);
             Assert.Contains("\tlist.forEach(x =>\n", cs);
