@@ -30,6 +30,9 @@ internal static partial class _g2859
 			+ "containsAll/1=.ContainsAll(a1)#CollectionHelper|removeAll/1=.RemoveAll(a1)#CollectionHelper|retainAll/1=.RetainAll(a1)#CollectionHelper|";
 		const string map = "size/0=.Count|isEmpty/0=($.Count == 0)|clear/0=.Clear()|put/2=[a1] = a2|get/1=[a1]|remove/1=.Remove(a1)|containsKey/1=.ContainsKey(a1)|containsValue/1=.ContainsValue(a1)|"
 				+ "keySet/0=.Keys@Collection|values/0=.Values@Collection|entrySet/0=.SetOfKeyValuePairs()#HashMapHelper@Set|getOrDefault/2=.GetOrDefault(a1, a2)#HashMapHelper|putAll/1=.PutAll(a1)#HashMapHelper|putIfAbsent/2=.TryAdd(a1, a2)";
+		const string wrapper = "parseInt/1=int.Parse(a1)|parseLong/1=long.Parse(a1)|parseDouble/1=double.Parse(a1)|parseBoolean/1=bool.Parse(a1)|"
+				+ "format/*=string.Format(a*)~JavaFormatSpecifierCannotBeConverted|join/*=string.Join(a*)|sort/1=a1.Sort()|reverse/1=a1.Reverse()|max/1=a1.Max()|min/1=a1.Min()|"
+				+ "equals/2=Equals(a1, a2)|toString/0=.ToString()@String|equals/1=.Equals(a1)|compareTo/1=.CompareTo(a1)|hashCode/0=.GetHashCode()|hash/*=HashCode.Combine(a*)|isNull/1=(a1 == null)|nonNull/1=(a1 != null)";
 		entryList = new List<_g2894>
 		{
 			new _g2894(_g360.List, collection + "add/1=.Add(a1)|add/2=.Insert(a1, a2)|get/1=[a1]|set/2=[a1] = a2|indexOf/1=.IndexOf(a1)|lastIndexOf/1=.LastIndexOf(a1)|addAll/1=.AddRange(a1)|"
@@ -88,9 +91,11 @@ internal static partial class _g2859
 			new _g2894(_g360.System, "arraycopy/5=Array.Copy(a1, a2, a3, a4, a5)|exit/1=Environment.Exit(a1)|lineSeparator/0=Environment.NewLine"),
 			new _g2894(_g360.Math, "expm1/1=MathHelper.Expm1(a1)#MathHelper|log1p/1=MathHelper.Log1p(a1)#MathHelper|abs/1=Math.Abs(a1)|max/2=Math.Max(a1, a2)|"
 				+ "min/2=Math.Min(a1, a2)|sqrt/1=Math.Sqrt(a1)|pow/2=Math.Pow(a1, a2)|floor/1=Math.Floor(a1)|ceil/1=Math.Ceiling(a1)|round/1=(long)Math.Round(a1, MidpointRounding.AwayFromZero)"),
-			new _g2894(_g360.Wrapper, "parseInt/1=int.Parse(a1)|parseLong/1=long.Parse(a1)|parseDouble/1=double.Parse(a1)|parseBoolean/1=bool.Parse(a1)|valueOf/1=Convert.ToString(a1)|"
-				+ "format/*=string.Format(a*)~JavaFormatSpecifierCannotBeConverted|join/*=string.Join(a*)|sort/1=a1.Sort()|reverse/1=a1.Reverse()|max/1=a1.Max()|min/1=a1.Min()|"
-				+ "equals/2=Equals(a1, a2)|toString/0=.ToString()@String|equals/1=.Equals(a1)|compareTo/1=.CompareTo(a1)|hashCode/0=.GetHashCode()|hash/*=HashCode.Combine(a*)|isNull/1=(a1 == null)|nonNull/1=(a1 != null)"),
+			new _g2894(_g360.Wrapper, "valueOf/1=Convert.ToString(a1)@String|" + wrapper),
+			new _g2894(_g360.Integer, "valueOf/1=Convert.ToInt32(a1)|" + wrapper),
+			new _g2894(_g360.Long, "valueOf/1=Convert.ToInt64(a1)|" + wrapper),
+			new _g2894(_g360.Double, "valueOf/1=Convert.ToDouble(a1)|" + wrapper),
+			new _g2894(_g360.Boolean, "valueOf/1=Convert.ToBoolean(a1)|" + wrapper),
 		};
 
 		// The Java types whose table applies by name, before the per-type converters. Lists and
@@ -100,7 +105,11 @@ internal static partial class _g2859
 		Families(_g360.Arrays, "Arrays");
 		Families(_g360.System, "System");
 		Families(_g360.Math, "Math");
-		Families(_g360.Wrapper, "Integer Long Double Boolean String Collections Objects");
+		Families(_g360.Wrapper, "String Collections Objects");
+		Families(_g360.Integer, "Integer");
+		Families(_g360.Long, "Long");
+		Families(_g360.Double, "Double");
+		Families(_g360.Boolean, "Boolean");
 	}
 
 	private static void Kinds(PrimitiveType kind, string names)
@@ -196,7 +205,7 @@ internal enum _g360
 {
 	List, Map, MapInterface, Set, Collection, Stack, LinkedList, Iterator, Stream, Optional, String, StringBuilder, Decimal, BigInteger, Exception,
 	Thread, Random, Type, Constructor, Date, DateTime, BitSet, Uuid, Latch, Entry, Comparator, Comparable, Disposable, OutputStream, Writer,
-	InputStream, Reader, Arrays, System, Math, Wrapper
+	InputStream, Reader, Arrays, System, Math, Wrapper, Integer, Long, Double, Boolean
 }
 
 /// <summary>

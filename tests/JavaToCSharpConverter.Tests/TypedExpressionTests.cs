@@ -91,8 +91,8 @@ namespace JavaToCSharpConverter.Tests
         public void NumbersAndBigDecimal()
         {
             Check("java.math.BigDecimal d, java.math.BigInteger b, short sh, long big, Integer boxed",
-                "java.math.BigDecimal d2 = d.add(d).multiply(d);\nint cmp = d.compareTo(d2);\njava.math.BigInteger b2 = b.add(b).negate();\nsh += big;\nint prim = boxed.intValue();\nint p = Integer.parseInt(\"3\");",
-                "((d + d) * d)", "d.CompareTo(d2)", "(-(b + b))", "sh += (short)big;", "int prim = boxed;", "int p = int.Parse(\"3\");");
+                "java.math.BigDecimal d2 = d.add(d).multiply(d);\nint cmp = d.compareTo(d2);\njava.math.BigInteger b2 = b.add(b).negate();\nsh += big;\nint prim = boxed.intValue();\nint p = Integer.parseInt(\"3\");\nInteger q = Integer.valueOf(3);\nString r = String.valueOf(p);",
+                "((d + d) * d)", "d.CompareTo(d2)", "(-(b + b))", "sh += (short)big;", "int prim = boxed;", "int p = int.Parse(\"3\");", "int q = Convert.ToInt32(3);", "string r = Convert.ToString(p);");
         }
 
         [AvaloniaFact]
