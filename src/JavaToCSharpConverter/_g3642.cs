@@ -420,6 +420,22 @@ namespace JavaToCSharpConverter
         /// </summary>
         private static string FinishStatement(string line, JavaLineWalker walker)
         {
+            // An arm of a switch statement (an expression's arms are converted already) becomes a
+            // label whose statement, or block, ends with break.
+            int arrow = StringFunctions.IndexOf(line, "->", 0, false, true);
+            if (arrow > -1 && Regex.IsMatch(line.Substring(0, arrow), @"^\s*(case\s|default\s*$)"))
+            {
+                string body = line.Substring(arrow + 2).Trim();
+                int next = CodeUtilities.NextNonEmptyLineIndex(walker.Lines, walker.Index + 1);
+                bool block = body == "{" || body.Length == 0 && next > -1 && walker.Lines[next].Trim() == "{";
+                line = StringFunctions.GetIndentation(line) + string.Join(" or ", StringFunctions.Split(line.Substring(0, arrow).Trim(), ',', false).Select(l => l.Trim())) + ":"
+                    + (body.Length == 0 ? "" : " " + body + (body.EndsWith("{") || body.StartsWith("throw ") ? "" : " break;"));
+                // A block, or a statement that opens one, gets the break after its closing brace; a
+                // statement on the next line after it.
+                int end = block || body.EndsWith("{") ? LineFinder.FindBlockEnd(walker.Lines, walker.Index) : body.Length == 0 ? next : -1;
+                if (end > -1)
+                    walker.Lines[end] += block ? "\n" + StringFunctions.GetIndentation(walker.Lines[end]) + "break;" : " break;";
+            }
             line = StringFunctions.ReplaceOccurrences(line, "->", "=>", true, false, true);
             if (Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars)
                 line = ToVerbatimStrings(line);
