@@ -252,14 +252,14 @@ internal static class Copyright_LorriVik_g3521
 	public static void _g3622(ref string code, string expression, int start, int end) => Convert(ref code, _g360.StringBuilder, expression, ref start, ref end);
 
 	/// <summary>
-	/// list.remove(x) removes at an index when x is an int, else the element; on a list of ints
-	/// it cannot tell which, so the call is kept with a note.
+	/// list.remove(x) removes at an index when x is an int, else the element (also an Integer made
+	/// by valueOf); on a list of ints it cannot tell which, so the call is kept with a note.
 	/// </summary>
 	public static void _g3639(ref string code, string expression, ref int start, ref int end, string csGenericArgs, bool isListInterface)
 	{
 		if (Copyright_LorriVik_g2031.TryReadCall(code, end, out string name, out int close, out string[] arguments, out _) && name == "remove" && arguments.Length == 1)
 		{
-			bool byIndex = _g2859._g2943(arguments[0]) == PrimitiveType.Int;
+			bool byIndex = _g2859._g2943(arguments[0]) == PrimitiveType.Int && !System.Text.RegularExpressions.Regex.IsMatch(arguments[0], @"\bInteger\b");
 			string rule = byIndex && _g2859._g2934(_g1722._g1737(csGenericArgs)) == PrimitiveType.Int ? "remove/1=~CannotDetermineWhichOverloadOfRemoveMethodIsUsed" : byIndex ? "remove/1=.RemoveAt(a1)" : "remove/1=.Remove(a1)";
 			Copyright_LorriVik_g2031.Apply(ref code, new _g2004(rule), arguments, expression, ref start, ref end, close);
 			return;
