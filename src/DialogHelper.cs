@@ -128,9 +128,9 @@ static class DialogHelper
         {
             fileType.Add(new FilePickerFileType(item.Name) { Patterns = item.Patterns });
         }
-        // Blocks on the folder lookup rather than awaiting it; the result only seeds the dialog's
-        // start location.
-        var initialPath = topLevel.StorageProvider.TryGetFolderFromPathAsync(initialFolder).Result;
+        // The folder lookup is awaited, since blocking on it can hang the UI thread; the result
+        // only seeds the dialog's start location.
+        var initialPath = await topLevel.StorageProvider.TryGetFolderFromPathAsync(initialFolder);
         var files = await topLevel.StorageProvider.SaveFilePickerAsync(new FilePickerSaveOptions
         {
             Title = title,
@@ -158,7 +158,7 @@ static class DialogHelper
             fileType.Add(new FilePickerFileType(item.Name) { Patterns = item.Patterns });
         }
 
-        var initialPath = topLevel.StorageProvider.TryGetFolderFromPathAsync(initialFolder).Result;
+        var initialPath = await topLevel.StorageProvider.TryGetFolderFromPathAsync(initialFolder);
         var files = await topLevel.StorageProvider.OpenFilePickerAsync(
         new FilePickerOpenOptions
         {
@@ -181,7 +181,7 @@ static class DialogHelper
     {
         var topLevel = TopLevel.GetTopLevel(win);
 
-        var initialPath = topLevel.StorageProvider.TryGetFolderFromPathAsync(initialFolder).Result;
+        var initialPath = await topLevel.StorageProvider.TryGetFolderFromPathAsync(initialFolder);
         var folders = await topLevel.StorageProvider.OpenFolderPickerAsync(
         new FolderPickerOpenOptions
         {
