@@ -78,7 +78,10 @@ static class ConversionActions
     public static async System.Threading.Tasks.Task CompareFiles(string safeRootPathToJava, string safeRootPathToCSharp)
     {
         // Only the final branch opens the comparison window; the other branches only check paths
-        // or build the lists.
+        // or build the lists. The roots swap by text, so a trailing separator on only one of them
+        // (as a folder picker leaves) is dropped first.
+        safeRootPathToJava = Path.TrimEndingDirectorySeparator(safeRootPathToJava);
+        safeRootPathToCSharp = Path.TrimEndingDirectorySeparator(safeRootPathToCSharp);
         List<string> javaFiles;
         if (AppCore.ConvertingJavaCodeToVB || AppCore.ConvertingCPPCodeToVB)
         {

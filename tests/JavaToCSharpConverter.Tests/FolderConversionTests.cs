@@ -307,6 +307,8 @@ namespace JavaToCSharpConverter.Tests
         public void CompareShowsTheFilePairsWithOriginalAndConvertedTextSideBySide()
         {
             var window = OpenConverted(out string root);
+            // A folder picker leaves a trailing separator, here on the source only.
+            window.txtFolderSource.Text += Path.DirectorySeparatorChar;
             window.linkCompare.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
             var compare = WaitForDialog<winCompareSynced>(window);
             Assert.Equal(2, compare.lsbFiles.ItemCount);
