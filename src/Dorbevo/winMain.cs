@@ -78,6 +78,16 @@ namespace Dorbevo
             // Catch unhandled exceptions. If none of our normal try/catch blocks catch an exception, it'll
             // end up here.
             AppDomain.CurrentDomain.UnhandledException += OnDomainUnhandledException;
+            // One thrown on the UI thread would end the program before the box shows, so it is
+            // handled here, by the open main window.
+            Avalonia.Threading.Dispatcher.UIThread.UnhandledException += (_, e) =>
+            {
+                if (IsVisible)
+                {
+                    e.Handled = true;
+                    OnDomainUnhandledException(this, new UnhandledExceptionEventArgs(e.Exception, false));
+                }
+            };
 
 
             // Some conversions use codepage = 1252, so we need to register that codepage.

@@ -117,8 +117,7 @@ namespace JavaToCSharpConverter.Tests
         public void AnUnhandledExceptionIsShownInTheErrorBox()
         {
             var window = OpenMainWindow();
-            var handler = typeof(winMain).GetMethod("OnDomainUnhandledException", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            handler.Invoke(window, new object[] { this, new UnhandledExceptionEventArgs(new InvalidOperationException("boom"), false) });
+            Avalonia.Threading.Dispatcher.UIThread.Post(() => throw new InvalidOperationException("boom"));
             var box = OwnedDialog<winMessageBoxSimple>(window);
             Assert.Contains("boom", box.txtMessage.Text);
             box.Close();
