@@ -49,7 +49,9 @@ static class DialogHelper
     {
         if (text.Length > 50)
         {
-            double newHt = (text.Length - 50) / 2.5;
+            // Capped, so a long text such as an exception's trace scrolls in a box that still
+            // fits the screen with its OK button.
+            double newHt = Math.Min((text.Length - 50) / 2.5, 400);
             win.Height += newHt;
             win.Width += newHt;
         }
