@@ -90,7 +90,8 @@ namespace Dorbevo
         private void EnableOutputCodeActions()
         {
             bool hasText = !string.IsNullOrEmpty(txtSnippetOutput.Text);
-            foreach (var item in new Control[] { ctxOutputSelectAll, ctxOutputCopyAll, ctxOutputClear, ctxOutputSave, cmdOutputCopyAll, cmdSaveSnippet })
+            foreach (var item in new Control[] { ctxOutputSelectAll, ctxOutputCopyAll, ctxOutputClear, ctxOutputSave, cmdOutputCopyAll, cmdSaveSnippet,
+                mnuSave, tbSave, mnuCopyAllConvertedCodeViaMainMenu, tbCopyAllConvertedCode })
                 item.IsEnabled = hasText;
             ctxOutputCopySelected.IsEnabled = txtSnippetOutput.SelectionStart != txtSnippetOutput.SelectionEnd;
         }

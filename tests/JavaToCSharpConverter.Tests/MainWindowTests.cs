@@ -52,6 +52,10 @@ namespace JavaToCSharpConverter.Tests
             window.tabMain.SelectedIndex = 1;
             Assert.False(window.mnuConvertFolder.IsEnabled);
             Assert.True(window.mnuConvertSnippet.IsEnabled);
+            Assert.True(window.mnuFileMenuInsertFile.IsEnabled);
+            Assert.False(window.mnuSave.IsEnabled);
+            window.txtSnippetOutput.Text = "class A { }";
+            Dispatcher.UIThread.RunJobs();
             Assert.True(window.mnuSave.IsEnabled);
             Assert.True(window.txtSnippetSource.ContextMenu.IsEnabled);
             window.Close();
