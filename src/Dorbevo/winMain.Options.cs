@@ -43,6 +43,8 @@ namespace Dorbevo
         {
             await ImportOptions();
             chkSyncScrolling.IsChecked = Options.MiscellaneousOptions.SyncScrolling;
+            RestoreFont(txtSnippetSource, SourceFontKey);
+            RestoreFont(txtSnippetOutput, OutputFontKey);
         }
 
         /// <summary>
@@ -57,6 +59,8 @@ namespace Dorbevo
             DorbevoSettings.ResetOptions();
             mdlConversions.UpdateMRRegex();
             chkSyncScrolling.IsChecked = Options.MiscellaneousOptions.SyncScrolling;
+            RestoreFont(txtSnippetSource, SourceFontKey);
+            RestoreFont(txtSnippetOutput, OutputFontKey);
             await DialogHelper.ShowInfoMessage(this, "The options are set back to their defaults. The previous options were saved to " + backup + " (File > Import Options from File restores them).");
         }
 

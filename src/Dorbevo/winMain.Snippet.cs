@@ -206,12 +206,17 @@ namespace Dorbevo
         /// </summary>
         private static void RestoreFont(TextBox pane, string key)
         {
+            // An absent setting (as after a reset) gives the pane its default font back.
             string family = DorbevoSettings.GetSetting(key + "_family", "");
             if (family.Length > 0)
                 pane.FontFamily = new FontFamily(family);
+            else
+                pane.ClearValue(TextBox.FontFamilyProperty);
             int size = DorbevoSettings.GetSetting(key + "_size", 0);
             if (size > 0)
                 pane.FontSize = size;
+            else
+                pane.ClearValue(TextBox.FontSizeProperty);
         }
 
         private async void mnuFind_Click(object sender, RoutedEventArgs e) => await FindInSnippets();
