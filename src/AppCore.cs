@@ -1,3 +1,5 @@
+// Stand-in: the edition and licence state of this build, which stands for the maker's registration
+// service. It answers as the Free Edition and refuses every registration code.
 using System;
 using System.Diagnostics;
 

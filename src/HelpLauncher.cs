@@ -1,3 +1,5 @@
+// Stand-in: opens the maker's web pages and help topics in the system's browser, standing for the
+// program's own help viewer and web links; where no browser starts, a message gives the address.
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

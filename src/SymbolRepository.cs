@@ -93,14 +93,12 @@ internal sealed class SymbolRepository
 
 	private TypeData Find(string name) => Types.TryGetValue(name ?? "", out TypeData data) ? data : null;
 
-	private static readonly HashSet<string> Structs = new HashSet<string> { "DateTime", "Guid", "decimal", "TimeSpan", "BigInteger" };
-
 	/// <summary>
 	/// A .NET struct type (not a primitive) that a Java type maps to, such as DateTime for Date.
 	/// </summary>
-	public bool IsStructType(string name) => Structs.Contains(IdentifierFinder.GetLastIdentifier(TypeMapper.MapType(name), -1));
+	public bool IsStructType(string name) => _g2859.IsStructType(IdentifierFinder.GetLastIdentifier(TypeMapper.MapType(name), -1));
 
-	public bool IsPrimitiveWrapper(string name) => TypeMapper.IsWrapper(name);
+	public bool IsPrimitiveWrapper(string name) => _g2859.IsWrapper(name);
 
 	public bool IsEnumType(string name) => EnumTypeOf(name).Length > 0;
 
@@ -247,27 +245,6 @@ internal static class TypeUsageTracker
 	public static readonly HashSet<string> Types = new HashSet<string>();
 
 	public static void Record(string type) => Types.Add(type);
-}
-
-/// <summary>
-/// State of the running conversion that the engine shares.
-/// </summary>
-internal static class App
-{
-	/// <summary>
-	/// The Java text of the method header being converted.
-	/// </summary>
-	public static string JavaCode = "";
-
-	/// <summary>
-	/// When set, the types a conversion uses are recorded in TypeUsageTracker.
-	/// </summary>
-	public static bool TrackTypes;
-
-	/// <summary>
-	/// Set while a sample is loaded, so the programmatic change of the source text is known.
-	/// </summary>
-	public static bool _g4;
 }
 
 internal static class AnonymousClass

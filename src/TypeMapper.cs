@@ -25,8 +25,6 @@ internal static class TypeMapper
 
 	private static readonly HashSet<string> Primitives = new HashSet<string> { "int", "long", "short", "byte", "sbyte", "char", "boolean", "bool", "float", "double", "decimal", "void" };
 
-	private static readonly HashSet<string> Wrappers = new HashSet<string> { "Integer", "Long", "Short", "Byte", "Character", "Boolean", "Float", "Double" };
-
 	public static readonly HashSet<string> VisiblePackages = new HashSet<string>();
 
 	private static readonly HashSet<string> VisibleTypes = new HashSet<string>();
@@ -59,8 +57,6 @@ internal static class TypeMapper
 	}
 
 	public static bool IsPrimitive(string name) => Primitives.Contains(name);
-
-	public static bool IsWrapper(string name) => Wrappers.Contains(name.StartsWith("java.lang.") ? name.Substring(10) : name);
 
 	/// <summary>
 	/// Makes an imported Java type visible by its simple name; false if the type is unknown.
@@ -120,7 +116,7 @@ internal static class TypeMapper
 				string firstMapped = MapType(first);
 				if (firstMapped != first && !char.IsLower(firstMapped[0])) mapped = token == "Map.Entry" ? "KeyValuePair" : firstMapped + token.Substring(first.Length);
 			}
-			if (genericDepth > 0 && IsWrapper(token) && !Options.MiscellaneousOptions.UsePrimitivesForGenericTypeArgs) mapped += "?";
+			if (genericDepth > 0 && _g2859.IsWrapper(token) && !Options.MiscellaneousOptions.UsePrimitivesForGenericTypeArgs) mapped += "?";
 			sb.Append(mapped);
 			i += token.Length - 1;
 		}

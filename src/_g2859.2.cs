@@ -21,7 +21,7 @@ internal static partial class _g2859
 		Kinds(PrimitiveType.String, "string String System.String java.lang.String");
 		Kinds(PrimitiveType.Decimal, "decimal");
 		// Value types that are not primitives: an Optional of one becomes a nullable value.
-		stringSet1 = new HashSet<string> { "decimal", "System.DateTime", "DateTime", "System.Guid", "Guid", "System.Numerics.BigInteger", "BigInteger" };
+		stringSet1 = new HashSet<string> { "decimal", "System.DateTime", "DateTime", "System.Guid", "Guid", "System.TimeSpan", "TimeSpan", "System.Numerics.BigInteger", "BigInteger" };
 		// Java library classes whose static methods are converted, e.g. Arrays.copyOf.
 		stringSet2 = new HashSet<string> { "Arrays", "System", "Math", "Integer", "Long", "Double", "Boolean", "String", "Collections", "Objects" };
 		separatorChars = " +-*/%&|^!~<>=?:(),".ToCharArray();
@@ -142,7 +142,21 @@ internal static partial class _g2859
 	public static bool _g2937(string typeName)
 	{
 		PrimitiveType kind = _g2934(typeName.TrimEnd('?'));
-		return kind != PrimitiveType.None && kind != PrimitiveType.String || stringSet1.Contains(typeName);
+		return kind != PrimitiveType.None && kind != PrimitiveType.String || IsStructType(typeName);
+	}
+
+	/// <summary>
+	/// A .NET struct type that is not a primitive, such as DateTime.
+	/// </summary>
+	public static bool IsStructType(string typeName) => stringSet1.Contains(typeName);
+
+	/// <summary>
+	/// A Java wrapper class of a primitive, such as Integer or java.lang.Integer.
+	/// </summary>
+	public static bool IsWrapper(string name)
+	{
+		PrimitiveType kind = _g2934(name.StartsWith("java.lang.") ? name : "java.lang." + name);
+		return kind != PrimitiveType.None && kind != PrimitiveType.String;
 	}
 
 	/// <summary>

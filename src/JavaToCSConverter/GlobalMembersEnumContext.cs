@@ -4,7 +4,7 @@ using System.Text;
 namespace JavaToCSConverter
 {
 	/// <summary>
-	/// Helpers that close converted blocks and write the labels needed by labelled loops. LineKind is
+	/// Helpers that close converted blocks and write the labels needed by labelled loops. State is
 	/// static, so one conversion at a time shares a single pending closing.
 	/// </summary>
 	internal static class GlobalMembersEnumContext
