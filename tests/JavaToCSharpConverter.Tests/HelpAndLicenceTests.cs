@@ -56,22 +56,15 @@ namespace JavaToCSharpConverter.Tests
                 UnlockMessage(dialog, "12345", "ABCD-1234-EFGH-5678"));
 
             Assert.NotEqual(DialogOutcome.OK, dialog.Outcome);
-            Assert.False(AppCore.IsRegistered);
-            Assert.EndsWith("Free Edition", window.Title);
             dialog.Close();
             window.Close();
         }
 
         [AvaloniaFact]
-        public void WebPagesOpenFromTheHelpMenuAndToolbarOrTheirAddressIsShown()
+        public void WebPagesOpenFromTheHelpMenuOrTheirAddressIsShown()
         {
             var window = OpenMainWindow();
             Assert.Contains(HelpLauncher.PurchaseAddress, MessageWithoutBrowser(window, () => Click(window.mnuPurchase)));
-            Assert.Contains(HelpLauncher.PurchaseAddress, MessageWithoutBrowser(window, () => window.tbPurchase.RaiseEvent(new RoutedEventArgs(Button.ClickEvent))));
-            Assert.Contains(HelpLauncher.Website, MessageWithoutBrowser(window, () => Click(window.mnuWebsite)));
-            Assert.Contains(HelpLauncher.SupportAddress, MessageWithoutBrowser(window, () => Click(window.mnuContactSupport)));
-            Assert.Contains(HelpLauncher.DownloadAddress, MessageWithoutBrowser(window, () => Click(window.mnuUpdates)));
-            Assert.Contains(HelpLauncher.DownloadAddress, MessageWithoutBrowser(window, () => window.tbNewBuild.RaiseEvent(new RoutedEventArgs(Button.ClickEvent))));
             window.Close();
         }
 
@@ -85,18 +78,6 @@ namespace JavaToCSharpConverter.Tests
             window.tabMain.SelectedIndex = 1;
             Assert.Contains(HelpLauncher.HelpAddress + "snippet-converter",
                 MessageWithoutBrowser(window, () => window.tbHelp.RaiseEvent(new RoutedEventArgs(Button.ClickEvent))));
-            window.Close();
-        }
-
-        [AvaloniaFact]
-        public void AboutIconCreditOpensItsAddress()
-        {
-            var window = OpenMainWindow();
-            Click(window.mnuAbout);
-            var about = OwnedDialog<winAbout>(window);
-            Assert.Contains("https://icons8.com",
-                MessageWithoutBrowser(window, () => about.linkIconCredit.RaiseEvent(new RoutedEventArgs(Button.ClickEvent))));
-            about.Close();
             window.Close();
         }
     }

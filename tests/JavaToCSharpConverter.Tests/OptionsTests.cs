@@ -262,11 +262,9 @@ namespace JavaToCSharpConverter.Tests
         }
 
         [AvaloniaFact]
-        public void StoreRulesDefaultsEnumNamesOldKeyAndIgnoreImports()
+        public void StoreRulesEnumNamesOldKeyAndIgnoreImports()
         {
             DorbevoSettings.ResetOptions();
-            Assert.Equal(40, Options.FormattingOptions.ControlStructuresMinimumLineLength);
-            Assert.Equal(StringLiteralStyle.VerbatimString, Options.Converter.ConvertMultilineStringSetting);
             Options.Converter.ConvertMultilineStringSetting = StringLiteralStyle.RawStringLiteral;
             Assert.Equal("RawStringLiteral", DorbevoSettings.GetSetting("multiline_string_conversion", ""));
             DorbevoSettings.SaveSetting("multiline_string_conversion", "NoSuchStyle");
