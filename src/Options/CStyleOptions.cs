@@ -10,21 +10,213 @@ namespace Options
     /// </summary>
     public static class CStyleOptions
     {
-        private static bool Get(string key, bool defaultValue) => DorbevoSettings.GetSetting(key, defaultValue);
+        private const string OpeningBracesOnSameLineKey = "opening_braces_on_same_line";
+        public static bool OpeningBracesOnSameLine
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(OpeningBracesOnSameLineKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(OpeningBracesOnSameLineKey, value);
+            }
+        }//end OpeningBracesOnSameLine
 
-        public static bool OpeningBracesOnSameLine { get => Get("opening_braces_on_same_line", false); set => DorbevoSettings.SaveSetting("opening_braces_on_same_line", value); }
-        public static bool IndentBraces { get => Get("indent_braces", false); set => DorbevoSettings.SaveSetting("indent_braces", value); }
-        public static bool ElseAndCatchOnSameLineAsClosingBrace { get => Get("else_and_catch_on_same_line_as_closing_brace", false); set => DorbevoSettings.SaveSetting("else_and_catch_on_same_line_as_closing_brace", value); }
-        public static bool WhileOnSameLineAsClosingBrace { get => Get("while_on_same_line_as_closing_brace", true); set => DorbevoSettings.SaveSetting("while_on_same_line_as_closing_brace", value); }
-        public static bool RemoveBracesForSingleStatementBlocks { get => Get("remove_braces_for_single_statement_blocks", false); set => DorbevoSettings.SaveSetting("remove_braces_for_single_statement_blocks", value); }
-        public static bool RegardCommentsAsStatements { get => Get("regard_comments_as_statements", false); set => DorbevoSettings.SaveSetting("regard_comments_as_statements", value); }
-        public static bool PadParenthesisContents { get => Get("pad_parenthesis_contents", false); set => DorbevoSettings.SaveSetting("pad_parenthesis_contents", value); }
-        public static bool PadBraceInitializers { get => Get("pad_brace_initializers", true); set => DorbevoSettings.SaveSetting("pad_brace_initializers", value); }
-        public static bool PadBracketContents { get => Get("pad_bracket_contents", false); set => DorbevoSettings.SaveSetting("pad_bracket_contents", value); }
-        public static bool SpacesAroundUnaryOperators { get => Get("spaces_around_unary_operators", false); set => DorbevoSettings.SaveSetting("spaces_around_unary_operators", value); }
-        public static bool SpaceAfterKeywordsInControlFlow { get => Get("space_after_keywords_in_control_flow", true); set => DorbevoSettings.SaveSetting("space_after_keywords_in_control_flow", value); }
-        public static bool SpaceAfterCommentToken { get => Get("space_after_comment_token", false); set => DorbevoSettings.SaveSetting("space_after_comment_token", value); }
-        public static bool SpacesAroundBinaryOperators { get => Get("spaces_around_binary_operators", true); set => DorbevoSettings.SaveSetting("spaces_around_binary_operators", value); }
+        //^---------------------------------------------------^
+
+        private const string IndentBracesKey = "indent_braces";
+        public static bool IndentBraces
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(IndentBracesKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(IndentBracesKey, value);
+            }
+        }//end IndentBraces
+
+        //^---------------------------------------------------^
+
+        private const string ElseAndCatchOnSameLineAsClosingBraceKey = "else_and_catch_on_same_line_as_closing_brace";
+        public static bool ElseAndCatchOnSameLineAsClosingBrace
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(ElseAndCatchOnSameLineAsClosingBraceKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(ElseAndCatchOnSameLineAsClosingBraceKey, value);
+            }
+        }//end ElseAndCatchOnSameLineAsClosingBrace
+
+        //^---------------------------------------------------^
+
+        private const string WhileOnSameLineAsClosingBraceKey = "while_on_same_line_as_closing_brace";
+        public static bool WhileOnSameLineAsClosingBrace
+        {
+            get
+            {
+                // On by default.
+                return DorbevoSettings.GetSetting(WhileOnSameLineAsClosingBraceKey, true);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(WhileOnSameLineAsClosingBraceKey, value);
+            }
+        }//end WhileOnSameLineAsClosingBrace
+
+        //^---------------------------------------------------^
+
+        private const string RemoveBracesForSingleStatementBlocksKey = "remove_braces_for_single_statement_blocks";
+        public static bool RemoveBracesForSingleStatementBlocks
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(RemoveBracesForSingleStatementBlocksKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(RemoveBracesForSingleStatementBlocksKey, value);
+            }
+        }//end RemoveBracesForSingleStatementBlocks
+
+        //^---------------------------------------------------^
+
+        private const string RegardCommentsAsStatementsKey = "regard_comments_as_statements";
+        public static bool RegardCommentsAsStatements
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(RegardCommentsAsStatementsKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(RegardCommentsAsStatementsKey, value);
+            }
+        }//end RegardCommentsAsStatements
+
+        //^---------------------------------------------------^
+
+        private const string PadParenthesisContentsKey = "pad_parenthesis_contents";
+        public static bool PadParenthesisContents
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(PadParenthesisContentsKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(PadParenthesisContentsKey, value);
+            }
+        }//end PadParenthesisContents
+
+        //^---------------------------------------------------^
+
+        private const string PadBraceInitializersKey = "pad_brace_initializers";
+        public static bool PadBraceInitializers
+        {
+            get
+            {
+                // On by default.
+                return DorbevoSettings.GetSetting(PadBraceInitializersKey, true);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(PadBraceInitializersKey, value);
+            }
+        }//end PadBraceInitializers
+
+        //^---------------------------------------------------^
+
+        private const string PadBracketContentsKey = "pad_bracket_contents";
+        public static bool PadBracketContents
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(PadBracketContentsKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(PadBracketContentsKey, value);
+            }
+        }//end PadBracketContents
+
+        //^---------------------------------------------------^
+
+        private const string SpacesAroundUnaryOperatorsKey = "spaces_around_unary_operators";
+        public static bool SpacesAroundUnaryOperators
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(SpacesAroundUnaryOperatorsKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(SpacesAroundUnaryOperatorsKey, value);
+            }
+        }//end SpacesAroundUnaryOperators
+
+        //^---------------------------------------------------^
+
+        private const string SpaceAfterKeywordsInControlFlowKey = "space_after_keywords_in_control_flow";
+        public static bool SpaceAfterKeywordsInControlFlow
+        {
+            get
+            {
+                // On by default.
+                return DorbevoSettings.GetSetting(SpaceAfterKeywordsInControlFlowKey, true);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(SpaceAfterKeywordsInControlFlowKey, value);
+            }
+        }//end SpaceAfterKeywordsInControlFlow
+
+        //^---------------------------------------------------^
+
+        private const string SpaceAfterCommentTokenKey = "space_after_comment_token";
+        public static bool SpaceAfterCommentToken
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(SpaceAfterCommentTokenKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(SpaceAfterCommentTokenKey, value);
+            }
+        }//end SpaceAfterCommentToken
+
+        //^---------------------------------------------------^
+
+        private const string SpacesAroundBinaryOperatorsKey = "spaces_around_binary_operators";
+        public static bool SpacesAroundBinaryOperators
+        {
+            get
+            {
+                // On by default.
+                return DorbevoSettings.GetSetting(SpacesAroundBinaryOperatorsKey, true);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(SpacesAroundBinaryOperatorsKey, value);
+            }
+        }//end SpacesAroundBinaryOperators
+
+        //^---------------------------------------------------^
 
         private const string BracesSample =
             "if (value > 0)\n{\n    Process(value);\n}\nelse\n{\n    // nothing to process\n    Reset();\n}\ndo\n{\n    value--;\n}\nwhile (value > 0);";

@@ -5,22 +5,52 @@ namespace Options
     /// </summary>
     public static class FileAdditions
     {
+        private const string FilesTopKey = "add_to_top_of_files";
         public static string FilesTop
         {
-            get => DorbevoSettings.GetSetting("add_to_top_of_files", "");
-            set => DorbevoSettings.SaveSetting("add_to_top_of_files", value);
-        }
+            get
+            {
+                // Empty by default.
+                return DorbevoSettings.GetSetting(FilesTopKey, "");
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(FilesTopKey, value);
+            }
+        }//end FilesTop
 
+        //^---------------------------------------------------^
+
+        private const string DeclarationFilesTopKey = "add_to_top_of_declaration_files";
         public static string DeclarationFilesTop
         {
-            get => DorbevoSettings.GetSetting("add_to_top_of_declaration_files", "");
-            set => DorbevoSettings.SaveSetting("add_to_top_of_declaration_files", value);
-        }
+            get
+            {
+                // Empty by default.
+                return DorbevoSettings.GetSetting(DeclarationFilesTopKey, "");
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(DeclarationFilesTopKey, value);
+            }
+        }//end DeclarationFilesTop
 
+        //^---------------------------------------------------^
+
+        private const string ImplementationFilesTopKey = "add_to_top_of_implementation_files";
         public static string ImplementationFilesTop
         {
-            get => DorbevoSettings.GetSetting("add_to_top_of_implementation_files", "");
-            set => DorbevoSettings.SaveSetting("add_to_top_of_implementation_files", value);
-        }
+            get
+            {
+                // Empty by default.
+                return DorbevoSettings.GetSetting(ImplementationFilesTopKey, "");
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(ImplementationFilesTopKey, value);
+            }
+        }//end ImplementationFilesTop
+
+        //^---------------------------------------------------^
     }
 }

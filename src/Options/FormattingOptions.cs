@@ -12,41 +12,453 @@ namespace Options
     /// </summary>
     public static class FormattingOptions
     {
-        private static bool Get(string key, bool defaultValue) => DorbevoSettings.GetSetting(key, defaultValue);
-        private static int Get(string key, int defaultValue) => DorbevoSettings.GetSetting(key, defaultValue);
+        private const string TabSizeKey = "tab_size";
+        public static int TabSize
+        {
+            get
+            {
+                // 4 by default.
+                return DorbevoSettings.GetSetting(TabSizeKey, 4);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(TabSizeKey, value);
+            }
+        }//end TabSize
 
-        public static int TabSize { get => Get("tab_size", 4); set => DorbevoSettings.SaveSetting("tab_size", value); }
-        public static bool UseTabs { get => Get("use_tabs", false); set => DorbevoSettings.SaveSetting("use_tabs", value); }
-        public static bool LineEndingsCrLf { get => Get("line_endings_crlf", Environment.NewLine == "\r\n"); set => DorbevoSettings.SaveSetting("line_endings_crlf", value); }
-        public static bool StartLinqQueriesOnNewLine { get => Get("start_linq_queries_on_new_line", false); set => DorbevoSettings.SaveSetting("start_linq_queries_on_new_line", value); }
-        public static bool BreakLinqQueriesOnKeywords { get => Get("break_linq_queries_on_keywords", false); set => DorbevoSettings.SaveSetting("break_linq_queries_on_keywords", value); }
+        //^---------------------------------------------------^
 
-        public static bool BreakControlStatements { get => Get("break_control_statements", false); set => DorbevoSettings.SaveSetting("break_control_statements", value); }
-        public static bool LinesStartWithLogicalOperators { get => Get("lines_start_with_logical_operators", true); set => DorbevoSettings.SaveSetting("lines_start_with_logical_operators", value); }
-        public static bool ControlStructuresFirstConditionOnNewLine { get => Get("control_structures_first_condition_on_new_line", false); set => DorbevoSettings.SaveSetting("control_structures_first_condition_on_new_line", value); }
-        public static bool ControlStructuresClosingParenthesisOnNewLine { get => Get("control_structures_closing_parenthesis_on_new_line", false); set => DorbevoSettings.SaveSetting("control_structures_closing_parenthesis_on_new_line", value); }
-        public static bool ControlStructuresIndentClosingParenthesis { get => Get("control_structures_indent_closing_parenthesis", false); set => DorbevoSettings.SaveSetting("control_structures_indent_closing_parenthesis", value); }
-        public static bool ControlStructuresBothConditions { get => Get("control_structures_both_conditions", true); set => DorbevoSettings.SaveSetting("control_structures_both_conditions", value); }
-        public static int ControlStructuresMinimumConditions { get => Get("control_structures_minimum_conditions", 2); set => DorbevoSettings.SaveSetting("control_structures_minimum_conditions", value); }
-        public static int ControlStructuresMinimumLineLength { get => Get("control_structures_minimum_line_length", 40); set => DorbevoSettings.SaveSetting("control_structures_minimum_line_length", value); }
+        private const string UseTabsKey = "use_tabs";
+        public static bool UseTabs
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(UseTabsKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(UseTabsKey, value);
+            }
+        }//end UseTabs
 
-        public static bool BreakMethodDeclarations { get => Get("break_method_declarations", false); set => DorbevoSettings.SaveSetting("break_method_declarations", value); }
-        public static bool MethodDeclarationsFirstItemOnNewLine { get => Get("method_declarations_first_item_on_new_line", false); set => DorbevoSettings.SaveSetting("method_declarations_first_item_on_new_line", value); }
-        public static bool MethodDeclarationsClosingParenthesisOnNewLine { get => Get("method_declarations_closing_parenthesis_on_new_line", false); set => DorbevoSettings.SaveSetting("method_declarations_closing_parenthesis_on_new_line", value); }
-        public static bool MethodDeclarationsIndentClosingParenthesis { get => Get("method_declarations_indent_closing_parenthesis", false); set => DorbevoSettings.SaveSetting("method_declarations_indent_closing_parenthesis", value); }
-        public static int MaximumParameterCharactersPerLine { get => Get("maximum_parameter_characters_per_line", 40); set => DorbevoSettings.SaveSetting("maximum_parameter_characters_per_line", value); }
-        public static int MethodDeclarationsMinimumItems { get => Get("method_declarations_minimum_items", 2); set => DorbevoSettings.SaveSetting("method_declarations_minimum_items", value); }
+        //^---------------------------------------------------^
 
-        public static bool BreakMethodCalls { get => Get("break_method_calls", false); set => DorbevoSettings.SaveSetting("break_method_calls", value); }
-        public static bool MethodCallsFirstItemOnNewLine { get => Get("method_calls_first_item_on_new_line", false); set => DorbevoSettings.SaveSetting("method_calls_first_item_on_new_line", value); }
-        public static bool MethodCallsClosingParenthesisOnNewLine { get => Get("method_calls_closing_parenthesis_on_new_line", false); set => DorbevoSettings.SaveSetting("method_calls_closing_parenthesis_on_new_line", value); }
-        public static bool MethodCallsIndentClosingParenthesis { get => Get("method_calls_indent_closing_parenthesis", false); set => DorbevoSettings.SaveSetting("method_calls_indent_closing_parenthesis", value); }
-        public static int MaximumArgumentCharactersPerLine { get => Get("maximum_argument_characters_per_line", 40); set => DorbevoSettings.SaveSetting("maximum_argument_characters_per_line", value); }
-        public static int MethodCallsMinimumItems { get => Get("method_calls_minimum_items", 2); set => DorbevoSettings.SaveSetting("method_calls_minimum_items", value); }
+        private const string LineEndingsCrLfKey = "line_endings_crlf";
+        public static bool LineEndingsCrLf
+        {
+            get
+            {
+                // By default the line endings of the system.
+                return DorbevoSettings.GetSetting(LineEndingsCrLfKey, Environment.NewLine == "\r\n");
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(LineEndingsCrLfKey, value);
+            }
+        }//end LineEndingsCrLf
 
-        public static bool BreakStringLiteralConcatenation { get => Get("break_string_literal_concatenation", false); set => DorbevoSettings.SaveSetting("break_string_literal_concatenation", value); }
-        public static bool LinesStartWithConcatenationOperator { get => Get("lines_start_with_concatenation_operator", true); set => DorbevoSettings.SaveSetting("lines_start_with_concatenation_operator", value); }
-        public static int StringConcatenationMinimumLineLength { get => Get("string_concatenation_minimum_line_length", 40); set => DorbevoSettings.SaveSetting("string_concatenation_minimum_line_length", value); }
+        //^---------------------------------------------------^
+
+        private const string StartLinqQueriesOnNewLineKey = "start_linq_queries_on_new_line";
+        public static bool StartLinqQueriesOnNewLine
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(StartLinqQueriesOnNewLineKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(StartLinqQueriesOnNewLineKey, value);
+            }
+        }//end StartLinqQueriesOnNewLine
+
+        //^---------------------------------------------------^
+
+        private const string BreakLinqQueriesOnKeywordsKey = "break_linq_queries_on_keywords";
+        public static bool BreakLinqQueriesOnKeywords
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(BreakLinqQueriesOnKeywordsKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(BreakLinqQueriesOnKeywordsKey, value);
+            }
+        }//end BreakLinqQueriesOnKeywords
+
+        //^---------------------------------------------------^
+
+        private const string BreakControlStatementsKey = "break_control_statements";
+        public static bool BreakControlStatements
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(BreakControlStatementsKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(BreakControlStatementsKey, value);
+            }
+        }//end BreakControlStatements
+
+        //^---------------------------------------------------^
+
+        private const string LinesStartWithLogicalOperatorsKey = "lines_start_with_logical_operators";
+        public static bool LinesStartWithLogicalOperators
+        {
+            get
+            {
+                // On by default.
+                return DorbevoSettings.GetSetting(LinesStartWithLogicalOperatorsKey, true);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(LinesStartWithLogicalOperatorsKey, value);
+            }
+        }//end LinesStartWithLogicalOperators
+
+        //^---------------------------------------------------^
+
+        private const string ControlStructuresFirstConditionOnNewLineKey = "control_structures_first_condition_on_new_line";
+        public static bool ControlStructuresFirstConditionOnNewLine
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(ControlStructuresFirstConditionOnNewLineKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(ControlStructuresFirstConditionOnNewLineKey, value);
+            }
+        }//end ControlStructuresFirstConditionOnNewLine
+
+        //^---------------------------------------------------^
+
+        private const string ControlStructuresClosingParenthesisOnNewLineKey = "control_structures_closing_parenthesis_on_new_line";
+        public static bool ControlStructuresClosingParenthesisOnNewLine
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(ControlStructuresClosingParenthesisOnNewLineKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(ControlStructuresClosingParenthesisOnNewLineKey, value);
+            }
+        }//end ControlStructuresClosingParenthesisOnNewLine
+
+        //^---------------------------------------------------^
+
+        private const string ControlStructuresIndentClosingParenthesisKey = "control_structures_indent_closing_parenthesis";
+        public static bool ControlStructuresIndentClosingParenthesis
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(ControlStructuresIndentClosingParenthesisKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(ControlStructuresIndentClosingParenthesisKey, value);
+            }
+        }//end ControlStructuresIndentClosingParenthesis
+
+        //^---------------------------------------------------^
+
+        private const string ControlStructuresBothConditionsKey = "control_structures_both_conditions";
+        public static bool ControlStructuresBothConditions
+        {
+            get
+            {
+                // On by default.
+                return DorbevoSettings.GetSetting(ControlStructuresBothConditionsKey, true);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(ControlStructuresBothConditionsKey, value);
+            }
+        }//end ControlStructuresBothConditions
+
+        //^---------------------------------------------------^
+
+        private const string ControlStructuresMinimumConditionsKey = "control_structures_minimum_conditions";
+        public static int ControlStructuresMinimumConditions
+        {
+            get
+            {
+                // 2 by default.
+                return DorbevoSettings.GetSetting(ControlStructuresMinimumConditionsKey, 2);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(ControlStructuresMinimumConditionsKey, value);
+            }
+        }//end ControlStructuresMinimumConditions
+
+        //^---------------------------------------------------^
+
+        private const string ControlStructuresMinimumLineLengthKey = "control_structures_minimum_line_length";
+        public static int ControlStructuresMinimumLineLength
+        {
+            get
+            {
+                // 40 by default.
+                return DorbevoSettings.GetSetting(ControlStructuresMinimumLineLengthKey, 40);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(ControlStructuresMinimumLineLengthKey, value);
+            }
+        }//end ControlStructuresMinimumLineLength
+
+        //^---------------------------------------------------^
+
+        private const string BreakMethodDeclarationsKey = "break_method_declarations";
+        public static bool BreakMethodDeclarations
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(BreakMethodDeclarationsKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(BreakMethodDeclarationsKey, value);
+            }
+        }//end BreakMethodDeclarations
+
+        //^---------------------------------------------------^
+
+        private const string MethodDeclarationsFirstItemOnNewLineKey = "method_declarations_first_item_on_new_line";
+        public static bool MethodDeclarationsFirstItemOnNewLine
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(MethodDeclarationsFirstItemOnNewLineKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(MethodDeclarationsFirstItemOnNewLineKey, value);
+            }
+        }//end MethodDeclarationsFirstItemOnNewLine
+
+        //^---------------------------------------------------^
+
+        private const string MethodDeclarationsClosingParenthesisOnNewLineKey = "method_declarations_closing_parenthesis_on_new_line";
+        public static bool MethodDeclarationsClosingParenthesisOnNewLine
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(MethodDeclarationsClosingParenthesisOnNewLineKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(MethodDeclarationsClosingParenthesisOnNewLineKey, value);
+            }
+        }//end MethodDeclarationsClosingParenthesisOnNewLine
+
+        //^---------------------------------------------------^
+
+        private const string MethodDeclarationsIndentClosingParenthesisKey = "method_declarations_indent_closing_parenthesis";
+        public static bool MethodDeclarationsIndentClosingParenthesis
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(MethodDeclarationsIndentClosingParenthesisKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(MethodDeclarationsIndentClosingParenthesisKey, value);
+            }
+        }//end MethodDeclarationsIndentClosingParenthesis
+
+        //^---------------------------------------------------^
+
+        private const string MaximumParameterCharactersPerLineKey = "maximum_parameter_characters_per_line";
+        public static int MaximumParameterCharactersPerLine
+        {
+            get
+            {
+                // 40 by default.
+                return DorbevoSettings.GetSetting(MaximumParameterCharactersPerLineKey, 40);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(MaximumParameterCharactersPerLineKey, value);
+            }
+        }//end MaximumParameterCharactersPerLine
+
+        //^---------------------------------------------------^
+
+        private const string MethodDeclarationsMinimumItemsKey = "method_declarations_minimum_items";
+        public static int MethodDeclarationsMinimumItems
+        {
+            get
+            {
+                // 2 by default.
+                return DorbevoSettings.GetSetting(MethodDeclarationsMinimumItemsKey, 2);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(MethodDeclarationsMinimumItemsKey, value);
+            }
+        }//end MethodDeclarationsMinimumItems
+
+        //^---------------------------------------------------^
+
+        private const string BreakMethodCallsKey = "break_method_calls";
+        public static bool BreakMethodCalls
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(BreakMethodCallsKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(BreakMethodCallsKey, value);
+            }
+        }//end BreakMethodCalls
+
+        //^---------------------------------------------------^
+
+        private const string MethodCallsFirstItemOnNewLineKey = "method_calls_first_item_on_new_line";
+        public static bool MethodCallsFirstItemOnNewLine
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(MethodCallsFirstItemOnNewLineKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(MethodCallsFirstItemOnNewLineKey, value);
+            }
+        }//end MethodCallsFirstItemOnNewLine
+
+        //^---------------------------------------------------^
+
+        private const string MethodCallsClosingParenthesisOnNewLineKey = "method_calls_closing_parenthesis_on_new_line";
+        public static bool MethodCallsClosingParenthesisOnNewLine
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(MethodCallsClosingParenthesisOnNewLineKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(MethodCallsClosingParenthesisOnNewLineKey, value);
+            }
+        }//end MethodCallsClosingParenthesisOnNewLine
+
+        //^---------------------------------------------------^
+
+        private const string MethodCallsIndentClosingParenthesisKey = "method_calls_indent_closing_parenthesis";
+        public static bool MethodCallsIndentClosingParenthesis
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(MethodCallsIndentClosingParenthesisKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(MethodCallsIndentClosingParenthesisKey, value);
+            }
+        }//end MethodCallsIndentClosingParenthesis
+
+        //^---------------------------------------------------^
+
+        private const string MaximumArgumentCharactersPerLineKey = "maximum_argument_characters_per_line";
+        public static int MaximumArgumentCharactersPerLine
+        {
+            get
+            {
+                // 40 by default.
+                return DorbevoSettings.GetSetting(MaximumArgumentCharactersPerLineKey, 40);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(MaximumArgumentCharactersPerLineKey, value);
+            }
+        }//end MaximumArgumentCharactersPerLine
+
+        //^---------------------------------------------------^
+
+        private const string MethodCallsMinimumItemsKey = "method_calls_minimum_items";
+        public static int MethodCallsMinimumItems
+        {
+            get
+            {
+                // 2 by default.
+                return DorbevoSettings.GetSetting(MethodCallsMinimumItemsKey, 2);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(MethodCallsMinimumItemsKey, value);
+            }
+        }//end MethodCallsMinimumItems
+
+        //^---------------------------------------------------^
+
+        private const string BreakStringLiteralConcatenationKey = "break_string_literal_concatenation";
+        public static bool BreakStringLiteralConcatenation
+        {
+            get
+            {
+                // Off by default.
+                return DorbevoSettings.GetSetting(BreakStringLiteralConcatenationKey, false);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(BreakStringLiteralConcatenationKey, value);
+            }
+        }//end BreakStringLiteralConcatenation
+
+        //^---------------------------------------------------^
+
+        private const string LinesStartWithConcatenationOperatorKey = "lines_start_with_concatenation_operator";
+        public static bool LinesStartWithConcatenationOperator
+        {
+            get
+            {
+                // On by default.
+                return DorbevoSettings.GetSetting(LinesStartWithConcatenationOperatorKey, true);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(LinesStartWithConcatenationOperatorKey, value);
+            }
+        }//end LinesStartWithConcatenationOperator
+
+        //^---------------------------------------------------^
+
+        private const string StringConcatenationMinimumLineLengthKey = "string_concatenation_minimum_line_length";
+        public static int StringConcatenationMinimumLineLength
+        {
+            get
+            {
+                // 40 by default.
+                return DorbevoSettings.GetSetting(StringConcatenationMinimumLineLengthKey, 40);
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(StringConcatenationMinimumLineLengthKey, value);
+            }
+        }//end StringConcatenationMinimumLineLength
+
+        //^---------------------------------------------------^
 
         private const string ControlStructuresSample =
             "if (firstValue > 0 && secondValue > 0 || thirdValue > 0)\n{\n    Process();\n}";

@@ -5,22 +5,52 @@ namespace Options
     /// </summary>
     public static class MessageOptions
     {
+        private const string NotePrefixKey = "note_prefix";
         public static string NotePrefix
         {
-            get => DorbevoSettings.GetSetting("note_prefix", "NOTE:");
-            set => DorbevoSettings.SaveSetting("note_prefix", value);
-        }
+            get
+            {
+                // "NOTE:" by default.
+                return DorbevoSettings.GetSetting(NotePrefixKey, "NOTE:");
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(NotePrefixKey, value);
+            }
+        }//end NotePrefix
 
+        //^---------------------------------------------------^
+
+        private const string WarningPrefixKey = "warning_prefix";
         public static string WarningPrefix
         {
-            get => DorbevoSettings.GetSetting("warning_prefix", "WARNING:");
-            set => DorbevoSettings.SaveSetting("warning_prefix", value);
-        }
+            get
+            {
+                // "WARNING:" by default.
+                return DorbevoSettings.GetSetting(WarningPrefixKey, "WARNING:");
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(WarningPrefixKey, value);
+            }
+        }//end WarningPrefix
 
+        //^---------------------------------------------------^
+
+        private const string TaskPrefixKey = "task_prefix";
         public static string TaskPrefix
         {
-            get => DorbevoSettings.GetSetting("task_prefix", "TODO TASK:");
-            set => DorbevoSettings.SaveSetting("task_prefix", value);
-        }
+            get
+            {
+                // "TODO TASK:" by default.
+                return DorbevoSettings.GetSetting(TaskPrefixKey, "TODO TASK:");
+            }//end get
+            set
+            {
+                DorbevoSettings.SaveSetting(TaskPrefixKey, value);
+            }
+        }//end TaskPrefix
+
+        //^---------------------------------------------------^
     }
 }
