@@ -44,7 +44,8 @@ class ConversionRequest
     /// <summary>
     /// Each .java file becomes a .cs file at the same relative place under the target folder,
     /// read and written in the chosen file encoding; then the other files are copied when the
-    /// Miscellaneous Options say so (not into the source folder itself).
+    /// Miscellaneous Options say so (not into the source folder itself, nor from the target
+    /// folder inside it: those are the run's output, not its source files).
     /// AppCore.EmergencyBreakActive stops the run between files, and a file whose conversion was
     /// broken off is not written.
     /// </summary>
@@ -78,7 +79,8 @@ class ConversionRequest
     {
         var otherFiles = new List<string>();
         FileCollector.GetFiles(sourceFolder, "*", otherFiles);
-        otherFiles.RemoveAll(f => f.EndsWith(AppCore.All_Java_FilesWildCard, StringComparison.OrdinalIgnoreCase));
+        string targetPart = Path.TrimEndingDirectorySeparator(Path.GetRelativePath(sourceFolder, targetFolder)) + Path.DirectorySeparatorChar;
+        otherFiles.RemoveAll(f => f.EndsWith(AppCore.All_Java_FilesWildCard, StringComparison.OrdinalIgnoreCase) || Path.GetRelativePath(sourceFolder, f).StartsWith(targetPart));
         pass.Report("Copying non-code files");
         maximum.Report(otherFiles.Count);
         for (int i = 0; i < otherFiles.Count && !AppCore.EmergencyBreakActive; i++)

@@ -26,6 +26,8 @@ namespace Dorbevo
 
         private static string FolderOf(string source) => File.Exists(source) ? Path.GetDirectoryName(Path.GetFullPath(source)) : source;
 
+        private static readonly List<string> ProjectFileNames = new List<string> { "pom.xml", "build.gradle", ".project" };
+
         private ConversionHistoryEntry SelectedHistoryEntry => grdHistory.SelectedItem as ConversionHistoryEntry;
 
         private async void cmdFolderBrowse_Click(object sender, RoutedEventArgs e)
@@ -37,7 +39,7 @@ namespace Dorbevo
 
         private async void cmdProjectBrowse_Click(object sender, RoutedEventArgs e)
         {
-            var filters = new List<FileFilter> { new FileFilter("Java Project Files", new List<string> { "pom.xml", "build.gradle", ".project" }) };
+            var filters = new List<FileFilter> { new FileFilter("Java Project Files", ProjectFileNames) };
             string file = await DialogHelper.PickOpenFile("Select the Java Project File", filters, Path.GetDirectoryName(txtProjectSource.Text), this);
             if (file.Length > 0)
                 txtProjectSource.Text = file;
@@ -114,15 +116,16 @@ namespace Dorbevo
         }
 
         /// <summary>
-        /// The source must be an existing folder or project file and a target folder must be
-        /// given; the conversion makes the target folder when it is not there yet.
+        /// The source must be an existing folder or Java project file (pom.xml, build.gradle or
+        /// .project) and a target folder must be given; the conversion makes the target folder
+        /// when it is not there yet.
         /// </summary>
         private async Task<bool> CheckPaths(string source, string target)
         {
             string message = null;
             if (source.Length == 0)
                 message = "Please choose the project or source folder to convert.";
-            else if (!Directory.Exists(source) && !File.Exists(source))
+            else if (!Directory.Exists(source) && !(File.Exists(source) && ProjectFileNames.Contains(Path.GetFileName(source))))
                 message = "The path " + source + " was not found.";
             else if (target.Length == 0)
                 message = "Please choose the target folder.";
@@ -253,7 +256,8 @@ namespace Dorbevo
 
         public void SetPass(string pass) => lblPass.Content = pass;
 
-        public void SetFileName(string fileName) => lblFile.Content = fileName;
+        // A label reads "_" as an access-key mark; doubled, it shows as it is.
+        public void SetFileName(string fileName) => lblFile.Content = fileName.Replace("_", "__");
 
         public void SetProgress(int value) => prgProgress.Value = value;
 

@@ -348,5 +348,33 @@ namespace JavaToCSharpConverter.Tests
             Assert.Equal("The path " + Path.Combine(root, "out") + " was not found.", Message(window));
             window.Close();
         }
+
+        [AvaloniaFact]
+        public void FilesUnderATargetInsideTheSourceAreNotCopiedAsNonCodeFiles()
+        {
+            string root = MakeJavaFolder();
+            var window = Open(root);
+            window.txtTarget.Text = Path.Combine(root, "src", "out");
+            Options.MiscellaneousOptions.CopyNonCodeFiles = true;
+            Press(window.cmdConvert);
+            Message(window);
+            Options.MiscellaneousOptions.CopyNonCodeFiles = false;
+            Assert.Equal("notes", File.ReadAllText(Path.Combine(root, "src", "out", "readme.txt")));
+            Assert.False(Directory.Exists(Path.Combine(root, "src", "out", "out")));
+            window.Close();
+        }
+
+        [AvaloniaFact]
+        public void TheProjectFieldTakesOnlyAJavaProjectFile()
+        {
+            string root = MakeJavaFolder();
+            var window = Open(root);
+            window.optProject.IsChecked = true;
+            window.txtProjectSource.Text = Path.Combine(root, "src", "readme.txt");
+            Press(window.cmdConvert);
+            Assert.Equal("The path " + window.txtProjectSource.Text + " was not found.", Message(window));
+            Assert.False(Directory.Exists(Path.Combine(root, "out")));
+            window.Close();
+        }
     }
 }
