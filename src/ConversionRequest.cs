@@ -52,21 +52,30 @@ class ConversionRequest
     {
         var encoding = FileEncodingSettings.Encoding;
         pass.Report("Converting");
-        for (int i = 0; i < javaFiles.Count && !AppCore.EmergencyBreakActive; i++)
+        // The first file that needs a helper class holds it for the whole output.
+        Copyright_LorriVik_g3351.WrittenInRun = new HashSet<HelperClass>();
+        try
         {
-            string relativePath = Path.GetRelativePath(sourceFolder, javaFiles[i]);
-            fileName.Report(relativePath);
-            AppCore.LastConversionActivity = DateTime.Now;
-            string source = File.ReadAllText(javaFiles[i], encoding);
-            string converted = JavaToCSharpConverter.SampleConverter.Convert(source, false, javaFiles[i]);
-            if (AppCore.EmergencyBreakActive)
-                break;
-            string csFile = Path.Combine(targetFolder, Path.ChangeExtension(relativePath, AppCore.CS_FileExt));
-            Directory.CreateDirectory(Path.GetDirectoryName(csFile));
-            File.WriteAllText(csFile, converted, encoding);
-            ConvertedFiles.Add(csFile);
-            LinesConverted += source.Split('\n', StringSplitOptions.RemoveEmptyEntries).Length;
-            progress.Report(i + 1);
+            for (int i = 0; i < javaFiles.Count && !AppCore.EmergencyBreakActive; i++)
+            {
+                string relativePath = Path.GetRelativePath(sourceFolder, javaFiles[i]);
+                fileName.Report(relativePath);
+                AppCore.LastConversionActivity = DateTime.Now;
+                string source = File.ReadAllText(javaFiles[i], encoding);
+                string converted = JavaToCSharpConverter.SampleConverter.Convert(source, false, javaFiles[i]);
+                if (AppCore.EmergencyBreakActive)
+                    break;
+                string csFile = Path.Combine(targetFolder, Path.ChangeExtension(relativePath, AppCore.CS_FileExt));
+                Directory.CreateDirectory(Path.GetDirectoryName(csFile));
+                File.WriteAllText(csFile, converted, encoding);
+                ConvertedFiles.Add(csFile);
+                LinesConverted += source.Split('\n', StringSplitOptions.RemoveEmptyEntries).Length;
+                progress.Report(i + 1);
+            }
+        }
+        finally
+        {
+            Copyright_LorriVik_g3351.WrittenInRun = null;
         }
 
         if (Options.MiscellaneousOptions.CopyNonCodeFiles && !AppCore.EmergencyBreakActive

@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 /// <summary>
 /// One method conversion, read from a rule "name/arguments=C# text", where arguments is a count,
 /// "*" for any, or the exact argument text. In the C# text a1, a2, ... stand for the Java
-/// arguments, a* for all of them and $ for the expression. A text starting with '.' or '['
+/// arguments, a* for all of them and $ for the expression, outside string literals. A text
+/// starting with '.' or '['
 /// follows the expression; any other text replaces the expression and the call. Markers at the
 /// end: "#Helper" needs that helper class, "@Family" converts the calls chained after it with that
 /// family, and "~Note" reports that note (a rule that is only a note keeps the call).
@@ -65,11 +67,16 @@ internal sealed class _g2004
 	public string Expand(string[] arguments, string expression)
 	{
 		StringBuilder sb = new StringBuilder();
+		bool[] quoted = StringFunctions.QuotedMask(Text);
 		for (int i = 0; i < Text.Length; i++)
 		{
 			char c = Text[i];
 			bool wordStart = i == 0 || !char.IsLetterOrDigit(Text[i - 1]);
-			if (c == '$')
+			if (quoted[i])
+			{
+				sb.Append(c);
+			}
+			else if (c == '$')
 			{
 				sb.Append(expression);
 			}
@@ -157,8 +164,10 @@ internal static class Copyright_LorriVik_g2031
 			return;
 		}
 		Copyright_LorriVik_g3351._g3359(conversion.Helper);
-		// The stream calls become LINQ calls.
-		if (conversion.Next == _g360.Stream) UsingsRegistry.Add("System.Linq");
+		// The stream calls become LINQ calls, as do SequenceEqual, Max and Min of other rules; and
+		// the names of System need its using.
+		if (conversion.Next == _g360.Stream || Regex.IsMatch(conversion.Text, @"(?<!Math)\.(SequenceEqual|Max|Min)\(")) UsingsRegistry.Add("System.Linq");
+		if (Regex.IsMatch(conversion.Text, @"(?<![\w.])(Activator|Array|Console|Convert|DateTime|Environment|HashCode|Math|StringComparison)\b")) UsingsRegistry.Add("System");
 		string text = conversion.Expand(arguments, expression);
 		int after;
 		if (text.Length == 0 || text[0] == '.' || text[0] == '[')
@@ -253,14 +262,16 @@ internal static class Copyright_LorriVik_g3521
 
 	/// <summary>
 	/// list.remove(x) removes at an index when x is an int, else the element (also an Integer made
-	/// by valueOf); on a list of ints it cannot tell which, so the call is kept with a note.
+	/// by valueOf); on a list of ints it cannot tell which, so the call is kept with a note. Removed
+	/// at an index, the element is the call's value, unless the call is a statement of its own.
 	/// </summary>
 	public static void _g3639(ref string code, string expression, ref int start, ref int end, string csGenericArgs, bool isListInterface)
 	{
 		if (Copyright_LorriVik_g2031.TryReadCall(code, end, out string name, out int close, out string[] arguments, out _) && name == "remove" && arguments.Length == 1)
 		{
 			bool byIndex = _g2859._g2943(arguments[0]) == PrimitiveType.Int && !System.Text.RegularExpressions.Regex.IsMatch(arguments[0], @"\bInteger\b");
-			string rule = byIndex && _g2859._g2934(_g1722._g1737(csGenericArgs)) == PrimitiveType.Int ? "remove/1=~CannotDetermineWhichOverloadOfRemoveMethodIsUsed" : byIndex ? "remove/1=.RemoveAt(a1)" : "remove/1=.Remove(a1)";
+			bool asValue = code.Substring(0, start).Trim().Length > 0 || !code.Substring(close + 1).TrimStart().StartsWith(";");
+			string rule = byIndex && _g2859._g2934(_g1722._g1737(csGenericArgs)) == PrimitiveType.Int ? "remove/1=~CannotDetermineWhichOverloadOfRemoveMethodIsUsed" : byIndex && asValue ? "remove/1=." + JavaToCSharpHelperClasses.ListRemoveAndReturnHelperMethodName + "(a1)#ListHelper" : byIndex ? "remove/1=.RemoveAt(a1)" : "remove/1=.Remove(a1)";
 			Copyright_LorriVik_g2031.Apply(ref code, new _g2004(rule), arguments, expression, ref start, ref end, close);
 			return;
 		}
@@ -323,6 +334,12 @@ internal static class Copyright_LorriVik_g3351
 {
 	private static readonly SortedSet<HelperClass> needed = new SortedSet<HelperClass>();
 
+	/// <summary>
+	/// The helper classes written so far in a folder conversion, which defines each once; null
+	/// outside one.
+	/// </summary>
+	public static HashSet<HelperClass> WrittenInRun;
+
 	public static void _g3359(HelperClass helper)
 	{
 		if (helper != HelperClass.None)
@@ -337,12 +354,14 @@ internal static class Copyright_LorriVik_g3351
 	}
 
 	/// <summary>
-	/// Appends the text of each helper class needed since the last call, and starts a new set.
+	/// Appends the text of each helper class needed since the last call, unless this folder
+	/// conversion wrote it already, and starts a new set. The helper's usings join the file's.
 	/// </summary>
 	public static string AppendHelperClasses(string code)
 	{
 		foreach (HelperClass helper in needed)
 		{
+			if (WrittenInRun?.Add(helper) == false) continue;
 			string text = helper switch
 			{
 				HelperClass.ByteBufferSimulation => JavaToCSharpHelperClasses.ByteBufferSimulationClassText,
@@ -357,7 +376,8 @@ internal static class Copyright_LorriVik_g3351
 			};
 			if (text.Length > 0)
 			{
-				code = code + "\n\n" + text;
+				foreach (Match u in Regex.Matches(text, @"^using ([\w.]+);\r$", RegexOptions.Multiline)) UsingsRegistry.Add(u.Groups[1].Value);
+				code = code + "\n\n" + Regex.Replace(text, @"(using [\w.]+;\r\n)+\r\n", "");
 			}
 		}
 		needed.Clear();

@@ -334,7 +334,8 @@ internal static class JavaToCSharpHelperClasses
 	/// Text of the list helper. RemoveAndReturn reads the item before removing it, because after
 	/// RemoveAt the index points at the next element. An index past the end throws
 	/// IndexOutOfRangeException before the list is touched. A negative index is left for the list
-	/// indexer to reject.
+	/// indexer to reject. Sort and Reverse work in place on any IList, as Collections.sort and
+	/// reverse do; Sort keeps equal elements in their order, as Java's sort does.
 	/// </summary>
 	public static string ListHelperClassText
 	{
@@ -348,6 +349,7 @@ internal static class JavaToCSharpHelperClasses
 				"//---------------------------------------------------------------------------------------------------------\r\n" +
 				"using System;\r\n" +
 				"using System.Collections.Generic;\r\n" +
+				"using System.Linq;\r\n" +
 				"\r\n" +
 				"internal static class " + ListHelperClassName + "\r\n" +
 				"{\r\n" +
@@ -359,6 +361,19 @@ internal static class JavaToCSharpHelperClasses
 				"\t\tT foundItem = list[index];\r\n" +
 				"\t\tlist.RemoveAt(index);\r\n" +
 				"\t\treturn foundItem;\r\n" +
+				"\t}\r\n" +
+				"\r\n" +
+				"\tpublic static void Sort<T>(this IList<T> list)\r\n" +
+				"\t{\r\n" +
+				"\t\tT[] sorted = list.OrderBy(item => item).ToArray();\r\n" +
+				"\t\tfor (int i = 0; i < sorted.Length; i++)\r\n" +
+				"\t\t\tlist[i] = sorted[i];\r\n" +
+				"\t}\r\n" +
+				"\r\n" +
+				"\tpublic static void Reverse<T>(this IList<T> list)\r\n" +
+				"\t{\r\n" +
+				"\t\tfor (int i = 0, j = list.Count - 1; i < j; i++, j--)\r\n" +
+				"\t\t\t(list[i], list[j]) = (list[j], list[i]);\r\n" +
 				"\t}\r\n" +
 				"}";
 		}

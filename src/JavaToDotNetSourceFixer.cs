@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 internal static class JavaToDotNetSourceFixer
 {
@@ -981,6 +982,15 @@ internal static class JavaToDotNetSourceFixer
 		if (!isInterfaceMember && StringFunctions.IndexOf(line, Keyword.STATIC + " " + Keyword.VOID + " main", 0, false, true) > -1)
 		{
 			line = StringFunctions.Replace(line, "main", "Main", false, true);
+		}
+
+		// The close() of a type that implements AutoCloseable or Closeable becomes the Dispose()
+		// of IDisposable, as its calls do.
+		HashSet<_g362> interfaces = new HashSet<_g362>();
+		_g3815._g3382._g2478(className, 0, interfaces);
+		if (StringFunctions.IndexOfWord(line, "close()", 0, true) > -1 && interfaces.Any(type => _g3840._g3844(type._g365) == "System.IDisposable"))
+		{
+			line = StringFunctions.Replace(line, "close", "Dispose", false, true);
 		}
 
 		string declaredName;

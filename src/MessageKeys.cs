@@ -9,7 +9,7 @@ static class MessageKeys
 
     /// <summary>
     /// The note's text, made from its name: "MultiCatch_JavaToDotNet" gives "Multi catch", and
-    /// "DotNet" is written ".NET".
+    /// "DotNet" (or "DoNet", as in "NoDoNetStringBuilderReverse") is written ".NET".
     /// </summary>
     public static string GetText(ConversionNoteType id)
     {
@@ -25,6 +25,6 @@ static class MessageKeys
             else
                 sb.Append(name[i]);
         }
-        return sb.ToString().Replace("Dot net", ".NET").Replace("dot net", ".NET");
+        return sb.ToString().Replace("Dot net", ".NET").Replace("dot net", ".NET").Replace(" do net ", " .NET ");
     }
 }

@@ -28,10 +28,10 @@ internal static partial class _g2859
 
 		const string collection = "size/0=.Count|isEmpty/0=($.Count == 0)|contains/1=.Contains(a1)|clear/0=.Clear()|stream/0=@Stream|toArray/0=.ToArray()|toArray/1=.ToArray()|"
 			+ "containsAll/1=.ContainsAll(a1)#CollectionHelper|removeAll/1=.RemoveAll(a1)#CollectionHelper|retainAll/1=.RetainAll(a1)#CollectionHelper|";
-		const string map = "size/0=.Count|isEmpty/0=($.Count == 0)|clear/0=.Clear()|put/2=[a1] = a2|get/1=[a1]|remove/1=.Remove(a1)|containsKey/1=.ContainsKey(a1)|containsValue/1=.ContainsValue(a1)|"
+		const string map = "size/0=.Count|isEmpty/0=($.Count == 0)|clear/0=.Clear()|put/2=[a1] = a2|get/1=.GetValueOrNull(a1)#HashMapHelper|remove/1=.Remove(a1)|containsKey/1=.ContainsKey(a1)|containsValue/1=.ContainsValue(a1)|"
 				+ "keySet/0=.Keys@Collection|values/0=.Values@Collection|entrySet/0=.SetOfKeyValuePairs()#HashMapHelper@Set|getOrDefault/2=.GetOrDefault(a1, a2)#HashMapHelper|putAll/1=.PutAll(a1)#HashMapHelper|putIfAbsent/2=.TryAdd(a1, a2)";
 		const string wrapper = "parseInt/1=int.Parse(a1)|parseLong/1=long.Parse(a1)|parseDouble/1=double.Parse(a1)|parseBoolean/1=bool.Parse(a1)|"
-				+ "format/*=string.Format(a*)~JavaFormatSpecifierCannotBeConverted|join/*=string.Join(a*)|sort/1=a1.Sort()|reverse/1=a1.Reverse()|max/1=a1.Max()|min/1=a1.Min()|"
+				+ "format/*=string.Format(a*)~JavaFormatSpecifierCannotBeConverted|join/*=string.Join(a*)|sort/1=a1.Sort()#ListHelper|reverse/1=a1.Reverse()#ListHelper|max/1=a1.Max()|min/1=a1.Min()|"
 				+ "equals/2=Equals(a1, a2)|toString/0=.ToString()@String|equals/1=.Equals(a1)|compareTo/1=.CompareTo(a1)|hashCode/0=.GetHashCode()|hash/*=HashCode.Combine(a*)|isNull/1=(a1 == null)|nonNull/1=(a1 != null)";
 		entryList = new List<_g2894>
 		{
@@ -90,7 +90,7 @@ internal static partial class _g2859
 				+ "toString/1=\"[\" + string.Join(\", \", a1) + \"]\""),
 			new _g2894(_g360.System, "arraycopy/5=Array.Copy(a1, a2, a3, a4, a5)|exit/1=Environment.Exit(a1)|lineSeparator/0=Environment.NewLine"),
 			new _g2894(_g360.Math, "expm1/1=MathHelper.Expm1(a1)#MathHelper|log1p/1=MathHelper.Log1p(a1)#MathHelper|abs/1=Math.Abs(a1)|max/2=Math.Max(a1, a2)|"
-				+ "min/2=Math.Min(a1, a2)|sqrt/1=Math.Sqrt(a1)|pow/2=Math.Pow(a1, a2)|floor/1=Math.Floor(a1)|ceil/1=Math.Ceiling(a1)|round/1=(long)Math.Round(a1, MidpointRounding.AwayFromZero)"),
+				+ "min/2=Math.Min(a1, a2)|sqrt/1=Math.Sqrt(a1)|pow/2=Math.Pow(a1, a2)|floor/1=Math.Floor(a1)|ceil/1=Math.Ceiling(a1)|round/1=(long)Math.Floor((a1) + 0.5)"),
 			new _g2894(_g360.Wrapper, "valueOf/1=Convert.ToString(a1)@String|" + wrapper),
 			new _g2894(_g360.Integer, "valueOf/1=Convert.ToInt32(a1)|" + wrapper),
 			new _g2894(_g360.Long, "valueOf/1=Convert.ToInt64(a1)|" + wrapper),

@@ -527,7 +527,7 @@ internal sealed class _g3749 : _g2200
 						return elementType;
 					}
 				}
-				else if (StringFunctions.BeginsWith(code, end, ".get(", true, true, true))
+				else if (StringFunctions.BeginsWith(code, end, ".get(", true, true, true) || StringFunctions.BeginsWith(code, end, "." + JavaToCSharpHelperClasses.HashMapGetHelperMethodName + "(", true, true, true))
 				{
 					int open = code.IndexOf('(', end);
 					int close = BracketsHandler.DetermineClosedParenthesisIndex(code, open);
@@ -608,8 +608,8 @@ internal sealed class _g3749 : _g2200
 				}
 				else
 				{
-					// Consumes the next [..] or .get(..) after end, appends it to expression and
-					// returns that element's type, or null to stop.
+					// Consumes the next [..], .get(..) or a map's GetValueOrNull(..) after end,
+					// appends it to expression and returns that element's type, or null to stop.
 					self = self.GetNextElementType(ref code, ref expression, ref end, out literalArrayInitializer);
 
 					if (self == null)
@@ -652,7 +652,9 @@ internal sealed class _g3749 : _g2200
 					continue;
 				}
 
-				if (self.methodConversions != null)
+				// The table found by the name String (the Wrapper family's) is for String's static
+				// calls; a string value takes the String table below.
+				if (self.methodConversions != null && !(self.isString && expression != self._g2855))
 				{
 					_g2004 chainedMethod;
 

@@ -535,6 +535,7 @@ namespace JavaToCSharpConverter
             }
             string ns = package.Length > 0 ? package : Options.DeclarationsOptions.DefaultNamespaceIfPackageMissing.Trim();
             while (lines.Count > 0 && lines[lines.Count - 1].Trim().Length == 0) lines.RemoveAt(lines.Count - 1);
+            string helperClasses = Copyright_LorriVik_g3351.AppendHelperClasses("");
             List<string> usings = UsingsRegistry.Namespaces.Select(n => Keyword.USING + " " + n + ";").Where(u => !imports.Contains(u)).OrderBy(u => u.Contains(" static ")).ThenBy(u => u.TrimEnd(';'), System.StringComparer.Ordinal).ToList();
             List<string> result = new List<string>(usings);
             bool importsAtTop = ns.Length == 0 || Options.MethodOptions.PlaceExistingUsingStatementsAtTop;
@@ -550,7 +551,7 @@ namespace JavaToCSharpConverter
             }
             else
                 result.AddRange(lines);
-            return Copyright_LorriVik_g3351.AppendHelperClasses(string.Join("\n", result));
+            return string.Join("\n", result) + helperClasses;
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace JavaToCSharpConverter.Tests
             return root;
         }
 
-        private static winMain Open(string root)
+        internal static winMain Open(string root)
         {
             DorbevoSettings.SetBool("file_encoding_confirmed", true);
             Options.MiscellaneousOptions.CopyNonCodeFiles = false;
@@ -79,7 +79,7 @@ namespace JavaToCSharpConverter.Tests
         /// <summary>
         /// Waits for the message box, closes it and gives its text.
         /// </summary>
-        private static string Message(Window owner)
+        internal static string Message(Window owner)
         {
             var box = WaitForDialog<winMessageBoxSimple>(owner);
             string text = box.txtMessage.Text;
@@ -88,7 +88,7 @@ namespace JavaToCSharpConverter.Tests
             return text;
         }
 
-        private static void Press(Button button) => button.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+        internal static void Press(Button button) => button.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
 
         private static ConversionHistoryEntry FirstRow(winMain window) => ((MainWindowHistoryViewModel)window.DataContext).ConversionHistory[0];
 

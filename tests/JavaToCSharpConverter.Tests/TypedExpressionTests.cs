@@ -31,7 +31,7 @@ namespace JavaToCSharpConverter.Tests
         {
             string converted = Sample(JavaToCSharpConverter.Sample.Collections);
             foreach (string line in new[] { "myList.Add(1);", "myList.Insert(1, 2);", "myList[0] = i;", "i = myList[0];", "myDictionary[s] = 1;",
-                "int j = myDictionary[s];", "j = myDictionary.Count;", "bool b = (myDictionary.Count == 0);", "myDictionary.Remove(s);" })
+                "int j = myDictionary.GetValueOrNull(s);", "j = myDictionary.Count;", "bool b = (myDictionary.Count == 0);", "myDictionary.Remove(s);" })
                 Assert.Contains(line, converted);
         }
 
@@ -73,7 +73,7 @@ namespace JavaToCSharpConverter.Tests
             Check("java.util.List<String> list, java.util.List<Integer> ints, java.util.Map<String, java.util.List<String>> groups, java.util.Set<String> set, java.util.Stack<Integer> st, java.util.Iterator<String> it, java.util.LinkedList<String> ll, java.util.List<Short> shorts, short sv",
                 "int a = list.get(0).length();\nlist.remove(0);\nlist.remove(\"x\");\nints.remove(1);\nints.remove(Integer.valueOf(1));\nint c = groups.get(\"k\").size();\nboolean v = groups.containsValue(list);\n"
                 + "set.addAll(list);\nst.push(1);\nint t = st.pop();\nwhile (it.hasNext()) it.next();\nll.addFirst(\"a\");\nString f = ll.getFirst();\nboolean e = list.isEmpty();\nshorts.add(sv + 1);\nboolean hk = groups.keySet().contains(\"k\");",
-                "int a = list[0].Length;", "list.RemoveAt(0);", "list.Remove(\"x\");", "ints.remove(1);", "ints.Remove(Convert.ToInt32(1));", "int c = groups[\"k\"].Count;", "groups.containsValue(list)",
+                "int a = list[0].Length;", "list.RemoveAt(0);", "list.Remove(\"x\");", "ints.remove(1);", "ints.Remove(Convert.ToInt32(1));", "int c = groups.GetValueOrNull(\"k\").Count;", "groups.containsValue(list)",
                 "set.UnionWith(list);", "st.Push(1);", "int t = st.Pop();", "it.MoveNext()", "it.Current", "ll.AddFirst(\"a\");", "string f = ll.First.Value;", "bool e = (list.Count == 0);", "shorts.Add((short)(sv + 1));", "groups.Keys.Contains(\"k\")");
         }
 
