@@ -8,9 +8,8 @@ using System.Text.RegularExpressions;
 /// One method conversion, read from a rule "name/arguments=C# text", where arguments is a count,
 /// "*" for any, or the exact argument text. In the C# text a1, a2, ... stand for the Java
 /// arguments, a* for all of them and $ for the expression, outside string literals. A text
-/// starting with '.' or '['
-/// follows the expression; any other text replaces the expression and the call. Markers at the
-/// end: "#Helper" needs that helper class, "@Family" converts the calls chained after it with that
+/// starting with '.' or '[' follows the expression; any other text replaces the expression and
+/// the call. Markers at the end: "#Helper" needs that helper class, "@Family" converts the calls chained after it with that
 /// family, and "~Note" reports that note (a rule that is only a note keeps the call).
 /// </summary>
 internal sealed class _g2004
