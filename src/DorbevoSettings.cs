@@ -87,11 +87,11 @@ public static class DorbevoSettings
     private const string OptionsFileMarker = "options_file_of";
 
     /// <summary>
-    /// Window places and sizes, the last tab and the options file folder are not options, so
-    /// export, import and reset leave them alone.
+    /// Window places and sizes, the last tab, the options file folder, the conversion history and
+    /// the file encoding confirmation are not options, so export, import and reset leave them alone.
     /// </summary>
     private static bool IsOption(string key) =>
-        !key.Contains("_avalonia") && key is not ("main_window_state" or "maximized_before_minimized" or "last_main_tab" or "options_file_folder");
+        !key.Contains("_avalonia") && key is not ("main_window_state" or "maximized_before_minimized" or "last_main_tab" or "options_file_folder" or "conversion_history" or "file_encoding_confirmed");
 
     /// <summary>
     /// Writes every stored option to an options file; options never set keep their default.

@@ -115,7 +115,7 @@ internal static class JavaToDotNetSourceFixer
 					}
 					else
 					{
-						line = line + (nameIndex == 0 ? "" : "; ") + modifiers + (modifiers.Length > 0 ? " " : "") + type + genericArguments + nameArraySuffix;
+						line = line + (nameIndex == 0 ? "" : "; ") + modifiers + (modifiers.Length > 0 ? " " : "") + TypeFixer.NullableEnum(type, nameArraySuffix) + genericArguments + nameArraySuffix;
 					}
 
 					if (isConstantDeclaration)
@@ -657,7 +657,7 @@ internal static class JavaToDotNetSourceFixer
 					}
 					else
 					{
-						line = line + (nameIndex == 0 ? "" : "; ") + modifiers + (modifiers.Length > 0 ? " " : "") + type + genericArguments + nameArraySuffix;
+						line = line + (nameIndex == 0 ? "" : "; ") + modifiers + (modifiers.Length > 0 ? " " : "") + TypeFixer.NullableEnum(type, nameArraySuffix) + genericArguments + nameArraySuffix;
 					}
 				}
 
@@ -896,7 +896,7 @@ internal static class JavaToDotNetSourceFixer
 							}
 						}
 
-						singleParameter = type + typeConstraints + arraySuffix;
+						singleParameter = TypeFixer.NullableEnum(type, arraySuffix) + typeConstraints + arraySuffix;
 						singleParameter = singleParameter + " " + variableName;
 					}
 
@@ -1146,6 +1146,11 @@ internal static class JavaToDotNetSourceFixer
 					mappedType = "System.Nullable";
 					line = StringFunctions.Replace(line, returnTypeAndName, mappedType + genericArguments + rest, false, true);
 				}
+			}
+			// With the option to use nullable enums, an enum return type is nullable too.
+			if (genericArguments.Length == 0 && TypeFixer.NullableEnum(typeName, rest) != typeName)
+			{
+				line = StringFunctions.Replace(line, returnTypeAndName, TypeFixer.NullableEnum(typeName, rest) + rest, false, true);
 			}
 			result = new VariableResult(mappedType, genericArguments, rest);
 		}

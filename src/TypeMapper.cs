@@ -133,6 +133,14 @@ internal static class TypeFixer
 	public static readonly HashSet<string> Properties = new HashSet<string>();
 
 	/// <summary>
+	/// With the option to use nullable enums, an instance of a Java enum that stays a C# enum is
+	/// declared nullable, since a Java enum variable can hold null: "Color" becomes "Color?". An
+	/// array (arraySuffix) keeps its element type.
+	/// </summary>
+	public static string NullableEnum(string type, string arraySuffix) =>
+		Options.DeclarationsOptions.EnumTypesToNullableTypes && arraySuffix.Length == 0 && SymbolRepository.Current.IsEnumType(type) && !JavaToCSConverter.EnumTypeData.localPackage.IsClass(type) ? type + "?" : type;
+
+	/// <summary>
 	/// A Java diamond "new X&lt;&gt;()" takes the declared type arguments, which C# needs.
 	/// </summary>
 	public static void ConvertDeclaration(ref string type, ref string genericArguments, ref string initializer)

@@ -77,7 +77,11 @@ namespace Dorbevo
                 return;
             foreach (var dialog in OptionDialogs)
             {
-                if (DialogHelper.FindControlByText(term, dialog.Create(-1), out int tabIndex))
+                // Each dialog is built only to be searched, and closed again.
+                var probe = dialog.Create(-1);
+                bool found = DialogHelper.FindControlByText(term, probe, out int tabIndex);
+                probe.Close();
+                if (found)
                 {
                     await dialog.Create(tabIndex).ShowDialog(this);
                     return;

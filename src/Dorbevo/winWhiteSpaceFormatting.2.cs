@@ -71,10 +71,12 @@ namespace Dorbevo
 		// and new control states.
 		this.chkRegardCommentsAsStatements.IsCheckedChanged += new System.EventHandler<Avalonia.Interactivity.RoutedEventArgs>(chkRegardCommentsAsStatements_CheckedChanged);
 		this.chkPlaceElseAndCatchOnSameLineAsClosingBrace.IsCheckedChanged += new System.EventHandler<Avalonia.Interactivity.RoutedEventArgs>(chkPlaceElseAndCatchOnSameLineAsClosingBrace_CheckedChanged);
+		this.chkPlaceWhileOnSameLineAsClosingBrace.IsCheckedChanged += new System.EventHandler<Avalonia.Interactivity.RoutedEventArgs>(chkPlaceWhileOnSameLineAsClosingBrace_CheckedChanged);
 		this.chkIndentBraces.IsCheckedChanged += new System.EventHandler<Avalonia.Interactivity.RoutedEventArgs>(chkIndentBraces_CheckedChanged);
 		this.optOpeningBracesOnNextLine.IsCheckedChanged += new System.EventHandler<Avalonia.Interactivity.RoutedEventArgs>(OpeningBraces_CheckedChanged);
 		this.optOpeningBracesOnSameLine.IsCheckedChanged += new System.EventHandler<Avalonia.Interactivity.RoutedEventArgs>(OpeningBraces_CheckedChanged);
 		this.chkRemoveBracesForSingleStatementBlocks.IsCheckedChanged += new System.EventHandler<Avalonia.Interactivity.RoutedEventArgs>(chkRemoveBracesForSingleStatementBlocks_CheckedChanged);
+		this.numTabSize.ValueChanged += numTabSize_ValueChanged;
 	
 		// While this is true, DisplayBracesExample returns at once. It must be cleared before the
 		// explicit DisplayBracesExample call below, or the example box stays empty.
@@ -254,7 +256,7 @@ namespace Dorbevo
 		if (_loadingBraceOptions)
 			return;
 	
-		this.txtBracesExample.Text = Options.CStyleOptions.GetBracesExample(this.chkIndentBraces.IsChecked.Value, this.optOpeningBracesOnSameLine.IsChecked.Value, this.chkPlaceElseAndCatchOnSameLineAsClosingBrace.IsChecked.Value, this.chkRemoveBracesForSingleStatementBlocks.IsChecked.Value, this.chkRegardCommentsAsStatements.IsChecked.Value);
+		this.txtBracesExample.Text = Options.CStyleOptions.GetBracesExample(this.chkIndentBraces.IsChecked.Value, this.optOpeningBracesOnSameLine.IsChecked.Value, this.chkPlaceElseAndCatchOnSameLineAsClosingBrace.IsChecked.Value, this.chkPlaceWhileOnSameLineAsClosingBrace.IsChecked.Value, this.chkRemoveBracesForSingleStatementBlocks.IsChecked.Value, this.chkRegardCommentsAsStatements.IsChecked.Value, this.optTabs.IsChecked.Value, (int)this.numTabSize.Value);
 	}
 	
 	
@@ -419,7 +421,25 @@ namespace Dorbevo
 		// other button is already checked, so SetIndentTabProperties reads the new state.
 		if (sender as Avalonia.Controls.RadioButton is var radio && radio != null)
 			if (!radio.IsChecked.Value)
+			{
 				SetIndentTabProperties();
+				DisplayBracesExample();
+			}
+	}
+
+	private void numTabSize_ValueChanged(object sender, NumericUpDownValueChangedEventArgs e)
+	{
+		DisplayBracesExample();
+	}
+
+	/// <summary>
+	/// An emptied number box keeps the value it had, so the examples and OK always read a value
+	/// the box accepts; the box shows it again when it loses the focus.
+	/// </summary>
+	private void NumberBox_ValueChanged(object sender, NumericUpDownValueChangedEventArgs e)
+	{
+		if (e.NewValue == null)
+			((NumericUpDown)sender).Value = e.OldValue;
 	}
 	
 	
@@ -457,6 +477,11 @@ namespace Dorbevo
 	}
 
 	private void chkPlaceElseAndCatchOnSameLineAsClosingBrace_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+	{
+		DisplayBracesExample();
+	}
+
+	private void chkPlaceWhileOnSameLineAsClosingBrace_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
 	{
 		DisplayBracesExample();
 	}
@@ -520,7 +545,7 @@ namespace Dorbevo
 		if (_loadingControlStructureOptions)
 			return;
 	
-		this.txtControlHeadersExample.Text = Options.FormattingOptions.GetControlStructuresExample(this.chkBreakControlStatements.IsChecked.Value, this.optLinesStartWithLogicalOps.IsChecked.Value, this.chkControlStructuresFirstConditionOnNewLine.IsChecked.Value, this.chkControlStructuresClosingParenthesisOnNewLine.IsChecked.Value, this.chkControlStructuresIndentClosingParenthesis.IsChecked.Value, (int)this.numControlStructuresMinimumConditions.Value, (int)this.numControlStructuresMinimumLineLength.Value);
+		this.txtControlHeadersExample.Text = Options.FormattingOptions.GetControlStructuresExample(this.chkBreakControlStatements.IsChecked.Value, this.optLinesStartWithLogicalOps.IsChecked.Value, this.chkControlStructuresFirstConditionOnNewLine.IsChecked.Value, this.chkControlStructuresClosingParenthesisOnNewLine.IsChecked.Value, this.chkControlStructuresIndentClosingParenthesis.IsChecked.Value, (int)this.numControlStructuresMinimumConditions.Value, (int)this.numControlStructuresMinimumLineLength.Value, this.optControlStructuresBothConditions.IsChecked.Value);
 	}
 	
 		

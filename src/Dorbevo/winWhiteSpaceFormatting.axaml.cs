@@ -196,6 +196,10 @@ internal partial class winWhiteSpaceFormatting : Avalonia.Controls.Window
 		T Named<T>(T control) where T : StyledElement
 		{
 			nameScope.Register(control.Name, control);
+			// Hooked before any other handler of the box, so an emptied box has its value back
+			// before the examples read it.
+			if (control is NumericUpDown number)
+				number.ValueChanged += window.NumberBox_ValueChanged;
 			return control;
 		}
 
@@ -445,8 +449,14 @@ internal partial class winWhiteSpaceFormatting : Avalonia.Controls.Window
 
 		StackPanel controlStatementsConditionsPanel = new StackPanel { Orientation = Orientation.Vertical };
 		controlStatementsBottomPanel.Children.Add(controlStatementsConditionsPanel);
-		controlStatementsConditionsPanel.Children.Add(Named(new RadioButton { Name = "optControlStructuresBothConditions", TabIndex = 9, GroupName = "ControlStructuresConditions", Content = "Require both conditions", Margin = new Thickness(20, 3, 0, 0) }));
-		controlStatementsConditionsPanel.Children.Add(Named(new RadioButton { Name = "optControlStructuresEitherCondition", TabIndex = 10, GroupName = "ControlStructuresConditions", Content = "Require either condition", Margin = new Thickness(20, 3, 0, 0) }));
+		RadioButton optControlStructuresBothConditions = Named(new RadioButton { Name = "optControlStructuresBothConditions", TabIndex = 9, GroupName = "ControlStructuresConditions", Content = "Require both conditions", Margin = new Thickness(20, 3, 0, 0) });
+		// The condition radios change the same example as the logical-operator radios, so they
+		// share their handler.
+		optControlStructuresBothConditions.IsCheckedChanged += window.LogicalOperatorPlacement_CheckedChanged;
+		controlStatementsConditionsPanel.Children.Add(optControlStructuresBothConditions);
+		RadioButton optControlStructuresEitherCondition = Named(new RadioButton { Name = "optControlStructuresEitherCondition", TabIndex = 10, GroupName = "ControlStructuresConditions", Content = "Require either condition", Margin = new Thickness(20, 3, 0, 0) });
+		optControlStructuresEitherCondition.IsCheckedChanged += window.LogicalOperatorPlacement_CheckedChanged;
+		controlStatementsConditionsPanel.Children.Add(optControlStructuresEitherCondition);
 
 		// Method declarations
 		TabItem tabMethodDeclarations = new TabItem { Classes = { "DorbevoScrollableTabItem" }, Header = "Method Declarations" };

@@ -58,13 +58,15 @@ namespace JavaToCSharpConverter
 		}
 
 		/// <summary>
-		/// Puts back the lines uncommented without conversion and adds the text to add at the top.
+		/// Puts back the lines uncommented without conversion and adds the text to add at the top,
+		/// its lines ending as the output's lines do.
 		/// </summary>
 		public static string Restore(string converted)
 		{
 			converted = Regex.Replace(converted, @"[ \t]*//\s*" + KeptLineMarker.Substring(2) + @"(\d+)", m => keptLines[int.Parse(m.Groups[1].Value)]);
 			string top = Options.FileAdditions.FilesTop;
-			return top.Trim().Length > 0 ? top.TrimEnd() + "\r\n" + converted : converted;
+			string newLine = Options.FormattingOptions.LineEndingsCrLf ? "\r\n" : "\n";
+			return top.Trim().Length > 0 ? Regex.Replace(top.TrimEnd(), "\r?\n", newLine) + newLine + converted : converted;
 		}
 
 		/// <summary>

@@ -215,14 +215,23 @@ namespace JavaToCSharpConverter
                 bases.Insert(0, "System.Attribute");
             }
             if (kind == Keyword.CLASS) line = StringFunctions.Replace(line, Keyword.FINAL, Keyword.SEALED, false, true);
-            line = StringFunctions.Replace(StringFunctions.Replace(line, Keyword.STATIC + " ", "", false, true), "strictfp ", "", false, true);
-            if (Options.DeclarationsOptions.PromoteTypesToPublic)
-                line = StringFunctions.Replace(StringFunctions.Replace(StringFunctions.Replace(line, Keyword.PROTECTED, Keyword.PUBLIC, false, true), Keyword.PRIVATE, Keyword.PUBLIC, false, true), Keyword.INTERNAL, Keyword.PUBLIC, false, true);
-            if (!JavaSymbol.HasAccessModifier(line))
-                line = indentation + (Options.DeclarationsOptions.PromoteTypesToPublic ? Keyword.PUBLIC : Keyword.INTERNAL) + " " + line.Trim();
+            line = TypeAccess(StringFunctions.Replace(StringFunctions.Replace(line, Keyword.STATIC + " ", "", false, true), "strictfp ", "", false, true));
             if (bases.Count > 0) line += " : " + string.Join(", ", bases);
             line += string.Concat(constraints.Select(c => " " + c));
             JavaToDotNetSourceFixer.FixTypes(ref line);
+            return line;
+        }
+
+        /// <summary>
+        /// Package access of a type header is internal; with the option to promote types, every
+        /// type is public.
+        /// </summary>
+        internal static string TypeAccess(string line)
+        {
+            if (Options.DeclarationsOptions.PromoteTypesToPublic)
+                line = StringFunctions.Replace(StringFunctions.Replace(StringFunctions.Replace(line, Keyword.PROTECTED, Keyword.PUBLIC, false, true), Keyword.PRIVATE, Keyword.PUBLIC, false, true), Keyword.INTERNAL, Keyword.PUBLIC, false, true);
+            if (!JavaSymbol.HasAccessModifier(line))
+                line = StringFunctions.GetIndentation(line) + (Options.DeclarationsOptions.PromoteTypesToPublic ? Keyword.PUBLIC : Keyword.INTERNAL) + " " + line.Trim();
             return line;
         }
 

@@ -31,8 +31,8 @@ namespace Options
         private const string SpacingSample =
             "int[] values = {1, 2, 3};\nfor (int i = 0; i < values.Length; i++)\n{\n    //add the next value\n    total += -values[i] * (i+1);\n    if (!done) Log(total);\n}";
 
-        public static string GetBracesExample(bool indentBraces, bool openingBracesOnSameLine, bool elseAndCatchOnSameLine, bool removeBracesForSingleStatementBlocks, bool regardCommentsAsStatements) =>
-            FormattingOptions.FormatIndentation(FormatBraces(BracesSample, indentBraces, openingBracesOnSameLine, elseAndCatchOnSameLine, WhileOnSameLineAsClosingBrace, removeBracesForSingleStatementBlocks, regardCommentsAsStatements), FormattingOptions.UseTabs, FormattingOptions.TabSize);
+        public static string GetBracesExample(bool indentBraces, bool openingBracesOnSameLine, bool elseAndCatchOnSameLine, bool whileOnSameLine, bool removeBracesForSingleStatementBlocks, bool regardCommentsAsStatements, bool useTabs, int tabSize) =>
+            FormattingOptions.FormatIndentation(FormatBraces(BracesSample, indentBraces, openingBracesOnSameLine, elseAndCatchOnSameLine, whileOnSameLine, removeBracesForSingleStatementBlocks, regardCommentsAsStatements), useTabs, tabSize);
 
         public static string GetSpacingExample(bool padParenthesisContents, bool padBraceInitializers, bool padBracketContents, bool spacesAroundUnaryOperators, bool spacesAroundBinaryOperators, bool spaceAfterKeywordsInControlFlow, bool spaceAfterCommentToken) =>
             FormatSpacing(SpacingSample, padParenthesisContents, padBraceInitializers, padBracketContents, spacesAroundUnaryOperators, spacesAroundBinaryOperators, spaceAfterKeywordsInControlFlow, spaceAfterCommentToken);

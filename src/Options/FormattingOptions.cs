@@ -57,8 +57,8 @@ namespace Options
         private const string StringConcatenationSample =
             "string message = \"The file \" + fileName + \" was saved with \" + count + \" values.\";";
 
-        public static string GetControlStructuresExample(bool breakLines, bool startWithOperators, bool firstOnNewLine, bool closingParenthesisOnNewLine, bool indentClosingParenthesis, int minimumConditions, int minimumLineLength) =>
-            breakLines ? BreakControlStructures(ControlStructuresSample, startWithOperators, firstOnNewLine, closingParenthesisOnNewLine, indentClosingParenthesis, minimumConditions, minimumLineLength, ControlStructuresBothConditions) : ControlStructuresSample;
+        public static string GetControlStructuresExample(bool breakLines, bool startWithOperators, bool firstOnNewLine, bool closingParenthesisOnNewLine, bool indentClosingParenthesis, int minimumConditions, int minimumLineLength, bool bothConditions) =>
+            breakLines ? BreakControlStructures(ControlStructuresSample, startWithOperators, firstOnNewLine, closingParenthesisOnNewLine, indentClosingParenthesis, minimumConditions, minimumLineLength, bothConditions) : ControlStructuresSample;
 
         public static string GetMethodDeclarationsExample(bool breakLines, bool firstOnNewLine, bool closingParenthesisOnNewLine, bool indentClosingParenthesis, int minimumItems, int maximumCharacters) =>
             breakLines ? BreakLists(MethodDeclarationsSample, true, firstOnNewLine, closingParenthesisOnNewLine, indentClosingParenthesis, minimumItems, maximumCharacters) : MethodDeclarationsSample;
@@ -84,6 +84,8 @@ namespace Options
                 code = BreakLists(code, false, MethodCallsFirstItemOnNewLine, MethodCallsClosingParenthesisOnNewLine, MethodCallsIndentClosingParenthesis, MethodCallsMinimumItems, MaximumArgumentCharactersPerLine);
             if (BreakStringLiteralConcatenation)
                 code = BreakStringConcatenation(code, LinesStartWithConcatenationOperator, StringConcatenationMinimumLineLength);
+            if (StartLinqQueriesOnNewLine || BreakLinqQueriesOnKeywords)
+                code = BreakLinqQueries(code, StartLinqQueriesOnNewLine, BreakLinqQueriesOnKeywords);
             code = FormatIndentation(code, UseTabs, TabSize);
             return LineEndingsCrLf ? code.Replace("\n", "\r\n") : code;
         }
@@ -211,6 +213,39 @@ namespace Options
                 result.Add(indent + (startWithOperator ? "+ " : "") + line.Substring(start));
             }
             return Restore(result, literals);
+        }
+
+        /// <summary>
+        /// The LINQ methods the conversion writes for Java streams.
+        /// </summary>
+        private static readonly Regex LinqCall = new Regex(@"\.(Where|Select|OrderBy|Distinct|Take|Skip|ToList|ToHashSet|Count|Sum|Average|Any|All|FirstOrDefault|Aggregate)\s*\(");
+
+        /// <summary>
+        /// In a chain of LINQ calls, the first call starts a new line (startOnNewLine) and each
+        /// further call starts its own line (breakOnKeywords), indented one level more than the
+        /// line. Calls inside the arguments of a LINQ call are left as they are.
+        /// </summary>
+        public static string BreakLinqQueries(string code, bool startOnNewLine, bool breakOnKeywords)
+        {
+            var lines = Protect(code, out var literals);
+            for (int i = 0; i < lines.Count; i++)
+            {
+                string lineBreak = "\n" + IndentOf(lines[i]) + "    ";
+                int chainEnd = -1;
+                for (var call = LinqCall.Match(lines[i]); call.Success; call = LinqCall.Match(lines[i], chainEnd))
+                {
+                    int close = MatchingParenthesis(lines[i], call.Index + call.Length - 1);
+                    if (close < 0)
+                        break;
+                    if (call.Index == chainEnd ? breakOnKeywords : startOnNewLine)
+                    {
+                        lines[i] = lines[i].Insert(call.Index, lineBreak);
+                        close += lineBreak.Length;
+                    }
+                    chainEnd = close + 1;
+                }
+            }
+            return Restore(lines, literals);
         }
 
         private static List<string> StringLiteralIndexes(List<string> literals)

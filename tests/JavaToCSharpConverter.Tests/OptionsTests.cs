@@ -299,5 +299,108 @@ namespace JavaToCSharpConverter.Tests
             Assert.Equal("\tx = @\"\n    kept\";",
                 Options.FormattingOptions.FormatIndentation("    x = @\"\n    kept\";", true, 4));
         }
+
+        [AvaloniaFact]
+        public void ExportImportAndResetLeaveTheHistoryAndTheEncodingConfirmation()
+        {
+            DorbevoSettings.ResetOptions();
+            string file = Path.Combine(Path.GetTempPath(), "j2cs-history-" + Environment.ProcessId + ".opt");
+            DorbevoSettings.SaveSetting("conversion_history", "[{\"OriginalMessages\":\"1\"}]");
+            DorbevoSettings.SetBool("file_encoding_confirmed", true);
+            DorbevoSettings.ExportOptions(file);
+            Assert.DoesNotContain("conversion_history", File.ReadAllText(file));
+            Assert.DoesNotContain("file_encoding_confirmed", File.ReadAllText(file));
+
+            DorbevoSettings.SaveSetting("conversion_history", "[{\"OriginalMessages\":\"2\"}]");
+            Assert.True(MessageSettings_Import(file));
+            DorbevoSettings.ResetOptions();
+            Assert.Equal("[{\"OriginalMessages\":\"2\"}]", DorbevoSettings.GetSetting("conversion_history", ""));
+            Assert.True(DorbevoSettings.GetBool("file_encoding_confirmed", false));
+            DorbevoSettings.DeleteSetting("conversion_history");
+            DorbevoSettings.DeleteSetting("file_encoding_confirmed");
+            File.Delete(file);
+        }
+
+        [AvaloniaFact]
+        public void WhiteSpaceExamplesFollowEveryChoiceAndAnEmptiedNumberBoxKeepsItsValue()
+        {
+            DorbevoSettings.ResetOptions();
+            var window = OpenMainWindow();
+            var dialog = OpenOptionDialog<winWhiteSpaceFormatting>(window, 1);
+            Assert.EndsWith("} while (value > 0);", dialog.txtBracesExample.Text);
+            dialog.chkPlaceWhileOnSameLineAsClosingBrace.IsChecked = false;
+            Assert.EndsWith("}\nwhile (value > 0);", dialog.txtBracesExample.Text);
+            dialog.optTabs.IsChecked = true;
+            Assert.Contains("\n\tProcess(value);", dialog.txtBracesExample.Text);
+
+            dialog.chkBreakControlStatements.IsChecked = true;
+            dialog.numControlStructuresMinimumConditions.Value = 5;
+            const string unbroken = "if (firstValue > 0 && secondValue > 0 || thirdValue > 0)\n";
+            Assert.StartsWith(unbroken, dialog.txtControlHeadersExample.Text);
+            dialog.optControlStructuresEitherCondition.IsChecked = true;
+            Assert.DoesNotContain(unbroken, dialog.txtControlHeadersExample.Text);
+
+            dialog.numTabSize.Value = 2;
+            dialog.numTabSize.Value = null;
+            dialog.numControlStructuresMinimumLineLength.Value = null;
+            Assert.Equal(2, dialog.numTabSize.Value);
+            Assert.DoesNotContain(unbroken, dialog.txtControlHeadersExample.Text);
+            Press(dialog.cmdOK);
+            Assert.Equal(DialogOutcome.OK, dialog.Outcome);
+            Assert.Equal(2, Options.FormattingOptions.TabSize);
+            Assert.Equal(40, Options.FormattingOptions.ControlStructuresMinimumLineLength);
+            Assert.False(Options.FormattingOptions.ControlStructuresBothConditions);
+            window.Close();
+        }
+
+        [AvaloniaFact]
+        public void FindInOptionDialogsClosesTheDialogsItSearches()
+        {
+            var window = OpenMainWindow();
+            int closed = 0;
+            using (Window.WindowClosedEvent.AddClassHandler(typeof(Window), (_, _) => closed++))
+            {
+                Click(window.mnuSearchMenuFindInOptionDialogs);
+                var prompt = OwnedDialog<winInputBox>(window);
+                prompt.txtInput.Text = "no such caption";
+                Press(prompt.cmdOK);
+                Assert.Equal(1 + 6, closed);
+            }
+            CloseMessage(window, "No option dialog holds 'no such caption'.");
+            window.Close();
+        }
+
+        [Fact]
+        public void NullableEnumsPromotedEnumsLinqBreaksAndTheFileTopFollowTheirOptions()
+        {
+            DorbevoSettings.ResetOptions();
+            const string enums = "enum Color { RED }\nenum Coin { PENNY(1); private int cents; Coin(int cents) { this.cents = cents; } }\nclass A {\n\tColor color = null;\n\tCoin coin = null;\n}";
+            string cs = SampleConverter.Convert(enums, true, "");
+            Assert.Contains("internal enum Color", cs);
+            Assert.Contains("internal sealed class Coin", cs);
+            Assert.Contains("internal Color color = null;", cs);
+            Options.DeclarationsOptions.EnumTypesToNullableTypes = true;
+            Options.DeclarationsOptions.PromoteTypesToPublic = true;
+            cs = SampleConverter.Convert(enums, true, "");
+            Assert.Contains("public enum Color", cs);
+            Assert.Contains("public sealed class Coin", cs);
+            Assert.Contains("internal Color? color = null;", cs);
+            Assert.Contains("internal Coin coin = null;", cs);
+
+            const string stream = "import java.util.*;\nimport java.util.stream.*;\nclass A {\n\tList<Integer> f(List<Integer> nums) {\n\t\treturn nums.stream().filter(n -> n > 0).map(n -> n * 2).collect(Collectors.toList());\n\t}\n}";
+            Options.FormattingOptions.LineEndingsCrLf = false;
+            Assert.Contains("        return nums.Where(n => n > 0).Select(n => n * 2).ToList();\n", SampleConverter.Convert(stream, true, ""));
+            Options.FormattingOptions.StartLinqQueriesOnNewLine = true;
+            Assert.Contains("        return nums\n            .Where(n => n > 0).Select(n => n * 2).ToList();\n", SampleConverter.Convert(stream, true, ""));
+            Options.FormattingOptions.BreakLinqQueriesOnKeywords = true;
+            Assert.Contains("        return nums\n            .Where(n => n > 0)\n            .Select(n => n * 2)\n            .ToList();\n", SampleConverter.Convert(stream, true, ""));
+
+            Options.FileAdditions.FilesTop = "// one\r\n// two\n";
+            Assert.StartsWith("// one\n// two\nusing", SampleConverter.Convert(stream, true, ""));
+            Options.FormattingOptions.LineEndingsCrLf = true;
+            cs = SampleConverter.Convert(stream, true, "");
+            Assert.StartsWith("// one\r\n// two\r\nusing", cs);
+            Assert.DoesNotMatch("[^\r]\n", cs);
+        }
     }
 }
