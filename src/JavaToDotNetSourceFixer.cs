@@ -116,7 +116,7 @@ internal static class JavaToDotNetSourceFixer
 					}
 					else
 					{
-						line = line + (nameIndex == 0 ? "" : "; ") + modifiers + (modifiers.Length > 0 ? " " : "") + type + genericArguments + nameArraySuffix;
+						line = line + (nameIndex == 0 ? "" : "; ") + modifiers + (modifiers.Length > 0 ? " " : "") + TypeFixer.NullableEnum(type, nameArraySuffix) + genericArguments + nameArraySuffix;
 					}
 
 					if (isConstantDeclaration)
@@ -658,7 +658,7 @@ internal static class JavaToDotNetSourceFixer
 					}
 					else
 					{
-						line = line + (nameIndex == 0 ? "" : "; ") + modifiers + (modifiers.Length > 0 ? " " : "") + type + genericArguments + nameArraySuffix;
+						line = line + (nameIndex == 0 ? "" : "; ") + modifiers + (modifiers.Length > 0 ? " " : "") + TypeFixer.NullableEnum(type, nameArraySuffix) + genericArguments + nameArraySuffix;
 					}
 				}
 
@@ -897,7 +897,7 @@ internal static class JavaToDotNetSourceFixer
 							}
 						}
 
-						singleParameter = type + typeConstraints + arraySuffix;
+						singleParameter = TypeFixer.NullableEnum(type, arraySuffix) + typeConstraints + arraySuffix;
 						singleParameter = singleParameter + " " + variableName;
 					}
 
@@ -1156,6 +1156,11 @@ internal static class JavaToDotNetSourceFixer
 					mappedType = "System.Nullable";
 					line = StringFunctions.Replace(line, returnTypeAndName, mappedType + genericArguments + rest, false, true);
 				}
+			}
+			// With the option to use nullable enums, an enum return type is nullable too.
+			if (genericArguments.Length == 0 && TypeFixer.NullableEnum(typeName, rest) != typeName)
+			{
+				line = StringFunctions.Replace(line, returnTypeAndName, TypeFixer.NullableEnum(typeName, rest) + rest, false, true);
 			}
 			result = new VariableResult(mappedType, genericArguments, rest);
 		}
