@@ -440,8 +440,11 @@ internal static class JavaToDotNetSourceFixer
 					if (propertyName.Length > 0)
 					{
 						// The whole declaration is replaced by an auto-property. Any later names
-						// on the same line are not emitted because of the return below.
-						line = StringFunctions.GetIndentation(line) + propertyAccess + " " + (isVirtual ? Keyword.VIRTUAL + " " : "") + type + genericArguments + nameArraySuffix + " " + propertyName + " {get;" + (hasSetter ? "set;" : "") + "}";
+						// on the same line are not emitted because of the return below. A field
+						// that the class assigns (a final one only in constructors) keeps a
+						// private setter for that.
+						bool isAssigned = !isFinal && allLines.Exists(l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^\s*(\+\+|--)?\s*(this\.)?" + System.Text.RegularExpressions.Regex.Escape(names[nameIndex]) + @"\s*(\+\+|--|;|([-+*/%&|^]|<<|>>>?)?=(?!=))"));
+						line = StringFunctions.GetIndentation(line) + propertyAccess + " " + (isVirtual ? Keyword.VIRTUAL + " " : "") + type + genericArguments + nameArraySuffix + " " + propertyName + " {get;" + (hasSetter ? "set;" : isAssigned ? "private set;" : "") + "}";
 						if (initializers[nameIndex].Length > 0)
 						{
 							line = line + " " + initializers[nameIndex].TrimStart() + ";";
@@ -792,6 +795,7 @@ internal static class JavaToDotNetSourceFixer
 						// Java varargs "T... a" become "params T[] a". The replace and tidy steps
 						// collapse "] [" into "][" for multidimensional element types.
 						singleParameter = "params " + singleParameter;
+						arraySuffix += "[]";
 						singleParameter = singleParameter.Replace("...", "[] ");
 						singleParameter = singleParameter.Replace("] [", "][");
 						StringFunctions.Tidy(ref singleParameter);

@@ -652,6 +652,12 @@ internal sealed class _g3749 : _g2200
 					continue;
 				}
 
+				// The C# form of an enum gives its name as its string, unless the enum has its own toString.
+				if (self._g2852 && !SymbolRepository.Current.Types[self._g2855].Methods.Contains("toString") && _g2100._g2103(ref code, end, "name", "ToString", 0))
+				{
+					return;
+				}
+
 				if (self.methodConversions != null)
 				{
 					_g2004 chainedMethod;

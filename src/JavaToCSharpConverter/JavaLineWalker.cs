@@ -76,6 +76,11 @@ namespace JavaToCSharpConverter
         /// </summary>
         public string ConstructorOwner => TypeBlock?.Kind == Type ? ClassName : "";
 
+        /// <summary>
+        /// Whether the '{' after this line opens an anonymous class.
+        /// </summary>
+        public bool OpensAnonymousClass => pending?.Kind == Anonymous;
+
         public bool AtClassLevel => Blocks.Count == 0 || Blocks[Blocks.Count - 1].Kind == Type || Blocks[Blocks.Count - 1].Kind == Anonymous;
 
         public bool MoveNext()
@@ -127,8 +132,10 @@ namespace JavaToCSharpConverter
             {
                 int next = CodeUtilities.NextNonEmptyLineIndex(Lines, Index + 1);
                 int newIndex = StringFunctions.LastIndexOfWord(code, Keyword.NEW, code.Length, true);
-                if (newIndex > -1 && code.EndsWith(")") && next > -1 && Lines[next].Trim() == "{")
+                if (newIndex > -1 && BracketsHandler.DetermineClosedParenthesisIndex(code, code.IndexOf('(', newIndex)) == code.Length - 1 && next > -1 && Lines[next].Trim() == "{")
                     pending = new JavaBlock { Kind = Anonymous, Name = IdentifierFinder.GetIdentifierAt(code, newIndex + Keyword.NEW.Length) };
+                else if (StringFunctions.BeginsWith(code, 0, Keyword.SWITCH, true, true, true))
+                    pending = new JavaBlock { Kind = Other, Name = Keyword.SWITCH };
                 return;
             }
             if (code.StartsWith("package ")) Kind = LineKind.PackageStatement;

@@ -23,6 +23,17 @@ namespace JavaToCSharpConverter
             ("Math.random()", JavaToCSharpHelperClasses.MathHelperClassName + "." + JavaToCSharpHelperClasses.MathRandomNextDoubleMethodName, HelperClass.MathHelper)
         };
 
+        /// <summary>
+        /// Java forms that C# has no equivalent for; they are left as they are, with their note.
+        /// </summary>
+        private static readonly (string Java, ConversionNoteType Note)[] unconvertedForms =
+        {
+            (@"^\s*catch\s*\([^)]*\|", ConversionNoteType.MultiCatch_JavaToDotNet),
+            (@"\bnew\s+[\w.]+\s*\[[^\]]+\]\s*\[[^\]]+\]", ConversionNoteType.RectangularArrayInitialization_JavaToDotNet),
+            (@"::\s*new\b", ConversionNoteType.MethodReferenceConstructorSyntax_JavaToDotNet),
+            (@"\b[A-Z][\w$]*\s*::\s*(?!new\b)\w", ConversionNoteType.MethodReferenceArbitraryObjectSyntax_JavaToDotNet)
+        };
+
         public static void Start()
         {
             package = "";
@@ -109,6 +120,11 @@ namespace JavaToCSharpConverter
                         output.AddRange(queued.Select(a => indentation + unit + unit + a));
                         output.Add(indentation + unit + "}");
                     }
+                    // C# lets no switch section end without a jump, the last one too (an arm's
+                    // statement gets its break where the arm is converted).
+                    int previous = CodeUtilities.PreviousNonEmptyLineIndex(lines, index - 1);
+                    if (trimmed.StartsWith("}") && closing?.Name == Keyword.SWITCH && lines[previous].Trim() != "{" && !Regex.IsMatch(lines[previous], @"(^|[\s:;{}])(break|continue|return|throw|goto|yield)\b[^;]*;\s*$|^\s*(case\s[^:]*|default\s*)->"))
+                        output.Add(StringFunctions.GetIndentation(lines[previous]) + "break;");
                     output.Add(line);
                     if (trimmed == "{" && constructorBody != null)
                     {
@@ -132,6 +148,7 @@ namespace JavaToCSharpConverter
                     case LineKind.EnumHeader:
                     case LineKind.AnnotationType:
                         string typeName = walker.Kind == LineKind.InterfaceHeader ? IdentifierFinder.GetIdentifierAt(line, StringFunctions.IndexOfWord(line, Keyword.INTERFACE, 0, true) + Keyword.INTERFACE.Length) : "";
+                        if (!walker.AtClassLevel) ErrorReporter.ReportError(ConversionNoteType.LocalClass_JavaToCSharp);
                         line = ConvertTypeHeader(line, walker, output);
                         int end = LineFinder.FindBlockEnd(lines, index);
                         if (SymbolRepository.Current.Types.TryGetValue(typeName, out SymbolRepository.TypeData functional) && functional.Invoke.Length > 0 && end > index)
@@ -266,7 +283,8 @@ namespace JavaToCSharpConverter
             bool isInterface = typeKind == Keyword.INTERFACE;
             SymbolRepository.TypeData type = null;
             if (walker.ClassName.Length > 0) SymbolRepository.Current.Types.TryGetValue(walker.ClassName, out type);
-            SymbolRepository.Current.Variables.Clear();
+            // A method of an anonymous class sees the variables of the method around it.
+            if (typeBlock?.Kind != JavaLineWalker.Anonymous) SymbolRepository.Current.Variables.Clear();
             if (line.Trim() == Keyword.STATIC)
                 return indentation + Keyword.STATIC + " " + walker.ClassName + "()";
             string name = JavaSymbol.GetMethodName(line);
@@ -363,19 +381,17 @@ namespace JavaToCSharpConverter
         private static string ConvertStatement(string line, JavaLineWalker walker, BlockParser.BlockState block)
         {
             string indentation = StringFunctions.GetIndentation(line);
-            // The loop header ends at its closing parenthesis; a statement body may follow it.
+            // A loop or catch header ends at its closing parenthesis; a statement may follow it.
             string trimmed = line.Trim();
-            int close = Regex.IsMatch(trimmed, @"^for\s*\(") ? BracketsHandler.DetermineClosedParenthesisIndex(trimmed, trimmed.IndexOf('(')) : -1;
+            int close = Regex.IsMatch(trimmed, @"^(for|catch)\s*\(") ? BracketsHandler.DetermineClosedParenthesisIndex(trimmed, trimmed.IndexOf('(')) : -1;
             string header = close > -1 ? trimmed.Substring(trimmed.IndexOf('(') + 1, close - trimmed.IndexOf('(') - 1) : "";
             if (close > -1 && StringFunctions.IndexOf(header, ";", 0, false, true) == -1)
             {
                 string[] parts = StringFunctions.Split(header, ':', false);
                 if (parts.Length == 2)
-                {
                     line = indentation + "foreach (" + StringFunctions.Replace(parts[0].Trim(), Keyword.FINAL + " ", "", false, true) + " in " + parts[1].Trim() + ")" + trimmed.Substring(close + 1);
-                    DeclarationParser.TryParse(parts[0] + ";", false, out _, out string type, out _, out List<string> names, out _, out _, out _, out _, out _, out _, out _, out _);
-                    if (names.Count == 1) SymbolRepository.Current.AddVariable(names[0], type, walker.Index, false, "", "", type);
-                }
+                DeclarationParser.TryParse(parts[0] + ";", false, out _, out string type, out string arraySuffix, out List<string> names, out _, out _, out string genericArguments, out _, out _, out _, out _, out _);
+                if (names.Count == 1) SymbolRepository.Current.AddVariable(names[0], type, walker.Index, false, genericArguments, arraySuffix, type);
             }
             if (StringFunctions.BeginsWith(line, 0, "synchronized", true, true, true))
                 line = StringFunctions.Replace(line, "synchronized", "lock", false, true);
@@ -436,6 +452,9 @@ namespace JavaToCSharpConverter
                 if (end > -1)
                     walker.Lines[end] += block ? "\n" + StringFunctions.GetIndentation(walker.Lines[end]) + "break;" : " break;";
             }
+            foreach (var form in unconvertedForms.Where(f => Regex.IsMatch(walker.Line, f.Java)))
+                ErrorReporter.ReportError(form.Note);
+            if (walker.OpensAnonymousClass) ErrorReporter.ReportError(ConversionNoteType.AnonymousInnerClassCouldNotBeConverted_JavaSource);
             line = StringFunctions.ReplaceOccurrences(line, "->", "=>", true, false, true);
             if (Options.MethodOptions.UseVerbatimStringsInsteadOfEscapedChars)
                 line = ToVerbatimStrings(line);
