@@ -652,6 +652,12 @@ internal sealed class _g3749 : _g2200
 					continue;
 				}
 
+				// The C# form of an enum gives its name as its string, unless the enum has its own toString.
+				if (self._g2852 && !SymbolRepository.Current.Types[self._g2855].Methods.Contains("toString") && _g2100._g2103(ref code, end, "name", "ToString", 0))
+				{
+					return;
+				}
+
 				// The table found by the name String (the Wrapper family's) is for String's static
 				// calls; a string value takes the String table below.
 				if (self.methodConversions != null && !(self.isString && expression != self._g2855))
