@@ -403,7 +403,7 @@ namespace Dorbevo
             cancelConversionItem.IsEnabled = false;
             sourceMenu.Items.Add(cancelConversionItem);
             sourceMenu.Items.Add(new Separator());
-            sourceMenu.Items.Add(Named(CreateMenuItem("Select All", window.ctxSourceSelectAll_Click, "Ctrl+A"), "ctxSourceSelectAll"));
+            sourceMenu.Items.Add(Named(CreateMenuItem("Select All", window.ctxSourceSelectAll_Click, "Ctrl+A", shownOnly: true), "ctxSourceSelectAll"));
             sourceMenu.Items.Add(Named(CreateMenuItem("C_lear", window.ctxSourceClear_Click, icon: "icons8-eraser-24.png"), "ctxSourceClear"));
             sourceMenu.Items.Add(new Separator());
             sourceMenu.Items.Add(Named(CreateMenuItem("Tests1"), "ctxTests1"));
@@ -439,7 +439,7 @@ namespace Dorbevo
             snippetOutput.GotFocus += window.txtSnippetOutput_GotFocus;
 
             var outputMenu = new ContextMenu();
-            outputMenu.Items.Add(Named(CreateMenuItem("Select All", window.ctxOutputSelectAll_Click, "Ctrl+A"), "ctxOutputSelectAll"));
+            outputMenu.Items.Add(Named(CreateMenuItem("Select All", window.ctxOutputSelectAll_Click, "Ctrl+A", shownOnly: true), "ctxOutputSelectAll"));
             outputMenu.Items.Add(Named(CreateMenuItem("Copy _All", window.ctxOutputCopyAll_Click, icon: "icons8-select-all-24.png"), "ctxOutputCopyAll"));
             outputMenu.Items.Add(Named(CreateMenuItem("C_lear", window.ctxOutputClear_Click, icon: "icons8-eraser-24.png"), "ctxOutputClear"));
             outputMenu.Items.Add(Named(CreateMenuItem("_Copy", window.ctxOutputCopySelected_Click, "Ctrl+C", "icons8-copy-24.png"), "ctxOutputCopySelected"));
@@ -491,16 +491,18 @@ namespace Dorbevo
         /// <summary>
         /// Both HotKey and InputGesture are set: HotKey makes the key combination fire the item,
         /// InputGesture only shows the text beside it. A hotKey string that KeyGesture.Parse cannot
-        /// read throws.
+        /// read throws. With shownOnly the key is only shown, for a key the focused control handles
+        /// itself: as a hot key, a context menu's item would take it from the window once opened.
         /// </summary>
-        private static MenuItem CreateMenuItem(string header, EventHandler<RoutedEventArgs> click = null, string hotKey = null, string icon = null)
+        private static MenuItem CreateMenuItem(string header, EventHandler<RoutedEventArgs> click = null, string hotKey = null, string icon = null, bool shownOnly = false)
         {
             var item = new MenuItem { Header = header };
             if (click != null)
                 item.Click += click;
             if (hotKey != null)
             {
-                item.HotKey = KeyGesture.Parse(hotKey);
+                if (!shownOnly)
+                    item.HotKey = KeyGesture.Parse(hotKey);
                 item.InputGesture = KeyGesture.Parse(hotKey);
             }
             if (icon != null)

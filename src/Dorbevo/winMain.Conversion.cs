@@ -41,6 +41,10 @@ namespace Dorbevo
         /// </summary>
         internal async Task ConvertSnippet()
         {
+            // The conversion waits in a nested frame; it starts once the click that asked for it
+            // has ended, so the clicked control lets go of the pointer and a click on Cancel
+            // reaches Cancel.
+            await Task.Yield();
             if (await MainWindowHost.WarnIfConverting())
                 return;
             SnippetConversionAllowed = cmdConvertSnippet.IsEnabled = false;
@@ -96,7 +100,18 @@ namespace Dorbevo
             MenuItem item = new MenuItem { Header = caption };
             item.Click += async (s, e) =>
             {
-                JavaToCSharpConverter.SampleLoader.LoadSample(true, sampleName);
+                // As in ConvertSnippet, the item's click ends before the conversion starts, and
+                // Cancel is enabled while it runs.
+                await Task.Yield();
+                SnippetConversionAllowed = false;
+                try
+                {
+                    JavaToCSharpConverter.SampleLoader.LoadSample(true, sampleName);
+                }
+                finally
+                {
+                    SnippetConversionAllowed = true;
+                }
                 await MainWindowHost.NagScreenDoDialog();
             };
             ctxSamples.Items.Add(item);

@@ -99,7 +99,8 @@ namespace Dorbevo
 
         /// <summary>
         /// The window's hot keys take Ctrl+X, C, V and Z from the text boxes, so the Edit menu acts
-        /// on the pane that last had the focus itself.
+        /// on the pane that last had the focus itself; Paste goes to the source pane, the one that
+        /// takes code.
         /// </summary>
         private TextBox LastFocusedPane => _lastFocusWasSnippetSource ? txtSnippetSource : txtSnippetOutput;
 
@@ -107,11 +108,11 @@ namespace Dorbevo
 
         private void mnuCopy_Click(object sender, RoutedEventArgs e) => LastFocusedPane.Copy();
 
-        private void mnuPaste_Click(object sender, RoutedEventArgs e) => LastFocusedPane.Paste();
+        private void mnuPaste_Click(object sender, RoutedEventArgs e) => txtSnippetSource.Paste();
 
         private void mnuUndo_Click(object sender, RoutedEventArgs e) => LastFocusedPane.Undo();
 
-        private void tbPaste_Click(object sender, RoutedEventArgs e) => LastFocusedPane.Paste();
+        private void tbPaste_Click(object sender, RoutedEventArgs e) => txtSnippetSource.Paste();
 
         private void ctxSourceSelectAll_Click(object sender, RoutedEventArgs e) => txtSnippetSource.SelectAll();
 

@@ -111,11 +111,15 @@ namespace JavaToCSharpConverter
                     // The nested dispatcher frame keeps the window responsive while waiting, but it
                     // also lets other UI events run re-entrantly during the wait.
                     var frame = new Avalonia.Threading.DispatcherFrame();
-                    System.ComponentModel.RunWorkerCompletedEventHandler done = (s, e) => frame.Continue = false;
+                    Exception error = null;
+                    System.ComponentModel.RunWorkerCompletedEventHandler done = (s, e) => { error = e.Error; frame.Continue = false; };
                     // The completion is posted to this thread, so it is seen inside the frame.
                     worker.RunWorkerCompleted += done;
                     Avalonia.Threading.Dispatcher.UIThread.PushFrame(frame);
                     worker.RunWorkerCompleted -= done;
+                    // A conversion that threw on the worker throws here, as it does on the calling thread.
+                    if (error != null)
+                        System.Runtime.ExceptionServices.ExceptionDispatchInfo.Throw(error);
                 }
 
                 return job.Result;

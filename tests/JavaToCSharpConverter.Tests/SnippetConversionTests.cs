@@ -20,6 +20,7 @@ namespace JavaToCSharpConverter.Tests
             window.tabMain.SelectedIndex = 1;
             window.txtSnippetSource.Text = "public class A extends B\n{\n\tfinal int x = 1;\n}";
             window.cmdConvertSnippet.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+            Dispatcher.UIThread.RunJobs();
             Assert.Equal("public class A : B\n{\n    internal readonly int x = 1;\n}", window.txtSnippetOutput.Text.Replace("\r", ""));
             Assert.True(window.mnuConvertSnippet.IsEnabled);
             Assert.False(window.ctxCancelConversion.IsEnabled);
@@ -38,12 +39,13 @@ namespace JavaToCSharpConverter.Tests
             window.txtSnippetSource.Text = "class A\n{\n}";
             System.Threading.SynchronizationContext.SetSynchronizationContext(new AvaloniaSynchronizationContext());
             bool cancelWasEnabled = false;
+            Click(window.ctxConvertSnippet);
             Dispatcher.UIThread.Post(() =>
             {
                 cancelWasEnabled = window.ctxCancelConversion.IsEnabled && window.tbCancel.IsEnabled && !window.cmdConvertSnippet.IsEnabled && !window.mnuConvertSnippet.IsEnabled;
                 Click(window.ctxCancelConversion);
             });
-            Click(window.ctxConvertSnippet);
+            Dispatcher.UIThread.RunJobs();
             Assert.True(cancelWasEnabled);
             Assert.True(string.IsNullOrEmpty(window.txtSnippetOutput.Text));
             window.Close();
@@ -55,6 +57,7 @@ namespace JavaToCSharpConverter.Tests
             var window = OpenMainWindow();
             var item = window.ctxSamples.Items.OfType<MenuItem>().Single(i => (string)i.Header == "Generic Methods");
             Click(item);
+            Dispatcher.UIThread.RunJobs();
             Assert.Equal("public <T> void Generic()\n{\n}", window.txtSnippetSource.Text);
             Assert.Equal("public void Generic<T>()\n{\n}", window.txtSnippetOutput.Text.Replace("\r", ""));
             Assert.Equal(1, window.tabMain.SelectedIndex);

@@ -267,5 +267,35 @@ namespace JavaToCSharpConverter.Tests
             Assert.Equal("There is no converted code to search.", window.OwnedWindows.OfType<winMessageBoxSimple>().Last().txtMessage.Text);
             window.Close();
         }
+
+        [AvaloniaFact]
+        public async Task PasteGoesToTheSourcePaneAfterTheOutputHadTheFocus()
+        {
+            var window = OpenSnippetTab("int a;", "int b;");
+            await TopLevel.GetTopLevel(window).Clipboard.SetTextAsync("int c;");
+            window.txtSnippetSource.CaretIndex = 6;
+            window.txtSnippetOutput.Focus();
+            Press(window.tbPaste);
+            Dispatcher.UIThread.RunJobs();
+            Click(window.mnuPaste);
+            Dispatcher.UIThread.RunJobs();
+            Assert.Equal("int a;int c;int c;", window.txtSnippetSource.Text);
+            Assert.Equal("int b;", window.txtSnippetOutput.Text);
+            window.Close();
+        }
+
+        [AvaloniaFact]
+        public void ASnippetConversionThatThrowsShowsTheErrorBox()
+        {
+            var window = OpenSnippetTab("class A<");
+            // On the user interface's own context the conversion runs on the worker.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new AvaloniaSynchronizationContext());
+            Press(window.cmdConvertSnippet);
+            Dispatcher.UIThread.RunJobs();
+            Assert.StartsWith("Exception:", OwnedDialog<winMessageBoxSimple>(window).txtMessage.Text);
+            Assert.Equal("", window.txtSnippetOutput.Text);
+            Assert.True(window.cmdConvertSnippet.IsEnabled);
+            window.Close();
+        }
     }
 }
