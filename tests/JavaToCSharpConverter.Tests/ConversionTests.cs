@@ -19,7 +19,7 @@ namespace JavaToCSharpConverter.Tests
         /// <summary>
         /// Indents with tabs, as the Java here is indented.
         /// </summary>
-        private static string Convert(string java, bool snippet = true)
+        internal static string Convert(string java, bool snippet = true)
         {
             string cs = "";
             WithSetting(() => Options.FormattingOptions.UseTabs = true, () => Options.FormattingOptions.UseTabs = false,

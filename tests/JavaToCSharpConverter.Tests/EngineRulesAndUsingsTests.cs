@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Avalonia.Headless.XUnit;
 using Xunit;
+using static JavaToCSharpConverter.Tests.ConversionTests;
 using static JavaToCSharpConverter.Tests.FolderConversionTests;
 
 namespace JavaToCSharpConverter.Tests
@@ -13,8 +14,6 @@ namespace JavaToCSharpConverter.Tests
     public class EngineRulesAndUsingsTests
     {
         public EngineRulesAndUsingsTests() => DorbevoSettings.ResetOptions();
-
-        private static string Convert(string java) => SampleConverter.Convert(java, true, "").Replace("\r", "");
 
         [AvaloniaFact]
         public void StringAndCollectionRules()

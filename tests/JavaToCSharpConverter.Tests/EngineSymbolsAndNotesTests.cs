@@ -1,6 +1,6 @@
-using System.Threading.Tasks;
 using Avalonia.Headless.XUnit;
 using Xunit;
+using static JavaToCSharpConverter.Tests.ConversionTests;
 
 namespace JavaToCSharpConverter.Tests
 {
@@ -11,11 +11,6 @@ namespace JavaToCSharpConverter.Tests
     public class EngineSymbolsAndNotesTests
     {
         public EngineSymbolsAndNotesTests() => DorbevoSettings.ResetOptions();
-
-        /// <summary>
-        /// The result with each level of indentation as a tab.
-        /// </summary>
-        private static string Convert(string java) => Task.Run(() => SampleConverter.Convert(java, true, "")).Result.Replace("\r", "").Replace("    ", "\t");
 
         [AvaloniaFact]
         public void VariablesKeepTheirTypes()
