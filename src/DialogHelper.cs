@@ -21,13 +21,12 @@ static class DialogHelper
 {
     /// <summary>
     /// The ratio Offset.Y / Extent.Height maps one viewer onto the other, e.g. offset 250 of extent
-    /// 1000 puts the second at 25% of its own extent. An extent height of zero gives a non-finite
-    /// ratio.
+    /// 1000 puts the second at 25% of its own extent. An extent height of zero gives the top.
     /// </summary>
     public static void ScrollSpecial(ScrollViewer avaloniaPlannedLocationTextBox, ScrollViewer ScrollToTest)
     {
         // scroll the second viewer to the same relative position as the first
-        double locVertScrollPercentage = avaloniaPlannedLocationTextBox.Offset.Y / avaloniaPlannedLocationTextBox.Extent.Height;
+        double locVertScrollPercentage = avaloniaPlannedLocationTextBox.Extent.Height > 0 ? avaloniaPlannedLocationTextBox.Offset.Y / avaloniaPlannedLocationTextBox.Extent.Height : 0;
         ScrollToTest.Offset = new Avalonia.Vector(ScrollToTest.Offset.X, locVertScrollPercentage * ScrollToTest.Extent.Height);
     }
 
@@ -93,12 +92,14 @@ static class DialogHelper
     }
     /// <summary>
     /// Counts nested BeginWait calls shared across all windows, so the wait cursor stays until the
-    /// outermost EndWait.
+    /// outermost EndWait, which resets every window that got it.
     /// </summary>
     private static int cursorCount = 0;
+    private static readonly HashSet<Window> waitWindows = new HashSet<Window>();
     public static void BeginWait(Window win)
     {
         cursorCount++;
+        waitWindows.Add(win);
         win.Cursor = new Cursor(StandardCursorType.Wait);
     }
     public static void EndWait(Window win)
@@ -109,7 +110,7 @@ static class DialogHelper
         if (cursorCount < 0)
             cursorCount = 0;
         if (cursorCount == 0)
-            win.Cursor = Cursor.Default;
+            forceCursorDefault(win);
     }
     /// <summary>
     /// Resets the shared count as well, so any still-open BeginWait pairs no longer keep the wait
@@ -119,6 +120,9 @@ static class DialogHelper
     {
         cursorCount = 0;
         win.Cursor = Cursor.Default;
+        foreach (Window waitWindow in waitWindows)
+            waitWindow.Cursor = Cursor.Default;
+        waitWindows.Clear();
     }
 
 
@@ -215,13 +219,13 @@ static class DialogHelper
                 // search for a Label, CheckBox or RadioButton that matches the whatToFind
                 string txt;
                 if (item is Label)
-                    txt = ((Label)item).Content.ToString();
+                    txt = ((Label)item).Content?.ToString() ?? "";
                 else
                     if (item is CheckBox)
-                    txt = ((CheckBox)item).Content.ToString();
+                    txt = ((CheckBox)item).Content?.ToString() ?? "";
                 else
                     if (item is RadioButton rb)
-                    txt = rb.Content.ToString();
+                    txt = rb.Content?.ToString() ?? "";
                 else
                     break;
 

@@ -674,6 +674,8 @@ internal static class JavaToCSharpHelperClasses
 				"\t\tMemoryStream newStream = new MemoryStream(stream.Capacity);\r\n" +
 				"\t\tstream.CopyTo(newStream);\r\n" +
 				"\t\tstream = newStream;\r\n" +
+				"\t\treader = new BinaryReader(stream);\r\n" +
+				"\t\twriter = new BinaryWriter(stream);\r\n" +
 				"\t\treturn this;\r\n" +
 				"\t}\r\n" +
 				"\r\n" +

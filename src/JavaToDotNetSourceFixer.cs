@@ -60,9 +60,12 @@ internal static class JavaToDotNetSourceFixer
 			bool splitDeclarations = hasPerNameArraySuffixes && names.Count > 1;
 			line = StringFunctions.GetIndentation(line);
 
+			// Names sharing one declaration keep the first name's const or static readonly.
+			bool isConstantDeclaration = isConstant;
 			for (int nameIndex = 0; nameIndex < names.Count; nameIndex++)
 			{
-				bool isConstantDeclaration = isConstant;
+				if (splitDeclarations)
+					isConstantDeclaration = isConstant;
 				string nameArraySuffix;
 				if (hasPerNameArraySuffixes)
 				{
@@ -493,7 +496,7 @@ internal static class JavaToDotNetSourceFixer
 			return currentModifier;
 		}
 		string declaredModifier = JavaSymbol.GetAccessModifier(declaration);
-		if (declaredModifier.Length == 0)
+		if (declaredModifier.Length == 0 && currentModifier != Keyword.PROTECTED + " " + Keyword.INTERNAL)
 		{
 			return Keyword.INTERNAL;
 		}
@@ -529,9 +532,17 @@ internal static class JavaToDotNetSourceFixer
 			if (equalsIndex > -1)
 			{
 				string value = line.Substring(equalsIndex + 1).Trim().TrimEnd(new char[] { ';', ' ' });
-				// A value containing top-level commas comes from several declarators. The constant
-				// test is skipped for it, and isConstant stays true.
-				if (StringFunctions.Split(value, ',', false).Length == 1)
+				// A value containing top-level commas comes from several declarators, each of which
+				// must have a constant value, as in "a = 1, b = 2".
+				string[] declarators = StringFunctions.Split(value, ',', false);
+				for (int declaratorIndex = 1; declaratorIndex < declarators.Length; declaratorIndex++)
+				{
+					if (!CodeUtilities.IsConstantExpression(declarators[0].Trim()) || !CodeUtilities.IsConstantExpression(declarators[declaratorIndex].Substring(declarators[declaratorIndex].IndexOf('=') + 1).Trim()))
+					{
+						isConstant = false;
+					}
+				}
+				if (declarators.Length == 1)
 				{
 					if (!CodeUtilities.IsConstantExpression(value))
 					{
@@ -1280,7 +1291,7 @@ internal static class JavaToDotNetSourceFixer
 				return;
 			}
 			// "<<" is a shift operator, not a generic, so both characters are skipped.
-			if (line[openIndex + 1] == '<')
+			if (openIndex + 1 < line.Length && line[openIndex + 1] == '<')
 			{
 				openIndex++;
 				continue;
@@ -1383,6 +1394,8 @@ internal static class JavaToDotNetSourceFixer
 				}
 				if (isNotGeneric)
 				{
+					// A comparison keeps its "?" as written.
+					line = StringFunctions.Replace(line, openIndex + 1, wildcarded.Length, inner);
 					continue;
 				}
 			}
@@ -1519,8 +1532,10 @@ internal static class JavaToDotNetSourceFixer
 
 							if (StringFunctions.BeginsWith(caseLine, 0, Keyword.CASE, true, false, true))
 							{
-								// Java guards "case X && cond" become C# "when" clauses.
-								caseLine = StringFunctions.ReplaceOccurrences(caseLine, "&&", "when", false, false, true);
+								// Java guards "case X && cond" become C# "when" clauses; the arm's
+								// result after "->" keeps its "&&".
+								int guardEnd = StringFunctions.IndexOf(caseLine, "->", 0, false, true);
+								caseLine = guardEnd > -1 ? StringFunctions.ReplaceOccurrences(caseLine.Substring(0, guardEnd), "&&", "when", false, false, true) + caseLine.Substring(guardEnd) : StringFunctions.ReplaceOccurrences(caseLine, "&&", "when", false, false, true);
 								if (StringUtils.EndsWith(caseLine, ';') || StringUtils.EndsWith(caseLine, "->"))
 								{
 									if (StringUtils.EndsWith(caseLine, ';'))

@@ -360,7 +360,7 @@ internal sealed class _g3749 : _g2200
 		{
 			isType = true;
 		}
-		else if (_g155 == "System.Reflection.ConstructorInfo")
+		else if (typeName == "System.Reflection.ConstructorInfo")
 		{
 			isConstructorInfo = true;
 		}
@@ -958,9 +958,8 @@ internal sealed class _g3749 : _g2200
 		// on that right side.
 		if (StringUtils.StartsWith(rest, "+=") || StringUtils.StartsWith(rest, "-=") || StringUtils.StartsWith(rest, "*=") || StringUtils.StartsWith(rest, "/=") || StringUtils.StartsWith(rest, "%=") || StringUtils.StartsWith(rest, "&=") || StringUtils.StartsWith(rest, "|=") || StringUtils.StartsWith(rest, "^=") || StringUtils.StartsWith(rest, "<<=") || StringUtils.StartsWith(rest, ">>="))
 		{
-			// This takes the first '=' in the code, which is assumed to belong to the compound
-			// operator just matched.
-			int equals = code.IndexOf('=');
+			// The first '=' after the variable belongs to the compound operator just matched.
+			int equals = code.IndexOf('=', end);
 			string fullReplace = CodeUtilities.GetTextAfterIndex(code, equals, TextScanOptions.None).Trim();
 
 			if (fullReplace.Length == 0)
@@ -1156,12 +1155,10 @@ internal sealed class _g3749 : _g2200
 
 										if (collectionType.elementType != null && collectionType.elementType.castHelper._g3808(ref argConv, false))
 										{
-											// The argument text is replaced by plain string
-											// substitution, first in the argument list and then in
-											// the whole code, so every copy of the same text is
-											// changed.
-											methodArgs = methodArgs.Replace(arg, argConv);
-											code = code.Replace(fullReplace, methodArgs);
+											// Only the element argument of this call is
+											// replaced.
+											methodArgsList[targetArgOrder] = methodArgsList[targetArgOrder].Replace(arg, argConv);
+											code = StringFunctions.Replace(code, open + 1, fullReplace.Length, string.Join(",", methodArgsList));
 										}
 									}
 								}
@@ -1233,8 +1230,8 @@ internal sealed class _g3749 : _g2200
 
 									if (collectionType.elementType != null && collectionType.elementType.castHelper._g3808(ref argConv, false))
 									{
-										methodArgs = methodArgs.Replace(arg, argConv);
-										code = code.Replace(fullReplace, methodArgs);
+										methodArgsList[targetArgOrder] = methodArgsList[targetArgOrder].Replace(arg, argConv);
+										code = StringFunctions.Replace(code, open + 1, fullReplace.Length, string.Join(",", methodArgsList));
 									}
 								}
 							}

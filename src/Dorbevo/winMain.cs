@@ -215,7 +215,9 @@ namespace Dorbevo
                 {
                     _originalScrollViewer.ScrollChanged += txtSnippetSource_OnScrollChanged;
                 }
-
+            }
+            if (_convertedScrollViewer == null)
+            {
                 _convertedScrollViewer = txtSnippetOutput.GetVisualDescendants().OfType<ScrollViewer>().FirstOrDefault();
 
                 if (_convertedScrollViewer != null)

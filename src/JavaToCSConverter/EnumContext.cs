@@ -136,8 +136,10 @@ namespace JavaToCSConverter
 
 				if (implementsPos > -1)
 				{
-					// A C# enum cannot implement interfaces, so the implements clause is dropped.
-					convertedLine = convertedLine.Substring(0, implementsPos).TrimEnd();
+					// A C# enum cannot implement interfaces, so the implements clause is dropped; an
+					// opening brace on the same line stays.
+					int bracePos = StringFunctions.IndexOf(convertedLine, '{', implementsPos);
+					convertedLine = convertedLine.Substring(0, implementsPos).TrimEnd() + (bracePos > -1 ? " " + convertedLine.Substring(bracePos) : "");
 				}
 				localContext.blocksOut.Push(new BlockData(BlockType.EnumBlock, localContext));
 			}

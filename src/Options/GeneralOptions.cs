@@ -115,7 +115,7 @@ namespace Options
         static readonly string DEFAULT_IMPORTS_TO_IGNORE = "java;javax";
 
         /// <summary>
-        /// Returns true when any entry of IgnoreImports followed by a dot is found in name. With
+        /// Returns true when name starts with an entry of IgnoreImports followed by a dot. With
         /// the default list, "java.util.List" matches "java.".
         /// </summary>
         public static bool CS_PrefixesStartsWithJavaImport(string name)
@@ -127,7 +127,7 @@ namespace Options
                 // normalised it, this split yields no blank entries.
                 foreach (string javaImport in IgnoreImports.Split(new char[] { ';', }))
                 {
-                    if (TextUtils.IndexOf(name, javaImport + ".", 0, true) > -1)
+                    if (TextUtils.IndexOf(" " + name.Trim(), " " + javaImport + ".", 0, true) > -1)
                         return true;
                 }
             }

@@ -213,9 +213,10 @@ namespace Options
             {
                 foreach (string s in IgnoreImports.Split(';'))
                 {
-                    // Matches when the import contains the entry followed by a dot, so "java"
-                    // matches "java.util.List" but not "javafx.scene".
-                    if (StringUtils.IndexOf(importName, s + ".", 0x0) > -1)
+                    // Matches when the imported name starts with the entry followed by a dot, so
+                    // "java" matches "import java.util.List;" but not "javafx.scene" or
+                    // "com.acme.java.util".
+                    if (StringUtils.IndexOf(" " + importName.Trim(), " " + s + ".", 0x0) > -1)
                         return true;
                 }// next s
 

@@ -73,12 +73,13 @@ namespace JavaToCSharpConverter.Tests
         public void StatementRules()
         {
             string cs = Convert("enum Color { RED, GREEN }\nvoid f(Object o, Color c) {\n\tif (o instanceof String s) {}\n\tfinal int k = 3;\n\tfinal String t = o.toString();\n" +
-                "\tint n = switch (c) {\n\t\tcase RED, GREEN -> 1;\n\t\tdefault -> 0;\n\t};\n\tint m = switch (k) {\n\t\tcase 1:\n\t\t\tyield 10;\n\t\tdefault:\n\t\t\tyield 0;\n\t};\n" +
+                "\tint n = switch (c) {\n\t\tcase RED, GREEN -> 1;\n\t\tdefault -> 0;\n\t};\n\tboolean both = switch (o) {\n\t\tcase Integer i -> k > 1 && k < 5;\n\t\tdefault -> false;\n\t};\n\tint m = switch (k) {\n\t\tcase 1:\n\t\t\tyield 10;\n\t\tdefault:\n\t\t\tyield 0;\n\t};\n" +
                 "\tfor (final String x : names) {}\n\tRunnable r = () -> run(k);\n\tlist.forEach(x -> {\n\t\tf(x);\n\t});\n" +
                 "\tswitch (k) {\n\t\tcase 1 -> g();\n\t\tcase 2, 3 -> {\n\t\t\tg();\n\t\t}\n\t\tdefault -> g();\n\t}\n}");
             Assert.Contains("\tif (o is string s)\n", cs);
             Assert.Contains("\tconst int k = 3;\n\t//NOTE: Original variable marked final\n\tstring t = o.toString();\n", cs);
             Assert.Contains("\tint n = c switch\n\t{\n\t\tColor.RED or Color.GREEN => 1,\n\t\t_ => 0\n\t};\n", cs);
+            Assert.Contains("\tbool both = o switch\n\t{\n\t\tint i => k > 1 && k < 5,\n", cs);
             Assert.Contains("\tint m = k switch\n\t{\n\t\t1 => 10,\n\t\t_ => 0\n\t};\n", cs);
             Assert.Contains("\tswitch (k)\n\t{\n\t\tcase 1: g(); break;\n\t\tcase 2 or 3:\n\t\t{\n\t\t\tg();\n\t\t}\n\t\tbreak;\n\t\tdefault: g(); break;\n\t}\n", cs);
             Assert.Contains("\tforeach (string x in names)\n", cs);
@@ -86,6 +87,7 @@ namespace JavaToCSharpConverter.Tests
             Assert.Contains("\t//WARNING: Wildcard generics\n\tIList<object> x = null;\n", Convert("void f() {\n\tList<?> x = null;\n}"));
             Assert.Contains("\tforeach (int v in arr) total += v;\n", Convert("void f(int[] arr) {\n\tfor (int v : arr) total += v;\n}"));
             Assert.Contains("\tRunnable r = () => run(k);\n", cs);
+            Assert.Contains("\treturn a <\n\t\tb;\n", Convert("boolean f(int a, int b) {\n\treturn a <\n\t\tb;\n}"));
             Assert.Contains("\tlist.forEach(x =>\n", cs);
         }
 

@@ -287,7 +287,7 @@ namespace JavaToCSharpConverter.Tests
         [AvaloniaFact]
         public void ASnippetConversionThatThrowsShowsTheErrorBox()
         {
-            var window = OpenSnippetTab("class A<");
+            var window = OpenSnippetTab("default ->");
             // On the user interface's own context the conversion runs on the worker.
             System.Threading.SynchronizationContext.SetSynchronizationContext(new AvaloniaSynchronizationContext());
             Press(window.cmdConvertSnippet);

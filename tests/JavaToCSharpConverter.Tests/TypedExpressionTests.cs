@@ -91,8 +91,8 @@ namespace JavaToCSharpConverter.Tests
         public void NumbersAndBigDecimal()
         {
             Check("java.math.BigDecimal d, java.math.BigInteger b, short sh, long big, Integer boxed",
-                "java.math.BigDecimal d2 = d.add(d).multiply(d);\nint cmp = d.compareTo(d2);\njava.math.BigInteger b2 = b.add(b).negate();\nsh += big;\nint prim = boxed.intValue();\nint p = Integer.parseInt(\"3\");\nInteger q = Integer.valueOf(3);\nString r = String.valueOf(p);",
-                "((d + d) * d)", "d.CompareTo(d2)", "(-(b + b))", "sh += (short)big;", "int prim = boxed;", "int p = int.Parse(\"3\");", "int q = Convert.ToInt32(3);", "string r = Convert.ToString(p);");
+                "java.math.BigDecimal d2 = d.add(d).multiply(d);\nint cmp = d.compareTo(d2);\njava.math.BigInteger b2 = b.add(b).negate();\nsh += big;\nif (big == 0) sh += big;\nint prim = boxed.intValue();\nint p = Integer.parseInt(\"3\");\nInteger q = Integer.valueOf(3);\nString r = String.valueOf(p);",
+                "((d + d) * d)", "d.CompareTo(d2)", "(-(b + b))", "sh += (short)big;", "if (big == 0) sh += (short)big;", "int prim = boxed;", "int p = int.Parse(\"3\");", "int q = Convert.ToInt32(3);", "string r = Convert.ToString(p);");
         }
 
         [AvaloniaFact]
@@ -125,6 +125,8 @@ namespace JavaToCSharpConverter.Tests
             Check("java.io.InputStream ins, java.io.OutputStream outs, java.io.BufferedReader r, java.io.PrintWriter w",
                 "int b = ins.read();\nouts.write(b);\nouts.flush();\nString line = r.readLine();\nboolean ready = r.ready();\nw.write(line);\nw.close();",
                 "int b = ins.ReadByte();", "outs.WriteByte((byte)(b));", "outs.Flush();", "string line = r.ReadLine();", "bool ready = (r.Peek() >= 0);", "w.Write(line);", "w.Close();");
+            // After compact() the helper's reader and writer use the new stream.
+            Assert.Matches(@"stream = newStream;\s*reader = new BinaryReader\(stream\);\s*writer = new BinaryWriter\(stream\);", Convert("import java.nio.ByteBuffer;\nclass A {\n\tvoid f(ByteBuffer buf) {\n\t\tbuf.compact();\n\t}\n}"));
         }
     }
 }

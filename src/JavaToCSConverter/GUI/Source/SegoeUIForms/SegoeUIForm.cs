@@ -9,6 +9,8 @@ namespace JavaToCSConverter.GUI.Source.SegoeUIForms
 	/// </summary>
 	internal class SegoeUIForm : Form
 	{
+		private Font segoeUIFont;
+
 		protected override void OnLoad(EventArgs e)
 		{
 			// Runs after base.OnLoad, so Load handlers see the old fonts; nested child controls
@@ -17,10 +19,19 @@ namespace JavaToCSConverter.GUI.Source.SegoeUIForms
 
 			// Sets the controls of the form to use the Segoe UI font.
 
+			// One font serves every control and is disposed with the form.
+			segoeUIFont = new Font("Segoe UI", 9);
 			foreach (var control in this.Controls)
 			{
-				((Control)control).Font = new Font("Segoe UI", 9);
+				((Control)control).Font = segoeUIFont;
 			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && segoeUIFont != null)
+				segoeUIFont.Dispose();
+			base.Dispose(disposing);
 		}
 
 		public SegoeUIForm()
