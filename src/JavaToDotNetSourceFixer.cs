@@ -535,9 +535,11 @@ internal static class JavaToDotNetSourceFixer
 				// A value containing top-level commas comes from several declarators, each of which
 				// must have a constant value, as in "a = 1, b = 2".
 				string[] declarators = StringFunctions.Split(value, ',', false);
-				for (int declaratorIndex = 1; declaratorIndex < declarators.Length; declaratorIndex++)
+				for (int declaratorIndex = 0; declaratorIndex < declarators.Length && declarators.Length > 1; declaratorIndex++)
 				{
-					if (!CodeUtilities.IsConstantExpression(declarators[0].Trim()) || !CodeUtilities.IsConstantExpression(declarators[declaratorIndex].Substring(declarators[declaratorIndex].IndexOf('=') + 1).Trim()))
+					// The first declarator is the value itself; a later one is "name = value".
+					string declaratorValue = declaratorIndex == 0 ? declarators[0] : declarators[declaratorIndex].Substring(declarators[declaratorIndex].IndexOf('=') + 1);
+					if (!CodeUtilities.IsConstantExpression(declaratorValue.Trim()))
 					{
 						isConstant = false;
 					}
@@ -1535,7 +1537,9 @@ internal static class JavaToDotNetSourceFixer
 								// Java guards "case X && cond" become C# "when" clauses; the arm's
 								// result after "->" keeps its "&&".
 								int guardEnd = StringFunctions.IndexOf(caseLine, "->", 0, false, true);
-								caseLine = guardEnd > -1 ? StringFunctions.ReplaceOccurrences(caseLine.Substring(0, guardEnd), "&&", "when", false, false, true) + caseLine.Substring(guardEnd) : StringFunctions.ReplaceOccurrences(caseLine, "&&", "when", false, false, true);
+								if (guardEnd == -1)
+									guardEnd = caseLine.Length;
+								caseLine = StringFunctions.ReplaceOccurrences(caseLine.Substring(0, guardEnd), "&&", "when", false, false, true) + caseLine.Substring(guardEnd);
 								if (StringUtils.EndsWith(caseLine, ';') || StringUtils.EndsWith(caseLine, "->"))
 								{
 									if (StringUtils.EndsWith(caseLine, ';'))
