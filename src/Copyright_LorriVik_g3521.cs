@@ -21,7 +21,7 @@ internal sealed class _g2004
 	public readonly string ExactArguments;
 	public readonly string Text;
 	public readonly HelperClass Helper;
-	public readonly _g360? Next;
+	public readonly ConversionFamily? Next;
 	public readonly ConversionNoteType? Note;
 
 	public _g2004(string rule)
@@ -41,7 +41,7 @@ internal sealed class _g2004
 		}
 		if ((marker = text.IndexOf('@')) > -1)
 		{
-			Next = Enum.Parse<_g360>(text.Substring(marker + 1));
+			Next = Enum.Parse<ConversionFamily>(text.Substring(marker + 1));
 			text = text.Substring(0, marker);
 		}
 		if ((marker = text.IndexOf('#')) > -1)
@@ -165,7 +165,7 @@ internal static class Copyright_LorriVik_g2031
 		Copyright_LorriVik_g3351._g3359(conversion.Helper);
 		// The stream calls become LINQ calls, as do SequenceEqual, Max and Min of other rules; and
 		// the names of System need its using.
-		if (conversion.Next == _g360.Stream || Regex.IsMatch(conversion.Text, @"(?<!Math)\.(SequenceEqual|Max|Min)\(")) UsingsRegistry.Add("System.Linq");
+		if (conversion.Next == ConversionFamily.Stream || Regex.IsMatch(conversion.Text, @"(?<!Math)\.(SequenceEqual|Max|Min)\(")) UsingsRegistry.Add("System.Linq");
 		if (Regex.IsMatch(conversion.Text, @"(?<![\w.])(Activator|Array|Console|Convert|DateTime|Environment|HashCode|Math|StringComparison)\b")) UsingsRegistry.Add("System");
 		string text = conversion.Expand(arguments, expression);
 		int after;
@@ -183,23 +183,23 @@ internal static class Copyright_LorriVik_g2031
 		if (conversion.Next != null)
 		{
 			int chainStart = start;
-			_g2044(ref code, _g2859.Conversions(conversion.Next.Value), code.Substring(start, after - start), ref chainStart, ref after, out _);
+			_g2044(ref code, TypeTables.Conversions(conversion.Next.Value), code.Substring(start, after - start), ref chainStart, ref after, out _);
 		}
 	}
 }
 
 /// <summary>
-/// The per-type converters of _g3749: each converts the Java call that follows an expression of
+/// The per-type converters of TypedExpressionFixer: each converts the Java call that follows an expression of
 /// its type with the table of that type's family.
 /// </summary>
 internal static class Copyright_LorriVik_g3521
 {
-	private static void Convert(ref string code, _g360 family, string expression, ref int start, ref int end)
+	private static void Convert(ref string code, ConversionFamily family, string expression, ref int start, ref int end)
 	{
-		Copyright_LorriVik_g2031._g2044(ref code, _g2859.Conversions(family), expression, ref start, ref end, out _);
+		Copyright_LorriVik_g2031._g2044(ref code, TypeTables.Conversions(family), expression, ref start, ref end, out _);
 	}
 
-	private static void Convert(ref string code, _g360 family, int start, int end)
+	private static void Convert(ref string code, ConversionFamily family, int start, int end)
 	{
 		Convert(ref code, family, code.Substring(start, end - start), ref start, ref end);
 	}
@@ -208,7 +208,7 @@ internal static class Copyright_LorriVik_g3521
 	/// For converters that get only the end: the expression is the chain of names, calls and
 	/// indexes that ends there.
 	/// </summary>
-	private static void Convert(ref string code, _g360 family, int end)
+	private static void Convert(ref string code, ConversionFamily family, int end)
 	{
 		int start = end;
 		int depth = 0;
@@ -245,19 +245,19 @@ internal static class Copyright_LorriVik_g3521
 	/// <summary>
 	/// An Optional of a value type is a nullable value.
 	/// </summary>
-	public static void Copyright_LorriVik_g3646(ref string code, string javaGenericArgs, string expression, ref int start, ref int end) => Convert(ref code, _g360.Optional, expression, ref start, ref end);
+	public static void Copyright_LorriVik_g3646(ref string code, string javaGenericArgs, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Optional, expression, ref start, ref end);
 
-	public static void _g3632(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.String, expression, ref start, ref end);
+	public static void _g3632(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.String, expression, ref start, ref end);
 
-	public static void Copyright_LorriVik_g3576(ref string code, int end) => Convert(ref code, _g360.Disposable, end);
+	public static void Copyright_LorriVik_g3576(ref string code, int end) => Convert(ref code, ConversionFamily.Disposable, end);
 
-	public static void _g3547(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Decimal, expression, ref start, ref end);
+	public static void _g3547(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Decimal, expression, ref start, ref end);
 
-	public static void _g3548(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.BigInteger, expression, ref start, ref end);
+	public static void _g3548(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.BigInteger, expression, ref start, ref end);
 
-	public static void Copyright_LorriVik_g3631(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Exception, expression, ref start, ref end);
+	public static void Copyright_LorriVik_g3631(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Exception, expression, ref start, ref end);
 
-	public static void _g3622(ref string code, string expression, int start, int end) => Convert(ref code, _g360.StringBuilder, expression, ref start, ref end);
+	public static void _g3622(ref string code, string expression, int start, int end) => Convert(ref code, ConversionFamily.StringBuilder, expression, ref start, ref end);
 
 	/// <summary>
 	/// list.remove(x) removes at an index when x is an int, else the element (also an Integer made
@@ -268,62 +268,62 @@ internal static class Copyright_LorriVik_g3521
 	{
 		if (Copyright_LorriVik_g2031.TryReadCall(code, end, out string name, out int close, out string[] arguments, out _) && name == "remove" && arguments.Length == 1)
 		{
-			bool byIndex = _g2859._g2943(arguments[0]) == PrimitiveType.Int && !System.Text.RegularExpressions.Regex.IsMatch(arguments[0], @"\bInteger\b");
+			bool byIndex = TypeTables.WidestKind(arguments[0]) == PrimitiveType.Int && !System.Text.RegularExpressions.Regex.IsMatch(arguments[0], @"\bInteger\b");
 			bool asValue = code.Substring(0, start).Trim().Length > 0 || !code.Substring(close + 1).TrimStart().StartsWith(";");
-			string rule = byIndex && _g2859._g2934(_g1722._g1737(csGenericArgs)) == PrimitiveType.Int ? "remove/1=~CannotDetermineWhichOverloadOfRemoveMethodIsUsed" : byIndex && asValue ? "remove/1=." + JavaToCSharpHelperClasses.ListRemoveAndReturnHelperMethodName + "(a1)#ListHelper" : byIndex ? "remove/1=.RemoveAt(a1)" : "remove/1=.Remove(a1)";
+			string rule = byIndex && TypeTables.PrimitiveKind(GenericArgumentList.ElementType(csGenericArgs)) == PrimitiveType.Int ? "remove/1=~CannotDetermineWhichOverloadOfRemoveMethodIsUsed" : byIndex && asValue ? "remove/1=." + JavaToCSharpHelperClasses.ListRemoveAndReturnHelperMethodName + "(a1)#ListHelper" : byIndex ? "remove/1=.RemoveAt(a1)" : "remove/1=.Remove(a1)";
 			Copyright_LorriVik_g2031.Apply(ref code, new _g2004(rule), arguments, expression, ref start, ref end, close);
 			return;
 		}
-		Convert(ref code, _g360.List, expression, ref start, ref end);
+		Convert(ref code, ConversionFamily.List, expression, ref start, ref end);
 	}
 
-	public static void _g3638(ref string code, string expression, ref int start, ref int end, bool hasGenericArgs, bool isIDictionary, bool isConcurrent) => Convert(ref code, isIDictionary ? _g360.MapInterface : _g360.Map, expression, ref start, ref end);
+	public static void _g3638(ref string code, string expression, ref int start, ref int end, bool hasGenericArgs, bool isIDictionary, bool isConcurrent) => Convert(ref code, isIDictionary ? ConversionFamily.MapInterface : ConversionFamily.Map, expression, ref start, ref end);
 
-	public static void _g3644(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Collection, expression, ref start, ref end);
+	public static void _g3644(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Collection, expression, ref start, ref end);
 
-	public static void _g3574(ref string code, string expression, string csGenericArgs, int start, int end) => Convert(ref code, _g360.Collection, expression, ref start, ref end);
+	public static void _g3574(ref string code, string expression, string csGenericArgs, int start, int end) => Convert(ref code, ConversionFamily.Collection, expression, ref start, ref end);
 
-	public static void _g3642(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Set, expression, ref start, ref end);
+	public static void _g3642(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Set, expression, ref start, ref end);
 
-	public static void _g3637(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, _g360.Stack, expression, ref start, ref end);
+	public static void _g3637(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, ConversionFamily.Stack, expression, ref start, ref end);
 
-	public static void Copyright_LorriVik_g3636(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Set, expression, ref start, ref end);
+	public static void Copyright_LorriVik_g3636(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Set, expression, ref start, ref end);
 
-	public static void _g3635(ref string code, string expression, ref int start, ref int end, string csGenericArgs) => Convert(ref code, _g360.LinkedList, expression, ref start, ref end);
+	public static void _g3635(ref string code, string expression, ref int start, ref int end, string csGenericArgs) => Convert(ref code, ConversionFamily.LinkedList, expression, ref start, ref end);
 
-	public static void _g3634(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, _g360.Set, expression, ref start, ref end);
+	public static void _g3634(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, ConversionFamily.Set, expression, ref start, ref end);
 
-	public static void _g3579(ref string code, int end) => Convert(ref code, _g360.Iterator, end);
+	public static void _g3579(ref string code, int end) => Convert(ref code, ConversionFamily.Iterator, end);
 
-	public static void Copyright_LorriVik_g3621(ref string code, int end) => Convert(ref code, _g360.Thread, end);
+	public static void Copyright_LorriVik_g3621(ref string code, int end) => Convert(ref code, ConversionFamily.Thread, end);
 
-	public static void Copyright_LorriVik_g3611(ref string code, int end) => Convert(ref code, _g360.Random, end);
+	public static void Copyright_LorriVik_g3611(ref string code, int end) => Convert(ref code, ConversionFamily.Random, end);
 
-	public static void _g3620(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Type, expression, ref start, ref end);
+	public static void _g3620(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Type, expression, ref start, ref end);
 
-	public static void _g3619(ref string code, int start, int end) => Convert(ref code, _g360.Constructor, start, end);
+	public static void _g3619(ref string code, int start, int end) => Convert(ref code, ConversionFamily.Constructor, start, end);
 
-	public static void _g3629(ref string code, int end) => Convert(ref code, _g360.Date, end);
+	public static void _g3629(ref string code, int end) => Convert(ref code, ConversionFamily.Date, end);
 
-	public static void _g3630(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.DateTime, expression, ref start, ref end);
+	public static void _g3630(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.DateTime, expression, ref start, ref end);
 
-	public static void _g3628(ref string code, string expression, int start, int end) => Convert(ref code, _g360.DateTime, expression, ref start, ref end);
+	public static void _g3628(ref string code, string expression, int start, int end) => Convert(ref code, ConversionFamily.DateTime, expression, ref start, ref end);
 
-	public static void _g3625(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.BitSet, expression, ref start, ref end);
+	public static void _g3625(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.BitSet, expression, ref start, ref end);
 
-	public static void _g3623(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Uuid, expression, ref start, ref end);
+	public static void _g3623(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Uuid, expression, ref start, ref end);
 
-	public static void _g3624(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Latch, expression, ref start, ref end);
+	public static void _g3624(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Latch, expression, ref start, ref end);
 
-	public static void Copyright_LorriVik_g3626(ref string code, int end) => Convert(ref code, _g360.Entry, end);
+	public static void Copyright_LorriVik_g3626(ref string code, int end) => Convert(ref code, ConversionFamily.Entry, end);
 
-	public static void _g3577(ref string code, int start, int end) => Convert(ref code, _g360.Comparator, start, end);
+	public static void _g3577(ref string code, int start, int end) => Convert(ref code, ConversionFamily.Comparator, start, end);
 
-	public static void _g3578(ref string code, int start, int end) => Convert(ref code, _g360.Comparable, start, end);
+	public static void _g3578(ref string code, int start, int end) => Convert(ref code, ConversionFamily.Comparable, start, end);
 
-	public static void _g3585(ref string code, int start, int end, bool isWriter) => Convert(ref code, isWriter ? _g360.Writer : _g360.OutputStream, start, end);
+	public static void _g3585(ref string code, int start, int end, bool isWriter) => Convert(ref code, isWriter ? ConversionFamily.Writer : ConversionFamily.OutputStream, start, end);
 
-	public static void Copyright_LorriVik_g3586(ref string code, int start, int end, bool isReader) => Convert(ref code, isReader ? _g360.Reader : _g360.InputStream, start, end);
+	public static void Copyright_LorriVik_g3586(ref string code, int start, int end, bool isReader) => Convert(ref code, isReader ? ConversionFamily.Reader : ConversionFamily.InputStream, start, end);
 }
 
 /// <summary>

@@ -1003,9 +1003,9 @@ internal static class JavaToDotNetSourceFixer
 
 		// The close() of a type that implements AutoCloseable or Closeable becomes the Dispose()
 		// of IDisposable, as its calls do.
-		HashSet<_g362> interfaces = new HashSet<_g362>();
-		_g3815._g3382._g2478(className, 0, interfaces);
-		if (StringFunctions.IndexOfWord(line, "close()", 0, true) > -1 && interfaces.Any(type => _g3840._g3844(type._g365) == "System.IDisposable"))
+		HashSet<TypeReference> interfaces = new HashSet<TypeReference>();
+		TypedExpressionLookup.Instance.AddInterfaces(className, 0, interfaces);
+		if (StringFunctions.IndexOfWord(line, "close()", 0, true) > -1 && interfaces.Any(type => DotNetTypeNames.ForJavaType(type.Name) == "System.IDisposable"))
 		{
 			line = StringFunctions.Replace(line, "close", "Dispose", false, true);
 		}
@@ -1449,8 +1449,8 @@ internal static class JavaToDotNetSourceFixer
 				if (typeName.Length > 0 && IdentifierFinder.IsTypeName(typeName))
 				{
 					string mappedType = TypeMapper.MapType(typeName);
-					_g3749 fixer = new _g3749(typeName, mappedType, genericArguments, rest, new _g698());
-					fixer._g3798(ref line, ref castIndex, ref expressionEnd);
+					TypedExpressionFixer fixer = new TypedExpressionFixer(typeName, mappedType, genericArguments, rest, new TypedExpressionOptions());
+					fixer.FixExpression(ref line, ref castIndex, ref expressionEnd);
 				}
 			}
 		}
@@ -1756,9 +1756,9 @@ internal static class JavaToDotNetSourceFixer
 			if (CodeUtilities.TryGetCallBounds(ref line, ref keywordIndex, ref argumentsOpenIndex, out expressionStart, out expressionEnd))
 			{
 				string mappedType = TypeMapper.MapType(typeName);
-				_g3749 fixer = new _g3749(typeName, mappedType, genericArguments, "", new _g698());
+				TypedExpressionFixer fixer = new TypedExpressionFixer(typeName, mappedType, genericArguments, "", new TypedExpressionOptions());
 				int fixEnd = expressionEnd + 1;
-				fixer._g3798(ref line, ref expressionStart, ref fixEnd);
+				fixer.FixExpression(ref line, ref expressionStart, ref fixEnd);
 			}
 		}
 	}

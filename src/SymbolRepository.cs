@@ -96,9 +96,9 @@ internal sealed class SymbolRepository
 	/// <summary>
 	/// A .NET struct type (not a primitive) that a Java type maps to, such as DateTime for Date.
 	/// </summary>
-	public bool IsStructType(string name) => _g2859.IsStructType(IdentifierFinder.GetLastIdentifier(TypeMapper.MapType(name), -1));
+	public bool IsStructType(string name) => TypeTables.IsStructType(IdentifierFinder.GetLastIdentifier(TypeMapper.MapType(name), -1));
 
-	public bool IsPrimitiveWrapper(string name) => _g2859.IsWrapper(name);
+	public bool IsPrimitiveWrapper(string name) => TypeTables.IsWrapper(name);
 
 	public bool IsEnumType(string name) => EnumTypeOf(name).Length > 0;
 

@@ -116,7 +116,7 @@ internal static class TypeMapper
 				string firstMapped = MapType(first);
 				if (firstMapped != first && !char.IsLower(firstMapped[0])) mapped = token == "Map.Entry" ? "KeyValuePair" : firstMapped + token.Substring(first.Length);
 			}
-			if (genericDepth > 0 && _g2859.IsWrapper(token) && !Options.MiscellaneousOptions.UsePrimitivesForGenericTypeArgs) mapped += "?";
+			if (genericDepth > 0 && TypeTables.IsWrapper(token) && !Options.MiscellaneousOptions.UsePrimitivesForGenericTypeArgs) mapped += "?";
 			sb.Append(mapped);
 			i += token.Length - 1;
 		}

@@ -435,7 +435,7 @@ namespace JavaToCSharpConverter
         private static string ConvertTypedExpressions(string line, JavaLineWalker walker)
         {
             line = FinishStatement(line, walker);
-            _g3815.FixTypedExpressions(ref line);
+            TypedExpressionLookup.FixTypedExpressions(ref line);
             return line;
         }
 

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 
-internal sealed class _g3749 : _g2200
+internal sealed class TypedExpressionFixer : TypedExpressionType
 {
-	private readonly _g3802 castHelper;
+	private readonly TypedExpressionCast castHelper;
 	private readonly bool hasGenericArguments;
 	private readonly bool isGuid;
 	private readonly List<_g2004> methodConversions;
-	public bool Copyright_LorriVik_g3791 {get; private set;}
+	public bool IsEnumerator {get; private set;}
 	private readonly bool isBoxedType;
 	private readonly string unboxingMethod;
 	private readonly bool isOptional;
@@ -46,51 +46,51 @@ internal sealed class _g3749 : _g2200
 	private bool isObjectModelCollection;
 	private bool isDisposable;
 	private bool isCountdownEvent;
-	private _g3749 arrayElementType;
-	private _g3749 elementType;
-	public readonly string _g3790;
+	private TypedExpressionFixer arrayElementType;
+	private TypedExpressionFixer elementType;
+	public readonly string ArraySuffix;
 
-	public _g3749(string originalType, string convertedType, string genericArguments, string arrayDimensions, _g698 context)
+	public TypedExpressionFixer(string originalType, string convertedType, string genericArguments, string arrayDimensions, TypedExpressionOptions context)
 	{
 		string convertedElement;
 		string arrayBrackets;
-		// When _g2830 recognizes the type, the converted element and its brackets replace the type
+		// When LibraryTypes recognizes the type, the converted element and its brackets replace the type
 		// and the generic arguments before anything else is stored.
-		if (_g2830.Copyright_LorriVik_g2836(originalType, genericArguments, out convertedElement, out arrayBrackets))
+		if (LibraryTypes.TryGetDotNetType(originalType, genericArguments, out convertedElement, out arrayBrackets))
 		{
 			convertedType = convertedElement;
 			genericArguments = arrayBrackets;
 		}
 
-		_g155 = convertedType;
-		_g2855 = originalType;
-		_g2857 = genericArguments;
-		_g2208 = context;
+		csType = convertedType;
+		javaType = originalType;
+		javaGenericArguments = genericArguments;
+		options = context;
 
 		hasGenericArguments = genericArguments.Length > 0;
 		if (hasGenericArguments)
 		{
-			string brackets = _g2857;
+			string brackets = javaGenericArguments;
 			brackets = TypeMapper.MapTypes(brackets);
-			Copyright_LorriVik_g2851 = brackets;
-		   _g367 = _g1722.Copyright_LorriVik_g1731(Copyright_LorriVik_g2851);
+			csGenericArguments = brackets;
+		   typeArgumentCount = GenericArgumentList.Count(csGenericArguments);
 		}
 
 		if (arrayDimensions.Length > 0)
 		{
-			_g2850 = true;
+			isArray = true;
 			// The number of '[' in arrayDimensions is kept for matching index groups later.
-			_g2849 = _g2369.Copyright_LorriVik_g2436(arrayDimensions, '[');
-			Copyright_LorriVik_g156 = arrayDimensions;
+			arrayRank = CharCounter.Count(arrayDimensions, '[');
+			arraySuffix = arrayDimensions;
 		}
 
-		_g3735 typeElement;
+		TypeDeclaration typeElement;
 		bool foundTypesFromConvertedChainedType;
-		_g2203(out typeElement, out foundTypesFromConvertedChainedType);
-		_g362 chainedType;
+		FindTypeDeclaration(out typeElement, out foundTypesFromConvertedChainedType);
+		TypeReference chainedType;
 		if (foundTypesFromConvertedChainedType)
 		{
-			chainedType = typeElement._g2320;
+			chainedType = typeElement.BaseType;
 		}
 		else
 		{
@@ -101,36 +101,36 @@ internal sealed class _g3749 : _g2200
 		// empty and the boxed branch is not taken.
 		if (Options.MiscellaneousOptions.UsePrimitivesForGenericTypeArgs)
 		{
-			isBoxedType = _g130._g145(_g155, out unboxingMethod);
+			isBoxedType = BoxedTypes.IsBoxedPrimitive(csType, out unboxingMethod);
 		}
 		else
 		{
 			unboxingMethod = "";
 		}
 
-		bool netType = StringUtils.StartsWith(_g155, "System.");
+		bool netType = StringUtils.StartsWith(csType, "System.");
 
-	   methodConversions = _g2204(_g2855, _g2857, chainedType);
+	   methodConversions = GetMethodConversions(javaType, javaGenericArguments, chainedType);
 
-	   if (foundTypesFromConvertedChainedType && typeElement._g2227 == TypeCategory.EnumType)
+	   if (foundTypesFromConvertedChainedType && typeElement.Category == TypeCategory.EnumType)
 		{
-			_g2852 = true;
+			isEnum = true;
 		}
 
-		if (_g2850)
+		if (isArray)
 		{
-			_g3790 = Copyright_LorriVik_g156;
+			ArraySuffix = arraySuffix;
 		}
 		else
 		{
-			_g3790 = "";
+			ArraySuffix = "";
 		}
 
-		switch (_g155)
+		switch (csType)
 		{
 			case "Optional":
 			case "java.util.Optional":
-				if (_g2859._g2937(_g1722._g1737(Copyright_LorriVik_g2851)))
+				if (TypeTables.IsValueType(GenericArgumentList.ElementType(csGenericArguments)))
 				{
 					isOptional = true;
 				}
@@ -145,7 +145,7 @@ internal sealed class _g3749 : _g2200
 			   break;
 		}
 
-		PrimitiveType primitiveType = _g2859._g2934(_g155);
+		PrimitiveType primitiveType = TypeTables.PrimitiveKind(csType);
 
 		if (primitiveType == PrimitiveType.SByte || primitiveType == PrimitiveType.Short || primitiveType == PrimitiveType.Int || primitiveType == PrimitiveType.Long)
 		{
@@ -159,21 +159,21 @@ internal sealed class _g3749 : _g2200
 		{
 			isString = true;
 		}
-		else if (_g155 == "decimal" || _g155 == "decimal?" || _g155 == "System.Nullable" && Copyright_LorriVik_g2851 == "<decimal>")
+		else if (csType == "decimal" || csType == "decimal?" || csType == "System.Nullable" && csGenericArguments == "<decimal>")
 		{
 			isDecimal = true;
 		}
-		else if (_g155 == "BigInteger" || _g155 == "BigInteger?" || netType && (_g155 == "System.Numerics.BigInteger" || _g155 == "System.Numerics.BigInteger?"))
+		else if (csType == "BigInteger" || csType == "BigInteger?" || netType && (csType == "System.Numerics.BigInteger" || csType == "System.Numerics.BigInteger?"))
 		{
 			isBigInteger = true;
 		}
-		else if (_g155 == "System.DateTime" || _g155 == "System.DateTime?" || _g155 == "System.Nullable" && Copyright_LorriVik_g2851 == "<DateTime>")
+		else if (csType == "System.DateTime" || csType == "System.DateTime?" || csType == "System.Nullable" && csGenericArguments == "<DateTime>")
 		{
-			if (_g2855 == "java.util.Date" || _g2855 == "Date")
+			if (javaType == "java.util.Date" || javaType == "Date")
 			{
 				isDate = true;
 			}
-			else if (_g2855 == "java.time.LocalDateTime" || _g2855 == "LocalDateTime")
+			else if (javaType == "java.time.LocalDateTime" || javaType == "LocalDateTime")
 			{
 				isLocalDateTime = true;
 			}
@@ -182,35 +182,35 @@ internal sealed class _g3749 : _g2200
 				isOtherDateTime = true;
 			}
 		}
-		else if (_g155 == "System.Text.StringBuilder")
+		else if (csType == "System.Text.StringBuilder")
 		{
 			isStringBuilder = true;
 		}
-		else if (_g155 == "System.Guid" || _g155 == "System.Guid?")
+		else if (csType == "System.Guid" || csType == "System.Guid?")
 		{
 			isGuid = true;
 		}
-		else if (_g155 == "System.Random")
+		else if (csType == "System.Random")
 		{
 			isRandom = true;
 		}
 		else if (primitiveType == PrimitiveType.None)
 		{
-			SetTypeFlags(_g155);
+			SetTypeFlags(csType);
 
-			if (!netType && !StringUtils.StartsWith(_g155, "java."))
+			if (!netType && !StringUtils.StartsWith(csType, "java."))
 			{
-				CheckBaseTypes(chainedType, _g155, _g367, foundTypesFromConvertedChainedType);
+				CheckBaseTypes(chainedType, csType, typeArgumentCount, foundTypesFromConvertedChainedType);
 			}
 		}
 
-		castHelper = new _g3802(_g155, Copyright_LorriVik_g2851, Copyright_LorriVik_g156);
+		castHelper = new TypedExpressionCast(csType, csGenericArguments, arraySuffix);
 
 		// Arrays get an element type built from the same type without dimensions, so that one does
 		// not recurse further.
-		if (Copyright_LorriVik_g156.Length > 0)
+		if (arraySuffix.Length > 0)
 		{
-			arrayElementType = new _g3749(_g2855, _g155, _g2857, "", _g2208);
+			arrayElementType = new TypedExpressionFixer(javaType, csType, javaGenericArguments, "", options);
 		}
 		else if (primitiveType == PrimitiveType.None)
 		{
@@ -218,22 +218,22 @@ internal sealed class _g3749 : _g2200
 		}
 
 		// Marked when it holds elements, either as a recognized container or as a list.
-		_g2853 = _g2848 || isList;
+		holdsElements = isElementContainer || isList;
 	}
 
-	public bool _g3792
+	public bool IsIndexable
 	{
 		get
 		{
-			return _g2850 || isString || _g2853;
+			return isArray || isString || holdsElements;
 		}
 	}
 
-	private void CheckBaseTypes(_g362 chainedType, string typeName, int typeArgumentCount, bool checkChainedTypes)
+	private void CheckBaseTypes(TypeReference chainedType, string typeName, int typeArgumentCount, bool checkChainedTypes)
 	{
 		if (chainedType != null)
 		{
-			string convertedType = _g3840._g3844(chainedType._g365);
+			string convertedType = DotNetTypeNames.ForJavaType(chainedType.Name);
 
 			// A chained type that converts to the name already checked adds nothing and would only
 			// repeat the check.
@@ -244,16 +244,16 @@ internal sealed class _g3749 : _g2200
 
 			SetTypeFlags(convertedType);
 
-			_g3735 typeElement;
+			TypeDeclaration typeElement;
 
-			if (!StringUtils.StartsWith(convertedType, "System.") && !StringUtils.StartsWith(convertedType, "java.") && _g3815._g3382._g2473(chainedType._g365, chainedType._g367, out typeElement))
+			if (!StringUtils.StartsWith(convertedType, "System.") && !StringUtils.StartsWith(convertedType, "java.") && TypedExpressionLookup.Instance.TryGetDeclaration(chainedType.Name, chainedType.TypeArgumentCount, out typeElement))
 			{
-				System.Collections.Generic.HashSet<_g362> chainedTypeElements = new System.Collections.Generic.HashSet<_g362>();
-				_g3815._g3382._g2479(typeElement._g2308, typeElement._g367, chainedTypeElements);
+				System.Collections.Generic.HashSet<TypeReference> chainedTypeElements = new System.Collections.Generic.HashSet<TypeReference>();
+				TypedExpressionLookup.Instance.AddDeclaredInterfaces(typeElement.Name, typeElement.TypeArgumentCount, chainedTypeElements);
 
-				foreach (_g362 typeElement2 in chainedTypeElements)
+				foreach (TypeReference typeElement2 in chainedTypeElements)
 				{
-					string convertedChainedType = _g3840._g3844(typeElement2._g365);
+					string convertedChainedType = DotNetTypeNames.ForJavaType(typeElement2.Name);
 					SetTypeFlags(convertedChainedType);
 				}
 
@@ -263,19 +263,19 @@ internal sealed class _g3749 : _g2200
 					return;
 				}
 
-				CheckBaseTypes(typeElement._g2320, typeElement._g2308, typeElement._g367, true);
+				CheckBaseTypes(typeElement.BaseType, typeElement.Name, typeElement.TypeArgumentCount, true);
 			}
 		}
 
 		// Also applies flags from the types chained from typeName itself.
 		if (checkChainedTypes)
 		{
-			System.Collections.Generic.HashSet<_g362> chainedTypeElements = new System.Collections.Generic.HashSet<_g362>();
-			_g3815._g3382._g2478(typeName, typeArgumentCount, chainedTypeElements);
+			System.Collections.Generic.HashSet<TypeReference> chainedTypeElements = new System.Collections.Generic.HashSet<TypeReference>();
+			TypedExpressionLookup.Instance.AddInterfaces(typeName, typeArgumentCount, chainedTypeElements);
 
-			foreach (_g362 typeElement2 in chainedTypeElements)
+			foreach (TypeReference typeElement2 in chainedTypeElements)
 			{
-				string convertedChainedType = _g3840._g3844(typeElement2._g365);
+				string convertedChainedType = DotNetTypeNames.ForJavaType(typeElement2.Name);
 				SetTypeFlags(convertedChainedType);
 			}
 		}
@@ -326,11 +326,11 @@ internal sealed class _g3749 : _g2200
 		}
 		else if (typeName == "System.Collections.Generic.IEnumerator" || typeName == "System.Collections.IEnumerator")
 		{
-			Copyright_LorriVik_g3791 = true;
+			IsEnumerator = true;
 		}
 		else if (StringUtils.EndsWith(typeName, ".Enumerator"))
 		{
-			Copyright_LorriVik_g3791 = true;
+			IsEnumerator = true;
 		}
 		else if (typeName == "System.Collections.Generic.LinkedList")
 		{
@@ -411,44 +411,44 @@ internal sealed class _g3749 : _g2200
 		}
 	}
 
-	public bool _g3795
+	public bool HasEnumElements
 	{
 		get
 		{
-			return elementType != null && elementType._g2852;
+			return elementType != null && elementType.isEnum;
 		}
 	}
 
 	/// <summary>
-	/// Builds the element type only for generic containers recognized by _g2548._g2570, and only
-	/// when the chained arguments are not empty; otherwise _g2848 is cleared.
+	/// Builds the element type only for generic containers recognized by ExpressionChecks.IsElementContainer, and only
+	/// when the chained arguments are not empty; otherwise isElementContainer is cleared.
 	/// </summary>
 	private void CreateElementType()
 	{
-		string brackets = _g2857;
+		string brackets = javaGenericArguments;
 
 		if (brackets.Length > 0)
 		{
-			_g2848 = _g2548._g2570(_g2855);
+			isElementContainer = ExpressionChecks.IsElementContainer(javaType);
 
-			if (_g2848)
+			if (isElementContainer)
 			{
-				string chainedBrackets = _g1722._g1737(brackets);
+				string chainedBrackets = GenericArgumentList.ElementType(brackets);
 
 				if (chainedBrackets.Length == 0)
 				{
-					_g2848 = false;
+					isElementContainer = false;
 				}
 				else
 				{
-                    _g2853 = true;
+                    holdsElements = true;
                     CodeUtilities.SplitTypeName(chainedBrackets, out string type, out string arguments, out string chainedChainedType);
 
-                    var convertedType = _g3840._g3844(type);
+                    var convertedType = DotNetTypeNames.ForJavaType(type);
 
 					// The element type gets a new context and does not share this variable's
 					// context.
-					elementType = new _g3749(type, convertedType, arguments, chainedChainedType, new _g698());
+					elementType = new TypedExpressionFixer(type, convertedType, arguments, chainedChainedType, new TypedExpressionOptions());
 				}
 			}
 		}
@@ -458,11 +458,11 @@ internal sealed class _g3749 : _g2200
 	/// Returns null whenever no element access follows end; end and expression change only when one
 	/// is consumed.
 	/// </summary>
-	private _g3749 GetNextElementType(ref string code, ref string expression, ref int end, out IndexerTargetType elementKind)
+	private TypedExpressionFixer GetNextElementType(ref string code, ref string expression, ref int end, out IndexerTargetType elementKind)
 	{
 		elementKind = IndexerTargetType.None;
 
-		if (_g2850)
+		if (isArray)
 		{
 			if (end < code.Length && StringFunctions.NextNonSpaceChar(code, end) == '[')
 			{
@@ -474,7 +474,7 @@ internal sealed class _g3749 : _g2200
 				if (c != ']' && c != ',' && c != '[')
 				{
 					int close, startOfBrackets;
-					close = Copyright_LorriVik_g171._g198(code, open, _g2849, out startOfBrackets);
+					close = IndexBrackets.FindClose(code, open, arrayRank, out startOfBrackets);
 
 					if (close > -1)
 					{
@@ -483,7 +483,7 @@ internal sealed class _g3749 : _g2200
 						// Only an access with as many index groups as the array has dimensions
 						// reaches the element type; a partial access is still an array, so a
 						// following "length" becomes "Length".
-						if (startOfBrackets == _g2849)
+						if (startOfBrackets == arrayRank)
 						{
 							expression += code.Substring(open, 1 + close - open);
 
@@ -496,7 +496,7 @@ internal sealed class _g3749 : _g2200
 							return null;
 						}
 
-						_g2100._g2102(ref code, end, "length", "Length");
+						MemberRenamer.RenameMember(ref code, end, "length", "Length");
 						return null;
 					}
 				}
@@ -505,7 +505,7 @@ internal sealed class _g3749 : _g2200
 			return null;
 		}
 
-		if (_g2848)
+		if (isElementContainer)
 		{
 			if (elementType == null)
 			{
@@ -546,12 +546,12 @@ internal sealed class _g3749 : _g2200
 		return null;
 	}
 
-	public void _g3798(ref string code, ref int start, ref int end)
+	public void FixExpression(ref string code, ref int start, ref int end)
 	{
 		// Starts at this variable's type and, on later passes, moves to the element type of an
 		// array or list, so a chain such as a[i].get(j).x is converted one level at a time.
 		var self = this;
-		bool removedParenthesis = _g2548._g2583(code, start, end);
+		bool removedParenthesis = ExpressionChecks.IsInOwnParentheses(code, start, end);
 
 		// The parentheses around the expression were stripped, so start and end are widened by one
 		// on each side for the work below; the finally block narrows them back, even on early
@@ -566,7 +566,7 @@ internal sealed class _g3749 : _g2200
 		{
 			string expression = code.Substring(start, end - start);
 
-			if (_g393._g422(code, start, end, out int newIndex, out int endOfFunction))
+			if (NewExpressions.IsConstructedType(code, start, end, out int newIndex, out int endOfFunction))
 			{
 				if (AppCore.EmergencyBreakActive)
 				{
@@ -576,7 +576,7 @@ internal sealed class _g3749 : _g2200
 				// Converts the enclosing call first; that rewrite can move or change the text, so
 				// the original expression is searched for again from start.
 				int endOfCall = endOfFunction + 1;
-				self._g3798(ref code, ref newIndex, ref endOfCall);
+				self.FixExpression(ref code, ref newIndex, ref endOfCall);
 
 				int found = StringFunctions.IndexOfWord(code, expression, start, true);
 
@@ -598,7 +598,7 @@ internal sealed class _g3749 : _g2200
 
 			// The first pass always runs; later passes run only while the current level is an
 			// array or an element container.
-			while (firstTime || (self._g2848 || self._g2850))
+			while (firstTime || (self.isElementContainer || self.isArray))
 			{
 				IndexerTargetType literalArrayInitializer = IndexerTargetType.None;
 
@@ -618,17 +618,17 @@ internal sealed class _g3749 : _g2200
 					}
 				}
 
-				self.castHelper._g3812(ref code, ref start, ref end);
+				self.castHelper.CastExpression(ref code, ref start, ref end);
 
-				if (self.castHelper._g154)
+				if (self.castHelper.NeedsCast)
 				{
-					if (Copyright_LorriVik_g3521._g3648(ref code, self.castHelper.Copyright_LorriVik_g161, expression, start, end))
+					if (Copyright_LorriVik_g3521._g3648(ref code, self.castHelper.CastText, expression, start, end))
 					{
 						return;
 					}
 				}
 
-				if (self._g2850)
+				if (self.isArray)
 				{
 					if (end >= code.Length)
 					{
@@ -637,13 +637,13 @@ internal sealed class _g3749 : _g2200
 						continue;
 					}
 
-					if (_g2100._g2102(ref code, end, "length", "Length"))
+					if (MemberRenamer.RenameMember(ref code, end, "length", "Length"))
 					{
 						return;
 					}
-					else if (_g2100._g2103(ref code, end, "clone", "Clone", 0))
+					else if (MemberRenamer.RenameCall(ref code, end, "clone", "Clone", 0))
 					{
-						string cast = "(" + self._g155 + self.Copyright_LorriVik_g2851 + self.Copyright_LorriVik_g156 + ")";
+						string cast = "(" + self.csType + self.csGenericArguments + self.arraySuffix + ")";
 						code = code.Insert(start, cast);
 						start += cast.Length;
 						return;
@@ -653,14 +653,14 @@ internal sealed class _g3749 : _g2200
 				}
 
 				// The C# form of an enum gives its name as its string, unless the enum has its own toString.
-				if (self._g2852 && !SymbolRepository.Current.Types[self._g2855].Methods.Contains("toString") && _g2100._g2103(ref code, end, "name", "ToString", 0))
+				if (self.isEnum && !SymbolRepository.Current.Types[self.javaType].Methods.Contains("toString") && MemberRenamer.RenameCall(ref code, end, "name", "ToString", 0))
 				{
 					return;
 				}
 
 				// The table found by the name String (the Wrapper family's) is for String's static
 				// calls; a string value takes the String table below.
-				if (self.methodConversions != null && !(self.isString && expression != self._g2855))
+				if (self.methodConversions != null && !(self.isString && expression != self.javaType))
 				{
 					_g2004 chainedMethod;
 
@@ -673,7 +673,7 @@ internal sealed class _g3749 : _g2200
 
 				if (self.isOptional)
 				{
-					Copyright_LorriVik_g3521.Copyright_LorriVik_g3646(ref code, self._g2857, expression, ref start, ref end);
+					Copyright_LorriVik_g3521.Copyright_LorriVik_g3646(ref code, self.javaGenericArguments, expression, ref start, ref end);
 				}
 
 				if (self.isString)
@@ -695,8 +695,8 @@ internal sealed class _g3749 : _g2200
 								int close2 = close + 1;
 								int charCast = start;
 
-								_g3802 tempVar = new _g3802("char", "", "");
-								tempVar._g3812(ref code, ref start, ref close2);
+								TypedExpressionCast tempVar = new TypedExpressionCast("char", "", "");
+								tempVar.CastExpression(ref code, ref start, ref close2);
 
 								// A cast inserted before start moves the text, so end moves by the
 								// same amount.
@@ -710,7 +710,7 @@ internal sealed class _g3749 : _g2200
 				}
 				else if (self.isNumeric)
 				{
-					AddCompoundAssignmentCast(ref code, self._g155, end);
+					AddCompoundAssignmentCast(ref code, self.csType, end);
 				}
 				else if (self.isBoxedType && Options.MiscellaneousOptions.UsePrimitivesForGenericTypeArgs && end < code.Length)
 				{
@@ -725,7 +725,7 @@ internal sealed class _g3749 : _g2200
 					}
 					else
 					{
-						foreach (string method in Copyright_LorriVik_g1811._g1814)
+						foreach (string method in UnboxingMethods.Names)
 						{
 							if (StringFunctions.BeginsWith(code, end, "." + method + "(", false, true, true))
 							{
@@ -762,7 +762,7 @@ internal sealed class _g3749 : _g2200
 					// After the general list rewrite, a one-argument Add or a two-argument Insert
 					// gets its element argument cast to the element type when the cast helper says
 					// one is needed.
-					Copyright_LorriVik_g3521._g3639(ref code, expression, ref start, ref end, self.Copyright_LorriVik_g2851, self.isListInterface);
+					Copyright_LorriVik_g3521._g3639(ref code, expression, ref start, ref end, self.csGenericArguments, self.isListInterface);
 
 					if (end < code.Length && StringFunctions.BeginsWith(code, end, ".Add(", false, true, true))
 					{
@@ -779,7 +779,7 @@ internal sealed class _g3749 : _g2200
 								{
 									string methodArgsConv = methodArgs;
 
-									if (methodArgsConv.Length > 0 && self.elementType.castHelper._g3808(ref methodArgsConv, false))
+									if (methodArgsConv.Length > 0 && self.elementType.castHelper.CastElementValue(ref methodArgsConv, false))
 									{
 										code = StringFunctions.Replace(code, open + 1, close - open - 1, methodArgsConv);
 									}
@@ -806,7 +806,7 @@ internal sealed class _g3749 : _g2200
 									{
 										string methodArgsConv = methodArgsList[1].Trim();
 
-										if (methodArgsConv.Length > 0 && self.elementType.castHelper._g3808(ref methodArgsConv, false))
+										if (methodArgsConv.Length > 0 && self.elementType.castHelper.CastElementValue(ref methodArgsConv, false))
 										{
 											// Only the second Insert argument is the element; the
 											// index is kept and both are joined again with ", ".
@@ -828,7 +828,7 @@ internal sealed class _g3749 : _g2200
 				}
 				else if (self.isObjectModelCollection)
 				{
-					Copyright_LorriVik_g3521._g3574(ref code, expression, self.Copyright_LorriVik_g2851, start, end);
+					Copyright_LorriVik_g3521._g3574(ref code, expression, self.csGenericArguments, start, end);
 				}
 				else if (self.isSetInterface)
 				{
@@ -836,7 +836,7 @@ internal sealed class _g3749 : _g2200
 				}
 				else if (self.isStack)
 				{
-					Copyright_LorriVik_g3521._g3637(ref code, expression, self.Copyright_LorriVik_g2851, ref start, ref end);
+					Copyright_LorriVik_g3521._g3637(ref code, expression, self.csGenericArguments, ref start, ref end);
 				}
 				else if (self.isSortedSet)
 				{
@@ -844,13 +844,13 @@ internal sealed class _g3749 : _g2200
 				}
 				else if (self.isLinkedList)
 				{
-					Copyright_LorriVik_g3521._g3635(ref code, expression, ref start, ref end, self.Copyright_LorriVik_g2851);
+					Copyright_LorriVik_g3521._g3635(ref code, expression, ref start, ref end, self.csGenericArguments);
 				}
 				else if (self.isHashSet)
 				{
-					Copyright_LorriVik_g3521._g3634(ref code, expression, self.Copyright_LorriVik_g2851, ref start, ref end);
+					Copyright_LorriVik_g3521._g3634(ref code, expression, self.csGenericArguments, ref start, ref end);
 				}
-				else if (self.Copyright_LorriVik_g3791)
+				else if (self.IsEnumerator)
 				{
 					Copyright_LorriVik_g3521._g3579(ref code, end);
 				}
@@ -979,21 +979,21 @@ internal sealed class _g3749 : _g2200
 
 	/// <summary>
 	/// Returns true and wraps expression in a cast when typeName is narrower than the value, for
-	/// example "(short)x" for a long x assigned into a short. Literals are cast only when _g2128
+	/// example "(short)x" for a long x assigned into a short. Literals are cast only when MustBeCast
 	/// holds for the target type; float is cast only from double; other target types are never
 	/// cast.
 	/// </summary>
 	private static bool AddNarrowingCast(string typeName, ref string expression)
 	{
-		PrimitiveType castFrom = _g2859._g2943(expression);
+		PrimitiveType castFrom = TypeTables.WidestKind(expression);
 		bool mustBeCast = false;
-		bool isLiteral = Copyright_LorriVik_g2121._g2123(expression);
+		bool isLiteral = NumericLiterals.IsNumericLiteral(expression);
 
 		if (typeName == "sbyte")
 		{
 			if (isLiteral)
 			{
-				if (Copyright_LorriVik_g2121._g2128(expression, PrimitiveType.SByte))
+				if (NumericLiterals.MustBeCast(expression, PrimitiveType.SByte))
 				{
 					mustBeCast = true;
 				}
@@ -1007,7 +1007,7 @@ internal sealed class _g3749 : _g2200
 		{
 			if (isLiteral)
 			{
-				if (Copyright_LorriVik_g2121._g2128(expression, PrimitiveType.Short))
+				if (NumericLiterals.MustBeCast(expression, PrimitiveType.Short))
 				{
 					mustBeCast = true;
 				}
@@ -1021,7 +1021,7 @@ internal sealed class _g3749 : _g2200
 		{
 			if (isLiteral)
 			{
-				if (Copyright_LorriVik_g2121._g2128(expression, PrimitiveType.Int))
+				if (NumericLiterals.MustBeCast(expression, PrimitiveType.Int))
 				{
 					mustBeCast = true;
 				}
@@ -1035,7 +1035,7 @@ internal sealed class _g3749 : _g2200
 		{
 			if (isLiteral)
 			{
-				if (Copyright_LorriVik_g2121._g2128(expression, PrimitiveType.Long))
+				if (NumericLiterals.MustBeCast(expression, PrimitiveType.Long))
 				{
 					mustBeCast = true;
 				}
@@ -1055,9 +1055,9 @@ internal sealed class _g3749 : _g2200
 
 		if (mustBeCast)
 		{
-			// When _g2624 holds, the value is put in parentheses so the cast covers all of it, for
+			// When NeedsParenthesesForCast holds, the value is put in parentheses so the cast covers all of it, for
 			// example "(int)(a + b)".
-			if (_g2548._g2624(expression))
+			if (ExpressionChecks.NeedsParenthesesForCast(expression))
 			{
 				expression = "(" + typeName + ")(" + expression + ")";
 			}
@@ -1077,7 +1077,7 @@ internal sealed class _g3749 : _g2200
 	/// conversion on the whole call so the result is treated as an element; set, setElementAt and
 	/// put cast the element argument.
 	/// </summary>
-	private static void ConvertCollectionMethodCall(ref string code, _g3749 collectionType, _g2004 method, ref int start)
+	private static void ConvertCollectionMethodCall(ref string code, TypedExpressionFixer collectionType, _g2004 method, ref int start)
 	{
 		if (collectionType.isList)
 		{
@@ -1097,7 +1097,7 @@ internal sealed class _g3749 : _g2200
 						}
 
 						int startClose = close + 1;
-						collectionType._g3798(ref code, ref start, ref startClose);
+						collectionType.FixExpression(ref code, ref start, ref startClose);
 					}
 				}
 			}
@@ -1153,7 +1153,7 @@ internal sealed class _g3749 : _g2200
 										string arg = methodArgsList[targetArgOrder].Trim();
 										string argConv = arg;
 
-										if (collectionType.elementType != null && collectionType.elementType.castHelper._g3808(ref argConv, false))
+										if (collectionType.elementType != null && collectionType.elementType.castHelper.CastElementValue(ref argConv, false))
 										{
 											// Only the element argument of this call is
 											// replaced.
@@ -1186,7 +1186,7 @@ internal sealed class _g3749 : _g2200
 						}
 
 						int startClose = close + 1;
-						collectionType._g3798(ref code, ref start, ref startClose);
+						collectionType.FixExpression(ref code, ref start, ref startClose);
 					}
 				}
 			}
@@ -1228,7 +1228,7 @@ internal sealed class _g3749 : _g2200
 									string arg = methodArgsList[targetArgOrder].Trim();
 									string argConv = arg;
 
-									if (collectionType.elementType != null && collectionType.elementType.castHelper._g3808(ref argConv, false))
+									if (collectionType.elementType != null && collectionType.elementType.castHelper.CastElementValue(ref argConv, false))
 									{
 										methodArgsList[targetArgOrder] = methodArgsList[targetArgOrder].Replace(arg, argConv);
 										code = StringFunctions.Replace(code, open + 1, fullReplace.Length, string.Join(",", methodArgsList));

@@ -4,57 +4,57 @@ using System.Linq;
 /// <summary>
 /// Casts to the type of a typed expression where C# needs one that Java does not.
 /// </summary>
-internal sealed class _g3802
+internal sealed class TypedExpressionCast
 {
 	private readonly string typeName;
-	public bool _g154;
-	public string Copyright_LorriVik_g161;
+	public bool NeedsCast;
+	public string CastText;
 
-	public _g3802(string csType, string csGenericArgs, string arraySuffix)
+	public TypedExpressionCast(string csType, string csGenericArgs, string arraySuffix)
 	{
 		// A wrapper's element such as "short?" takes a cast to its primitive.
 		typeName = arraySuffix.Length == 0 && csGenericArgs.Length == 0 ? csType.TrimEnd('?') : "";
-		Copyright_LorriVik_g161 = "(" + csType + csGenericArgs + arraySuffix + ")";
+		CastText = "(" + csType + csGenericArgs + arraySuffix + ")";
 	}
 
 	/// <summary>
 	/// C# reads an expression with the type it has in Java, so the expression itself never needs a
-	/// cast; _g154 stays false.
+	/// cast; NeedsCast stays false.
 	/// </summary>
-	public void _g3812(ref string code, ref int start, ref int end)
+	public void CastExpression(ref string code, ref int start, ref int end)
 	{
-		_g154 = false;
+		NeedsCast = false;
 	}
 
 	/// <summary>
 	/// Casts a value given to an element of this type when C# does not convert it implicitly: a
 	/// wider numeric value, a literal out of range, or an int literal given to a char.
 	/// </summary>
-	public bool _g3808(ref string expression, bool unused)
+	public bool CastElementValue(ref string expression, bool unused)
 	{
-		PrimitiveType target = _g2859._g2934(typeName);
-		bool isLiteral = Copyright_LorriVik_g2121._g2123(expression);
+		PrimitiveType target = TypeTables.PrimitiveKind(typeName);
+		bool isLiteral = NumericLiterals.IsNumericLiteral(expression);
 		bool mustBeCast = target == PrimitiveType.Char ? isLiteral
-			: _g2859.Rank(target) > 0 && (isLiteral ? Copyright_LorriVik_g2121._g2128(expression, target) : _g2859.Rank(_g2859._g2943(expression)) > _g2859.Rank(target));
+			: TypeTables.Rank(target) > 0 && (isLiteral ? NumericLiterals.MustBeCast(expression, target) : TypeTables.Rank(TypeTables.WidestKind(expression)) > TypeTables.Rank(target));
 		if (mustBeCast)
 		{
-			expression = "(" + typeName + ")" + (_g2548._g2624(expression) ? "(" + expression + ")" : expression);
+			expression = "(" + typeName + ")" + (ExpressionChecks.NeedsParenthesesForCast(expression) ? "(" + expression + ")" : expression);
 		}
 		return mustBeCast;
 	}
 }
 
-internal static class _g2369
+internal static class CharCounter
 {
-	public static int Copyright_LorriVik_g2436(string text, char value) => text.Count(c => c == value);
+	public static int Count(string text, char value) => text.Count(c => c == value);
 }
 
-internal static class Copyright_LorriVik_g171
+internal static class IndexBrackets
 {
 	/// <summary>
 	/// The close of up to rank consecutive [..] groups starting at open, and how many were found.
 	/// </summary>
-	public static int _g198(string code, int open, int rank, out int groupsFound)
+	public static int FindClose(string code, int open, int rank, out int groupsFound)
 	{
 		int close = -1;
 		groupsFound = 0;
@@ -73,20 +73,20 @@ internal static class Copyright_LorriVik_g171
 	}
 }
 
-internal static class _g2548
+internal static class ExpressionChecks
 {
 	private static readonly HashSet<string> elementContainers = new HashSet<string>("List ArrayList Vector LinkedList AbstractList CopyOnWriteArrayList Map HashMap TreeMap Hashtable LinkedHashMap SortedMap NavigableMap ConcurrentHashMap ConcurrentMap".Split(' '));
 
 	/// <summary>
 	/// Whether the Java type is a container whose elements are reached by [..] or .get(..).
 	/// </summary>
-	public static bool _g2570(string javaType) => elementContainers.Contains(javaType.Substring(javaType.LastIndexOf('.') + 1));
+	public static bool IsElementContainer(string javaType) => elementContainers.Contains(javaType.Substring(javaType.LastIndexOf('.') + 1));
 
 	/// <summary>
 	/// Whether the expression stands alone in parentheses, as in "(x).size()"; a call's argument
 	/// list such as "f(x)" does not count.
 	/// </summary>
-	public static bool _g2583(string code, int start, int end)
+	public static bool IsInOwnParentheses(string code, int start, int end)
 	{
 		if (start < 1 || end >= code.Length || code[start - 1] != '(' || code[end] != ')')
 		{
@@ -99,7 +99,7 @@ internal static class _g2548
 	/// <summary>
 	/// Whether the expression needs parentheses before a cast, e.g. "a + b".
 	/// </summary>
-	public static bool _g2624(string expression)
+	public static bool NeedsParenthesesForCast(string expression)
 	{
 		expression = expression.Trim();
 		return expression.TrimStart('-').IndexOfAny(" +-*/%&|^?:<>=".ToCharArray()) > -1
@@ -107,12 +107,12 @@ internal static class _g2548
 	}
 }
 
-internal static class _g2100
+internal static class MemberRenamer
 {
 	/// <summary>
 	/// Replaces ".javaMember" at index, when no call or longer name follows, with ".csMember".
 	/// </summary>
-	public static bool _g2102(ref string code, int index, string javaMember, string csMember)
+	public static bool RenameMember(ref string code, int index, string javaMember, string csMember)
 	{
 		int after = index + 1 + javaMember.Length;
 		if (!StringFunctions.BeginsWith(code, index, "." + javaMember, false, false, true) || after < code.Length && (StringFunctions.IsIdentifierChar(code[after]) || StringFunctions.NextNonSpaceChar(code, after) == '('))
@@ -126,7 +126,7 @@ internal static class _g2100
 	/// <summary>
 	/// Replaces the call ".javaMethod(...)" at index with ".csMethod(...)" when it has argumentCount arguments.
 	/// </summary>
-	public static bool _g2103(ref string code, int index, string javaMethod, string csMethod, int argumentCount)
+	public static bool RenameCall(ref string code, int index, string javaMethod, string csMethod, int argumentCount)
 	{
 		if (!Copyright_LorriVik_g2031.TryReadCall(code, index, out string name, out _, out string[] arguments, out _) || name != javaMethod || arguments.Length != argumentCount)
 		{
@@ -137,13 +137,13 @@ internal static class _g2100
 	}
 }
 
-internal static class _g393
+internal static class NewExpressions
 {
 	/// <summary>
 	/// Whether the expression is the type name of a "new T(...)" expression; gives the index of
 	/// "new" and of the closing parenthesis.
 	/// </summary>
-	public static bool _g422(string code, int start, int end, out int newIndex, out int endOfFunction)
+	public static bool IsConstructedType(string code, int start, int end, out int newIndex, out int endOfFunction)
 	{
 		newIndex = code.LastIndexOf(Keyword.NEW + " ", start, System.StringComparison.Ordinal);
 		endOfFunction = -1;
@@ -156,12 +156,12 @@ internal static class _g393
 	}
 }
 
-internal static class Copyright_LorriVik_g2121
+internal static class NumericLiterals
 {
 	/// <summary>
 	/// Whether the expression is a numeric literal such as 12, -3L, 0x1F or 1.5f.
 	/// </summary>
-	public static bool _g2123(string expression) => System.Text.RegularExpressions.Regex.IsMatch(expression.Trim(), @"^-?(0[xX][0-9a-fA-F_]+|[0-9][0-9_]*(\.[0-9_]*)?([eE][-+]?[0-9]+)?)[lLfFdD]?$");
+	public static bool IsNumericLiteral(string expression) => System.Text.RegularExpressions.Regex.IsMatch(expression.Trim(), @"^-?(0[xX][0-9a-fA-F_]+|[0-9][0-9_]*(\.[0-9_]*)?([eE][-+]?[0-9]+)?)[lLfFdD]?$");
 
 	public static PrimitiveType LiteralKind(string literal)
 	{
@@ -174,26 +174,26 @@ internal static class Copyright_LorriVik_g2121
 	/// Whether the literal must be cast for the target: it is of a wider kind, or out of the
 	/// target's range.
 	/// </summary>
-	public static bool _g2128(string literal, PrimitiveType target)
+	public static bool MustBeCast(string literal, PrimitiveType target)
 	{
 		PrimitiveType kind = LiteralKind(literal);
-		if (_g2859.Rank(kind) > _g2859.Rank(PrimitiveType.Int) || kind != PrimitiveType.Int)
+		if (TypeTables.Rank(kind) > TypeTables.Rank(PrimitiveType.Int) || kind != PrimitiveType.Int)
 		{
-			return _g2859.Rank(kind) > _g2859.Rank(target);
+			return TypeTables.Rank(kind) > TypeTables.Rank(target);
 		}
 		long.TryParse(literal.Replace("_", ""), out long value);
 		return target == PrimitiveType.SByte ? value < sbyte.MinValue || value > sbyte.MaxValue : target == PrimitiveType.Short && (value < short.MinValue || value > short.MaxValue);
 	}
 }
 
-internal static class _g1722
+internal static class GenericArgumentList
 {
-	public static int Copyright_LorriVik_g1731(string genericArgs) => Arguments(genericArgs).Length;
+	public static int Count(string genericArgs) => Arguments(genericArgs).Length;
 
 	/// <summary>
 	/// The element type of generic arguments: the last one, so the value type of a map.
 	/// </summary>
-	public static string _g1737(string genericArgs)
+	public static string ElementType(string genericArgs)
 	{
 		string[] arguments = Arguments(genericArgs);
 		return arguments.Length == 0 ? "" : arguments[arguments.Length - 1].Trim();
@@ -211,13 +211,13 @@ internal static class _g1722
 
 /// <summary>
 /// The .NET types of the Java library types the typed expressions are converted for, fully
-/// qualified as _g3749 tells them apart; streams, readers and writers carry the Java kind.
+/// qualified as TypedExpressionFixer tells them apart; streams, readers and writers carry the Java kind.
 /// </summary>
-internal static class _g2830
+internal static class LibraryTypes
 {
 	private static readonly Dictionary<string, string> types = new Dictionary<string, string>();
 
-	static _g2830()
+	static LibraryTypes()
 	{
 		string[] rows =
 		{
@@ -249,37 +249,37 @@ internal static class _g2830
 	/// <summary>
 	/// The .NET type of a Java library type, with its generic arguments as they are.
 	/// </summary>
-	public static bool Copyright_LorriVik_g2836(string javaType, string javaGenericArgs, out string csType, out string csGenericArgs)
+	public static bool TryGetDotNetType(string javaType, string javaGenericArgs, out string csType, out string csGenericArgs)
 	{
 		csGenericArgs = javaGenericArgs;
 		return types.TryGetValue(javaType.Substring(javaType.LastIndexOf('.') + 1), out csType);
 	}
 }
 
-internal static class _g3840
+internal static class DotNetTypeNames
 {
 	/// <summary>
-	/// The .NET type of a Java type as _g3749 tells types apart: qualified for library types.
+	/// The .NET type of a Java type as TypedExpressionFixer tells types apart: qualified for library types.
 	/// </summary>
-	public static string _g3844(string javaType) => _g2830.Copyright_LorriVik_g2836(javaType, "", out string csType, out _) ? csType : TypeMapper.MapType(javaType);
+	public static string ForJavaType(string javaType) => LibraryTypes.TryGetDotNetType(javaType, "", out string csType, out _) ? csType : TypeMapper.MapType(javaType);
 }
 
-internal static class _g130
+internal static class BoxedTypes
 {
 	/// <summary>
 	/// Whether the type is a Java wrapper's primitive (or Number); its unboxing method such as
 	/// intValue, or "" for Number, which may use any.
 	/// </summary>
-	public static bool _g145(string csType, out string unboxingMethod)
+	public static bool IsBoxedPrimitive(string csType, out string unboxingMethod)
 	{
 		string primitive = csType.TrimEnd('?');
 		primitive = primitive == "sbyte" ? "byte" : primitive == "bool" ? "boolean" : primitive;
-		unboxingMethod = Copyright_LorriVik_g1811._g1814.FirstOrDefault(m => m == primitive + "Value") ?? "";
+		unboxingMethod = UnboxingMethods.Names.FirstOrDefault(m => m == primitive + "Value") ?? "";
 		return csType == "Number" || unboxingMethod.Length > 0;
 	}
 }
 
-internal static class Copyright_LorriVik_g1811
+internal static class UnboxingMethods
 {
-	public static readonly string[] _g1814 = { "intValue", "longValue", "doubleValue", "floatValue", "shortValue", "byteValue", "booleanValue", "charValue" };
+	public static readonly string[] Names = { "intValue", "longValue", "doubleValue", "floatValue", "shortValue", "byteValue", "booleanValue", "charValue" };
 }

@@ -4,104 +4,104 @@ using System.Linq;
 
 /// <summary>
 /// The type data of a typed expression: the Java and C# type names, generic arguments and array
-/// dimensions that _g3749 classifies and converts by.
+/// dimensions that TypedExpressionFixer classifies and converts by.
 /// </summary>
-internal class _g2200
+internal class TypedExpressionType
 {
-	protected string _g155 = "";
-	protected string _g2855 = "";
-	protected string _g2857 = "";
-	protected string Copyright_LorriVik_g2851 = "";
-	protected string Copyright_LorriVik_g156 = "";
-	protected _g698 _g2208;
-	protected int _g367;
-	protected int _g2849;
-	protected bool _g2850;
-	protected bool _g2848;
-	protected bool _g2852;
-	protected bool _g2853;
+	protected string csType = "";
+	protected string javaType = "";
+	protected string javaGenericArguments = "";
+	protected string csGenericArguments = "";
+	protected string arraySuffix = "";
+	protected TypedExpressionOptions options;
+	protected int typeArgumentCount;
+	protected int arrayRank;
+	protected bool isArray;
+	protected bool isElementContainer;
+	protected bool isEnum;
+	protected bool holdsElements;
 
 	/// <summary>
 	/// Finds the declaration of the Java type in the converted source, if it is a user type.
 	/// </summary>
-	protected void _g2203(out _g3735 typeElement, out bool found)
+	protected void FindTypeDeclaration(out TypeDeclaration typeElement, out bool found)
 	{
-		found = _g3815._g3382._g2473(_g2855, _g367, out typeElement);
+		found = TypedExpressionLookup.Instance.TryGetDeclaration(javaType, typeArgumentCount, out typeElement);
 	}
 
 	/// <summary>
 	/// The method conversions of the Java type, or of its base type when the type itself has none;
 	/// null when neither has a table.
 	/// </summary>
-	protected List<_g2004> _g2204(string javaType, string javaGenericArgs, _g362 baseType)
+	protected List<_g2004> GetMethodConversions(string javaType, string javaGenericArgs, TypeReference baseType)
 	{
-		return _g2859.Conversions(javaType) ?? (baseType == null ? null : _g2859.Conversions(baseType._g365));
+		return TypeTables.Conversions(javaType) ?? (baseType == null ? null : TypeTables.Conversions(baseType.Name));
 	}
 }
 
 /// <summary>
 /// The options of one typed-expression conversion; the element types get their own.
 /// </summary>
-internal sealed class _g698
+internal sealed class TypedExpressionOptions
 {
 }
 
 /// <summary>
 /// A type as it is written in a declaration: its name and number of generic arguments.
 /// </summary>
-internal sealed class _g362
+internal sealed class TypeReference
 {
-	public string _g365;
-	public int _g367;
+	public string Name;
+	public int TypeArgumentCount;
 
-	public _g362(string name, int typeArgumentCount)
+	public TypeReference(string name, int typeArgumentCount)
 	{
-		_g365 = name;
-		_g367 = typeArgumentCount;
+		Name = name;
+		TypeArgumentCount = typeArgumentCount;
 	}
 
-	public override bool Equals(object obj) => obj is _g362 other && other._g365 == _g365 && other._g367 == _g367;
+	public override bool Equals(object obj) => obj is TypeReference other && other.Name == Name && other.TypeArgumentCount == TypeArgumentCount;
 
-	public override int GetHashCode() => _g365.GetHashCode() ^ _g367;
+	public override int GetHashCode() => Name.GetHashCode() ^ TypeArgumentCount;
 }
 
 /// <summary>
 /// A type declared in the converted source: its name, kind, generic parameter count and base type.
 /// </summary>
-internal sealed class _g3735
+internal sealed class TypeDeclaration
 {
-	public string _g2308;
-	public TypeCategory _g2227;
-	public int _g367;
-	public _g362 _g2320;
+	public string Name;
+	public TypeCategory Category;
+	public int TypeArgumentCount;
+	public TypeReference BaseType;
 }
 
 /// <summary>
 /// The type lookups of the typed expressions over the symbol tables of the current conversion.
 /// </summary>
-internal sealed class _g3815
+internal sealed class TypedExpressionLookup
 {
-	public static readonly _g3815 _g3382 = new _g3815();
+	public static readonly TypedExpressionLookup Instance = new TypedExpressionLookup();
 
-	private static _g362 Reference(string typeText)
+	private static TypeReference Reference(string typeText)
 	{
 		CodeUtilities.SplitTypeName(typeText, out string name, out string generics, out _);
-		return new _g362(name, _g1722.Copyright_LorriVik_g1731(generics));
+		return new TypeReference(name, GenericArgumentList.Count(generics));
 	}
 
-	public bool _g2473(string name, int typeArgumentCount, out _g3735 typeElement)
+	public bool TryGetDeclaration(string name, int typeArgumentCount, out TypeDeclaration typeElement)
 	{
 		typeElement = null;
 		if (!SymbolRepository.Current.Types.TryGetValue(name, out SymbolRepository.TypeData type))
 		{
 			return false;
 		}
-		typeElement = new _g3735
+		typeElement = new TypeDeclaration
 		{
-			_g2308 = name,
-			_g367 = typeArgumentCount,
-			_g2227 = type.Kind == Keyword.ENUM ? TypeCategory.EnumType : type.Kind == Keyword.INTERFACE ? TypeCategory.InterfaceType : TypeCategory.ClassType,
-			_g2320 = type.Base.Length > 0 ? Reference(type.Base) : null
+			Name = name,
+			TypeArgumentCount = typeArgumentCount,
+			Category = type.Kind == Keyword.ENUM ? TypeCategory.EnumType : type.Kind == Keyword.INTERFACE ? TypeCategory.InterfaceType : TypeCategory.ClassType,
+			BaseType = type.Base.Length > 0 ? Reference(type.Base) : null
 		};
 		return true;
 	}
@@ -109,23 +109,23 @@ internal sealed class _g3815
 	/// <summary>
 	/// Adds the interfaces of the named type and, through their declarations, their own interfaces.
 	/// </summary>
-	public void _g2478(string typeName, int typeArgumentCount, HashSet<_g362> result)
+	public void AddInterfaces(string typeName, int typeArgumentCount, HashSet<TypeReference> result)
 	{
-		_g2479(typeName, typeArgumentCount, result);
+		AddDeclaredInterfaces(typeName, typeArgumentCount, result);
 	}
 
-	public void _g2479(string declarationName, int typeArgumentCount, HashSet<_g362> result)
+	public void AddDeclaredInterfaces(string declarationName, int typeArgumentCount, HashSet<TypeReference> result)
 	{
 		if (!SymbolRepository.Current.Types.TryGetValue(declarationName, out SymbolRepository.TypeData type))
 		{
 			return;
 		}
-		foreach (_g362 item in type.Interfaces.Select(Reference))
+		foreach (TypeReference item in type.Interfaces.Select(Reference))
 		{
 			// A type already collected is not walked again, so cyclic declarations end.
 			if (result.Add(item))
 			{
-				_g2479(item._g365, item._g367, result);
+				AddDeclaredInterfaces(item.Name, item.TypeArgumentCount, result);
 			}
 		}
 	}
@@ -151,7 +151,7 @@ internal sealed class _g3815
 		bool[] quoted = StringFunctions.QuotedMask(line);
 		for (int i = 0; i < line.Length; i++)
 		{
-			_g3749 fixer = null;
+			TypedExpressionFixer fixer = null;
 			int start = i, end;
 			if (line[i] == '"' && quoted[i] && (i == 0 || !quoted[i - 1]))
 			{
@@ -165,7 +165,7 @@ internal sealed class _g3815
 				{
 					continue;
 				}
-				fixer = new _g3749("String", "string", "", "", new _g698());
+				fixer = new TypedExpressionFixer("String", "string", "", "", new TypedExpressionOptions());
 			}
 			else
 			{
@@ -191,14 +191,14 @@ internal sealed class _g3815
 				{
 					CodeUtilities.SplitTypeName(variable.JavaType.Length > 0 ? variable.JavaType : variable.Type, out javaType, out _, out _);
 				}
-				if (variable != null || _g2859.IsStaticClass(name))
+				if (variable != null || TypeTables.IsStaticClass(name))
 				{
-					fixer = new _g3749(javaType, _g3840._g3844(javaType), variable?.GenericArguments ?? "", variable?.ArraySuffix ?? "", new _g698());
+					fixer = new TypedExpressionFixer(javaType, DotNetTypeNames.ForJavaType(javaType), variable?.GenericArguments ?? "", variable?.ArraySuffix ?? "", new TypedExpressionOptions());
 				}
 			}
 			if (fixer != null)
 			{
-				fixer._g3798(ref line, ref start, ref end);
+				fixer.FixExpression(ref line, ref start, ref end);
 				quoted = StringFunctions.QuotedMask(line);
 			}
 		}

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 
-internal static partial class _g2859
+internal static partial class TypeTables
 {
 	/// <summary>
 	/// Readonly fixes only these references. The tables' contents can still be changed, and every
 	/// caller shares them because they are static, so writes here affect all translations.
 	/// </summary>
-	private static readonly Dictionary<string, PrimitiveType> typeKindMap1;
+	private static readonly Dictionary<string, PrimitiveType> primitiveKinds;
 	private static readonly Dictionary<string, PrimitiveType> typeKindMap2;
 	private static readonly Dictionary<string, PrimitiveType> typeKindMap3;
 	private static readonly Dictionary<string, PrimitiveType> typeKindMap4;
@@ -15,7 +15,7 @@ internal static partial class _g2859
 	private static readonly Dictionary<string, PrimitiveType> typeKindMap7;
 	private static readonly Dictionary<string, PrimitiveType> typeKindMap8;
 	private static readonly List<string> stringList1;
-	private static readonly List<_g2894> entryList;
+	private static readonly List<ConversionTable> conversionTables;
 	private static readonly List<string> stringList2;
 	private static readonly List<string> stringList3;
 	private static readonly List<string> stringList4;
@@ -24,17 +24,17 @@ internal static partial class _g2859
 	/// <summary>
 	/// HashSet lookups give membership only; a value added twice is stored once.
 	/// </summary>
-	private static readonly HashSet<string> stringSet1;
-	private static readonly HashSet<string> stringSet2;
+	private static readonly HashSet<string> structTypes;
+	private static readonly HashSet<string> staticClasses;
 	private static readonly HashSet<string> stringSet3;
 	private static readonly HashSet<string> stringSet4;
 	private static readonly HashSet<string> stringSet5;
 	private static readonly HashSet<string> stringSet6;
 	private static readonly Dictionary<string, PrimitiveType> typeKindMap9;
-	private static readonly Dictionary<string, _g360> valueKindMap1;
-	private static readonly Dictionary<string, _g360> valueKindMap2;
-	private static readonly Dictionary<string, _g360> valueKindMap3;
-	private static readonly Dictionary<string, _g360> valueKindMap4;
+	private static readonly Dictionary<string, ConversionFamily> familiesByName;
+	private static readonly Dictionary<string, ConversionFamily> valueKindMap2;
+	private static readonly Dictionary<string, ConversionFamily> valueKindMap3;
+	private static readonly Dictionary<string, ConversionFamily> valueKindMap4;
 	/// <summary>
 	/// This is the only field that can be reassigned, and its value is shared by every caller of
 	/// the class.
