@@ -52,14 +52,14 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 
 	public TypedExpressionFixer(string originalType, string convertedType, string genericArguments, string arrayDimensions, TypedExpressionOptions context)
 	{
-		string convertedElement;
-		string arrayBrackets;
-		// When LibraryTypes recognizes the type, the converted element and its brackets replace the type
+		string libraryType;
+		string libraryGenericArguments;
+		// When LibraryTypes recognizes the type, its .NET type and generic arguments replace the type
 		// and the generic arguments before anything else is stored.
-		if (LibraryTypes.TryGetDotNetType(originalType, genericArguments, out convertedElement, out arrayBrackets))
+		if (LibraryTypes.TryGetDotNetType(originalType, genericArguments, out libraryType, out libraryGenericArguments))
 		{
-			convertedType = convertedElement;
-			genericArguments = arrayBrackets;
+			convertedType = libraryType;
+			genericArguments = libraryGenericArguments;
 		}
 
 		csType = convertedType;
@@ -70,9 +70,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 		hasGenericArguments = genericArguments.Length > 0;
 		if (hasGenericArguments)
 		{
-			string brackets = javaGenericArguments;
-			brackets = TypeMapper.MapTypes(brackets);
-			csGenericArguments = brackets;
+			csGenericArguments = TypeMapper.MapTypes(javaGenericArguments);
 		   typeArgumentCount = GenericArgumentList.Count(csGenericArguments);
 		}
 
@@ -85,16 +83,16 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 		}
 
 		TypeDeclaration typeElement;
-		bool foundTypesFromConvertedChainedType;
-		FindTypeDeclaration(out typeElement, out foundTypesFromConvertedChainedType);
-		TypeReference chainedType;
-		if (foundTypesFromConvertedChainedType)
+		bool isDeclaredType;
+		FindTypeDeclaration(out typeElement, out isDeclaredType);
+		TypeReference baseType;
+		if (isDeclaredType)
 		{
-			chainedType = typeElement.BaseType;
+			baseType = typeElement.BaseType;
 		}
 		else
 		{
-			chainedType = null;
+			baseType = null;
 		}
 
 		// Unboxing data is gathered only when that option is on; otherwise the method name is
@@ -110,9 +108,9 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 
 		bool netType = StringUtils.StartsWith(csType, "System.");
 
-	   methodConversions = GetMethodConversions(javaType, javaGenericArguments, chainedType);
+	   methodConversions = GetMethodConversions(javaType, javaGenericArguments, baseType);
 
-	   if (foundTypesFromConvertedChainedType && typeElement.Category == TypeCategory.EnumType)
+	   if (isDeclaredType && typeElement.Category == TypeCategory.EnumType)
 		{
 			isEnum = true;
 		}
@@ -200,7 +198,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 
 			if (!netType && !StringUtils.StartsWith(csType, "java."))
 			{
-				CheckBaseTypes(chainedType, csType, typeArgumentCount, foundTypesFromConvertedChainedType);
+				CheckBaseTypes(baseType, csType, typeArgumentCount, isDeclaredType);
 			}
 		}
 
@@ -229,13 +227,13 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 		}
 	}
 
-	private void CheckBaseTypes(TypeReference chainedType, string typeName, int typeArgumentCount, bool checkChainedTypes)
+	private void CheckBaseTypes(TypeReference baseType, string typeName, int typeArgumentCount, bool checkInterfaces)
 	{
-		if (chainedType != null)
+		if (baseType != null)
 		{
-			string convertedType = DotNetTypeNames.ForJavaType(chainedType.Name);
+			string convertedType = DotNetTypeNames.ForJavaType(baseType.Name);
 
-			// A chained type that converts to the name already checked adds nothing and would only
+			// A base type that converts to the name already checked adds nothing and would only
 			// repeat the check.
 			if (convertedType == typeName)
 			{
@@ -246,15 +244,15 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 
 			TypeDeclaration typeElement;
 
-			if (!StringUtils.StartsWith(convertedType, "System.") && !StringUtils.StartsWith(convertedType, "java.") && TypedExpressionLookup.Instance.TryGetDeclaration(chainedType.Name, chainedType.TypeArgumentCount, out typeElement))
+			if (!StringUtils.StartsWith(convertedType, "System.") && !StringUtils.StartsWith(convertedType, "java.") && TypedExpressionLookup.Instance.TryGetDeclaration(baseType.Name, baseType.TypeArgumentCount, out typeElement))
 			{
-				System.Collections.Generic.HashSet<TypeReference> chainedTypeElements = new System.Collections.Generic.HashSet<TypeReference>();
-				TypedExpressionLookup.Instance.AddDeclaredInterfaces(typeElement.Name, typeElement.TypeArgumentCount, chainedTypeElements);
+				HashSet<TypeReference> interfaces = new HashSet<TypeReference>();
+				TypedExpressionLookup.Instance.AddDeclaredInterfaces(typeElement.Name, typeElement.TypeArgumentCount, interfaces);
 
-				foreach (TypeReference typeElement2 in chainedTypeElements)
+				foreach (TypeReference interfaceType in interfaces)
 				{
-					string convertedChainedType = DotNetTypeNames.ForJavaType(typeElement2.Name);
-					SetTypeFlags(convertedChainedType);
+					string convertedInterface = DotNetTypeNames.ForJavaType(interfaceType.Name);
+					SetTypeFlags(convertedInterface);
 				}
 
 				// Stops walking deeper base types when AppCore.EmergencyBreakActive is set.
@@ -267,16 +265,16 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 			}
 		}
 
-		// Also applies flags from the types chained from typeName itself.
-		if (checkChainedTypes)
+		// Also applies flags from the interfaces of typeName itself.
+		if (checkInterfaces)
 		{
-			System.Collections.Generic.HashSet<TypeReference> chainedTypeElements = new System.Collections.Generic.HashSet<TypeReference>();
-			TypedExpressionLookup.Instance.AddInterfaces(typeName, typeArgumentCount, chainedTypeElements);
+			HashSet<TypeReference> interfaces = new HashSet<TypeReference>();
+			TypedExpressionLookup.Instance.AddInterfaces(typeName, typeArgumentCount, interfaces);
 
-			foreach (TypeReference typeElement2 in chainedTypeElements)
+			foreach (TypeReference interfaceType in interfaces)
 			{
-				string convertedChainedType = DotNetTypeNames.ForJavaType(typeElement2.Name);
-				SetTypeFlags(convertedChainedType);
+				string convertedInterface = DotNetTypeNames.ForJavaType(interfaceType.Name);
+				SetTypeFlags(convertedInterface);
 			}
 		}
 	}
@@ -421,34 +419,32 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 
 	/// <summary>
 	/// Builds the element type only for generic containers recognized by ExpressionChecks.IsElementContainer, and only
-	/// when the chained arguments are not empty; otherwise isElementContainer is cleared.
+	/// when the element type argument is not empty; otherwise isElementContainer is cleared.
 	/// </summary>
 	private void CreateElementType()
 	{
-		string brackets = javaGenericArguments;
-
-		if (brackets.Length > 0)
+		if (javaGenericArguments.Length > 0)
 		{
 			isElementContainer = ExpressionChecks.IsElementContainer(javaType);
 
 			if (isElementContainer)
 			{
-				string chainedBrackets = GenericArgumentList.ElementType(brackets);
+				string elementTypeText = GenericArgumentList.ElementType(javaGenericArguments);
 
-				if (chainedBrackets.Length == 0)
+				if (elementTypeText.Length == 0)
 				{
 					isElementContainer = false;
 				}
 				else
 				{
                     holdsElements = true;
-                    CodeUtilities.SplitTypeName(chainedBrackets, out string type, out string arguments, out string chainedChainedType);
+                    CodeUtilities.SplitTypeName(elementTypeText, out string type, out string arguments, out string elementArraySuffix);
 
                     var convertedType = DotNetTypeNames.ForJavaType(type);
 
-					// The element type gets a new context and does not share this variable's
-					// context.
-					elementType = new TypedExpressionFixer(type, convertedType, arguments, chainedChainedType, new TypedExpressionOptions());
+					// The element type gets new options and does not share this variable's
+					// options.
+					elementType = new TypedExpressionFixer(type, convertedType, arguments, elementArraySuffix, new TypedExpressionOptions());
 				}
 			}
 		}
@@ -473,8 +469,8 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 				// index, so they are skipped.
 				if (c != ']' && c != ',' && c != '[')
 				{
-					int close, startOfBrackets;
-					close = IndexBrackets.FindClose(code, open, arrayRank, out startOfBrackets);
+					int close, groupsFound;
+					close = IndexBrackets.FindClose(code, open, arrayRank, out groupsFound);
 
 					if (close > -1)
 					{
@@ -483,7 +479,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 						// Only an access with as many index groups as the array has dimensions
 						// reaches the element type; a partial access is still an array, so a
 						// following "length" becomes "Length".
-						if (startOfBrackets == arrayRank)
+						if (groupsFound == arrayRank)
 						{
 							expression += code.Substring(open, 1 + close - open);
 
@@ -551,12 +547,12 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 		// Starts at this variable's type and, on later passes, moves to the element type of an
 		// array or list, so a chain such as a[i].get(j).x is converted one level at a time.
 		var self = this;
-		bool removedParenthesis = ExpressionChecks.IsInOwnParentheses(code, start, end);
+		bool inParentheses = ExpressionChecks.IsInOwnParentheses(code, start, end);
 
 		// The parentheses around the expression were stripped, so start and end are widened by one
 		// on each side for the work below; the finally block narrows them back, even on early
 		// return.
-		if (removedParenthesis)
+		if (inParentheses)
 		{
 			end = end + 1;
 			start = start - 1;
@@ -600,7 +596,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 			// array or an element container.
 			while (firstTime || (self.isElementContainer || self.isArray))
 			{
-				IndexerTargetType literalArrayInitializer = IndexerTargetType.None;
+				IndexerTargetType elementKind = IndexerTargetType.None;
 
 				if (firstTime)
 				{
@@ -610,7 +606,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 				{
 					// Consumes the next [..], .get(..) or a map's GetValueOrNull(..) after end,
 					// appends it to expression and returns that element's type, or null to stop.
-					self = self.GetNextElementType(ref code, ref expression, ref end, out literalArrayInitializer);
+					self = self.GetNextElementType(ref code, ref expression, ref end, out elementKind);
 
 					if (self == null)
 					{
@@ -662,11 +658,11 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 				// calls; a string value takes the String table below.
 				if (self.methodConversions != null && !(self.isString && expression != self.javaType))
 				{
-					_g2004 chainedMethod;
+					_g2004 matchedConversion;
 
-					if (Copyright_LorriVik_g2031._g2044(ref code, self.methodConversions, expression, ref start, ref end, out chainedMethod))
+					if (Copyright_LorriVik_g2031._g2044(ref code, self.methodConversions, expression, ref start, ref end, out matchedConversion))
 					{
-						ConvertCollectionMethodCall(ref code, self, chainedMethod, ref start);
+						ConvertCollectionMethodCall(ref code, self, matchedConversion, ref start);
 						return;
 					}
 				}
@@ -692,17 +688,17 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 
 							if (close > -1)
 							{
-								int close2 = close + 1;
-								int charCast = start;
+								int afterClose = close + 1;
+								int startBeforeCast = start;
 
-								TypedExpressionCast tempVar = new TypedExpressionCast("char", "", "");
-								tempVar.CastExpression(ref code, ref start, ref close2);
+								TypedExpressionCast charCast = new TypedExpressionCast("char", "", "");
+								charCast.CastExpression(ref code, ref start, ref afterClose);
 
 								// A cast inserted before start moves the text, so end moves by the
 								// same amount.
-								if (charCast != start)
+								if (startBeforeCast != start)
 								{
-									end = end + (start - charCast);
+									end = end + (start - startBeforeCast);
 								}
 							}
 						}
@@ -918,7 +914,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 		}
 		finally
 		{
-			if (removedParenthesis)
+			if (inParentheses)
 			{
 				start = start + 1;
 				end = end - 1;
@@ -960,19 +956,19 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 		{
 			// The first '=' after the variable belongs to the compound operator just matched.
 			int equals = code.IndexOf('=', end);
-			string fullReplace = CodeUtilities.GetTextAfterIndex(code, equals, TextScanOptions.None).Trim();
+			string rightSide = CodeUtilities.GetTextAfterIndex(code, equals, TextScanOptions.None).Trim();
 
-			if (fullReplace.Length == 0)
+			if (rightSide.Length == 0)
 			{
 				return;
 			}
 
-			string fullReplaceConv = fullReplace;
+			string castRightSide = rightSide;
 
-			if (AddNarrowingCast(typeName, ref fullReplaceConv))
+			if (AddNarrowingCast(typeName, ref castRightSide))
 			{
-				int start = StringUtils.IndexOf(code, fullReplace, equals);
-				code = StringFunctions.Replace(code, start, fullReplace.Length, fullReplaceConv);
+				int start = StringUtils.IndexOf(code, rightSide, equals);
+				code = StringFunctions.Replace(code, start, rightSide.Length, castRightSide);
 			}
 		}
 	}
@@ -1096,8 +1092,8 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 							return;
 						}
 
-						int startClose = close + 1;
-						collectionType.FixExpression(ref code, ref start, ref startClose);
+						int endOfCall = close + 1;
+						collectionType.FixExpression(ref code, ref start, ref endOfCall);
 					}
 				}
 			}
@@ -1115,28 +1111,28 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 
 						if (methodArgs.Length > 0)
 						{
-							string elementCall;
+							string elementArgument;
 
 							// In the call order, set takes the element as "a2" and setElementAt as
 							// "a1"; the position of that name in the call order gives the argument
 							// index.
 							if (method._g2005 == "set")
 							{
-								elementCall = "a2";
+								elementArgument = "a2";
 							}
 							else
 							{
-								elementCall = "a1";
+								elementArgument = "a1";
 							}
 
-							if (method._g2017.Contains(elementCall))
+							if (method._g2017.Contains(elementArgument))
 							{
 								int targetArgOrder = -1;
 								string[] callOrder = StringFunctions.Split(method._g2017, ',', false);
 
 								for (int i = 0; i < callOrder.Length; i++)
 								{
-									if (callOrder[i].Trim() == elementCall)
+									if (callOrder[i].Trim() == elementArgument)
 									{
 										targetArgOrder = i;
 										break;
@@ -1145,7 +1141,6 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 
 								if (targetArgOrder > -1)
 								{
-									string fullReplace = methodArgs;
 									string[] methodArgsList = StringFunctions.Split(methodArgs, ',', false);
 
 									if (methodArgsList.Length > targetArgOrder)
@@ -1158,7 +1153,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 											// Only the element argument of this call is
 											// replaced.
 											methodArgsList[targetArgOrder] = methodArgsList[targetArgOrder].Replace(arg, argConv);
-											code = StringFunctions.Replace(code, open + 1, fullReplace.Length, string.Join(",", methodArgsList));
+											code = StringFunctions.Replace(code, open + 1, methodArgs.Length, string.Join(",", methodArgsList));
 										}
 									}
 								}
@@ -1185,8 +1180,8 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 							return;
 						}
 
-						int startClose = close + 1;
-						collectionType.FixExpression(ref code, ref start, ref startClose);
+						int endOfCall = close + 1;
+						collectionType.FixExpression(ref code, ref start, ref endOfCall);
 					}
 				}
 			}
@@ -1220,7 +1215,6 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 
 							if (targetArgOrder > -1)
 							{
-								string fullReplace = methodArgs;
 								string[] methodArgsList = StringFunctions.Split(methodArgs, ',', false);
 
 								if (methodArgsList.Length > targetArgOrder)
@@ -1231,7 +1225,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 									if (collectionType.elementType != null && collectionType.elementType.castHelper.CastElementValue(ref argConv, false))
 									{
 										methodArgsList[targetArgOrder] = methodArgsList[targetArgOrder].Replace(arg, argConv);
-										code = StringFunctions.Replace(code, open + 1, fullReplace.Length, string.Join(",", methodArgsList));
+										code = StringFunctions.Replace(code, open + 1, methodArgs.Length, string.Join(",", methodArgsList));
 									}
 								}
 							}
