@@ -12,11 +12,11 @@ using System.Text.RegularExpressions;
 /// the call. Markers at the end: "#Helper" needs that helper class, "@Family" converts the calls chained after it with that
 /// family, and "~Note" reports that note (a rule that is only a note keeps the call).
 /// </summary>
-internal sealed class _g2004
+internal sealed class MethodConversion
 {
-	public readonly string _g2005;
-	public readonly bool _g2012;
-	public readonly string _g2017;
+	public readonly string MethodName;
+	public readonly bool IsMemberCall;
+	public readonly string ArgumentOrder;
 	public readonly int ArgumentCount;
 	public readonly string ExactArguments;
 	public readonly string Text;
@@ -24,11 +24,11 @@ internal sealed class _g2004
 	public readonly _g360? Next;
 	public readonly ConversionNoteType? Note;
 
-	public _g2004(string rule)
+	public MethodConversion(string rule)
 	{
 		int equals = rule.IndexOf('=');
 		string[] key = rule.Substring(0, equals).Split('/');
-		_g2005 = key[0];
+		MethodName = key[0];
 		ArgumentCount = key[1] == "*" ? -1 : int.TryParse(key[1], out int count) ? count : 1;
 		ExactArguments = char.IsDigit(key[1][0]) || key[1] == "*" ? null : key[1];
 		string text = rule.Substring(equals + 1);
@@ -51,8 +51,8 @@ internal sealed class _g2004
 		}
 		Text = text;
 		// The argument order of the converted call, e.g. "a2, a1" for setElementAt.
-		_g2017 = string.Join(", ", System.Text.RegularExpressions.Regex.Matches(text, @"\ba\d+\b").Select(m => m.Value));
-		_g2012 = text.StartsWith('.') && text.EndsWith(')');
+		ArgumentOrder = string.Join(", ", Regex.Matches(text, @"\ba\d+\b").Select(m => m.Value));
+		IsMemberCall = text.StartsWith('.') && text.EndsWith(')');
 	}
 
 	public bool Fits(string[] arguments, string argumentText)
@@ -101,7 +101,7 @@ internal sealed class _g2004
 /// <summary>
 /// Applies method-conversion tables to the call that follows a typed expression.
 /// </summary>
-internal static class Copyright_LorriVik_g2031
+internal static class MethodCallConverter
 {
 	/// <summary>
 	/// Reads the call ".name(arguments)" that starts at index; false when none does.
@@ -135,14 +135,14 @@ internal static class Copyright_LorriVik_g2031
 	/// Converts the call after end by the first entry of the table that fits it. end stays at the
 	/// end of the expression, unless the entry replaced the expression itself.
 	/// </summary>
-	public static bool _g2044(ref string code, List<_g2004> table, string expression, ref int start, ref int end, out _g2004 matched)
+	public static bool TryConvertCall(ref string code, List<MethodConversion> table, string expression, ref int start, ref int end, out MethodConversion matched)
 	{
 		matched = null;
 		if (table == null || !TryReadCall(code, end, out string name, out int close, out string[] arguments, out string argumentText))
 		{
 			return false;
 		}
-		matched = table.FirstOrDefault(c => c._g2005 == name && c.Fits(arguments, argumentText));
+		matched = table.FirstOrDefault(c => c.MethodName == name && c.Fits(arguments, argumentText));
 		if (matched == null)
 		{
 			return false;
@@ -151,7 +151,7 @@ internal static class Copyright_LorriVik_g2031
 		return true;
 	}
 
-	public static void Apply(ref string code, _g2004 conversion, string[] arguments, string expression, ref int start, ref int end, int close)
+	public static void Apply(ref string code, MethodConversion conversion, string[] arguments, string expression, ref int start, ref int end, int close)
 	{
 		if (conversion.Note != null)
 		{
@@ -183,7 +183,7 @@ internal static class Copyright_LorriVik_g2031
 		if (conversion.Next != null)
 		{
 			int chainStart = start;
-			_g2044(ref code, _g2859.Conversions(conversion.Next.Value), code.Substring(start, after - start), ref chainStart, ref after, out _);
+			TryConvertCall(ref code, _g2859.Conversions(conversion.Next.Value), code.Substring(start, after - start), ref chainStart, ref after, out _);
 		}
 	}
 }
@@ -196,7 +196,7 @@ internal static class Copyright_LorriVik_g3521
 {
 	private static void Convert(ref string code, _g360 family, string expression, ref int start, ref int end)
 	{
-		Copyright_LorriVik_g2031._g2044(ref code, _g2859.Conversions(family), expression, ref start, ref end, out _);
+		MethodCallConverter.TryConvertCall(ref code, _g2859.Conversions(family), expression, ref start, ref end, out _);
 	}
 
 	private static void Convert(ref string code, _g360 family, int start, int end)
@@ -266,12 +266,12 @@ internal static class Copyright_LorriVik_g3521
 	/// </summary>
 	public static void _g3639(ref string code, string expression, ref int start, ref int end, string csGenericArgs, bool isListInterface)
 	{
-		if (Copyright_LorriVik_g2031.TryReadCall(code, end, out string name, out int close, out string[] arguments, out _) && name == "remove" && arguments.Length == 1)
+		if (MethodCallConverter.TryReadCall(code, end, out string name, out int close, out string[] arguments, out _) && name == "remove" && arguments.Length == 1)
 		{
-			bool byIndex = _g2859._g2943(arguments[0]) == PrimitiveType.Int && !System.Text.RegularExpressions.Regex.IsMatch(arguments[0], @"\bInteger\b");
+			bool byIndex = _g2859._g2943(arguments[0]) == PrimitiveType.Int && !Regex.IsMatch(arguments[0], @"\bInteger\b");
 			bool asValue = code.Substring(0, start).Trim().Length > 0 || !code.Substring(close + 1).TrimStart().StartsWith(";");
 			string rule = byIndex && _g2859._g2934(_g1722._g1737(csGenericArgs)) == PrimitiveType.Int ? "remove/1=~CannotDetermineWhichOverloadOfRemoveMethodIsUsed" : byIndex && asValue ? "remove/1=." + JavaToCSharpHelperClasses.ListRemoveAndReturnHelperMethodName + "(a1)#ListHelper" : byIndex ? "remove/1=.RemoveAt(a1)" : "remove/1=.Remove(a1)";
-			Copyright_LorriVik_g2031.Apply(ref code, new _g2004(rule), arguments, expression, ref start, ref end, close);
+			MethodCallConverter.Apply(ref code, new MethodConversion(rule), arguments, expression, ref start, ref end, close);
 			return;
 		}
 		Convert(ref code, _g360.List, expression, ref start, ref end);

@@ -33,7 +33,7 @@ internal class _g2200
 	/// The method conversions of the Java type, or of its base type when the type itself has none;
 	/// null when neither has a table.
 	/// </summary>
-	protected List<_g2004> _g2204(string javaType, string javaGenericArgs, _g362 baseType)
+	protected List<MethodConversion> _g2204(string javaType, string javaGenericArgs, _g362 baseType)
 	{
 		return _g2859.Conversions(javaType) ?? (baseType == null ? null : _g2859.Conversions(baseType._g365));
 	}

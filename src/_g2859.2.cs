@@ -192,13 +192,13 @@ internal static partial class _g2859
 	/// <summary>
 	/// The method conversions of a Java type (simple or qualified name), or null.
 	/// </summary>
-	public static List<_g2004> Conversions(string javaType)
+	public static List<MethodConversion> Conversions(string javaType)
 	{
 		string name = javaType.Substring(javaType.LastIndexOf('.') + 1);
 		return valueKindMap1.TryGetValue(name, out _g360 family) ? Conversions(family) : null;
 	}
 
-	public static List<_g2004> Conversions(_g360 family)
+	public static List<MethodConversion> Conversions(_g360 family)
 	{
 		return entryList.First(table => table.Family == family).Conversions;
 	}
@@ -223,16 +223,16 @@ internal enum _g360
 }
 
 /// <summary>
-/// The method-conversion table of one family, read from its rules (see _g2004), separated by '|'.
+/// The method-conversion table of one family, read from its rules (see MethodConversion), separated by '|'.
 /// </summary>
 internal sealed class _g2894
 {
 	public readonly _g360 Family;
-	public readonly List<_g2004> Conversions;
+	public readonly List<MethodConversion> Conversions;
 
 	public _g2894(_g360 family, string rules)
 	{
 		Family = family;
-		Conversions = rules.Split('|').Select(rule => new _g2004(rule)).ToList();
+		Conversions = rules.Split('|').Select(rule => new MethodConversion(rule)).ToList();
 	}
 }

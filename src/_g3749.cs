@@ -5,7 +5,7 @@ internal sealed class _g3749 : _g2200
 	private readonly _g3802 castHelper;
 	private readonly bool hasGenericArguments;
 	private readonly bool isGuid;
-	private readonly List<_g2004> methodConversions;
+	private readonly List<MethodConversion> methodConversions;
 	public bool Copyright_LorriVik_g3791 {get; private set;}
 	private readonly bool isBoxedType;
 	private readonly string unboxingMethod;
@@ -662,9 +662,9 @@ internal sealed class _g3749 : _g2200
 				// calls; a string value takes the String table below.
 				if (self.methodConversions != null && !(self.isString && expression != self._g2855))
 				{
-					_g2004 chainedMethod;
+					MethodConversion chainedMethod;
 
-					if (Copyright_LorriVik_g2031._g2044(ref code, self.methodConversions, expression, ref start, ref end, out chainedMethod))
+					if (MethodCallConverter.TryConvertCall(ref code, self.methodConversions, expression, ref start, ref end, out chainedMethod))
 					{
 						ConvertCollectionMethodCall(ref code, self, chainedMethod, ref start);
 						return;
@@ -1077,11 +1077,11 @@ internal sealed class _g3749 : _g2200
 	/// conversion on the whole call so the result is treated as an element; set, setElementAt and
 	/// put cast the element argument.
 	/// </summary>
-	private static void ConvertCollectionMethodCall(ref string code, _g3749 collectionType, _g2004 method, ref int start)
+	private static void ConvertCollectionMethodCall(ref string code, _g3749 collectionType, MethodConversion method, ref int start)
 	{
 		if (collectionType.isList)
 		{
-			if (method._g2012 && (method._g2005 == "get" || method._g2005 == "elementAt"))
+			if (method.IsMemberCall && (method.MethodName == "get" || method.MethodName == "elementAt"))
 			{
 				int open = code.IndexOf('(', start);
 
@@ -1101,7 +1101,7 @@ internal sealed class _g3749 : _g2200
 					}
 				}
 			}
-			else if (method._g2012 && (method._g2005 == "set" || method._g2005 == "setElementAt"))
+			else if (method.IsMemberCall && (method.MethodName == "set" || method.MethodName == "setElementAt"))
 			{
 				int open = code.IndexOf('(', start);
 
@@ -1120,7 +1120,7 @@ internal sealed class _g3749 : _g2200
 							// In the call order, set takes the element as "a2" and setElementAt as
 							// "a1"; the position of that name in the call order gives the argument
 							// index.
-							if (method._g2005 == "set")
+							if (method.MethodName == "set")
 							{
 								elementCall = "a2";
 							}
@@ -1129,10 +1129,10 @@ internal sealed class _g3749 : _g2200
 								elementCall = "a1";
 							}
 
-							if (method._g2017.Contains(elementCall))
+							if (method.ArgumentOrder.Contains(elementCall))
 							{
 								int targetArgOrder = -1;
-								string[] callOrder = StringFunctions.Split(method._g2017, ',', false);
+								string[] callOrder = StringFunctions.Split(method.ArgumentOrder, ',', false);
 
 								for (int i = 0; i < callOrder.Length; i++)
 								{
@@ -1170,7 +1170,7 @@ internal sealed class _g3749 : _g2200
 		}
 		else if (collectionType.isDictionary || collectionType.isDictionaryInterface || collectionType.isSortedDictionary || collectionType.isConcurrentDictionary)
 		{
-			if (method._g2012 && method._g2005 == "get")
+			if (method.IsMemberCall && method.MethodName == "get")
 			{
 				int open = code.IndexOf('(', start);
 
@@ -1190,7 +1190,7 @@ internal sealed class _g3749 : _g2200
 					}
 				}
 			}
-			else if (method._g2012 && method._g2005 == "put")
+			else if (method.IsMemberCall && method.MethodName == "put")
 			{
 				int open = code.IndexOf('(', start);
 
@@ -1204,10 +1204,10 @@ internal sealed class _g3749 : _g2200
 
 						// For put, the value is "a2"; nothing is cast when the call order has no
 						// "a2".
-						if (methodArgs.Length > 0 && method._g2017.Contains("a2"))
+						if (methodArgs.Length > 0 && method.ArgumentOrder.Contains("a2"))
 						{
 							int targetArgOrder = -1;
-							string[] callOrder = StringFunctions.Split(method._g2017, ',', false);
+							string[] callOrder = StringFunctions.Split(method.ArgumentOrder, ',', false);
 
 							for (int i = 0; i < callOrder.Length; i++)
 							{

@@ -128,7 +128,7 @@ internal static class _g2100
 	/// </summary>
 	public static bool _g2103(ref string code, int index, string javaMethod, string csMethod, int argumentCount)
 	{
-		if (!Copyright_LorriVik_g2031.TryReadCall(code, index, out string name, out _, out string[] arguments, out _) || name != javaMethod || arguments.Length != argumentCount)
+		if (!MethodCallConverter.TryReadCall(code, index, out string name, out _, out string[] arguments, out _) || name != javaMethod || arguments.Length != argumentCount)
 		{
 			return false;
 		}
