@@ -240,31 +240,31 @@ internal static class Copyright_LorriVik_g3521
 	/// C# reads the expression with the type it has in Java, so no cast has been inserted and
 	/// nothing is left to do after one.
 	/// </summary>
-	public static bool _g3648(ref string code, string castText, string expression, int start, int end) => false;
+	public static bool TryConvertAfterCast(ref string code, string castText, string expression, int start, int end) => false;
 
 	/// <summary>
 	/// An Optional of a value type is a nullable value.
 	/// </summary>
-	public static void Copyright_LorriVik_g3646(ref string code, string javaGenericArgs, string expression, ref int start, ref int end) => Convert(ref code, _g360.Optional, expression, ref start, ref end);
+	public static void ConvertOptional(ref string code, string javaGenericArgs, string expression, ref int start, ref int end) => Convert(ref code, _g360.Optional, expression, ref start, ref end);
 
-	public static void _g3632(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.String, expression, ref start, ref end);
+	public static void ConvertString(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.String, expression, ref start, ref end);
 
-	public static void Copyright_LorriVik_g3576(ref string code, int end) => Convert(ref code, _g360.Disposable, end);
+	public static void ConvertDisposable(ref string code, int end) => Convert(ref code, _g360.Disposable, end);
 
-	public static void _g3547(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Decimal, expression, ref start, ref end);
+	public static void ConvertDecimal(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Decimal, expression, ref start, ref end);
 
-	public static void _g3548(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.BigInteger, expression, ref start, ref end);
+	public static void ConvertBigInteger(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.BigInteger, expression, ref start, ref end);
 
-	public static void Copyright_LorriVik_g3631(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Exception, expression, ref start, ref end);
+	public static void ConvertException(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Exception, expression, ref start, ref end);
 
-	public static void _g3622(ref string code, string expression, int start, int end) => Convert(ref code, _g360.StringBuilder, expression, ref start, ref end);
+	public static void ConvertStringBuilder(ref string code, string expression, int start, int end) => Convert(ref code, _g360.StringBuilder, expression, ref start, ref end);
 
 	/// <summary>
 	/// list.remove(x) removes at an index when x is an int, else the element (also an Integer made
 	/// by valueOf); on a list of ints it cannot tell which, so the call is kept with a note. Removed
 	/// at an index, the element is the call's value, unless the call is a statement of its own.
 	/// </summary>
-	public static void _g3639(ref string code, string expression, ref int start, ref int end, string csGenericArgs, bool isListInterface)
+	public static void ConvertList(ref string code, string expression, ref int start, ref int end, string csGenericArgs, bool isListInterface)
 	{
 		if (MethodCallConverter.TryReadCall(code, end, out string name, out int close, out string[] arguments, out _) && name == "remove" && arguments.Length == 1)
 		{
@@ -277,53 +277,53 @@ internal static class Copyright_LorriVik_g3521
 		Convert(ref code, _g360.List, expression, ref start, ref end);
 	}
 
-	public static void _g3638(ref string code, string expression, ref int start, ref int end, bool hasGenericArgs, bool isIDictionary, bool isConcurrent) => Convert(ref code, isIDictionary ? _g360.MapInterface : _g360.Map, expression, ref start, ref end);
+	public static void ConvertDictionary(ref string code, string expression, ref int start, ref int end, bool hasGenericArgs, bool isIDictionary, bool isConcurrent) => Convert(ref code, isIDictionary ? _g360.MapInterface : _g360.Map, expression, ref start, ref end);
 
-	public static void _g3644(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Collection, expression, ref start, ref end);
+	public static void ConvertCollectionInterface(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Collection, expression, ref start, ref end);
 
-	public static void _g3574(ref string code, string expression, string csGenericArgs, int start, int end) => Convert(ref code, _g360.Collection, expression, ref start, ref end);
+	public static void ConvertObjectModelCollection(ref string code, string expression, string csGenericArgs, int start, int end) => Convert(ref code, _g360.Collection, expression, ref start, ref end);
 
-	public static void _g3642(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Set, expression, ref start, ref end);
+	public static void ConvertSetInterface(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Set, expression, ref start, ref end);
 
-	public static void _g3637(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, _g360.Stack, expression, ref start, ref end);
+	public static void ConvertStack(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, _g360.Stack, expression, ref start, ref end);
 
-	public static void Copyright_LorriVik_g3636(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Set, expression, ref start, ref end);
+	public static void ConvertSortedSet(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Set, expression, ref start, ref end);
 
-	public static void _g3635(ref string code, string expression, ref int start, ref int end, string csGenericArgs) => Convert(ref code, _g360.LinkedList, expression, ref start, ref end);
+	public static void ConvertLinkedList(ref string code, string expression, ref int start, ref int end, string csGenericArgs) => Convert(ref code, _g360.LinkedList, expression, ref start, ref end);
 
-	public static void _g3634(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, _g360.Set, expression, ref start, ref end);
+	public static void ConvertHashSet(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, _g360.Set, expression, ref start, ref end);
 
-	public static void _g3579(ref string code, int end) => Convert(ref code, _g360.Iterator, end);
+	public static void ConvertIterator(ref string code, int end) => Convert(ref code, _g360.Iterator, end);
 
-	public static void Copyright_LorriVik_g3621(ref string code, int end) => Convert(ref code, _g360.Thread, end);
+	public static void ConvertThread(ref string code, int end) => Convert(ref code, _g360.Thread, end);
 
-	public static void Copyright_LorriVik_g3611(ref string code, int end) => Convert(ref code, _g360.Random, end);
+	public static void ConvertRandom(ref string code, int end) => Convert(ref code, _g360.Random, end);
 
-	public static void _g3620(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Type, expression, ref start, ref end);
+	public static void ConvertType(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Type, expression, ref start, ref end);
 
-	public static void _g3619(ref string code, int start, int end) => Convert(ref code, _g360.Constructor, start, end);
+	public static void ConvertConstructorInfo(ref string code, int start, int end) => Convert(ref code, _g360.Constructor, start, end);
 
-	public static void _g3629(ref string code, int end) => Convert(ref code, _g360.Date, end);
+	public static void ConvertDate(ref string code, int end) => Convert(ref code, _g360.Date, end);
 
-	public static void _g3630(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.DateTime, expression, ref start, ref end);
+	public static void ConvertOtherDateTime(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.DateTime, expression, ref start, ref end);
 
-	public static void _g3628(ref string code, string expression, int start, int end) => Convert(ref code, _g360.DateTime, expression, ref start, ref end);
+	public static void ConvertLocalDateTime(ref string code, string expression, int start, int end) => Convert(ref code, _g360.DateTime, expression, ref start, ref end);
 
-	public static void _g3625(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.BitSet, expression, ref start, ref end);
+	public static void ConvertBitArray(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.BitSet, expression, ref start, ref end);
 
-	public static void _g3623(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Uuid, expression, ref start, ref end);
+	public static void ConvertGuid(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Uuid, expression, ref start, ref end);
 
-	public static void _g3624(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Latch, expression, ref start, ref end);
+	public static void ConvertCountdownEvent(ref string code, string expression, ref int start, ref int end) => Convert(ref code, _g360.Latch, expression, ref start, ref end);
 
-	public static void Copyright_LorriVik_g3626(ref string code, int end) => Convert(ref code, _g360.Entry, end);
+	public static void ConvertKeyValuePair(ref string code, int end) => Convert(ref code, _g360.Entry, end);
 
-	public static void _g3577(ref string code, int start, int end) => Convert(ref code, _g360.Comparator, start, end);
+	public static void ConvertComparer(ref string code, int start, int end) => Convert(ref code, _g360.Comparator, start, end);
 
-	public static void _g3578(ref string code, int start, int end) => Convert(ref code, _g360.Comparable, start, end);
+	public static void ConvertComparable(ref string code, int start, int end) => Convert(ref code, _g360.Comparable, start, end);
 
-	public static void _g3585(ref string code, int start, int end, bool isWriter) => Convert(ref code, isWriter ? _g360.Writer : _g360.OutputStream, start, end);
+	public static void ConvertOutputStream(ref string code, int start, int end, bool isWriter) => Convert(ref code, isWriter ? _g360.Writer : _g360.OutputStream, start, end);
 
-	public static void Copyright_LorriVik_g3586(ref string code, int start, int end, bool isReader) => Convert(ref code, isReader ? _g360.Reader : _g360.InputStream, start, end);
+	public static void ConvertInputStream(ref string code, int start, int end, bool isReader) => Convert(ref code, isReader ? _g360.Reader : _g360.InputStream, start, end);
 }
 
 /// <summary>
