@@ -622,7 +622,7 @@ internal sealed class _g3749 : _g2200
 
 				if (self.castHelper._g154)
 				{
-					if (Copyright_LorriVik_g3521.TryConvertAfterCast(ref code, self.castHelper.Copyright_LorriVik_g161, expression, start, end))
+					if (TypedCallConverters.TryConvertAfterCast(ref code, self.castHelper.Copyright_LorriVik_g161, expression, start, end))
 					{
 						return;
 					}
@@ -673,12 +673,12 @@ internal sealed class _g3749 : _g2200
 
 				if (self.isOptional)
 				{
-					Copyright_LorriVik_g3521.ConvertOptional(ref code, self._g2857, expression, ref start, ref end);
+					TypedCallConverters.ConvertOptional(ref code, self._g2857, expression, ref start, ref end);
 				}
 
 				if (self.isString)
 				{
-					Copyright_LorriVik_g3521.ConvertString(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertString(ref code, expression, ref start, ref end);
 
 					if (end < code.Length && StringFunctions.BeginsWith(code, end, '[', true))
 					{
@@ -738,31 +738,31 @@ internal sealed class _g3749 : _g2200
 
 				if (self.isDisposable)
 				{
-					Copyright_LorriVik_g3521.ConvertDisposable(ref code, end);
+					TypedCallConverters.ConvertDisposable(ref code, end);
 				}
 
 				if (self.isDecimal)
 				{
-					Copyright_LorriVik_g3521.ConvertDecimal(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertDecimal(ref code, expression, ref start, ref end);
 				}
 				else if (self.isBigInteger)
 				{
-					Copyright_LorriVik_g3521.ConvertBigInteger(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertBigInteger(ref code, expression, ref start, ref end);
 				}
 				else if (self.isException)
 				{
-					Copyright_LorriVik_g3521.ConvertException(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertException(ref code, expression, ref start, ref end);
 				}
 				else if (self.isStringBuilder)
 				{
-					Copyright_LorriVik_g3521.ConvertStringBuilder(ref code, expression, start, end);
+					TypedCallConverters.ConvertStringBuilder(ref code, expression, start, end);
 				}
 				else if (self.isList)
 				{
 					// After the general list rewrite, a one-argument Add or a two-argument Insert
 					// gets its element argument cast to the element type when the cast helper says
 					// one is needed.
-					Copyright_LorriVik_g3521.ConvertList(ref code, expression, ref start, ref end, self.Copyright_LorriVik_g2851, self.isListInterface);
+					TypedCallConverters.ConvertList(ref code, expression, ref start, ref end, self.Copyright_LorriVik_g2851, self.isListInterface);
 
 					if (end < code.Length && StringFunctions.BeginsWith(code, end, ".Add(", false, true, true))
 					{
@@ -820,99 +820,99 @@ internal sealed class _g3749 : _g2200
 				}
 				else if (self.isDictionary || self.isDictionaryInterface || self.isSortedDictionary || self.isConcurrentDictionary)
 				{
-					Copyright_LorriVik_g3521.ConvertDictionary(ref code, expression, ref start, ref end, self.hasGenericArguments, self.isDictionaryInterface, self.isConcurrentDictionary);
+					TypedCallConverters.ConvertDictionary(ref code, expression, ref start, ref end, self.hasGenericArguments, self.isDictionaryInterface, self.isConcurrentDictionary);
 				}
 				else if (self.isCollectionInterface)
 				{
-					Copyright_LorriVik_g3521.ConvertCollectionInterface(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertCollectionInterface(ref code, expression, ref start, ref end);
 				}
 				else if (self.isObjectModelCollection)
 				{
-					Copyright_LorriVik_g3521.ConvertObjectModelCollection(ref code, expression, self.Copyright_LorriVik_g2851, start, end);
+					TypedCallConverters.ConvertObjectModelCollection(ref code, expression, self.Copyright_LorriVik_g2851, start, end);
 				}
 				else if (self.isSetInterface)
 				{
-					Copyright_LorriVik_g3521.ConvertSetInterface(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertSetInterface(ref code, expression, ref start, ref end);
 				}
 				else if (self.isStack)
 				{
-					Copyright_LorriVik_g3521.ConvertStack(ref code, expression, self.Copyright_LorriVik_g2851, ref start, ref end);
+					TypedCallConverters.ConvertStack(ref code, expression, self.Copyright_LorriVik_g2851, ref start, ref end);
 				}
 				else if (self.isSortedSet)
 				{
-					Copyright_LorriVik_g3521.ConvertSortedSet(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertSortedSet(ref code, expression, ref start, ref end);
 				}
 				else if (self.isLinkedList)
 				{
-					Copyright_LorriVik_g3521.ConvertLinkedList(ref code, expression, ref start, ref end, self.Copyright_LorriVik_g2851);
+					TypedCallConverters.ConvertLinkedList(ref code, expression, ref start, ref end, self.Copyright_LorriVik_g2851);
 				}
 				else if (self.isHashSet)
 				{
-					Copyright_LorriVik_g3521.ConvertHashSet(ref code, expression, self.Copyright_LorriVik_g2851, ref start, ref end);
+					TypedCallConverters.ConvertHashSet(ref code, expression, self.Copyright_LorriVik_g2851, ref start, ref end);
 				}
 				else if (self.Copyright_LorriVik_g3791)
 				{
-					Copyright_LorriVik_g3521.ConvertIterator(ref code, end);
+					TypedCallConverters.ConvertIterator(ref code, end);
 				}
 				else if (self.isThread)
 				{
-					Copyright_LorriVik_g3521.ConvertThread(ref code, end);
+					TypedCallConverters.ConvertThread(ref code, end);
 				}
 				else if (self.isRandom)
 				{
-					Copyright_LorriVik_g3521.ConvertRandom(ref code, end);
+					TypedCallConverters.ConvertRandom(ref code, end);
 				}
 				else if (self.isType)
 				{
-					Copyright_LorriVik_g3521.ConvertType(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertType(ref code, expression, ref start, ref end);
 				}
 				else if (self.isConstructorInfo)
 				{
-					Copyright_LorriVik_g3521.ConvertConstructorInfo(ref code, start, end);
+					TypedCallConverters.ConvertConstructorInfo(ref code, start, end);
 				}
 				else if (self.isDate)
 				{
-					Copyright_LorriVik_g3521.ConvertDate(ref code, end);
+					TypedCallConverters.ConvertDate(ref code, end);
 				}
 				else if (self.isOtherDateTime)
 				{
-					Copyright_LorriVik_g3521.ConvertOtherDateTime(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertOtherDateTime(ref code, expression, ref start, ref end);
 				}
 				else if (self.isLocalDateTime)
 				{
-					Copyright_LorriVik_g3521.ConvertLocalDateTime(ref code, expression, start, end);
+					TypedCallConverters.ConvertLocalDateTime(ref code, expression, start, end);
 				}
 				else if (self.isBitArray)
 				{
-					Copyright_LorriVik_g3521.ConvertBitArray(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertBitArray(ref code, expression, ref start, ref end);
 				}
 				else if (self.isGuid)
 				{
-					Copyright_LorriVik_g3521.ConvertGuid(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertGuid(ref code, expression, ref start, ref end);
 				}
 				else if (self.isCountdownEvent)
 				{
-					Copyright_LorriVik_g3521.ConvertCountdownEvent(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertCountdownEvent(ref code, expression, ref start, ref end);
 				}
 				else if (self.isKeyValuePair)
 				{
-					Copyright_LorriVik_g3521.ConvertKeyValuePair(ref code, end);
+					TypedCallConverters.ConvertKeyValuePair(ref code, end);
 				}
 				else if (self.isComparer)
 				{
-					Copyright_LorriVik_g3521.ConvertComparer(ref code, start, end);
+					TypedCallConverters.ConvertComparer(ref code, start, end);
 				}
 				else if (self.isComparable)
 				{
-					Copyright_LorriVik_g3521.ConvertComparable(ref code, start, end);
+					TypedCallConverters.ConvertComparable(ref code, start, end);
 				}
 				else if (self.isOutputStream || self.isOutputWriter)
 				{
-					Copyright_LorriVik_g3521.ConvertOutputStream(ref code, start, end, self.isOutputWriter);
+					TypedCallConverters.ConvertOutputStream(ref code, start, end, self.isOutputWriter);
 				}
 				else if (self.isInputStream || self.isInputReader)
 				{
-					Copyright_LorriVik_g3521.ConvertInputStream(ref code, start, end, self.isInputReader);
+					TypedCallConverters.ConvertInputStream(ref code, start, end, self.isInputReader);
 				}
 			}
 		}

@@ -192,7 +192,7 @@ internal static class MethodCallConverter
 /// The per-type converters of _g3749: each converts the Java call that follows an expression of
 /// its type with the table of that type's family.
 /// </summary>
-internal static class Copyright_LorriVik_g3521
+internal static class TypedCallConverters
 {
 	private static void Convert(ref string code, _g360 family, string expression, ref int start, ref int end)
 	{
