@@ -54,7 +54,7 @@ class ConversionRequest
         var encoding = FileEncodingSettings.Encoding;
         pass.Report("Converting");
         // The first file that needs a helper class holds it for the whole output.
-        Copyright_LorriVik_g3351.WrittenInRun = new HashSet<HelperClass>();
+        HelperClassRegistry.WrittenInRun = new HashSet<HelperClass>();
         try
         {
             for (int i = 0; i < javaFiles.Count && !AppCore.EmergencyBreakActive; i++)
@@ -76,7 +76,7 @@ class ConversionRequest
         }
         finally
         {
-            Copyright_LorriVik_g3351.WrittenInRun = null;
+            HelperClassRegistry.WrittenInRun = null;
         }
 
         if (Options.MiscellaneousOptions.CopyNonCodeFiles && !AppCore.EmergencyBreakActive

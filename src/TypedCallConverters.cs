@@ -162,7 +162,7 @@ internal static class MethodCallConverter
 		{
 			return;
 		}
-		Copyright_LorriVik_g3351._g3359(conversion.Helper);
+		HelperClassRegistry.Add(conversion.Helper);
 		// The stream calls become LINQ calls, as do SequenceEqual, Max and Min of other rules; and
 		// the names of System need its using.
 		if (conversion.Next == _g360.Stream || Regex.IsMatch(conversion.Text, @"(?<!Math)\.(SequenceEqual|Max|Min)\(")) UsingsRegistry.Add("System.Linq");
@@ -329,7 +329,7 @@ internal static class TypedCallConverters
 /// <summary>
 /// The helper classes the converted code needs; their texts are appended once after it.
 /// </summary>
-internal static class Copyright_LorriVik_g3351
+internal static class HelperClassRegistry
 {
 	private static readonly SortedSet<HelperClass> needed = new SortedSet<HelperClass>();
 
@@ -339,7 +339,7 @@ internal static class Copyright_LorriVik_g3351
 	/// </summary>
 	public static HashSet<HelperClass> WrittenInRun;
 
-	public static void _g3359(HelperClass helper)
+	public static void Add(HelperClass helper)
 	{
 		if (helper != HelperClass.None)
 		{

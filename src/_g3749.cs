@@ -386,7 +386,7 @@ internal sealed class _g3749 : _g2200
 		}
 		else if (typeName == "ByteBuffer")
 		{
-			Copyright_LorriVik_g3351._g3359(HelperClass.ByteBufferSimulation);
+			HelperClassRegistry.Add(HelperClass.ByteBufferSimulation);
 		}
 		else if (StringUtils.StartsWith(typeName, "System.IO."))
 		{

@@ -38,7 +38,7 @@ namespace JavaToCSharpConverter
         {
             package = "";
             imports.Clear();
-            Copyright_LorriVik_g3351.Clear();
+            HelperClassRegistry.Clear();
             textBlocks.Clear();
         }
 
@@ -473,7 +473,7 @@ namespace JavaToCSharpConverter
             {
                 if (StringFunctions.IndexOf(line, call.Java, 0, false, true) == -1) continue;
                 line = StringFunctions.ReplaceOccurrences(line, call.Java, call.CSharp, true, false, true);
-                Copyright_LorriVik_g3351._g3359(call.Helper);
+                HelperClassRegistry.Add(call.Helper);
             }
             JavaToDotNetSourceFixer.FixTypes(ref line);
             if (SymbolRepository.Current.Types.TryGetValue(walker.ClassName, out SymbolRepository.TypeData type))
@@ -563,7 +563,7 @@ namespace JavaToCSharpConverter
             }
             string ns = package.Length > 0 ? package : Options.DeclarationsOptions.DefaultNamespaceIfPackageMissing.Trim();
             while (lines.Count > 0 && lines[lines.Count - 1].Trim().Length == 0) lines.RemoveAt(lines.Count - 1);
-            string helperClasses = Copyright_LorriVik_g3351.AppendHelperClasses("");
+            string helperClasses = HelperClassRegistry.AppendHelperClasses("");
             List<string> usings = UsingsRegistry.Namespaces.Select(n => Keyword.USING + " " + n + ";").Where(u => !imports.Contains(u)).OrderBy(u => u.Contains(" static ")).ThenBy(u => u.TrimEnd(';'), System.StringComparer.Ordinal).ToList();
             List<string> result = new List<string>(usings);
             bool importsAtTop = ns.Length == 0 || Options.MethodOptions.PlaceExistingUsingStatementsAtTop;
