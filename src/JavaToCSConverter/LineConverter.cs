@@ -150,7 +150,7 @@ namespace JavaToCSConverter
 			{
 				LineKind kind = LineKind.EnumHeader;
 				ctx.enumContext.HandleClassDescriptionLine(ref line, ctx, ref kind);
-				line = JavaToCSharpConverter._g3642.TypeAccess(line);
+				line = JavaToCSharpConverter.LineConversion.TypeAccess(line);
 				JavaToDotNetSourceFixer.AddPublicAndOrStaticForNonMembersAndIndentifyTypeMethodOfInterface(ref line, true);
 				ctx.enumBlock = ctx.blocksOut.Peek();
 				int open = CodeUtilities.NextNonEmptyLineIndex(lines, index + 1);

@@ -21,7 +21,7 @@ namespace JavaToCSharpConverter
             ConstructorInitializers.Queued.Clear();
             TypeFixer.Properties.Clear();
             _g168.Copyright_LorriVik_g86();
-            _g3642.Start();
+            LineConversion.Start();
             if (allowSnippet)
             {
                 if (Options.MiscellaneousOptions.AssumeImportJavaUtilForCode) TypeMapper.VisiblePackages.Add("java.util");
@@ -56,7 +56,7 @@ namespace JavaToCSharpConverter
                         if (last.Trim().Length > 0) content.Add(last); else closing = last;
                         after = raw[i].Substring(raw[i].IndexOf("\"\"\"") + 3);
                     }
-                    line = line.Substring(0, block) + _g3642.AddTextBlock(content, closing, StringFunctions.GetIndentation(line)) + after;
+                    line = line.Substring(0, block) + LineConversion.AddTextBlock(content, closing, StringFunctions.GetIndentation(line)) + after;
                 }
                 // A statement or header broken over lines is joined while its parentheses are open.
                 while (OpenParentheses(line) > 0 && i + 1 < raw.Length && line.IndexOf('{') == -1 && raw[i + 1].IndexOf('{') == -1)
@@ -77,7 +77,7 @@ namespace JavaToCSharpConverter
         private static void AddSplit(string line, List<string> lines)
         {
             string indentation = StringFunctions.GetIndentation(line);
-            string unit = _g3642.IndentUnit(indentation);
+            string unit = LineConversion.IndentUnit(indentation);
             string code = line.Trim();
             CommentHandler.ExtractTrailingComment(ref code, out string comment);
             string tail = comment.Length > 0 ? " " + CommentHandler.CommentPrefix + comment : "";
@@ -332,7 +332,7 @@ namespace JavaToCSharpConverter
                 lines.Add(line.TrimEnd());
             }
             code = Options.FormattingOptions.FormatCode(string.Join("\n", lines).TrimEnd());
-            _g3642.RestoreTextBlocks(ref code);
+            LineConversion.RestoreTextBlocks(ref code);
             code = CodeTags.Restore(code);
         }
     }

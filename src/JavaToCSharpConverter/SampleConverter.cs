@@ -67,11 +67,11 @@ namespace JavaToCSharpConverter
                     isComplete, job.Context, "");
                 if (AppCore.EmergencyBreakActive) return;
 
-                converted = _g3642.Copyright_LorriVik_g3666(converted, false,
+                converted = LineConversion.ConvertLines(converted, false,
                     false, null, isComplete, job.Context);
                 if (AppCore.EmergencyBreakActive) return;
 
-                converted = _g3642._g3667(converted, job.Context,
+                converted = LineConversion.AssembleFile(converted, job.Context,
                     job.AllowSnippet).TrimStart('\n', '\r').TrimEnd();
                 if (AppCore.EmergencyBreakActive) return;
 

@@ -7,7 +7,7 @@ namespace JavaToCSharpConverter
     /// <summary>
     /// Stage 5, the line conversion, and stage 6, the assembly of the C# file.
     /// </summary>
-    internal static class _g3642
+    internal static class LineConversion
     {
         private static string package = "";
         private static readonly List<string> imports = new List<string>();
@@ -60,7 +60,7 @@ namespace JavaToCSharpConverter
             return TextBlockMarker + (textBlocks.Count - 1);
         }
 
-        public static string Copyright_LorriVik_g3666(string code, bool unused, bool unused2, object unused3, bool isComplete, string context)
+        public static string ConvertLines(string code, bool unused, bool unused2, object unused3, bool isComplete, string context)
         {
             List<string> lines = code.Split('\n').ToList();
             List<string> javaLines = new List<string>(lines);
@@ -551,7 +551,7 @@ namespace JavaToCSharpConverter
         /// namespace (or the default namespace from the options), and the helper classes the
         /// conversion used are appended.
         /// </summary>
-        public static string _g3667(string code, string context, bool allowSnippet)
+        public static string AssembleFile(string code, string context, bool allowSnippet)
         {
             List<string> lines = code.Split('\n').ToList();
             foreach (string marker in new[] { JavaLineWalker.SnippetMethod, JavaLineWalker.SnippetClass })
