@@ -192,13 +192,13 @@ internal static partial class TypeTables
 	/// <summary>
 	/// The method conversions of a Java type (simple or qualified name), or null.
 	/// </summary>
-	public static List<_g2004> Conversions(string javaType)
+	public static List<MethodConversion> Conversions(string javaType)
 	{
 		string name = javaType.Substring(javaType.LastIndexOf('.') + 1);
 		return familiesByName.TryGetValue(name, out ConversionFamily family) ? Conversions(family) : null;
 	}
 
-	public static List<_g2004> Conversions(ConversionFamily family)
+	public static List<MethodConversion> Conversions(ConversionFamily family)
 	{
 		return conversionTables.First(table => table.Family == family).Conversions;
 	}
@@ -223,16 +223,16 @@ internal enum ConversionFamily
 }
 
 /// <summary>
-/// The method-conversion table of one family, read from its rules (see _g2004), separated by '|'.
+/// The method-conversion table of one family, read from its rules (see MethodConversion), separated by '|'.
 /// </summary>
 internal sealed class ConversionTable
 {
 	public readonly ConversionFamily Family;
-	public readonly List<_g2004> Conversions;
+	public readonly List<MethodConversion> Conversions;
 
 	public ConversionTable(ConversionFamily family, string rules)
 	{
 		Family = family;
-		Conversions = rules.Split('|').Select(rule => new _g2004(rule)).ToList();
+		Conversions = rules.Split('|').Select(rule => new MethodConversion(rule)).ToList();
 	}
 }

@@ -5,7 +5,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 	private readonly TypedExpressionCast castHelper;
 	private readonly bool hasGenericArguments;
 	private readonly bool isGuid;
-	private readonly List<_g2004> methodConversions;
+	private readonly List<MethodConversion> methodConversions;
 	public bool IsEnumerator {get; private set;}
 	private readonly bool isBoxedType;
 	private readonly string unboxingMethod;
@@ -384,7 +384,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 		}
 		else if (typeName == "ByteBuffer")
 		{
-			Copyright_LorriVik_g3351._g3359(HelperClass.ByteBufferSimulation);
+			HelperClassRegistry.Add(HelperClass.ByteBufferSimulation);
 		}
 		else if (StringUtils.StartsWith(typeName, "System.IO."))
 		{
@@ -618,7 +618,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 
 				if (self.castHelper.NeedsCast)
 				{
-					if (Copyright_LorriVik_g3521._g3648(ref code, self.castHelper.CastText, expression, start, end))
+					if (TypedCallConverters.TryConvertAfterCast(ref code, self.castHelper.CastText, expression, start, end))
 					{
 						return;
 					}
@@ -658,9 +658,9 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 				// calls; a string value takes the String table below.
 				if (self.methodConversions != null && !(self.isString && expression != self.javaType))
 				{
-					_g2004 matchedConversion;
+					MethodConversion matchedConversion;
 
-					if (Copyright_LorriVik_g2031._g2044(ref code, self.methodConversions, expression, ref start, ref end, out matchedConversion))
+					if (MethodCallConverter.TryConvertCall(ref code, self.methodConversions, expression, ref start, ref end, out matchedConversion))
 					{
 						ConvertCollectionMethodCall(ref code, self, matchedConversion, ref start);
 						return;
@@ -669,12 +669,12 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 
 				if (self.isOptional)
 				{
-					Copyright_LorriVik_g3521.Copyright_LorriVik_g3646(ref code, self.javaGenericArguments, expression, ref start, ref end);
+					TypedCallConverters.ConvertOptional(ref code, self.javaGenericArguments, expression, ref start, ref end);
 				}
 
 				if (self.isString)
 				{
-					Copyright_LorriVik_g3521._g3632(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertString(ref code, expression, ref start, ref end);
 
 					if (end < code.Length && StringFunctions.BeginsWith(code, end, '[', true))
 					{
@@ -734,31 +734,31 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 
 				if (self.isDisposable)
 				{
-					Copyright_LorriVik_g3521.Copyright_LorriVik_g3576(ref code, end);
+					TypedCallConverters.ConvertDisposable(ref code, end);
 				}
 
 				if (self.isDecimal)
 				{
-					Copyright_LorriVik_g3521._g3547(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertDecimal(ref code, expression, ref start, ref end);
 				}
 				else if (self.isBigInteger)
 				{
-					Copyright_LorriVik_g3521._g3548(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertBigInteger(ref code, expression, ref start, ref end);
 				}
 				else if (self.isException)
 				{
-					Copyright_LorriVik_g3521.Copyright_LorriVik_g3631(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertException(ref code, expression, ref start, ref end);
 				}
 				else if (self.isStringBuilder)
 				{
-					Copyright_LorriVik_g3521._g3622(ref code, expression, start, end);
+					TypedCallConverters.ConvertStringBuilder(ref code, expression, start, end);
 				}
 				else if (self.isList)
 				{
 					// After the general list rewrite, a one-argument Add or a two-argument Insert
 					// gets its element argument cast to the element type when the cast helper says
 					// one is needed.
-					Copyright_LorriVik_g3521._g3639(ref code, expression, ref start, ref end, self.csGenericArguments, self.isListInterface);
+					TypedCallConverters.ConvertList(ref code, expression, ref start, ref end, self.csGenericArguments, self.isListInterface);
 
 					if (end < code.Length && StringFunctions.BeginsWith(code, end, ".Add(", false, true, true))
 					{
@@ -816,99 +816,99 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 				}
 				else if (self.isDictionary || self.isDictionaryInterface || self.isSortedDictionary || self.isConcurrentDictionary)
 				{
-					Copyright_LorriVik_g3521._g3638(ref code, expression, ref start, ref end, self.hasGenericArguments, self.isDictionaryInterface, self.isConcurrentDictionary);
+					TypedCallConverters.ConvertDictionary(ref code, expression, ref start, ref end, self.hasGenericArguments, self.isDictionaryInterface, self.isConcurrentDictionary);
 				}
 				else if (self.isCollectionInterface)
 				{
-					Copyright_LorriVik_g3521._g3644(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertCollectionInterface(ref code, expression, ref start, ref end);
 				}
 				else if (self.isObjectModelCollection)
 				{
-					Copyright_LorriVik_g3521._g3574(ref code, expression, self.csGenericArguments, start, end);
+					TypedCallConverters.ConvertObjectModelCollection(ref code, expression, self.csGenericArguments, start, end);
 				}
 				else if (self.isSetInterface)
 				{
-					Copyright_LorriVik_g3521._g3642(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertSetInterface(ref code, expression, ref start, ref end);
 				}
 				else if (self.isStack)
 				{
-					Copyright_LorriVik_g3521._g3637(ref code, expression, self.csGenericArguments, ref start, ref end);
+					TypedCallConverters.ConvertStack(ref code, expression, self.csGenericArguments, ref start, ref end);
 				}
 				else if (self.isSortedSet)
 				{
-					Copyright_LorriVik_g3521.Copyright_LorriVik_g3636(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertSortedSet(ref code, expression, ref start, ref end);
 				}
 				else if (self.isLinkedList)
 				{
-					Copyright_LorriVik_g3521._g3635(ref code, expression, ref start, ref end, self.csGenericArguments);
+					TypedCallConverters.ConvertLinkedList(ref code, expression, ref start, ref end, self.csGenericArguments);
 				}
 				else if (self.isHashSet)
 				{
-					Copyright_LorriVik_g3521._g3634(ref code, expression, self.csGenericArguments, ref start, ref end);
+					TypedCallConverters.ConvertHashSet(ref code, expression, self.csGenericArguments, ref start, ref end);
 				}
 				else if (self.IsEnumerator)
 				{
-					Copyright_LorriVik_g3521._g3579(ref code, end);
+					TypedCallConverters.ConvertIterator(ref code, end);
 				}
 				else if (self.isThread)
 				{
-					Copyright_LorriVik_g3521.Copyright_LorriVik_g3621(ref code, end);
+					TypedCallConverters.ConvertThread(ref code, end);
 				}
 				else if (self.isRandom)
 				{
-					Copyright_LorriVik_g3521.Copyright_LorriVik_g3611(ref code, end);
+					TypedCallConverters.ConvertRandom(ref code, end);
 				}
 				else if (self.isType)
 				{
-					Copyright_LorriVik_g3521._g3620(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertType(ref code, expression, ref start, ref end);
 				}
 				else if (self.isConstructorInfo)
 				{
-					Copyright_LorriVik_g3521._g3619(ref code, start, end);
+					TypedCallConverters.ConvertConstructorInfo(ref code, start, end);
 				}
 				else if (self.isDate)
 				{
-					Copyright_LorriVik_g3521._g3629(ref code, end);
+					TypedCallConverters.ConvertDate(ref code, end);
 				}
 				else if (self.isOtherDateTime)
 				{
-					Copyright_LorriVik_g3521._g3630(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertOtherDateTime(ref code, expression, ref start, ref end);
 				}
 				else if (self.isLocalDateTime)
 				{
-					Copyright_LorriVik_g3521._g3628(ref code, expression, start, end);
+					TypedCallConverters.ConvertLocalDateTime(ref code, expression, start, end);
 				}
 				else if (self.isBitArray)
 				{
-					Copyright_LorriVik_g3521._g3625(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertBitArray(ref code, expression, ref start, ref end);
 				}
 				else if (self.isGuid)
 				{
-					Copyright_LorriVik_g3521._g3623(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertGuid(ref code, expression, ref start, ref end);
 				}
 				else if (self.isCountdownEvent)
 				{
-					Copyright_LorriVik_g3521._g3624(ref code, expression, ref start, ref end);
+					TypedCallConverters.ConvertCountdownEvent(ref code, expression, ref start, ref end);
 				}
 				else if (self.isKeyValuePair)
 				{
-					Copyright_LorriVik_g3521.Copyright_LorriVik_g3626(ref code, end);
+					TypedCallConverters.ConvertKeyValuePair(ref code, end);
 				}
 				else if (self.isComparer)
 				{
-					Copyright_LorriVik_g3521._g3577(ref code, start, end);
+					TypedCallConverters.ConvertComparer(ref code, start, end);
 				}
 				else if (self.isComparable)
 				{
-					Copyright_LorriVik_g3521._g3578(ref code, start, end);
+					TypedCallConverters.ConvertComparable(ref code, start, end);
 				}
 				else if (self.isOutputStream || self.isOutputWriter)
 				{
-					Copyright_LorriVik_g3521._g3585(ref code, start, end, self.isOutputWriter);
+					TypedCallConverters.ConvertOutputStream(ref code, start, end, self.isOutputWriter);
 				}
 				else if (self.isInputStream || self.isInputReader)
 				{
-					Copyright_LorriVik_g3521.Copyright_LorriVik_g3586(ref code, start, end, self.isInputReader);
+					TypedCallConverters.ConvertInputStream(ref code, start, end, self.isInputReader);
 				}
 			}
 		}
@@ -1073,11 +1073,11 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 	/// conversion on the whole call so the result is treated as an element; set, setElementAt and
 	/// put cast the element argument.
 	/// </summary>
-	private static void ConvertCollectionMethodCall(ref string code, TypedExpressionFixer collectionType, _g2004 method, ref int start)
+	private static void ConvertCollectionMethodCall(ref string code, TypedExpressionFixer collectionType, MethodConversion method, ref int start)
 	{
 		if (collectionType.isList)
 		{
-			if (method._g2012 && (method._g2005 == "get" || method._g2005 == "elementAt"))
+			if (method.IsMemberCall && (method.MethodName == "get" || method.MethodName == "elementAt"))
 			{
 				int open = code.IndexOf('(', start);
 
@@ -1097,7 +1097,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 					}
 				}
 			}
-			else if (method._g2012 && (method._g2005 == "set" || method._g2005 == "setElementAt"))
+			else if (method.IsMemberCall && (method.MethodName == "set" || method.MethodName == "setElementAt"))
 			{
 				int open = code.IndexOf('(', start);
 
@@ -1116,7 +1116,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 							// In the call order, set takes the element as "a2" and setElementAt as
 							// "a1"; the position of that name in the call order gives the argument
 							// index.
-							if (method._g2005 == "set")
+							if (method.MethodName == "set")
 							{
 								elementArgument = "a2";
 							}
@@ -1125,10 +1125,10 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 								elementArgument = "a1";
 							}
 
-							if (method._g2017.Contains(elementArgument))
+							if (method.ArgumentOrder.Contains(elementArgument))
 							{
 								int targetArgOrder = -1;
-								string[] callOrder = StringFunctions.Split(method._g2017, ',', false);
+								string[] callOrder = StringFunctions.Split(method.ArgumentOrder, ',', false);
 
 								for (int i = 0; i < callOrder.Length; i++)
 								{
@@ -1165,7 +1165,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 		}
 		else if (collectionType.isDictionary || collectionType.isDictionaryInterface || collectionType.isSortedDictionary || collectionType.isConcurrentDictionary)
 		{
-			if (method._g2012 && method._g2005 == "get")
+			if (method.IsMemberCall && method.MethodName == "get")
 			{
 				int open = code.IndexOf('(', start);
 
@@ -1185,7 +1185,7 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 					}
 				}
 			}
-			else if (method._g2012 && method._g2005 == "put")
+			else if (method.IsMemberCall && method.MethodName == "put")
 			{
 				int open = code.IndexOf('(', start);
 
@@ -1199,10 +1199,10 @@ internal sealed class TypedExpressionFixer : TypedExpressionType
 
 						// For put, the value is "a2"; nothing is cast when the call order has no
 						// "a2".
-						if (methodArgs.Length > 0 && method._g2017.Contains("a2"))
+						if (methodArgs.Length > 0 && method.ArgumentOrder.Contains("a2"))
 						{
 							int targetArgOrder = -1;
-							string[] callOrder = StringFunctions.Split(method._g2017, ',', false);
+							string[] callOrder = StringFunctions.Split(method.ArgumentOrder, ',', false);
 
 							for (int i = 0; i < callOrder.Length; i++)
 							{

@@ -33,7 +33,7 @@ internal class TypedExpressionType
 	/// The method conversions of the Java type, or of its base type when the type itself has none;
 	/// null when neither has a table.
 	/// </summary>
-	protected List<_g2004> GetMethodConversions(string javaType, string javaGenericArgs, TypeReference baseType)
+	protected List<MethodConversion> GetMethodConversions(string javaType, string javaGenericArgs, TypeReference baseType)
 	{
 		return TypeTables.Conversions(javaType) ?? (baseType == null ? null : TypeTables.Conversions(baseType.Name));
 	}

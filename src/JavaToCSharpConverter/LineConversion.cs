@@ -7,7 +7,7 @@ namespace JavaToCSharpConverter
     /// <summary>
     /// Stage 5, the line conversion, and stage 6, the assembly of the C# file.
     /// </summary>
-    internal static class _g3642
+    internal static class LineConversion
     {
         private static string package = "";
         private static readonly List<string> imports = new List<string>();
@@ -38,7 +38,7 @@ namespace JavaToCSharpConverter
         {
             package = "";
             imports.Clear();
-            Copyright_LorriVik_g3351.Clear();
+            HelperClassRegistry.Clear();
             textBlocks.Clear();
         }
 
@@ -60,7 +60,7 @@ namespace JavaToCSharpConverter
             return TextBlockMarker + (textBlocks.Count - 1);
         }
 
-        public static string Copyright_LorriVik_g3666(string code, bool unused, bool unused2, object unused3, bool isComplete, string context)
+        public static string ConvertLines(string code, bool unused, bool unused2, object unused3, bool isComplete, string context)
         {
             List<string> lines = code.Split('\n').ToList();
             List<string> javaLines = new List<string>(lines);
@@ -473,7 +473,7 @@ namespace JavaToCSharpConverter
             {
                 if (StringFunctions.IndexOf(line, call.Java, 0, false, true) == -1) continue;
                 line = StringFunctions.ReplaceOccurrences(line, call.Java, call.CSharp, true, false, true);
-                Copyright_LorriVik_g3351._g3359(call.Helper);
+                HelperClassRegistry.Add(call.Helper);
             }
             JavaToDotNetSourceFixer.FixTypes(ref line);
             if (SymbolRepository.Current.Types.TryGetValue(walker.ClassName, out SymbolRepository.TypeData type))
@@ -551,7 +551,7 @@ namespace JavaToCSharpConverter
         /// namespace (or the default namespace from the options), and the helper classes the
         /// conversion used are appended.
         /// </summary>
-        public static string _g3667(string code, string context, bool allowSnippet)
+        public static string AssembleFile(string code, string context, bool allowSnippet)
         {
             List<string> lines = code.Split('\n').ToList();
             foreach (string marker in new[] { JavaLineWalker.SnippetMethod, JavaLineWalker.SnippetClass })
@@ -563,7 +563,7 @@ namespace JavaToCSharpConverter
             }
             string ns = package.Length > 0 ? package : Options.DeclarationsOptions.DefaultNamespaceIfPackageMissing.Trim();
             while (lines.Count > 0 && lines[lines.Count - 1].Trim().Length == 0) lines.RemoveAt(lines.Count - 1);
-            string helperClasses = Copyright_LorriVik_g3351.AppendHelperClasses("");
+            string helperClasses = HelperClassRegistry.AppendHelperClasses("");
             List<string> usings = UsingsRegistry.Namespaces.Select(n => Keyword.USING + " " + n + ";").Where(u => !imports.Contains(u)).OrderBy(u => u.Contains(" static ")).ThenBy(u => u.TrimEnd(';'), System.StringComparer.Ordinal).ToList();
             List<string> result = new List<string>(usings);
             bool importsAtTop = ns.Length == 0 || Options.MethodOptions.PlaceExistingUsingStatementsAtTop;

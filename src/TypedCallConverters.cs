@@ -12,11 +12,11 @@ using System.Text.RegularExpressions;
 /// the call. Markers at the end: "#Helper" needs that helper class, "@Family" converts the calls chained after it with that
 /// family, and "~Note" reports that note (a rule that is only a note keeps the call).
 /// </summary>
-internal sealed class _g2004
+internal sealed class MethodConversion
 {
-	public readonly string _g2005;
-	public readonly bool _g2012;
-	public readonly string _g2017;
+	public readonly string MethodName;
+	public readonly bool IsMemberCall;
+	public readonly string ArgumentOrder;
 	public readonly int ArgumentCount;
 	public readonly string ExactArguments;
 	public readonly string Text;
@@ -24,11 +24,11 @@ internal sealed class _g2004
 	public readonly ConversionFamily? Next;
 	public readonly ConversionNoteType? Note;
 
-	public _g2004(string rule)
+	public MethodConversion(string rule)
 	{
 		int equals = rule.IndexOf('=');
 		string[] key = rule.Substring(0, equals).Split('/');
-		_g2005 = key[0];
+		MethodName = key[0];
 		ArgumentCount = key[1] == "*" ? -1 : int.TryParse(key[1], out int count) ? count : 1;
 		ExactArguments = char.IsDigit(key[1][0]) || key[1] == "*" ? null : key[1];
 		string text = rule.Substring(equals + 1);
@@ -51,8 +51,8 @@ internal sealed class _g2004
 		}
 		Text = text;
 		// The argument order of the converted call, e.g. "a2, a1" for setElementAt.
-		_g2017 = string.Join(", ", System.Text.RegularExpressions.Regex.Matches(text, @"\ba\d+\b").Select(m => m.Value));
-		_g2012 = text.StartsWith('.') && text.EndsWith(')');
+		ArgumentOrder = string.Join(", ", Regex.Matches(text, @"\ba\d+\b").Select(m => m.Value));
+		IsMemberCall = text.StartsWith('.') && text.EndsWith(')');
 	}
 
 	public bool Fits(string[] arguments, string argumentText)
@@ -101,7 +101,7 @@ internal sealed class _g2004
 /// <summary>
 /// Applies method-conversion tables to the call that follows a typed expression.
 /// </summary>
-internal static class Copyright_LorriVik_g2031
+internal static class MethodCallConverter
 {
 	/// <summary>
 	/// Reads the call ".name(arguments)" that starts at index; false when none does.
@@ -135,14 +135,14 @@ internal static class Copyright_LorriVik_g2031
 	/// Converts the call after end by the first entry of the table that fits it. end stays at the
 	/// end of the expression, unless the entry replaced the expression itself.
 	/// </summary>
-	public static bool _g2044(ref string code, List<_g2004> table, string expression, ref int start, ref int end, out _g2004 matched)
+	public static bool TryConvertCall(ref string code, List<MethodConversion> table, string expression, ref int start, ref int end, out MethodConversion matched)
 	{
 		matched = null;
 		if (table == null || !TryReadCall(code, end, out string name, out int close, out string[] arguments, out string argumentText))
 		{
 			return false;
 		}
-		matched = table.FirstOrDefault(c => c._g2005 == name && c.Fits(arguments, argumentText));
+		matched = table.FirstOrDefault(c => c.MethodName == name && c.Fits(arguments, argumentText));
 		if (matched == null)
 		{
 			return false;
@@ -151,7 +151,7 @@ internal static class Copyright_LorriVik_g2031
 		return true;
 	}
 
-	public static void Apply(ref string code, _g2004 conversion, string[] arguments, string expression, ref int start, ref int end, int close)
+	public static void Apply(ref string code, MethodConversion conversion, string[] arguments, string expression, ref int start, ref int end, int close)
 	{
 		if (conversion.Note != null)
 		{
@@ -162,7 +162,7 @@ internal static class Copyright_LorriVik_g2031
 		{
 			return;
 		}
-		Copyright_LorriVik_g3351._g3359(conversion.Helper);
+		HelperClassRegistry.Add(conversion.Helper);
 		// The stream calls become LINQ calls, as do SequenceEqual, Max and Min of other rules; and
 		// the names of System need its using.
 		if (conversion.Next == ConversionFamily.Stream || Regex.IsMatch(conversion.Text, @"(?<!Math)\.(SequenceEqual|Max|Min)\(")) UsingsRegistry.Add("System.Linq");
@@ -183,7 +183,7 @@ internal static class Copyright_LorriVik_g2031
 		if (conversion.Next != null)
 		{
 			int chainStart = start;
-			_g2044(ref code, TypeTables.Conversions(conversion.Next.Value), code.Substring(start, after - start), ref chainStart, ref after, out _);
+			TryConvertCall(ref code, TypeTables.Conversions(conversion.Next.Value), code.Substring(start, after - start), ref chainStart, ref after, out _);
 		}
 	}
 }
@@ -192,11 +192,11 @@ internal static class Copyright_LorriVik_g2031
 /// The per-type converters of TypedExpressionFixer: each converts the Java call that follows an expression of
 /// its type with the table of that type's family.
 /// </summary>
-internal static class Copyright_LorriVik_g3521
+internal static class TypedCallConverters
 {
 	private static void Convert(ref string code, ConversionFamily family, string expression, ref int start, ref int end)
 	{
-		Copyright_LorriVik_g2031._g2044(ref code, TypeTables.Conversions(family), expression, ref start, ref end, out _);
+		MethodCallConverter.TryConvertCall(ref code, TypeTables.Conversions(family), expression, ref start, ref end, out _);
 	}
 
 	private static void Convert(ref string code, ConversionFamily family, int start, int end)
@@ -240,96 +240,96 @@ internal static class Copyright_LorriVik_g3521
 	/// C# reads the expression with the type it has in Java, so no cast has been inserted and
 	/// nothing is left to do after one.
 	/// </summary>
-	public static bool _g3648(ref string code, string castText, string expression, int start, int end) => false;
+	public static bool TryConvertAfterCast(ref string code, string castText, string expression, int start, int end) => false;
 
 	/// <summary>
 	/// An Optional of a value type is a nullable value.
 	/// </summary>
-	public static void Copyright_LorriVik_g3646(ref string code, string javaGenericArgs, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Optional, expression, ref start, ref end);
+	public static void ConvertOptional(ref string code, string javaGenericArgs, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Optional, expression, ref start, ref end);
 
-	public static void _g3632(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.String, expression, ref start, ref end);
+	public static void ConvertString(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.String, expression, ref start, ref end);
 
-	public static void Copyright_LorriVik_g3576(ref string code, int end) => Convert(ref code, ConversionFamily.Disposable, end);
+	public static void ConvertDisposable(ref string code, int end) => Convert(ref code, ConversionFamily.Disposable, end);
 
-	public static void _g3547(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Decimal, expression, ref start, ref end);
+	public static void ConvertDecimal(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Decimal, expression, ref start, ref end);
 
-	public static void _g3548(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.BigInteger, expression, ref start, ref end);
+	public static void ConvertBigInteger(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.BigInteger, expression, ref start, ref end);
 
-	public static void Copyright_LorriVik_g3631(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Exception, expression, ref start, ref end);
+	public static void ConvertException(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Exception, expression, ref start, ref end);
 
-	public static void _g3622(ref string code, string expression, int start, int end) => Convert(ref code, ConversionFamily.StringBuilder, expression, ref start, ref end);
+	public static void ConvertStringBuilder(ref string code, string expression, int start, int end) => Convert(ref code, ConversionFamily.StringBuilder, expression, ref start, ref end);
 
 	/// <summary>
 	/// list.remove(x) removes at an index when x is an int, else the element (also an Integer made
 	/// by valueOf); on a list of ints it cannot tell which, so the call is kept with a note. Removed
 	/// at an index, the element is the call's value, unless the call is a statement of its own.
 	/// </summary>
-	public static void _g3639(ref string code, string expression, ref int start, ref int end, string csGenericArgs, bool isListInterface)
+	public static void ConvertList(ref string code, string expression, ref int start, ref int end, string csGenericArgs, bool isListInterface)
 	{
-		if (Copyright_LorriVik_g2031.TryReadCall(code, end, out string name, out int close, out string[] arguments, out _) && name == "remove" && arguments.Length == 1)
+		if (MethodCallConverter.TryReadCall(code, end, out string name, out int close, out string[] arguments, out _) && name == "remove" && arguments.Length == 1)
 		{
-			bool byIndex = TypeTables.WidestKind(arguments[0]) == PrimitiveType.Int && !System.Text.RegularExpressions.Regex.IsMatch(arguments[0], @"\bInteger\b");
+			bool byIndex = TypeTables.WidestKind(arguments[0]) == PrimitiveType.Int && !Regex.IsMatch(arguments[0], @"\bInteger\b");
 			bool asValue = code.Substring(0, start).Trim().Length > 0 || !code.Substring(close + 1).TrimStart().StartsWith(";");
 			string rule = byIndex && TypeTables.PrimitiveKind(GenericArgumentList.ElementType(csGenericArgs)) == PrimitiveType.Int ? "remove/1=~CannotDetermineWhichOverloadOfRemoveMethodIsUsed" : byIndex && asValue ? "remove/1=." + JavaToCSharpHelperClasses.ListRemoveAndReturnHelperMethodName + "(a1)#ListHelper" : byIndex ? "remove/1=.RemoveAt(a1)" : "remove/1=.Remove(a1)";
-			Copyright_LorriVik_g2031.Apply(ref code, new _g2004(rule), arguments, expression, ref start, ref end, close);
+			MethodCallConverter.Apply(ref code, new MethodConversion(rule), arguments, expression, ref start, ref end, close);
 			return;
 		}
 		Convert(ref code, ConversionFamily.List, expression, ref start, ref end);
 	}
 
-	public static void _g3638(ref string code, string expression, ref int start, ref int end, bool hasGenericArgs, bool isIDictionary, bool isConcurrent) => Convert(ref code, isIDictionary ? ConversionFamily.MapInterface : ConversionFamily.Map, expression, ref start, ref end);
+	public static void ConvertDictionary(ref string code, string expression, ref int start, ref int end, bool hasGenericArgs, bool isIDictionary, bool isConcurrent) => Convert(ref code, isIDictionary ? ConversionFamily.MapInterface : ConversionFamily.Map, expression, ref start, ref end);
 
-	public static void _g3644(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Collection, expression, ref start, ref end);
+	public static void ConvertCollectionInterface(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Collection, expression, ref start, ref end);
 
-	public static void _g3574(ref string code, string expression, string csGenericArgs, int start, int end) => Convert(ref code, ConversionFamily.Collection, expression, ref start, ref end);
+	public static void ConvertObjectModelCollection(ref string code, string expression, string csGenericArgs, int start, int end) => Convert(ref code, ConversionFamily.Collection, expression, ref start, ref end);
 
-	public static void _g3642(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Set, expression, ref start, ref end);
+	public static void ConvertSetInterface(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Set, expression, ref start, ref end);
 
-	public static void _g3637(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, ConversionFamily.Stack, expression, ref start, ref end);
+	public static void ConvertStack(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, ConversionFamily.Stack, expression, ref start, ref end);
 
-	public static void Copyright_LorriVik_g3636(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Set, expression, ref start, ref end);
+	public static void ConvertSortedSet(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Set, expression, ref start, ref end);
 
-	public static void _g3635(ref string code, string expression, ref int start, ref int end, string csGenericArgs) => Convert(ref code, ConversionFamily.LinkedList, expression, ref start, ref end);
+	public static void ConvertLinkedList(ref string code, string expression, ref int start, ref int end, string csGenericArgs) => Convert(ref code, ConversionFamily.LinkedList, expression, ref start, ref end);
 
-	public static void _g3634(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, ConversionFamily.Set, expression, ref start, ref end);
+	public static void ConvertHashSet(ref string code, string expression, string csGenericArgs, ref int start, ref int end) => Convert(ref code, ConversionFamily.Set, expression, ref start, ref end);
 
-	public static void _g3579(ref string code, int end) => Convert(ref code, ConversionFamily.Iterator, end);
+	public static void ConvertIterator(ref string code, int end) => Convert(ref code, ConversionFamily.Iterator, end);
 
-	public static void Copyright_LorriVik_g3621(ref string code, int end) => Convert(ref code, ConversionFamily.Thread, end);
+	public static void ConvertThread(ref string code, int end) => Convert(ref code, ConversionFamily.Thread, end);
 
-	public static void Copyright_LorriVik_g3611(ref string code, int end) => Convert(ref code, ConversionFamily.Random, end);
+	public static void ConvertRandom(ref string code, int end) => Convert(ref code, ConversionFamily.Random, end);
 
-	public static void _g3620(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Type, expression, ref start, ref end);
+	public static void ConvertType(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Type, expression, ref start, ref end);
 
-	public static void _g3619(ref string code, int start, int end) => Convert(ref code, ConversionFamily.Constructor, start, end);
+	public static void ConvertConstructorInfo(ref string code, int start, int end) => Convert(ref code, ConversionFamily.Constructor, start, end);
 
-	public static void _g3629(ref string code, int end) => Convert(ref code, ConversionFamily.Date, end);
+	public static void ConvertDate(ref string code, int end) => Convert(ref code, ConversionFamily.Date, end);
 
-	public static void _g3630(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.DateTime, expression, ref start, ref end);
+	public static void ConvertOtherDateTime(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.DateTime, expression, ref start, ref end);
 
-	public static void _g3628(ref string code, string expression, int start, int end) => Convert(ref code, ConversionFamily.DateTime, expression, ref start, ref end);
+	public static void ConvertLocalDateTime(ref string code, string expression, int start, int end) => Convert(ref code, ConversionFamily.DateTime, expression, ref start, ref end);
 
-	public static void _g3625(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.BitSet, expression, ref start, ref end);
+	public static void ConvertBitArray(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.BitSet, expression, ref start, ref end);
 
-	public static void _g3623(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Uuid, expression, ref start, ref end);
+	public static void ConvertGuid(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Uuid, expression, ref start, ref end);
 
-	public static void _g3624(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Latch, expression, ref start, ref end);
+	public static void ConvertCountdownEvent(ref string code, string expression, ref int start, ref int end) => Convert(ref code, ConversionFamily.Latch, expression, ref start, ref end);
 
-	public static void Copyright_LorriVik_g3626(ref string code, int end) => Convert(ref code, ConversionFamily.Entry, end);
+	public static void ConvertKeyValuePair(ref string code, int end) => Convert(ref code, ConversionFamily.Entry, end);
 
-	public static void _g3577(ref string code, int start, int end) => Convert(ref code, ConversionFamily.Comparator, start, end);
+	public static void ConvertComparer(ref string code, int start, int end) => Convert(ref code, ConversionFamily.Comparator, start, end);
 
-	public static void _g3578(ref string code, int start, int end) => Convert(ref code, ConversionFamily.Comparable, start, end);
+	public static void ConvertComparable(ref string code, int start, int end) => Convert(ref code, ConversionFamily.Comparable, start, end);
 
-	public static void _g3585(ref string code, int start, int end, bool isWriter) => Convert(ref code, isWriter ? ConversionFamily.Writer : ConversionFamily.OutputStream, start, end);
+	public static void ConvertOutputStream(ref string code, int start, int end, bool isWriter) => Convert(ref code, isWriter ? ConversionFamily.Writer : ConversionFamily.OutputStream, start, end);
 
-	public static void Copyright_LorriVik_g3586(ref string code, int start, int end, bool isReader) => Convert(ref code, isReader ? ConversionFamily.Reader : ConversionFamily.InputStream, start, end);
+	public static void ConvertInputStream(ref string code, int start, int end, bool isReader) => Convert(ref code, isReader ? ConversionFamily.Reader : ConversionFamily.InputStream, start, end);
 }
 
 /// <summary>
 /// The helper classes the converted code needs; their texts are appended once after it.
 /// </summary>
-internal static class Copyright_LorriVik_g3351
+internal static class HelperClassRegistry
 {
 	private static readonly SortedSet<HelperClass> needed = new SortedSet<HelperClass>();
 
@@ -339,7 +339,7 @@ internal static class Copyright_LorriVik_g3351
 	/// </summary>
 	public static HashSet<HelperClass> WrittenInRun;
 
-	public static void _g3359(HelperClass helper)
+	public static void Add(HelperClass helper)
 	{
 		if (helper != HelperClass.None)
 		{
