@@ -1,10 +1,7 @@
-
-using Options;
-
 /// <summary>
 /// Where a piece of code comes from: the user's source, a custom assembly or a system assembly.
 /// </summary>
-enum CodeOrigin // Converter_classes
+enum CodeOrigin
 {
     UserCode,
     CustomAssemblyCode,

@@ -1,7 +1,7 @@
 /// <summary>
 /// The kind of collection a type is treated as.
 /// </summary>
-internal enum CollectionKind // Converter_classes
+internal enum CollectionKind
 {
     ListType,
     DictionaryType,

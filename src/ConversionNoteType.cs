@@ -2,7 +2,7 @@
 /// Note types attached to the converted output. The suffix groups each note by the stage that
 /// produces it.
 /// </summary>
-enum ConversionNoteType // General_stuff
+enum ConversionNoteType
 {
     InvalidSyntax,
     /// <summary>

@@ -1,7 +1,7 @@
 /// <summary>
 /// Documentation tags. DocNone is the default.
 /// </summary>
-enum DocTagType // Converter_interfaces
+enum DocTagType
 {
     DocNone,
     DocSummary,

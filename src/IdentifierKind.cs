@@ -1,9 +1,7 @@
-using Options;
-
 /// <summary>
 /// A name's kind. Fields are split by whether they are private.
 /// </summary>
-enum IdentifierKind // Converter_classes
+enum IdentifierKind
 {
     PrivateField,
     NonPrivateField,
