@@ -3,7 +3,7 @@ using System.Linq;
 
 internal static class JavaToDotNetSourceFixer
 {
-	private static readonly List<string> unsignedCastingImpossiblesToFix = new List<string>() {"(sbyte)", "(short)", "(int)", "(long)"};
+	private static readonly List<string> signedCasts = new List<string>() {"(sbyte)", "(short)", "(int)", "(long)"};
 	private static readonly Dictionary<string, string> keywordReplacements = new Dictionary<string, string>() {{ Keyword.SUPER, Keyword.BASE }};
 
 	public static void FixFieldDeclaration(ref string line, string className, FieldStage stage, List<VariableInfo> inheritedMembers, bool applyRenames, bool unusedOption, List<string> allLines, string ownerName, out bool isVolatile, Dictionary<string, string> idKeywordsRaw, Dictionary<string, string> idKeywordsFinal)
@@ -726,13 +726,13 @@ internal static class JavaToDotNetSourceFixer
 	/// Wraps a signed cast in unchecked(...) when its operand is a variable already of that
 	/// primitive type. For example, "(int)x" with x an int becomes "unchecked((int)x)".
 	/// </summary>
-	public static void RemoveUnecessaryParenthesisIfDottingIsBeingUsed(ref string line)
+	public static void WrapSignedCastsInUnchecked(ref string line)
 	{
 		if (line.IndexOf('(') == -1)
 		{
 			return;
 		}
-		foreach (string key in unsignedCastingImpossiblesToFix)
+		foreach (string key in signedCasts)
 		{
 			int keyIndex = -1;
 
@@ -744,30 +744,30 @@ internal static class JavaToDotNetSourceFixer
 					return;
 				}
 				int closedParenthesisIndex = line.IndexOf(')', keyIndex);
-				string oldVariableAndDottings = CodeUtilities.GetTextAfterIndex(line, closedParenthesisIndex, TextScanOptions.None);
-				string trimmed = CodeUtilities.ExtractVariableName(oldVariableAndDottings.Trim());
+				string operand = CodeUtilities.GetTextAfterIndex(line, closedParenthesisIndex, TextScanOptions.None);
+				string variableName = CodeUtilities.ExtractVariableName(operand.Trim());
 
 				bool makeUnchecked = false;
-				if (key == "(sbyte)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(trimmed, PrimitiveType.SByte))
+				if (key == "(sbyte)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(variableName, PrimitiveType.SByte))
 				{
 					makeUnchecked = true;
 				}
-				else if (key == "(short)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(trimmed, PrimitiveType.Short))
+				else if (key == "(short)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(variableName, PrimitiveType.Short))
 				{
 					makeUnchecked = true;
 				}
-				else if (key == "(int)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(trimmed, PrimitiveType.Int))
+				else if (key == "(int)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(variableName, PrimitiveType.Int))
 				{
 					makeUnchecked = true;
 				}
-				else if (key == "(long)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(trimmed, PrimitiveType.Long))
+				else if (key == "(long)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(variableName, PrimitiveType.Long))
 				{
 					makeUnchecked = true;
 				}
 
 				if (makeUnchecked)
 				{
-					int indexForClosedParenthesisInsertion = StringUtils.IndexOf(line, oldVariableAndDottings, closedParenthesisIndex) + oldVariableAndDottings.Length;
+					int indexForClosedParenthesisInsertion = StringUtils.IndexOf(line, operand, closedParenthesisIndex) + operand.Length;
 
 					line = line.Insert(indexForClosedParenthesisInsertion, ")");
 					line = line.Insert(keyIndex, "unchecked(");

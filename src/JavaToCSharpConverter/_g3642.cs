@@ -415,7 +415,7 @@ namespace JavaToCSharpConverter
             if (line.EndsWith(";"))
                 JavaToDotNetSourceFixer.FixLocalVariableDeclaration(ref line, index, walker.Lines, ref index);
             JavaToDotNetSourceFixer.FixGenerics(ref line);
-            JavaToDotNetSourceFixer.RemoveUnecessaryParenthesisIfDottingIsBeingUsed(ref line);
+            JavaToDotNetSourceFixer.WrapSignedCastsInUnchecked(ref line);
             JavaToDotNetSourceFixer.FixCasts(ref line);
             JavaToDotNetSourceFixer.FixQualifiedGenericCalls(ref line);
             foreach (VariableInfo variable in SymbolRepository.Current.Variables)
