@@ -8,7 +8,7 @@ internal static class JavaToDotNetSourceFixer
 
 	public static void FixFieldDeclaration(ref string line, string className, FieldStage stage, List<VariableInfo> inheritedMembers, bool applyRenames, bool unusedOption, List<string> allLines, string ownerName, out bool isVolatile, Dictionary<string, string> idKeywordsRaw, Dictionary<string, string> idKeywordsFinal)
 	{
-		AddPublicAndOrStaticForNonMembersAndIndentifyTypeMethodOfInterface(ref line, true);
+		ConvertPackageAccess(ref line, true);
 
 		bool isPrivate = StringFunctions.IndexOfWord(line, Keyword.PRIVATE + " ", 0, true) > -1;
 		if (isPrivate && Options.DeclarationsOptions.PromoteNestedClassFieldsMethodsToInternal && ClassContext.Current.OuterClassName.Length > 0 && StringFunctions.IndexOfWord(line, ModernSyntaxHandler.RecordMarker, 0, true) == -1 && StringUtils.IndexOf(className, AnonymousClass.Marker) == -1)
@@ -704,21 +704,21 @@ internal static class JavaToDotNetSourceFixer
 	}
 
 	/// <summary>
-	/// Java members without a modifier have package access, which becomes internal when addPublic
+	/// Java members without a modifier have package access, which becomes internal when addInternal
 	/// is set. Java protected also allows package access, so protected becomes protected internal.
 	/// </summary>
-	public static void AddPublicAndOrStaticForNonMembersAndIndentifyTypeMethodOfInterface(ref string cSharpSentence, bool addPublic)
+	public static void ConvertPackageAccess(ref string line, bool addInternal)
 	{
-		if (!JavaSymbol.HasAccessModifier(cSharpSentence))
+		if (!JavaSymbol.HasAccessModifier(line))
 		{
-			if (addPublic)
+			if (addInternal)
 			{
-				cSharpSentence = StringFunctions.GetIndentation(cSharpSentence) + Keyword.INTERNAL + " " + cSharpSentence.Trim();
+				line = StringFunctions.GetIndentation(line) + Keyword.INTERNAL + " " + line.Trim();
 			}
 		}
 		else
 		{
-			cSharpSentence = StringFunctions.Replace(cSharpSentence, Keyword.PROTECTED, Keyword.PROTECTED + " " + Keyword.INTERNAL, false, true);
+			line = StringFunctions.Replace(line, Keyword.PROTECTED, Keyword.PROTECTED + " " + Keyword.INTERNAL, false, true);
 		}
 	}
 
@@ -1146,7 +1146,7 @@ internal static class JavaToDotNetSourceFixer
 				addAccessModifier = true;
 			}
 
-			AddPublicAndOrStaticForNonMembersAndIndentifyTypeMethodOfInterface(ref line, addAccessModifier);
+			ConvertPackageAccess(ref line, addAccessModifier);
 
 			if (Options.DeclarationsOptions.PromoteNestedClassFieldsMethodsToInternal && ClassContext.Current.OuterClassName.Length > 0 && StringUtils.IndexOf(className, AnonymousClass.Marker) == -1)
 			{

@@ -151,7 +151,7 @@ namespace JavaToCSConverter
 				LineKind kind = LineKind.EnumHeader;
 				ctx.enumContext.HandleClassDescriptionLine(ref line, ctx, ref kind);
 				line = JavaToCSharpConverter._g3642.TypeAccess(line);
-				JavaToDotNetSourceFixer.AddPublicAndOrStaticForNonMembersAndIndentifyTypeMethodOfInterface(ref line, true);
+				JavaToDotNetSourceFixer.ConvertPackageAccess(ref line, true);
 				ctx.enumBlock = ctx.blocksOut.Peek();
 				int open = CodeUtilities.NextNonEmptyLineIndex(lines, index + 1);
 				int close = open > -1 ? LineFinder.FindBlockEnd(lines, open) : -1;
