@@ -779,7 +779,7 @@ internal static class JavaToDotNetSourceFixer
 		}
 	}
 
-	public static string FixParameters(string textToFix, ref string genericOpenBrace, List<string> allSentences, bool processsVariableNameForDefaultValues, bool fillGenericOpenBraceWithArrayElement, bool newLineSplit, int convertedCodeLineIndexIfNewLineSplit)
+	public static string FixParameters(string textToFix, ref string wildcardTypeParameters, List<string> allSentences, bool registerVariables, bool isConstructor, bool newLineSplit, int convertedCodeLineIndexIfNewLineSplit)
 	{
 		if (textToFix.Length > 0)
 		{
@@ -854,7 +854,7 @@ internal static class JavaToDotNetSourceFixer
 								// wildcard bound is dropped and a simplification is reported.
 								// Setting allSentences to null here only disables the rewrite
 								// below for this call.
-								if (fillGenericOpenBraceWithArrayElement && StringUtils.IndexOf(typeConstraints, "JavaToDotNetGenericWildcard extends ") > -1)
+								if (isConstructor && StringUtils.IndexOf(typeConstraints, "JavaToDotNetGenericWildcard extends ") > -1)
 								{
 									ErrorReporter.ReportError(ConversionNoteType.WildcardGenericsInConstructorParametersSimplified_JavaToDotNet);
 									allSentences = null;
@@ -874,20 +874,20 @@ internal static class JavaToDotNetSourceFixer
 									// then T2 and T3.
 									string newGenericType = "T" + genericCount.ToString();
 									ClassContext.Current.AddGenericParameter(newGenericType);
-									if (fillGenericOpenBraceWithArrayElement)
+									if (isConstructor)
 									{
 										ErrorReporter.ReportError(ConversionNoteType.WildcardGenericsInConstructorParameters_JavaToDotNet);
 										allSentences = null;
 									}
 									else
 									{
-										if (genericOpenBrace.Length == 0)
+										if (wildcardTypeParameters.Length == 0)
 										{
-											genericOpenBrace = newGenericType;
+											wildcardTypeParameters = newGenericType;
 										}
 										else
 										{
-											genericOpenBrace = genericOpenBrace + ", " + newGenericType;
+											wildcardTypeParameters = wildcardTypeParameters + ", " + newGenericType;
 										}
 										// The matching sentence is rewritten only when the
 										// converted and the Java parameter counts agree. Otherwise
@@ -932,7 +932,7 @@ internal static class JavaToDotNetSourceFixer
 						}
 					}
 
-					if (processsVariableNameForDefaultValues)
+					if (registerVariables)
 					{
 						VariableInfo variable = SymbolRepository.Current.AddVariable(variableName, type, newLineSplit ? convertedCodeLineIndexIfNewLineSplit : 0, false, typeConstraints, arraySuffix, javaType);
 						if (variable != null && variable.NewName.Length > 0)
@@ -1011,17 +1011,17 @@ internal static class JavaToDotNetSourceFixer
 		}
 
 		string declaredName;
-		string returnTypeAndName = JavaSymbol.GetReturnType(line, out declaredName);
+		string returnType = JavaSymbol.GetReturnType(line, out declaredName);
 		insideConstructorOutsideClass = className.Length > 0 && className == methodName && StringFunctions.IndexOfWord(line, Keyword.VOID, 0, true) == -1;
 
-		string genericOpenBrace = "";
+		string wildcardTypeParameters = "";
 		int openParenthesisIndex = line.IndexOf('(');
 		if (openParenthesisIndex > -1)
 		{
 			int closedParenthesisIndex = BracketsHandler.DetermineClosedParenthesisIndex(line, openParenthesisIndex);
 			if (closedParenthesisIndex > -1) //just a check
 			{
-				string parameterText = FixParameters(BracketsHandler.GetTextInside(line, openParenthesisIndex, closedParenthesisIndex), ref genericOpenBrace, allSentences, registerParameters, insideConstructorOutsideClass, false, -1);
+				string parameterText = FixParameters(BracketsHandler.GetTextInside(line, openParenthesisIndex, closedParenthesisIndex), ref wildcardTypeParameters, allSentences, registerParameters, insideConstructorOutsideClass, false, -1);
 				if (parameterText.Length > 0)
 				{
 					line = StringFunctions.Replace(line, openParenthesisIndex + 1, closedParenthesisIndex - openParenthesisIndex - 1, parameterText);
@@ -1039,9 +1039,9 @@ internal static class JavaToDotNetSourceFixer
 				// Java writes method type parameters before the return type, as in "<T> void f()".
 				// C# needs them after the name, as in "void f<T>()". The move happens only when
 				// just modifiers precede the '<'.
-				string genericNameEntireAndClassName = line.Substring(0, openGenericIndex).Trim();
+				string textBeforeGeneric = line.Substring(0, openGenericIndex).Trim();
 
-				if (JavaSymbol.ContainsOnlyModifiers(genericNameEntireAndClassName))
+				if (JavaSymbol.ContainsOnlyModifiers(textBeforeGeneric))
 				{
 					// When no space sits before the '<', the space after the '>' is dropped first.
 					// That way removing the block does not leave the return type glued to the
@@ -1055,11 +1055,11 @@ internal static class JavaToDotNetSourceFixer
 						}
 					}
 					string generic = line.Substring(openGenericIndex, 1 + closedGenericIndex - openGenericIndex);
-					if (genericOpenBrace.Length > 0)
+					if (wildcardTypeParameters.Length > 0)
 					{
 						// Wildcard type parameters from FixParameters are appended inside the
 						// moved brackets, as in "<T, T1>".
-						line = line.Insert(openParenthesisIndex, generic.Substring(0, generic.Length - 1) + ", " + genericOpenBrace + ">");
+						line = line.Insert(openParenthesisIndex, generic.Substring(0, generic.Length - 1) + ", " + wildcardTypeParameters + ">");
 					}
 					else
 					{
@@ -1078,29 +1078,29 @@ internal static class JavaToDotNetSourceFixer
 					StringFunctions.Tidy(ref line);
 					openParenthesisIndex = line.IndexOf('(');
 				}
-				else if (genericOpenBrace.Length > 0)
+				else if (wildcardTypeParameters.Length > 0)
 				{
-					line = line.Insert(openParenthesisIndex, "<" + genericOpenBrace + ">");
+					line = line.Insert(openParenthesisIndex, "<" + wildcardTypeParameters + ">");
 					openParenthesisIndex = line.IndexOf('(');
 				}
 			}
 		}
-		else if (genericOpenBrace.Length > 0)
+		else if (wildcardTypeParameters.Length > 0)
 		{
-			line = line.Insert(openParenthesisIndex, "<" + genericOpenBrace + ">");
+			line = line.Insert(openParenthesisIndex, "<" + wildcardTypeParameters + ">");
 			openParenthesisIndex = line.IndexOf('(');
 		}
 
 		if (openParenthesisIndex > -1)
 		{
-			string firstWordCaser = line.Substring(0, openParenthesisIndex).Trim();
+			string textBeforeParenthesis = line.Substring(0, openParenthesisIndex).Trim();
 			bool isConstructor = false;
-			int numWordsBesideVisibility = StringFunctions.Split(firstWordCaser, ' ', false).Length;
+			int wordCountBeforeParenthesis = StringFunctions.Split(textBeforeParenthesis, ' ', false).Length;
 			// Outside any class, one word before '(' (a name), or two words where one is an access
 			// modifier or static, is taken as a constructor that lost its class.
-			if (className.Length == 0 && numWordsBesideVisibility <= 2)
+			if (className.Length == 0 && wordCountBeforeParenthesis <= 2)
 			{
-				if (numWordsBesideVisibility == 2)
+				if (wordCountBeforeParenthesis == 2)
 				{
 					int staticIndex = StringFunctions.IndexOfWord(line, Keyword.STATIC, 0, true);
 					if (JavaSymbol.HasAccessModifier(line) || staticIndex > -1 && staticIndex < openParenthesisIndex)
@@ -1108,7 +1108,7 @@ internal static class JavaToDotNetSourceFixer
 						isConstructor = true;
 					}
 				}
-				else if (numWordsBesideVisibility == 1)
+				else if (wordCountBeforeParenthesis == 1)
 				{
 					isConstructor = true;
 				}
@@ -1154,12 +1154,12 @@ internal static class JavaToDotNetSourceFixer
 			}
 		}
 
-		if (!insideConstructorOutsideClass && returnTypeAndName != Keyword.VOID)
+		if (!insideConstructorOutsideClass && returnType != Keyword.VOID)
 		{
 			string typeName;
 			string genericArguments;
 			string rest;
-			CodeUtilities.SplitTypeName(returnTypeAndName, out typeName, out genericArguments, out rest);
+			CodeUtilities.SplitTypeName(returnType, out typeName, out genericArguments, out rest);
 			string mappedType = TypeMapper.MapType(typeName);
 
 			// With the nullable option, a non-generic wrapper or struct return type becomes
@@ -1171,13 +1171,13 @@ internal static class JavaToDotNetSourceFixer
 				{
 					genericArguments = "<" + typeName + ">";
 					mappedType = "System.Nullable";
-					line = StringFunctions.Replace(line, returnTypeAndName, mappedType + genericArguments + rest, false, true);
+					line = StringFunctions.Replace(line, returnType, mappedType + genericArguments + rest, false, true);
 				}
 			}
 			// With the option to use nullable enums, an enum return type is nullable too.
 			if (genericArguments.Length == 0 && TypeFixer.NullableEnum(typeName, rest) != typeName)
 			{
-				line = StringFunctions.Replace(line, returnTypeAndName, TypeFixer.NullableEnum(typeName, rest) + rest, false, true);
+				line = StringFunctions.Replace(line, returnType, TypeFixer.NullableEnum(typeName, rest) + rest, false, true);
 			}
 			result = new VariableResult(mappedType, genericArguments, rest);
 		}
