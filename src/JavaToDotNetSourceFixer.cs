@@ -732,35 +732,35 @@ internal static class JavaToDotNetSourceFixer
 		{
 			return;
 		}
-		foreach (string key in signedCasts)
+		foreach (string cast in signedCasts)
 		{
-			int keyIndex = -1;
+			int castIndex = -1;
 
-			while ((keyIndex = StringFunctions.IndexOf(line, key, keyIndex + 1, false, true)) > -1)
+			while ((castIndex = StringFunctions.IndexOf(line, cast, castIndex + 1, false, true)) > -1)
 			{
 				// Long loops stop as soon as the main window is closed.
 				if (AppCore.EmergencyBreakActive)
 				{
 					return;
 				}
-				int closedParenthesisIndex = line.IndexOf(')', keyIndex);
+				int closedParenthesisIndex = line.IndexOf(')', castIndex);
 				string operand = CodeUtilities.GetTextAfterIndex(line, closedParenthesisIndex, TextScanOptions.None);
 				string variableName = CodeUtilities.ExtractVariableName(operand.Trim());
 
 				bool makeUnchecked = false;
-				if (key == "(sbyte)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(variableName, PrimitiveType.SByte))
+				if (cast == "(sbyte)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(variableName, PrimitiveType.SByte))
 				{
 					makeUnchecked = true;
 				}
-				else if (key == "(short)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(variableName, PrimitiveType.Short))
+				else if (cast == "(short)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(variableName, PrimitiveType.Short))
 				{
 					makeUnchecked = true;
 				}
-				else if (key == "(int)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(variableName, PrimitiveType.Int))
+				else if (cast == "(int)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(variableName, PrimitiveType.Int))
 				{
 					makeUnchecked = true;
 				}
-				else if (key == "(long)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(variableName, PrimitiveType.Long))
+				else if (cast == "(long)" && VariableTypeChecker.IsVariableOfGivenPrimitiveType(variableName, PrimitiveType.Long))
 				{
 					makeUnchecked = true;
 				}
@@ -770,10 +770,10 @@ internal static class JavaToDotNetSourceFixer
 					int indexForClosedParenthesisInsertion = StringUtils.IndexOf(line, operand, closedParenthesisIndex) + operand.Length;
 
 					line = line.Insert(indexForClosedParenthesisInsertion, ")");
-					line = line.Insert(keyIndex, "unchecked(");
+					line = line.Insert(castIndex, "unchecked(");
 					// The search index moves past the inserted "unchecked(" so the same cast is
 					// not found and wrapped again.
-					keyIndex += "unchecked(".Length;
+					castIndex += "unchecked(".Length;
 				}
 			}
 		}
