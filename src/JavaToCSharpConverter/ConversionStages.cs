@@ -10,9 +10,9 @@ namespace JavaToCSharpConverter
     /// later stages read it: one logical line per declaration or statement, the braces of headers
     /// on lines of their own, and annotations on lines of their own.
     /// </summary>
-    internal static class Copyright_LorriVik_g1796
+    internal static class JavaPreparation
     {
-        public static string _g1803(string source, out int lineCount, bool unused, bool allowSnippet, string context, bool unused2)
+        public static string Prepare(string source, out int lineCount, bool unused, bool allowSnippet, string context, bool unused2)
         {
             source = mdlConversions.ApplyReplacements(CodeTags.Apply(source));
             SymbolRepository.Reset();
@@ -20,7 +20,7 @@ namespace JavaToCSharpConverter
             UsingsRegistry.Clear();
             ConstructorInitializers.Queued.Clear();
             TypeFixer.Properties.Clear();
-            _g168.Copyright_LorriVik_g86();
+            PreviousConversion.Forget();
             _g3642.Start();
             if (allowSnippet)
             {
@@ -151,13 +151,13 @@ namespace JavaToCSharpConverter
     /// <summary>
     /// Stage 2 and the symbol passes of stage 4.
     /// </summary>
-    internal static class _g1844
+    internal static class SymbolPasses
     {
         /// <summary>
         /// True for a complete compilation unit: at the top level only package and import lines
         /// and type declarations.
         /// </summary>
-        public static bool _g1849(string code)
+        public static bool IsCompleteUnit(string code)
         {
             JavaLineWalker walker = new JavaLineWalker(code.Split('\n').ToList());
             while (walker.MoveNext())
@@ -173,7 +173,7 @@ namespace JavaToCSharpConverter
         /// first, then base types, fields, the interface members a class implements, the members
         /// it inherits, and last the field initializers that must move into constructors.
         /// </summary>
-        public static void _g1895(string code, MemberSearchScope scope, bool isComplete, string context, string unused)
+        public static void RunPass(string code, MemberSearchScope scope, bool isComplete, string context, string unused)
         {
             SymbolRepository symbols = SymbolRepository.Current;
             if (scope == MemberSearchScope.TypesAndStaticMembers) JavaToCSConverter.EnumTypeData.localPackage.Collect(code);
@@ -285,11 +285,11 @@ namespace JavaToCSharpConverter
     /// statements in a method of that class, so they are converted in their places. The last
     /// stage takes the wrapper off again.
     /// </summary>
-    internal sealed class _g3807
+    internal sealed class SnippetWrapper
     {
-        public static readonly _g3807 _g3592 = new _g3807();
+        public static readonly SnippetWrapper Instance = new SnippetWrapper();
 
-        public void Copyright_LorriVik_g3851(ref string code)
+        public void Wrap(ref string code)
         {
             List<string> lines = code.Split('\n').ToList();
             JavaLineWalker walker = new JavaLineWalker(lines);
@@ -321,9 +321,9 @@ namespace JavaToCSharpConverter
     /// Stage 7, the last text pass: no trailing white space, no runs of blank lines, then the
     /// white-space formatting and line endings chosen in the formatting options.
     /// </summary>
-    internal static class _g3557
+    internal static class FinalTextPass
     {
-        public static void _g3569(ref string code)
+        public static void Apply(ref string code)
         {
             List<string> lines = new List<string>();
             foreach (string line in code.Replace("\r\n", "\n").Split('\n'))
@@ -337,13 +337,13 @@ namespace JavaToCSharpConverter
         }
     }
 
-    internal static class _g168
+    internal static class PreviousConversion
     {
         /// <summary>
         /// Forgets what an earlier conversion left behind: notes not yet written and the types
         /// it recorded.
         /// </summary>
-        public static void Copyright_LorriVik_g86()
+        public static void Forget()
         {
             ErrorReporter.TakeNotes("");
             TypeUsageTracker.Types.Clear();

@@ -27,7 +27,7 @@ namespace JavaToCSharpConverter
         {
             ConversionJob job = e.Argument as ConversionJob;
 
-            string converted = Copyright_LorriVik_g1796._g1803(job.Source, out _, true,
+            string converted = JavaPreparation.Prepare(job.Source, out _, true,
                 job.AllowSnippet, job.Context, false);
             if (AppCore.EmergencyBreakActive) return;
 
@@ -36,34 +36,34 @@ namespace JavaToCSharpConverter
             {
                 // This result decides whether the text gets the extra step below, and it is passed
                 // to every later stage.
-                bool isComplete = _g1844._g1849(converted);
+                bool isComplete = SymbolPasses.IsCompleteUnit(converted);
 
                 if (!isComplete)
-                    _g3807._g3592.Copyright_LorriVik_g3851(ref converted);
+                    SnippetWrapper.Instance.Wrap(ref converted);
 
                 // The stages run in a fixed order: types and static members, base classes,
                 // members, base interface members, base class members, then field initializers.
-                _g1844._g1895(converted, MemberSearchScope.TypesAndStaticMembers,
+                SymbolPasses.RunPass(converted, MemberSearchScope.TypesAndStaticMembers,
                     isComplete, job.Context, "");
                 if (AppCore.EmergencyBreakActive) return;
 
-                _g1844._g1895(converted, MemberSearchScope.BaseClasses,
+                SymbolPasses.RunPass(converted, MemberSearchScope.BaseClasses,
                     isComplete, job.Context, "");
                 if (AppCore.EmergencyBreakActive) return;
 
-                _g1844._g1895(converted, MemberSearchScope.Members,
+                SymbolPasses.RunPass(converted, MemberSearchScope.Members,
                     isComplete, job.Context, "");
                 if (AppCore.EmergencyBreakActive) return;
 
-                _g1844._g1895(converted, MemberSearchScope.BaseInterfaceMembers,
+                SymbolPasses.RunPass(converted, MemberSearchScope.BaseInterfaceMembers,
                     isComplete, job.Context, "");
                 if (AppCore.EmergencyBreakActive) return;
 
-                _g1844._g1895(converted, MemberSearchScope.BaseClassMembers,
+                SymbolPasses.RunPass(converted, MemberSearchScope.BaseClassMembers,
                     isComplete, job.Context, "");
                 if (AppCore.EmergencyBreakActive) return;
 
-                _g1844._g1895(converted, MemberSearchScope.FieldInitializers,
+                SymbolPasses.RunPass(converted, MemberSearchScope.FieldInitializers,
                     isComplete, job.Context, "");
                 if (AppCore.EmergencyBreakActive) return;
 
@@ -75,7 +75,7 @@ namespace JavaToCSharpConverter
                     job.AllowSnippet).TrimStart('\n', '\r').TrimEnd();
                 if (AppCore.EmergencyBreakActive) return;
 
-                _g3557._g3569(ref converted);
+                FinalTextPass.Apply(ref converted);
 
                 job.SetResult(converted);
             }

@@ -15,7 +15,7 @@ namespace JavaToCSharpConverter
 
             Samples.GetSourceAndTarget(sampleName, out var source, out var target);
 
-            _g168.Copyright_LorriVik_g86();
+            PreviousConversion.Forget();
 
             // The flag is set only for the duration of the conversion, and the finally block
             // clears it even if conversion throws.
