@@ -19,10 +19,10 @@ namespace JavaToCSConverter
 		private bool hasValueOf;
 		private bool hasOrdinal;
 		private bool hasValues;
-		private string UnconvertedClassNameLine = "";
+		private string unconvertedClassName = "";
 		private readonly List<string> enumMemberNames = new List<string>();
 
-		public bool IsEnum
+		public bool IsEnumClass
 		{
 			get;
 			private set;
@@ -38,7 +38,7 @@ namespace JavaToCSConverter
 		/// </summary>
 		public void Reset()
 		{
-			UnconvertedClassNameLine = "";
+			unconvertedClassName = "";
 			isComplexEnum = false;
 			enumValuesEnded = false;
 		}
@@ -53,7 +53,7 @@ namespace JavaToCSConverter
 			WriteEnumBlockStart(convSb, leadingWsComments);
 
 			Reset();
-			IsEnum = false;
+			IsEnumClass = false;
 			lastEnumLineEndsWithParen = false;
 			isEmptyEnum = false;
 			hasToString = false;
@@ -65,7 +65,7 @@ namespace JavaToCSConverter
 			enumMemberNames.Clear();
 		}
 
-		public void HandleClassDescriptionLine(ref string convertedLine, LineConverter.ConversionContext localContext, ref LineKind returnBlockType)
+		public void HandleClassDescriptionLine(ref string convertedLine, LineConverter.ConversionContext localContext, ref LineKind lineKind)
 		{
 			// C# nested enums and classes are static by nature, so a Java "static" modifier on the
 			// declaration is removed.
@@ -76,7 +76,7 @@ namespace JavaToCSConverter
 
 			string className = ClassHelper.GetClassName(convertedLine);
 
-			UnconvertedClassNameLine = className;
+			unconvertedClassName = className;
 
 			SearchAndReplaceMisc.RestoreAllEndBraces(ref convertedLine);
 
@@ -100,7 +100,7 @@ namespace JavaToCSConverter
 			// it stays a C# enum, and its members are commented out further on.
 			if (isComplexEnum && Options.DeclarationsOptions.ConvertComplexEnumsToClasses)
 			{
-				IsEnum = true;
+				IsEnumClass = true;
 
 				localContext.blocksOut.Push(new BlockData(BlockType.ClassBlock, localContext));
 
@@ -128,7 +128,7 @@ namespace JavaToCSConverter
 					convertedLine = StringFunctions.Replace(convertedLine, implementsPos, Keyword.IMPLEMENTS.Length, ":");
 				}
 
-				returnBlockType = LineKind.ClassHeader;
+				lineKind = LineKind.ClassHeader;
 			}
 			else
 			{
@@ -152,8 +152,8 @@ namespace JavaToCSConverter
 			}
 		}
 
-		public void AddEnumMember(ref string convertedLine, LineConverter.ConversionContext localContext, List<string> legacyLinesSets, int interestingIndex, ref int index, StringBuilder convSb, 
-			List<string> interFaceLines, string nonInterfaceString, ref string converterMessageString, ref string tempOutCSharpLine, ref bool localOutConvert, ref bool localSkipVerify)
+		public void AddEnumMember(ref string convertedLine, LineConverter.ConversionContext localContext, List<string> lines, int interestingIndex, ref int index, StringBuilder convSb, 
+			List<string> interfaceLines, string nonInterfaceString, ref string converterMessageString, ref string csToAppendToEnd, ref bool lineWritten, ref bool localSkipVerify)
 		{
 			if (!localContext.skipEnumProcessing)
 			{
@@ -162,26 +162,26 @@ namespace JavaToCSConverter
 				bool hasLambda;
 				// Returns early when skipEnumProcessing is set, so the line passes through
 				// unchanged.
-				ProcessEnumConstantLine(ref convertedLine, convSb, legacyLinesSets, interestingIndex, converterMessageString, ref tempOutCSharpLine, out localOutConvert, out localSkipVerify, out lineType, out hasClassBody, out hasLambda);
+				ProcessEnumConstantLine(ref convertedLine, convSb, lines, interestingIndex, converterMessageString, ref csToAppendToEnd, out lineWritten, out localSkipVerify, out lineType, out hasClassBody, out hasLambda);
 
 				if (isComplexEnum)
 				{
-					if (IsEnum)
+					if (IsEnumClass)
 					{
 						if (lineType == LineKind.None)
 						{
 							// A constant line: its generated static field is written straight into
 							// convSb and the line is marked as already converted.
-							AddEnumMemberPrivate(convertedLine, convSb, hasClassBody, hasLambda, ref tempOutCSharpLine);
-							localOutConvert = true;
+							AddEnumMemberPrivate(convertedLine, convSb, hasClassBody, hasLambda, ref csToAppendToEnd);
+							lineWritten = true;
 							return;
 						}
 
 						if (lineType == LineKind.FieldDeclaration)
 						{
-							FieldHelper.ConvertFieldLine(ref convertedLine, legacyLinesSets, ref index);
+							FieldHelper.ConvertFieldLine(ref convertedLine, lines, ref index);
 							bool inQuotes;
-							JavaToDotNetSourceFixer.FixFieldDeclaration(ref convertedLine, NamespaceData.localPackage.GetScopeName(), FieldStage.Conversion, null, true, false, legacyLinesSets, ClassContext.Current.ClassName, out inQuotes, null, null);
+							JavaToDotNetSourceFixer.FixFieldDeclaration(ref convertedLine, NamespaceData.localPackage.GetScopeName(), FieldStage.Conversion, null, true, false, lines, ClassContext.Current.ClassName, out inQuotes, null, null);
 							// A sealed class can have no virtual property.
 							if (!hasAbstractMethods)
 								convertedLine = StringFunctions.Replace(convertedLine, Keyword.VIRTUAL + " ", "", false, true);
@@ -201,7 +201,7 @@ namespace JavaToCSConverter
 							VariableResult methodType;
 							int parameterCount;
 							bool hasThrows;
-							JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref convertedLine, NamespaceData.localPackage.GetScopeName(), false, false, out isGeneric, interFaceLines, out methodName, out methodType, false, out parameterCount, out hasThrows);
+							JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref convertedLine, NamespaceData.localPackage.GetScopeName(), false, false, out isGeneric, interfaceLines, out methodName, out methodType, false, out parameterCount, out hasThrows);
 							NamespaceData.localPackage.ExitMethod();
 							JavaToDotNetSourceFixer.FixTypes(ref convertedLine);
 							localSkipVerify = true;
@@ -211,7 +211,7 @@ namespace JavaToCSConverter
 						if (lineType == LineKind.MethodHeader)
 						{
 							localContext.isFieldDeclarationPending = false;
-							LineConverter.ConvertMethodHeader(ref convertedLine, localContext, legacyLinesSets, interestingIndex, interFaceLines, ref tempOutCSharpLine);
+							LineConverter.ConvertMethodHeader(ref convertedLine, localContext, lines, interestingIndex, interfaceLines, ref csToAppendToEnd);
 							JavaToDotNetSourceFixer.FixTypes(ref convertedLine);
 
 							// Members the enum declares itself are not generated again when the enum is closed.
@@ -256,7 +256,7 @@ namespace JavaToCSConverter
 						else if (lineType == LineKind.MethodHeader)
 						{
 							ErrorReporter.ReportError(ConversionNoteType.EnumMethod_JavaToDotNet);
-							MethodCommenter.CommentOutMethod(ref convertedLine, legacyLinesSets, interestingIndex);
+							MethodCommenter.CommentOutMethod(ref convertedLine, lines, interestingIndex);
 							localSkipVerify = true;
 						}
 						else if (lineType == LineKind.AbstractMethodHeader)
@@ -414,7 +414,7 @@ namespace JavaToCSConverter
 
 						// In class mode nothing is written here; AddEnumMemberPrivate writes the
 						// field instead.
-						if (!IsEnum)
+						if (!IsEnumClass)
 						{
 							if (annotation.Length > 0)
 							{
@@ -435,7 +435,7 @@ namespace JavaToCSConverter
 					}
 				}
 
-				if (!IsEnum && csToAppendToEnd.Length > 0)
+				if (!IsEnumClass && csToAppendToEnd.Length > 0)
 				{
 					convSb.Append(" " + CommentHandler.CommentPrefix + csToAppendToEnd);
 					csToAppendToEnd = "";
@@ -456,7 +456,7 @@ namespace JavaToCSConverter
 
 			// Constants with bodies or lambdas are still recorded by name, so InnerEnum and the
 			// static constructor still list them, but the line itself is left unconverted.
-			if ((theMemberIsValueSpecificClassBody || theMemberIsLambdaInConstructorCall))
+			if (theMemberIsValueSpecificClassBody || theMemberIsLambdaInConstructorCall)
 			{
 				string memberName = IdentifierFinder.GetIdentifierAt(convertedLine, 0);
 
@@ -498,16 +498,16 @@ namespace JavaToCSConverter
 					// For example, "RED(3)" in enum Color gives a field holding new Color("RED",
 					// InnerEnum.RED, 3). The Java modifiers are passed to the converter along with
 					// the rest of the line.
-					string instantiatedField = LineConverter.BalanceParensInstSubstitution("public static final " + UnconvertedClassNameLine + " " + nameBeforeParens + " = new " + UnconvertedClassNameLine + "(\"" + nameBeforeParens + "\", InnerEnum." + nameBeforeParens + ", " + enumValue + ");");
+					string instantiatedField = LineConverter.ConvertEnumConstantField("public static final " + unconvertedClassName + " " + nameBeforeParens + " = new " + unconvertedClassName + "(\"" + nameBeforeParens + "\", InnerEnum." + nameBeforeParens + ", " + enumValue + ");");
 
 					convSb.Append("\r\n" + leadingWsComments + instantiatedField.Trim());
 				}
 				else
 				{
-					string tempTrimmed = entireEnumLine.Trim();
-					enumMemberNames.Add(tempTrimmed);
+					string memberName = entireEnumLine.Trim();
+					enumMemberNames.Add(memberName);
 
-					convSb.Append("\r\n" + leadingWsComments + "public static readonly " + UnconvertedClassNameLine + " " + tempTrimmed + " = new " + UnconvertedClassNameLine + "(\"" + tempTrimmed + "\", InnerEnum." + tempTrimmed + ");");
+					convSb.Append("\r\n" + leadingWsComments + "public static readonly " + unconvertedClassName + " " + memberName + " = new " + unconvertedClassName + "(\"" + memberName + "\", InnerEnum." + memberName + ");");
 				}
 				if (csToAppendToEnd.Length > 0)
 				{
@@ -522,57 +522,57 @@ namespace JavaToCSConverter
 			}
 		}
 
-		private void AppendLastEnumMemberMethods(StringBuilder convertedLine, string leadingWsComments)
+		private void AppendLastEnumMemberMethods(StringBuilder convSb, string leadingWsComments)
 		{
-			convertedLine.Append("\r\n");
-			convertedLine.Append("\r\n" + leadingWsComments + "private static readonly List<" + UnconvertedClassNameLine + "> valueList = new List<" + UnconvertedClassNameLine + ">();");
+			convSb.Append("\r\n");
+			convSb.Append("\r\n" + leadingWsComments + "private static readonly List<" + unconvertedClassName + "> valueList = new List<" + unconvertedClassName + ">();");
 
 			// An empty enum gets no static constructor, because there are no members to add to
 			// valueList; an enum with a static block of its own fills valueList there.
 			if (!isEmptyEnum && !HasStaticBlock)
 			{
-				convertedLine.Append("\r\n");
-				convertedLine.Append("\r\n" + leadingWsComments + "static " + UnconvertedClassNameLine + "()");
-				convertedLine.Append("\r\n" + leadingWsComments + "{");
-				EnumStaticConstructor(convertedLine, leadingWsComments);
-				convertedLine.Append("\r\n" + leadingWsComments + "}");
+				convSb.Append("\r\n");
+				convSb.Append("\r\n" + leadingWsComments + "static " + unconvertedClassName + "()");
+				convSb.Append("\r\n" + leadingWsComments + "{");
+				EnumStaticConstructor(convSb, leadingWsComments);
+				convSb.Append("\r\n" + leadingWsComments + "}");
 			}
 
-			convertedLine.Append("\r\n");
-			convertedLine.Append("\r\n" + leadingWsComments + "public enum InnerEnum");
-			convertedLine.Append("\r\n" + leadingWsComments + "{");
+			convSb.Append("\r\n");
+			convSb.Append("\r\n" + leadingWsComments + "public enum InnerEnum");
+			convSb.Append("\r\n" + leadingWsComments + "{");
 
 			// The InnerEnum members keep source order, so their values line up with the ordinals.
 			for (int i = 0; i < enumMemberNames.Count; i++)
 			{
 				if (i == enumMemberNames.Count - 1)
 				{
-					convertedLine.Append("\r\n" + leadingWsComments+Constants.INDENT_STRING + enumMemberNames[i]);
+					convSb.Append("\r\n" + leadingWsComments+Constants.INDENT_STRING + enumMemberNames[i]);
 				}
 				else
 				{
-					convertedLine.Append("\r\n" + leadingWsComments+Constants.INDENT_STRING + enumMemberNames[i] + ",");
+					convSb.Append("\r\n" + leadingWsComments+Constants.INDENT_STRING + enumMemberNames[i] + ",");
 				}
 			}
-			convertedLine.Append("\r\n" + leadingWsComments + "}");
+			convSb.Append("\r\n" + leadingWsComments + "}");
 
-			convertedLine.Append("\r\n");
+			convSb.Append("\r\n");
 
-			convertedLine.Append("\r\n" + leadingWsComments + "public readonly InnerEnum innerEnumValue;");
-			convertedLine.Append("\r\n" + leadingWsComments + "private readonly string nameValue;");
-			convertedLine.Append("\r\n" + leadingWsComments + "private readonly int ordinalValue;");
+			convSb.Append("\r\n" + leadingWsComments + "public readonly InnerEnum innerEnumValue;");
+			convSb.Append("\r\n" + leadingWsComments + "private readonly string nameValue;");
+			convSb.Append("\r\n" + leadingWsComments + "private readonly int ordinalValue;");
 			// nextOrdinal starts at 0 and counts up in the order the instances are built, so the
 			// first declared constant gets ordinal 0.
-			convertedLine.Append("\r\n" + leadingWsComments + "private static int nextOrdinal = 0;");
+			convSb.Append("\r\n" + leadingWsComments + "private static int nextOrdinal = 0;");
 
 			if (!this.lastEnumLineEndsWithParen)
 			{
-				convertedLine.Append("\r\n");
+				convSb.Append("\r\n");
 
-				convertedLine.Append("\r\n" + leadingWsComments + "private " + UnconvertedClassNameLine + "(string name, InnerEnum innerEnum)");
-				convertedLine.Append("\r\n" + leadingWsComments + "{");
-				EnumInstanceConstructor(convertedLine, leadingWsComments);
-				convertedLine.Append("\r\n" + leadingWsComments + "}");
+				convSb.Append("\r\n" + leadingWsComments + "private " + unconvertedClassName + "(string name, InnerEnum innerEnum)");
+				convSb.Append("\r\n" + leadingWsComments + "{");
+				EnumInstanceConstructor(convSb, leadingWsComments);
+				convSb.Append("\r\n" + leadingWsComments + "}");
 			}
 		}
 
@@ -582,7 +582,7 @@ namespace JavaToCSConverter
 		/// when the list is empty. For example, "(int v)" becomes "(string name, InnerEnum
 		/// innerEnum, int v)".
 		/// </summary>
-		public void CheckForEnumSingleValCopyConstructor(ref string convertedLine)
+		public void AddNameAndInnerEnumParameters(ref string convertedLine)
 		{
 			int openParenPos = convertedLine.IndexOf('(');
 			if (openParenPos > -1)
@@ -615,20 +615,20 @@ namespace JavaToCSConverter
 			}
 		}
 
-		private void EnumInstanceConstructor(StringBuilder convertedLine, string leadingWsComments)
+		private void EnumInstanceConstructor(StringBuilder convSb, string leadingWsComments)
 		{
 			string indent = leadingWsComments + Constants.INDENT_STRING;
-			convertedLine.Append("\r\n" + indent + "nameValue = name;");
-			convertedLine.Append("\r\n" + indent + "ordinalValue = nextOrdinal++;");
-			convertedLine.Append("\r\n" + indent + "innerEnumValue = innerEnum;");
+			convSb.Append("\r\n" + indent + "nameValue = name;");
+			convSb.Append("\r\n" + indent + "ordinalValue = nextOrdinal++;");
+			convSb.Append("\r\n" + indent + "innerEnumValue = innerEnum;");
 		}
 
-		private void EnumStaticConstructor(StringBuilder convertedLine, string leadingWsComments)
+		private void EnumStaticConstructor(StringBuilder convSb, string leadingWsComments)
 		{
 			string indent = leadingWsComments + Constants.INDENT_STRING;
 			foreach (string enumMemberName in this.enumMemberNames)
 			{
-				convertedLine.Append("\r\n" + indent + "valueList.Add(" + enumMemberName + ");");
+				convSb.Append("\r\n" + indent + "valueList.Add(" + enumMemberName + ");");
 			}
 		}
 
@@ -644,18 +644,18 @@ namespace JavaToCSConverter
 			if (!this.hasValues)
 			{
 				convSb.Append("\r\n");
-				string nestedEnumString = "values";
+				string valuesName = "values";
 
 				if (Options.DeclarationsOptions.FormalizeMemberNames)
 				{
-					string nameInCamelCase = RenameMisc.CamelCaseMemberName(nestedEnumString, false);
+					string nameInCamelCase = RenameMisc.CamelCaseMemberName(valuesName, false);
 
 					if (nameInCamelCase.Length > 0)
 					{
-						nestedEnumString = nameInCamelCase;
+						valuesName = nameInCamelCase;
 					}
 				}
-				convSb.Append("\r\n" + indent + "public static " + this.UnconvertedClassNameLine + "[] " + nestedEnumString + "()");
+				convSb.Append("\r\n" + indent + "public static " + this.unconvertedClassName + "[] " + valuesName + "()");
 				convSb.Append("\r\n" + indent + "{");
 				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + "return valueList.ToArray();");
 				convSb.Append("\r\n" + indent + "}");
@@ -664,18 +664,18 @@ namespace JavaToCSConverter
 			if (!this.hasOrdinal)
 			{
 				convSb.Append("\r\n");
-				String nestedOrdinalString = "ordinal";
+				string ordinalName = "ordinal";
 
 				if (Options.DeclarationsOptions.FormalizeMemberNames)
 				{
-					string nameInCamelCase = RenameMisc.CamelCaseMemberName(nestedOrdinalString, false);
+					string nameInCamelCase = RenameMisc.CamelCaseMemberName(ordinalName, false);
 
 					if (nameInCamelCase.Length > 0)
 					{
-						nestedOrdinalString = nameInCamelCase;
+						ordinalName = nameInCamelCase;
 					}
 				}
-				convSb.Append("\r\n" + indent + "public int " + nestedOrdinalString + "()");
+				convSb.Append("\r\n" + indent + "public int " + ordinalName + "()");
 				convSb.Append("\r\n" + indent + "{");
 				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + "return ordinalValue;");
 				convSb.Append("\r\n" + indent + "}");
@@ -695,20 +695,20 @@ namespace JavaToCSConverter
 			{
 				convSb.Append("\r\n");
 
-				String nestedValueOfString = "valueOf";
+				string valueOfName = "valueOf";
 
 				if (Options.DeclarationsOptions.FormalizeMemberNames)
 				{
-					string nameInCamelCase = RenameMisc.CamelCaseMemberName(nestedValueOfString, false);
+					string nameInCamelCase = RenameMisc.CamelCaseMemberName(valueOfName, false);
 
 					if (nameInCamelCase.Length > 0)
 					{
-						nestedValueOfString = nameInCamelCase;
+						valueOfName = nameInCamelCase;
 					}
 				}
-				convSb.Append("\r\n" + indent + "public static " + this.UnconvertedClassNameLine + " " + nestedValueOfString + "(string name)");
+				convSb.Append("\r\n" + indent + "public static " + this.unconvertedClassName + " " + valueOfName + "(string name)");
 				convSb.Append("\r\n" + indent + "{");
-				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + "foreach (" + UnconvertedClassNameLine + " enumInstance in " + UnconvertedClassNameLine + ".valueList)");
+				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + "foreach (" + unconvertedClassName + " enumInstance in " + unconvertedClassName + ".valueList)");
 				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + "{");
 				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + Constants.INDENT_STRING + "if (enumInstance.nameValue == name)");
 				convSb.Append("\r\n" + indent + Constants.INDENT_STRING + Constants.INDENT_STRING + "{");

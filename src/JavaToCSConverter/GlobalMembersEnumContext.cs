@@ -15,12 +15,12 @@ namespace JavaToCSConverter
 		/// Writes the pending closing first, then any trailing comment text, which is cleared so it
 		/// is written only once.
 		/// </summary>
-		public static void AppendBlockClosing(string closingLine, List<string> lines, int index, StringBuilder convertedLine, ref string csToAppendToEnd, bool isEnum)
+		public static void AppendBlockClosing(string closingLine, List<string> lines, int index, StringBuilder convSb, ref string csToAppendToEnd, bool isEnum)
 		{
-			pendingClosing.WriteClosing(closingLine, convertedLine, lines, index, isEnum);
+			pendingClosing.WriteClosing(closingLine, convSb, lines, index, isEnum);
 			if (csToAppendToEnd.Length > 0)
 			{
-				convertedLine.Append(" " + CommentHandler.CommentPrefix +csToAppendToEnd);
+				convSb.Append(" " + CommentHandler.CommentPrefix +csToAppendToEnd);
 				csToAppendToEnd = "";
 			}
 		}

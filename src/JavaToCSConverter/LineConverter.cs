@@ -84,7 +84,7 @@ namespace JavaToCSConverter
 
 			if (trimmed.StartsWith("}") && top != null)
 			{
-				bool closesEnumClass = inEnumBlock && ctx.enumContext.IsEnum;
+				bool closesEnumClass = inEnumBlock && ctx.enumContext.IsEnumClass;
 				bool closesEnumConstructor = top.isEnumConstructor;
 				GlobalMembersEnumContext.CloseBlock(ctx, lines, index, false, out bool isClass, out _, out bool isInterface, out bool isEnumBlock, out bool isRecord);
 				if (closesEnumConstructor)
@@ -156,7 +156,7 @@ namespace JavaToCSConverter
 				int open = CodeUtilities.NextNonEmptyLineIndex(lines, index + 1);
 				int close = open > -1 ? LineFinder.FindBlockEnd(lines, open) : -1;
 				ctx.enumContext.HasStaticBlock = close > -1 && lines.GetRange(open, close - open).Any(l => l.Trim() == Keyword.STATIC);
-				if (ctx.enumContext.IsEnum)
+				if (ctx.enumContext.IsEnumClass)
 					UsingsRegistry.Add("System.Collections.Generic");
 				convSb.Append("\r\n" + line);
 				return true;
@@ -215,16 +215,16 @@ namespace JavaToCSConverter
 			if (line.Trim() == Keyword.STATIC)
 			{
 				line = StringFunctions.GetIndentation(line) + Keyword.STATIC + " " + ClassContext.Current.ClassName + "()";
-				ctx.isStaticConstructor = ctx.pendingEnumConstructor = ctx.enumContext.IsEnum;
+				ctx.isStaticConstructor = ctx.pendingEnumConstructor = ctx.enumContext.IsEnumClass;
 				return;
 			}
 			int previous = CodeUtilities.PreviousNonEmptyLineIndex(lines, index - 1);
 			bool addOverride = previous > -1 && lines[previous].Trim() == "@Override";
 			App.JavaCode = line.Trim();
 			JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref line, ClassContext.Current.ClassName, false, addOverride, out _, interfaceLines, out _, out _, true, out _, out bool isConstructor);
-			if (isConstructor && ctx.enumContext.IsEnum)
+			if (isConstructor && ctx.enumContext.IsEnumClass)
 			{
-				ctx.enumContext.CheckForEnumSingleValCopyConstructor(ref line);
+				ctx.enumContext.AddNameAndInnerEnumParameters(ref line);
 				ctx.pendingEnumConstructor = true;
 			}
 		}
@@ -233,7 +233,7 @@ namespace JavaToCSConverter
 		/// Converts the Java field an enum constant becomes, for example "public static final Color
 		/// RED = new Color(...);", to its C# form.
 		/// </summary>
-		public static string BalanceParensInstSubstitution(string javaLine)
+		public static string ConvertEnumConstantField(string javaLine)
 		{
 			string line = StringFunctions.Replace(javaLine, Keyword.FINAL, Keyword.READONLY, false, true);
 			JavaToDotNetSourceFixer.FixTypes(ref line);
