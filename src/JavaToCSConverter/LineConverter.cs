@@ -8,7 +8,7 @@ namespace JavaToCSConverter
 	/// <summary>
 	/// The block, loop-label and enum side of the main line conversion: it keeps the stack of open
 	/// blocks, hands enum lines to EnumContext and writes the block closings through
-	/// GlobalMembersEnumContext.
+	/// BlockCloser.
 	/// </summary>
 	internal static class LineConverter
 	{
@@ -86,7 +86,7 @@ namespace JavaToCSConverter
 			{
 				bool closesEnumClass = inEnumBlock && ctx.enumContext.IsEnumClass;
 				bool closesEnumConstructor = top.isEnumConstructor;
-				GlobalMembersEnumContext.CloseBlock(ctx, lines, index, false, out bool isClass, out _, out bool isInterface, out bool isEnumBlock, out bool isRecord);
+				BlockCloser.CloseBlock(ctx, lines, index, false, out bool isClass, out _, out bool isInterface, out bool isEnumBlock, out bool isRecord);
 				if (closesEnumConstructor)
 					ctx.enumContext.AppendConstructorBody(line, convSb, ctx);
 				ctx.isStaticConstructor &= !closesEnumConstructor;
@@ -103,7 +103,7 @@ namespace JavaToCSConverter
 					return false;
 				}
 				string csToAppendToEnd = "";
-				GlobalMembersEnumContext.AppendBlockClosing(line, lines, index, convSb, ref csToAppendToEnd, isEnumBlock || !(isClass || isInterface || isRecord));
+				BlockCloser.AppendBlockClosing(line, lines, index, convSb, ref csToAppendToEnd, isEnumBlock || !(isClass || isInterface || isRecord));
 				return true;
 			}
 
