@@ -134,7 +134,7 @@ internal static class TypeFixer
 	/// array (arraySuffix) keeps its element type.
 	/// </summary>
 	public static string NullableEnum(string type, string arraySuffix) =>
-		Options.DeclarationsOptions.EnumTypesToNullableTypes && arraySuffix.Length == 0 && SymbolRepository.Current.IsEnumType(type) && !JavaToCSConverter.EnumTypeData.localPackage.IsClass(type) ? type + "?" : type;
+		Options.DeclarationsOptions.EnumTypesToNullableTypes && arraySuffix.Length == 0 && SymbolRepository.Current.IsEnumType(type) && !JavaToCSConverter.EnumTypeData.Instance.IsClass(type) ? type + "?" : type;
 
 	/// <summary>
 	/// A Java diamond "new X&lt;&gt;()" takes the declared type arguments, which C# needs.

@@ -94,7 +94,7 @@ namespace JavaToCSConverter
 				overallName = className;
 			}
 
-			isComplexEnum = EnumTypeData.localPackage.IsComplexEnum(overallName, out hasAbstractMethods, out isEmptyEnum);
+			isComplexEnum = EnumTypeData.Instance.IsComplexEnum(overallName, out hasAbstractMethods, out isEmptyEnum);
 
 			// Only a complex enum becomes a class, and only when the option asks for it. Otherwise
 			// it stays a C# enum, and its members are commented out further on.
@@ -104,7 +104,7 @@ namespace JavaToCSConverter
 
 				localContext.blocksOut.Push(new BlockData(BlockType.ClassBlock, localContext));
 
-				NamespaceData.localPackage.Add(className, null, null, TypeCategory.EnumType, true, false, false, new HashSet<ConvModOptionEnum>());
+				NamespaceData.Instance.Add(className, null, null, TypeCategory.EnumType, true, false, false, new HashSet<ConvModOptionEnum>());
 
 
 				// A constant with its own body needs an abstract base, so abstract methods make
@@ -181,12 +181,12 @@ namespace JavaToCSConverter
 						{
 							FieldHelper.ConvertFieldLine(ref convertedLine, lines, ref index);
 							bool inQuotes;
-							JavaToDotNetSourceFixer.FixFieldDeclaration(ref convertedLine, NamespaceData.localPackage.GetScopeName(), FieldStage.Conversion, null, true, false, lines, ClassContext.Current.ClassName, out inQuotes, null, null);
+							JavaToDotNetSourceFixer.FixFieldDeclaration(ref convertedLine, NamespaceData.Instance.GetScopeName(), FieldStage.Conversion, null, true, false, lines, ClassContext.Current.ClassName, out inQuotes, null, null);
 							// A sealed class can have no virtual property.
 							if (!hasAbstractMethods)
 								convertedLine = StringFunctions.Replace(convertedLine, Keyword.VIRTUAL + " ", "", false, true);
 							JavaToDotNetSourceFixer.FixTypes(ref convertedLine);
-							EnumTypeData.localPackage.ReplaceEnumReferences(ref convertedLine, NamespaceData.localPackage.GetScopeName(), false);
+							EnumTypeData.Instance.ReplaceEnumReferences(ref convertedLine, NamespaceData.Instance.GetScopeName(), false);
 							return;
 						}
 
@@ -195,14 +195,14 @@ namespace JavaToCSConverter
 						if (lineType == LineKind.AbstractMethodHeader)
 						{
 							localContext.isFieldDeclarationPending = false;
-							NamespaceData.localPackage.EnterMethod();
+							NamespaceData.Instance.EnterMethod();
 							bool isGeneric;
 							string methodName;
 							VariableResult methodType;
 							int parameterCount;
 							bool hasThrows;
-							JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref convertedLine, NamespaceData.localPackage.GetScopeName(), false, false, out isGeneric, interfaceLines, out methodName, out methodType, false, out parameterCount, out hasThrows);
-							NamespaceData.localPackage.ExitMethod();
+							JavaToDotNetSourceFixer.FixSentenceForMethodStart(ref convertedLine, NamespaceData.Instance.GetScopeName(), false, false, out isGeneric, interfaceLines, out methodName, out methodType, false, out parameterCount, out hasThrows);
+							NamespaceData.Instance.ExitMethod();
 							JavaToDotNetSourceFixer.FixTypes(ref convertedLine);
 							localSkipVerify = true;
 							return;

@@ -207,7 +207,7 @@ namespace JavaToCSConverter
 	/// </summary>
 	internal sealed class NamespaceData
 	{
-		public static readonly NamespaceData localPackage = new NamespaceData();
+		public static readonly NamespaceData Instance = new NamespaceData();
 
 		public string GetScopeName() => ClassContext.Current.ClassName;
 

@@ -11,7 +11,7 @@ namespace JavaToCSConverter
 	/// </summary>
 	internal sealed class EnumTypeData
 	{
-		public static readonly EnumTypeData localPackage = new EnumTypeData();
+		public static readonly EnumTypeData Instance = new EnumTypeData();
 
 		private sealed class EnumInfo
 		{

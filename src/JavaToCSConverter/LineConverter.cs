@@ -164,10 +164,10 @@ namespace JavaToCSConverter
 
 			ctx.pendingSwitchEnum = "";
 			if (top != null && top.switchEnumName.Length > 0 && StringFunctions.BeginsWith(line, 0, Keyword.CASE, true, true, true))
-				EnumTypeData.localPackage.ReplaceEnumReferences(ref line, top.switchEnumName, true);
+				EnumTypeData.Instance.ReplaceEnumReferences(ref line, top.switchEnumName, true);
 			NoteBlockHeader(line, ctx);
 			// A switch on an enum converted to a class tests the instance's InnerEnum value.
-			if (ctx.pendingSwitchEnum.Length > 0 && EnumTypeData.localPackage.IsClass(ctx.pendingSwitchEnum))
+			if (ctx.pendingSwitchEnum.Length > 0 && EnumTypeData.Instance.IsClass(ctx.pendingSwitchEnum))
 				line = line.Insert(BracketsHandler.DetermineClosedParenthesisIndex(line, line.IndexOf('(')), ".innerEnumValue");
 			return false;
 		}
@@ -196,7 +196,7 @@ namespace JavaToCSConverter
 				case "record": ctx.pendingBlockType = BlockType.RecordBlock; break;
 				case "switch":
 					ctx.pendingBlockType = BlockType.SwitchBlock;
-					ctx.pendingSwitchEnum = EnumTypeData.localPackage.GetEnumTypeOf(BracketsHandler.GetTextInside(line, line.IndexOf('(')).Trim());
+					ctx.pendingSwitchEnum = EnumTypeData.Instance.GetEnumTypeOf(BracketsHandler.GetTextInside(line, line.IndexOf('(')).Trim());
 					break;
 				default:
 					if (line.TrimEnd().EndsWith(")") || StringFunctions.IndexOfWord(line, Keyword.THROWS, 0, true) > -1)

@@ -176,7 +176,7 @@ namespace JavaToCSharpConverter
         public static void RunPass(string code, MemberSearchScope scope, bool isComplete, string context, string unused)
         {
             SymbolRepository symbols = SymbolRepository.Current;
-            if (scope == MemberSearchScope.TypesAndStaticMembers) JavaToCSConverter.EnumTypeData.localPackage.Collect(code);
+            if (scope == MemberSearchScope.TypesAndStaticMembers) JavaToCSConverter.EnumTypeData.Instance.Collect(code);
             if (scope == MemberSearchScope.BaseInterfaceMembers || scope == MemberSearchScope.BaseClassMembers)
             {
                 foreach (string name in symbols.Types.Keys.ToList())
