@@ -2,7 +2,7 @@
 /// <summary>
 /// Statement blocks tracked during analysis. NoBlock is the default.
 /// </summary>
-enum StatementBlock // Java_Code_Style_Analysis
+enum StatementBlock
 {
     NoBlock,
 

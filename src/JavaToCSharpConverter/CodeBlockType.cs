@@ -4,7 +4,7 @@ namespace JavaToCSharpConverter
 	/// Kinds of block recognised while analysing code style. UnknownBlock is the first member and
 	/// therefore the default value.
 	/// </summary>
-	internal enum CodeBlockType // Java_Code_Style_Analysis
+	internal enum CodeBlockType
 	{
 		UnknownBlock,
 		LockBlock,

@@ -4,7 +4,7 @@ namespace JavaToCSharpConverter
     /// Helper classes the converted output may need. None, the default, means no helper is
     /// required.
     /// </summary>
-    internal enum HelperClassType // Java_Code_Style_Analysis
+    internal enum HelperClassType
     {
         None,
         ByteBufferSimulation,

@@ -3,7 +3,7 @@ namespace JavaToCSharpConverter
     /// <summary>
     /// The sample programs. The numbers in the trailing comments are the implicit enum values.
     /// </summary>
-    enum Sample // Samples_Form
+    enum Sample
     {
         Annotations,                    // 0
         AnonymousInnerClasses,          // 1
