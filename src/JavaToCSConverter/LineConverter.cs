@@ -8,7 +8,7 @@ namespace JavaToCSConverter
 	/// <summary>
 	/// The block, loop-label and enum side of the main line conversion: it keeps the stack of open
 	/// blocks, hands enum lines to EnumContext and writes the block closings through
-	/// BlockCloser.
+	/// GlobalMembersEnumContext.
 	/// </summary>
 	internal static class LineConverter
 	{
@@ -86,7 +86,7 @@ namespace JavaToCSConverter
 			{
 				bool closesEnumClass = inEnumBlock && ctx.enumContext.IsEnumClass;
 				bool closesEnumConstructor = top.isEnumConstructor;
-				BlockCloser.CloseBlock(ctx, lines, index, false, out bool isClass, out _, out bool isInterface, out bool isEnumBlock, out bool isRecord);
+				GlobalMembersEnumContext.CloseBlock(ctx, lines, index, false, out bool isClass, out _, out bool isInterface, out bool isEnumBlock, out bool isRecord);
 				if (closesEnumConstructor)
 					ctx.enumContext.AppendConstructorBody(line, convSb, ctx);
 				ctx.isStaticConstructor &= !closesEnumConstructor;
@@ -103,7 +103,7 @@ namespace JavaToCSConverter
 					return false;
 				}
 				string csToAppendToEnd = "";
-				BlockCloser.AppendBlockClosing(line, lines, index, convSb, ref csToAppendToEnd, isEnumBlock || !(isClass || isInterface || isRecord));
+				GlobalMembersEnumContext.AppendBlockClosing(line, lines, index, convSb, ref csToAppendToEnd, isEnumBlock || !(isClass || isInterface || isRecord));
 				return true;
 			}
 

@@ -7,7 +7,7 @@ namespace JavaToCSConverter
 	/// Helpers that close converted blocks and write the labels needed by labelled loops. State is
 	/// static, so one conversion at a time shares a single pending closing.
 	/// </summary>
-	internal static class BlockCloser
+	internal static class GlobalMembersEnumContext
 	{
 		private static PendingBlockClosing pendingClosing;
 
