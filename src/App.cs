@@ -16,5 +16,5 @@ internal static class App
 	/// <summary>
 	/// Set while a sample is loaded, so the programmatic change of the source text is known.
 	/// </summary>
-	public static bool _g4;
+	public static bool LoadingSample;
 }

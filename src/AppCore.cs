@@ -75,7 +75,7 @@ static class AppCore
     /// <summary>
     /// A running conversion that has reported nothing for a minute counts as not responding.
     /// </summary>
-    public static void _g222(ref bool notResponding)
+    public static void CheckNotResponding(ref bool notResponding)
     {
         notResponding = MainWindowHost.IsConverting && DateTime.Now - LastConversionActivity > TimeSpan.FromMinutes(1);
     }
@@ -122,7 +122,7 @@ static class AppState
     /// <summary>
     /// The folder last used for an options file.
     /// </summary>
-    public static string Copyright_Dorbevo_Software_Solutions_g351
+    public static string OptionsFileFolder
     {
         get => DorbevoSettings.GetSetting("options_file_folder", "");
         set => DorbevoSettings.SaveSetting("options_file_folder", value);

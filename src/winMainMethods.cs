@@ -245,7 +245,7 @@ static class MainWindowHost
     /// A conversion called off the UI thread (a folder conversion on the thread pool) runs on
     /// the calling thread; on the UI thread it runs on a worker while the window stays live.
     /// </summary>
-    public static bool _g3275 => !(System.Threading.SynchronizationContext.Current is Avalonia.Threading.AvaloniaSynchronizationContext);
+    public static bool IsOffUiThread => !(System.Threading.SynchronizationContext.Current is Avalonia.Threading.AvaloniaSynchronizationContext);
     public static void SetConverting(bool _isBusy)
     {
         TheBusyBee = _isBusy;

@@ -39,7 +39,7 @@ namespace Dorbevo
         /// two tabs, with every named control registered in one name scope so lookups by name
         /// resolve after this returns.
         /// </summary>
-        private static void InitializeComponent2(IServiceProvider serviceProvider, winMain window)
+        private static void BuildWindowContent(IServiceProvider serviceProvider, winMain window)
         {
             var nameScope = new NameScope();
 

@@ -19,14 +19,14 @@ namespace Dorbevo
         {
             var listOfFilters = new List<FileFilter>();
             listOfFilters.Add(new FileFilter("Option Files", new List<string> { "*.opt" }));
-            var fileName = await PickOpenFile(string.Concat("Import from ", AppCore.ProductName, " Options File"), listOfFilters, Copyright_Dorbevo_Software_Solutions_g351, this);
+            var fileName = await PickOpenFile(string.Concat("Import from ", AppCore.ProductName, " Options File"), listOfFilters, OptionsFileFolder, this);
 
             // An empty name means the picker was cancelled, so nothing is read or changed.
             if (fileName.Length > 0)
             {
                 // The chosen folder is remembered before the confirmation, so it becomes the next
                 // starting folder even if the user declines.
-                Copyright_Dorbevo_Software_Solutions_g351 = Path.GetDirectoryName(fileName);
+                OptionsFileFolder = Path.GetDirectoryName(fileName);
                 if (await ConfirmYesNo(this, "The existing options will be overwritten - continue?"))
                 {
                     bool invalidFormat = false;
@@ -43,7 +43,7 @@ namespace Dorbevo
         {
             bool notResponding = false;
             // Only reports; the converter is not stopped here.
-            AppCore._g222(ref notResponding);
+            AppCore.CheckNotResponding(ref notResponding);
             if (notResponding)
                 await ShowInfoMessage(this, "The converter is not responding - use the Task Manager to shut down the converter and contact " + AppCore.CompanyName);
         }

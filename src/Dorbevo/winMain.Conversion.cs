@@ -59,7 +59,7 @@ namespace Dorbevo
             }
             if (AppCore.EmergencyBreakActive)
                 return;
-            _g1342(converted);
+            ShowConvertedCode(converted);
             await MainWindowHost.NagScreenDoDialog();
         }
 
@@ -77,7 +77,7 @@ namespace Dorbevo
         /// <summary>
         /// The source pane's text, set when a sample is loaded.
         /// </summary>
-        internal string _g1393
+        internal string SourceText
         {
             set => txtSnippetSource.Text = value;
         }
@@ -85,7 +85,7 @@ namespace Dorbevo
         /// <summary>
         /// Shows converted code in the output pane of the Snippet tab.
         /// </summary>
-        internal void _g1342(string converted)
+        internal void ShowConvertedCode(string converted)
         {
             tabMain.SelectedIndex = (int)TheTabPages.Snippet;
             txtSnippetOutput.Text = converted;
@@ -95,7 +95,7 @@ namespace Dorbevo
         /// <summary>
         /// Adds an item to the Samples submenu that loads and converts the named sample.
         /// </summary>
-        internal void _g1318(string caption, string sampleName)
+        internal void AddSampleMenuItem(string caption, string sampleName)
         {
             MenuItem item = new MenuItem { Header = caption };
             item.Click += async (s, e) =>

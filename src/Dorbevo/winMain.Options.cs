@@ -31,10 +31,10 @@ namespace Dorbevo
         private async void ExportOptions_Click(object sender, RoutedEventArgs e)
         {
             var filters = new List<FileFilter> { new FileFilter("Option Files", new List<string> { "*.opt" }) };
-            string fileName = await DialogHelper.PickSaveFile("Export to " + AppCore.ProductName + " Options File", filters, "opt", Copyright_Dorbevo_Software_Solutions_g351, "JavaToCSharpConverter.opt", this);
+            string fileName = await DialogHelper.PickSaveFile("Export to " + AppCore.ProductName + " Options File", filters, "opt", OptionsFileFolder, "JavaToCSharpConverter.opt", this);
             if (fileName.Length == 0)
                 return;
-            Copyright_Dorbevo_Software_Solutions_g351 = Path.GetDirectoryName(fileName);
+            OptionsFileFolder = Path.GetDirectoryName(fileName);
             DorbevoSettings.ExportOptions(fileName);
             await DialogHelper.ShowInfoMessage(this, "The options were exported to " + fileName);
         }

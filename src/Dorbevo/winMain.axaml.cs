@@ -107,7 +107,7 @@ namespace Dorbevo
         internal MenuItem ctxOutputSave;
         internal MenuItem ctxOutputFont;
 
-        private static void LoadXaml(winMain w) => InitializeComponent2(null, w);
+        private static void LoadXaml(winMain w) => BuildWindowContent(null, w);
 
         [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.1.2.0")]
         [ExcludeFromCodeCoverage]

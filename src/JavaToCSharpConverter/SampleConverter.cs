@@ -100,7 +100,7 @@ namespace JavaToCSharpConverter
 
                 // Under this flag the work runs synchronously on the calling thread instead of on
                 // the worker.
-                if (MainWindowHost._g3275)
+                if (MainWindowHost.IsOffUiThread)
                     lock (worker) Worker_DoWork(null, new System.ComponentModel.DoWorkEventArgs(job));
                 else
                 {

@@ -19,7 +19,7 @@ namespace JavaToCSharpConverter
 
             // The flag is set only for the duration of the conversion, and the finally block
             // clears it even if conversion throws.
-            App._g4 = true;
+            App.LoadingSample = true;
             try
             {
                 string converted = SampleConverter.Convert(source, true, "");
@@ -28,13 +28,13 @@ namespace JavaToCSharpConverter
                 {
                     // The source is assigned before the converted text is passed on, so both sides
                     // are present when the result is shown.
-                    MainWindowHost.MainWindow._g1393 = source;
-                    MainWindowHost.MainWindow._g1342(converted);
+                    MainWindowHost.MainWindow.SourceText = source;
+                    MainWindowHost.MainWindow.ShowConvertedCode(converted);
                 }
             }
             finally
             {
-                App._g4 = false;
+                App.LoadingSample = false;
             }
         }
 
@@ -45,17 +45,17 @@ namespace JavaToCSharpConverter
         /// </summary>
         public static void AddSamples()
         {
-            MainWindowHost.MainWindow._g1318("Annotations", Sample.Annotations.ToString());
-            MainWindowHost.MainWindow._g1318("Anonymous Inner Classes", Sample.AnonymousInnerClasses.ToString());
-            MainWindowHost.MainWindow._g1318("Collections", Sample.Collections.ToString());
-            MainWindowHost.MainWindow._g1318("Enums", Sample.Enums.ToString());
-            MainWindowHost.MainWindow._g1318("File Handling", Sample.FileHandling.ToString());
-            MainWindowHost.MainWindow._g1318("Functional Interfaces", Sample.FunctionalInterfaces.ToString());
-            MainWindowHost.MainWindow._g1318("Generic Classes", Sample.GenericClasses.ToString());
-            MainWindowHost.MainWindow._g1318("Generic Methods", Sample.GenericMethods.ToString());
-            MainWindowHost.MainWindow._g1318("Inheritance", Sample.Inheritance.ToString());
-            MainWindowHost.MainWindow._g1318("Interfaces", Sample.Interfaces.ToString());
-            MainWindowHost.MainWindow._g1318("Switch Expressions", Sample.SwitchExpressions.ToString());
+            MainWindowHost.MainWindow.AddSampleMenuItem("Annotations", Sample.Annotations.ToString());
+            MainWindowHost.MainWindow.AddSampleMenuItem("Anonymous Inner Classes", Sample.AnonymousInnerClasses.ToString());
+            MainWindowHost.MainWindow.AddSampleMenuItem("Collections", Sample.Collections.ToString());
+            MainWindowHost.MainWindow.AddSampleMenuItem("Enums", Sample.Enums.ToString());
+            MainWindowHost.MainWindow.AddSampleMenuItem("File Handling", Sample.FileHandling.ToString());
+            MainWindowHost.MainWindow.AddSampleMenuItem("Functional Interfaces", Sample.FunctionalInterfaces.ToString());
+            MainWindowHost.MainWindow.AddSampleMenuItem("Generic Classes", Sample.GenericClasses.ToString());
+            MainWindowHost.MainWindow.AddSampleMenuItem("Generic Methods", Sample.GenericMethods.ToString());
+            MainWindowHost.MainWindow.AddSampleMenuItem("Inheritance", Sample.Inheritance.ToString());
+            MainWindowHost.MainWindow.AddSampleMenuItem("Interfaces", Sample.Interfaces.ToString());
+            MainWindowHost.MainWindow.AddSampleMenuItem("Switch Expressions", Sample.SwitchExpressions.ToString());
         }
     }
 }
