@@ -108,10 +108,10 @@ namespace Dorbevo
             }
             else
             {
-                ((TabItem)tabMain.Items[0]).Header =  "Project & Folder Converter";
+                ((TabItem)tabMain.Items[0]).Header = "Project & Folder Converter";
             }
 
-            (ctxCompareConvertedCodeToOriginalCode.Click) += ctxCompareConvertedCodeToOriginalCode_Click;
+            ctxCompareConvertedCodeToOriginalCode.Click += ctxCompareConvertedCodeToOriginalCode_Click;
             ctxLaunchProject.IsVisible = false;
 
             InitializeMenuAndToolbar();
@@ -129,7 +129,7 @@ namespace Dorbevo
 
             TraceLog.Write("- main form constructor");
         }
-        private void txtSnippetSource_OnScrollChanged(object _p0, ScrollChangedEventArgs e)
+        private void txtSnippetSource_OnScrollChanged(object sender, ScrollChangedEventArgs e)
         {
             // The two flags stop sync scrolling from echoing: scrolling the source moves the
             // output, which raises its own ScrollChanged; that echo is swallowed here once and the
@@ -154,7 +154,7 @@ namespace Dorbevo
                 }
             }
         }
-        private void txtSnippetOutput_OnScrollChanged(object _p0, ScrollChangedEventArgs e)
+        private void txtSnippetOutput_OnScrollChanged(object sender, ScrollChangedEventArgs e)
         {
             // Mirror of the source handler: a scroll caused by the source viewer is consumed here
             // once so the two viewers do not keep driving each other.
@@ -176,7 +176,7 @@ namespace Dorbevo
         /// <summary>
         /// Event handler routine whenever the user selects a different main Tab.
         /// </summary>
-        private void tabMain_SelectionChanged(object _p0, SelectionChangedEventArgs e)
+        private void tabMain_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             this.CustomizeMenuAndToolbarForSelectedTab();
         }
@@ -251,10 +251,10 @@ namespace Dorbevo
                     txtSnippetSource.Cursor = new Avalonia.Input.Cursor(StandardCursorType.Wait);
             }
         }
-        private void ToggleConvertAndCancelToolbarIcons(bool _p0)
+        private void ToggleConvertAndCancelToolbarIcons(bool enabled)
         {
-            tbConvert.IsEnabled = _p0;
-            tbCancel.IsEnabled = !_p0;
+            tbConvert.IsEnabled = enabled;
+            tbCancel.IsEnabled = !enabled;
         }
         public void EnableFindAgain()
         {
@@ -272,11 +272,13 @@ namespace Dorbevo
             this.SetSnippetConversionActiveState = false;
             this.EnableSnippetTabFunctions(false);
             this.EnableFolderTabFunctions(true);
-        } private void EnableFolderTabFunctions(bool _p0)
+        }
+
+        private void EnableFolderTabFunctions(bool on)
         {
             if (AppCore.IsProjectEdition || AppCore.IsFullEdition)
             {
-                if (_p0)
+                if (on)
                 {
                     // An empty group menu stays disabled even on the folder tab, since there would
                     // be nothing to pick.
@@ -290,7 +292,7 @@ namespace Dorbevo
 
             // Only enabling is done here; disabling the convert and erase items when leaving the
             // folder tab is left to the other tab's setup.
-            if (_p0)
+            if (on)
             {
                 tbConvert.IsEnabled = true;
                 tbErase.IsEnabled = true;
