@@ -36,9 +36,9 @@ static class ConversionActions
             MainWindowHost.MainWindow.TurnOffProgress();
         }
     }
-    public static async System.Threading.Tasks.Task ShowRemainingMessages(string javaToConvert)
+    public static async System.Threading.Tasks.Task ShowRemainingMessages(string convertedFolder)
     {
-        if (Directory.Exists(javaToConvert))
+        if (Directory.Exists(convertedFolder))
         {
             try
             {
@@ -46,25 +46,23 @@ static class ConversionActions
                 // there are no messages.
                 DialogHelper.BeginWait(MainWindowHost.MainWindow);
 
-                List<string> sourceJavaFiles = new List<string>();
+                List<string> convertedFiles = new List<string>();
                 if (AppCore.ConvertingFromCpp)
                 {
-                    FileCollector.GetFiles(javaToConvert, "*.h", sourceJavaFiles);
-                    FileCollector.GetFiles(javaToConvert, "*.cpp", sourceJavaFiles);
+                    FileCollector.GetFiles(convertedFolder, "*.h", convertedFiles);
+                    FileCollector.GetFiles(convertedFolder, "*.cpp", convertedFiles);
                 }
                 else
                 {
-                    FileCollector.GetFiles(javaToConvert, "*" + AppCore.CS_FileExt, sourceJavaFiles);
+                    FileCollector.GetFiles(convertedFolder, "*" + AppCore.CS_FileExt, convertedFiles);
                 }
-                RemainingMessagesViewModel rm;
-                bool noErrors;
-                rm = new RemainingMessagesViewModel(sourceJavaFiles, out noErrors);
+                var remainingMessages = new RemainingMessagesViewModel(convertedFiles, out bool noErrors);
                 if (noErrors)
                 {
                     await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, "There are no remaining conversion messages for this item.");
                     return;    // no errors
                 }
-                var dialog = new winRemainingMessages(rm);
+                var dialog = new winRemainingMessages(remainingMessages);
                 await dialog.ShowDialog(MainWindowHost.MainWindow);
             }
             finally
@@ -73,7 +71,7 @@ static class ConversionActions
             }
         }
         else
-            await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, "The path " + javaToConvert + " was not found.");
+            await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, "The path " + convertedFolder + " was not found.");
     }
     public static async System.Threading.Tasks.Task CompareFiles(string safeRootPathToJava, string safeRootPathToCSharp)
     {
@@ -87,55 +85,45 @@ static class ConversionActions
         {
             if (File.Exists(safeRootPathToJava))
             {
-                string prevJavaFullName = safeRootPathToJava;
-                if (File.Exists(prevJavaFullName))
+                if (File.Exists(safeRootPathToJava))
                 {
-                    string currCSharpFullName = safeRootPathToCSharp;
-                    if (!File.Exists(currCSharpFullName))
-                        await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, "The file " + currCSharpFullName + " was not found.");
+                    if (!File.Exists(safeRootPathToCSharp))
+                        await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, "The file " + safeRootPathToCSharp + " was not found.");
                 }
                 else
-                    await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, "The file " + prevJavaFullName + " was not found.");
+                    await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, "The file " + safeRootPathToJava + " was not found.");
             }
             else if (System.IO.Directory.Exists(safeRootPathToJava))
             {
-                string safeRootForJava = safeRootPathToJava;
-                string safeRootForCSharp = safeRootPathToCSharp;
                 javaFiles = new List<string>();
                 List<string> csFiles = new List<string>();
-                await GetFromJavaDir(safeRootForJava, safeRootForCSharp, javaFiles, csFiles);
+                await GetFromJavaDir(safeRootPathToJava, safeRootPathToCSharp, javaFiles, csFiles);
             }
         }
         else if (AppCore.ComparesFileWithFolder || AppCore.ComparesFileWithFolderToo)
         {
             if (File.Exists(safeRootPathToJava))
             {
-                string prevJavaFullName = safeRootPathToJava;
-                if (File.Exists(prevJavaFullName))
+                if (File.Exists(safeRootPathToJava))
                 {
-                    string currCSharpPath = safeRootPathToCSharp;
-                    if (!Directory.Exists(currCSharpPath))
-                        await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, "The path " + currCSharpPath + " was not found.");
+                    if (!Directory.Exists(safeRootPathToCSharp))
+                        await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, "The path " + safeRootPathToCSharp + " was not found.");
                 }
                 else
-                    await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, "The file " + prevJavaFullName + " was not found.");
+                    await DialogHelper.ShowInfoMessage(MainWindowHost.MainWindow, "The file " + safeRootPathToJava + " was not found.");
             }
             else if (System.IO.Directory.Exists(safeRootPathToJava))
             {
-                string safeRootForJava = safeRootPathToJava;
-                string safeRootForCSharp = safeRootPathToCSharp;
                 javaFiles = new List<string>();
                 List<string> csFiles = new List<string>();
-                await GetFromJavaDir(safeRootForJava, safeRootForCSharp, javaFiles, csFiles);
+                await GetFromJavaDir(safeRootPathToJava, safeRootPathToCSharp, javaFiles, csFiles);
             }
         }
         else
         {
-            string safeRootForJava = safeRootPathToJava;
-            string safeRootForCSharp = safeRootPathToCSharp;
             javaFiles = new List<string>();
             List<string> csFiles = new List<string>();
-            await GetFromJavaDir(safeRootForJava, safeRootForCSharp, javaFiles, csFiles);
+            await GetFromJavaDir(safeRootPathToJava, safeRootPathToCSharp, javaFiles, csFiles);
             if (javaFiles.Count > 0)
             {
                 var dialog = new winCompareSynced(javaFiles, csFiles);
@@ -143,29 +131,29 @@ static class ConversionActions
             }
         }
     }
-    private static async Task GetFromJavaDir(string pathToJava, string pathToCSharp, List<string> java_files, List<string> dotCs_files)
+    private static async Task GetFromJavaDir(string pathToJava, string pathToCSharp, List<string> javaFiles, List<string> csFiles)
     {
         if (System.IO.Directory.Exists(pathToJava))
         {
             if (System.IO.Directory.Exists(pathToCSharp))
             {
-                FileCollector.GetFiles(pathToJava, "*" + AppCore.All_Java_FilesWildCard, java_files);
-                if (java_files.Count > 0)
+                FileCollector.GetFiles(pathToJava, "*" + AppCore.All_Java_FilesWildCard, javaFiles);
+                if (javaFiles.Count > 0)
                 {
                     // Each converted path swaps the original root for the converted root and the
                     // original extension for CS_FileExt, e.g. src\a\B.java under root src becomes
                     // out\a\B.cs. Files whose path does not contain the root are skipped, so the
                     // two lists can differ in length.
-                    for (int i = 0; i < java_files.Count; i++)
+                    for (int i = 0; i < javaFiles.Count; i++)
                     {
                         string convertedFile;
 
-                        int pos = RegCodeFormatter.IndexOfText(java_files[i], pathToJava);
+                        int pos = RegCodeFormatter.IndexOfText(javaFiles[i], pathToJava);
                         if (pos > -1)
                         {
-                            convertedFile = RegCodeFormatter.ReplaceAt(java_files[i], pos, pathToJava.Length, pathToCSharp);
+                            convertedFile = RegCodeFormatter.ReplaceAt(javaFiles[i], pos, pathToJava.Length, pathToCSharp);
                             convertedFile = convertedFile.Substring(0, convertedFile.Length - AppCore.All_Java_FilesWildCard.Length) + AppCore.CS_FileExt;
-                            dotCs_files.Add(convertedFile);
+                            csFiles.Add(convertedFile);
                         }
                     }
                 }
@@ -208,7 +196,7 @@ static class MainWindowHost
         get => mainWin;
         set => mainWin = value;
     }
-    private static bool TheBusyBee = false;
+    private static bool converting = false;
     public static async Task NagScreenDoDialog()
     {
         if (LicenseState.NagScreenNeeded)
@@ -219,10 +207,10 @@ static class MainWindowHost
             LicenseState.NagScreenNeeded = false;
         }
     }
-    public static async Task ShowConversionResult(bool count0)
+    public static async Task ShowConversionResult(bool noLinesConverted)
     {
         string message;
-        if (count0)
+        if (noLinesConverted)
             message = "No lines of code were converted.";
         else
             message = "The conversion to " + AppCore.GetConvertToLang + " is complete.";
@@ -233,22 +221,22 @@ static class MainWindowHost
     /// </summary>
     public static async Task<bool> WarnIfConverting()
     {
-        if (TheBusyBee)
+        if (converting)
         {
             await DialogHelper.ShowInfoMessage(mainWin, "Code is being converted - please wait ...");
             return true;
         }
         return false;
     }
-    public static bool IsConverting => TheBusyBee;
+    public static bool IsConverting => converting;
     /// <summary>
     /// A conversion called off the UI thread (a folder conversion on the thread pool) runs on
     /// the calling thread; on the UI thread it runs on a worker while the window stays live.
     /// </summary>
     public static bool IsOffUiThread => !(System.Threading.SynchronizationContext.Current is Avalonia.Threading.AvaloniaSynchronizationContext);
-    public static void SetConverting(bool _isBusy)
+    public static void SetConverting(bool isConverting)
     {
-        TheBusyBee = _isBusy;
+        converting = isConverting;
     }
 }
 #pragma warning restore CS1573
