@@ -15,8 +15,8 @@ static class AppCore
     public const string Copyright_Dorbevo_Software_Solutions = "Dorbevo Software Solutions, Inc.";
     public const string ProductName_Java_To_CS_Converter = "Java to C# Converter";
     public const string CS_FileExt = ".cs";
-    public const string All_Java_FilesWildCard = ".java";
-    public const string GetConvertToLang = "C#";
+    public const string JavaFileExtension = ".java";
+    public const string TargetLanguage = "C#";
 
     public const bool IsCoreEngine = false;
     public const bool IsVsProEdition = false;

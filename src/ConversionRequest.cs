@@ -29,7 +29,7 @@ class ConversionRequest
     {
         this.sourceFolder = sourceFolder;
         this.targetFolder = targetFolder;
-        FileCollector.GetFiles(sourceFolder, "*" + AppCore.All_Java_FilesWildCard, javaFiles);
+        FileCollector.GetFiles(sourceFolder, "*" + AppCore.JavaFileExtension, javaFiles);
         ProgressMaximum = javaFiles.Count;
     }
 
@@ -89,7 +89,7 @@ class ConversionRequest
         var otherFiles = new List<string>();
         FileCollector.GetFiles(sourceFolder, "*", otherFiles);
         string targetPart = Path.TrimEndingDirectorySeparator(Path.GetRelativePath(sourceFolder, targetFolder)) + Path.DirectorySeparatorChar;
-        otherFiles.RemoveAll(f => f.EndsWith(AppCore.All_Java_FilesWildCard, StringComparison.OrdinalIgnoreCase) || Path.GetRelativePath(sourceFolder, f).StartsWith(targetPart));
+        otherFiles.RemoveAll(f => f.EndsWith(AppCore.JavaFileExtension, StringComparison.OrdinalIgnoreCase) || Path.GetRelativePath(sourceFolder, f).StartsWith(targetPart));
         pass.Report("Copying non-code files");
         maximum.Report(otherFiles.Count);
         for (int i = 0; i < otherFiles.Count && !AppCore.EmergencyBreakActive; i++)

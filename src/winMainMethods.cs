@@ -137,7 +137,7 @@ static class ConversionActions
         {
             if (System.IO.Directory.Exists(pathToCSharp))
             {
-                FileCollector.GetFiles(pathToJava, "*" + AppCore.All_Java_FilesWildCard, javaFiles);
+                FileCollector.GetFiles(pathToJava, "*" + AppCore.JavaFileExtension, javaFiles);
                 if (javaFiles.Count > 0)
                 {
                     // Each converted path swaps the original root for the converted root and the
@@ -152,7 +152,7 @@ static class ConversionActions
                         if (pos > -1)
                         {
                             convertedFile = RegCodeFormatter.ReplaceAt(javaFiles[i], pos, pathToJava.Length, pathToCSharp);
-                            convertedFile = convertedFile.Substring(0, convertedFile.Length - AppCore.All_Java_FilesWildCard.Length) + AppCore.CS_FileExt;
+                            convertedFile = convertedFile.Substring(0, convertedFile.Length - AppCore.JavaFileExtension.Length) + AppCore.CS_FileExt;
                             csFiles.Add(convertedFile);
                         }
                     }
@@ -213,7 +213,7 @@ static class MainWindowHost
         if (noLinesConverted)
             message = "No lines of code were converted.";
         else
-            message = "The conversion to " + AppCore.GetConvertToLang + " is complete.";
+            message = "The conversion to " + AppCore.TargetLanguage + " is complete.";
         await DialogHelper.ShowInfoMessage(mainWin, message);
     }
     /// <summary>

@@ -57,7 +57,7 @@ namespace Dorbevo
         {
             var filters = new List<FileFilter>
             {
-                new FileFilter("Java Files", new List<string> { "*" + AppCore.All_Java_FilesWildCard }),
+                new FileFilter("Java Files", new List<string> { "*" + AppCore.JavaFileExtension }),
                 new FileFilter("All Files", new List<string> { "*" })
             };
             var fileName = await DialogHelper.PickOpenFile("Insert File", filters, "", this);
