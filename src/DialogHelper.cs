@@ -23,21 +23,20 @@ static class DialogHelper
     /// The ratio Offset.Y / Extent.Height maps one viewer onto the other, e.g. offset 250 of extent
     /// 1000 puts the second at 25% of its own extent. An extent height of zero gives the top.
     /// </summary>
-    public static void ScrollSpecial(ScrollViewer avaloniaPlannedLocationTextBox, ScrollViewer ScrollToTest)
+    public static void MatchScrollPosition(ScrollViewer source, ScrollViewer target)
     {
         // scroll the second viewer to the same relative position as the first
-        double locVertScrollPercentage = avaloniaPlannedLocationTextBox.Extent.Height > 0 ? avaloniaPlannedLocationTextBox.Offset.Y / avaloniaPlannedLocationTextBox.Extent.Height : 0;
-        ScrollToTest.Offset = new Avalonia.Vector(ScrollToTest.Offset.X, locVertScrollPercentage * ScrollToTest.Extent.Height);
+        double locVertScrollPercentage = source.Extent.Height > 0 ? source.Offset.Y / source.Extent.Height : 0;
+        target.Offset = new Avalonia.Vector(target.Offset.X, locVertScrollPercentage * target.Extent.Height);
     }
 
     /// <summary>
     /// The name is appended to a fixed avares asset folder, so it must be a file name that exists
     /// there.
     /// </summary>
-    public static Bitmap LoadIcon(string nm)
+    public static Bitmap LoadIcon(string fileName)
     {
-        Bitmap image = new Bitmap(AssetLoader.Open(new Uri("avares://AvaloniaAssets/Assets/Images/" + nm)));
-        return image;
+        return new Bitmap(AssetLoader.Open(new Uri("avares://AvaloniaAssets/Assets/Images/" + fileName)));
     }
 
     /// <summary>
@@ -50,9 +49,9 @@ static class DialogHelper
         {
             // Capped, so a long text such as an exception's trace scrolls in a box that still
             // fits the screen with its OK button.
-            double newHt = Math.Min((text.Length - 50) / 2.5, 400);
-            win.Height += newHt;
-            win.Width += newHt;
+            double growth = Math.Min((text.Length - 50) / 2.5, 400);
+            win.Height += growth;
+            win.Width += growth;
         }
     }
 
@@ -126,11 +125,11 @@ static class DialogHelper
     }
 
 
-    public static async Task<string> PickSaveFile(string title, List<FileFilter> structList, string initialSaveExt, string initialFolder, string initialFilename, Window win)
+    public static async Task<string> PickSaveFile(string title, List<FileFilter> filters, string initialSaveExt, string initialFolder, string initialFilename, Window win)
     {
         var topLevel = TopLevel.GetTopLevel(win);
         List<FilePickerFileType> fileType = new List<FilePickerFileType>();
-        foreach (FileFilter item in structList)
+        foreach (FileFilter item in filters)
         {
             fileType.Add(new FilePickerFileType(item.Name) { Patterns = item.Patterns });
         }
@@ -155,11 +154,11 @@ static class DialogHelper
 
         return ("");
     }
-    public static async Task<string> PickOpenFile(string title, List<FileFilter> structList, string initialFolder, Window win)
+    public static async Task<string> PickOpenFile(string title, List<FileFilter> filters, string initialFolder, Window win)
     {
         var topLevel = TopLevel.GetTopLevel(win);
         List<FilePickerFileType> fileType = new List<FilePickerFileType>();
-        foreach (FileFilter item in structList)
+        foreach (FileFilter item in filters)
         {
             fileType.Add(new FilePickerFileType(item.Name) { Patterns = item.Patterns });
         }
@@ -230,7 +229,7 @@ static class DialogHelper
                     break;
 
                 // looks for if the control has an access key indicated (by a single underscore before the letter)
-                string html = null;
+                string caption = null;
                 // Only the first underscore not followed by another underscore is treated as the
                 // access-key marker and removed, e.g. "_File" becomes "File".
                 for (int i = 0; i < txt.Length; i++)
@@ -240,21 +239,21 @@ static class DialogHelper
                         if ((i + 1) >= txt.Length || txt[i + 1] != '_')
                         {
                             if (i == 0)
-                                html = txt.Substring(i + 1);
+                                caption = txt.Substring(i + 1);
                             else
-                                html = txt.Substring(0, i) + txt.Substring(i + 1);
+                                caption = txt.Substring(0, i) + txt.Substring(i + 1);
                             break;
                         }
                     }
                 }
-                if (html == null)
-                    html = txt;
+                if (caption == null)
+                    caption = txt;
 
                 // remove any remaining underscores
-                html = html.Replace("_", "");
+                caption = caption.Replace("_", "");
 
                 // Matching is a case-insensitive substring test, so "ile" matches "File".
-                if (html.IndexOf(whatToFind, StringComparison.OrdinalIgnoreCase) > -1)
+                if (caption.IndexOf(whatToFind, StringComparison.OrdinalIgnoreCase) > -1)
                 {
                     return true;
                 }

@@ -39,7 +39,7 @@ namespace Dorbevo
                 var to = (sender == txtOriginal ? txtConverted : txtOriginal).GetVisualDescendants().OfType<ScrollViewer>().First();
                 var before = to.Offset;
                 _followingViewer = to;
-                DialogHelper.ScrollSpecial(from, to);
+                DialogHelper.MatchScrollPosition(from, to);
                 if (to.Offset == before)
                     _followingViewer = null;
             }

@@ -150,7 +150,7 @@ namespace Dorbevo
                     // Set before moving the other viewer so its resulting ScrollChanged event is
                     // recognised as an echo and ignored rather than scrolling this viewer back.
                     _originalScrollEventActive = true;
-                    DialogHelper.ScrollSpecial(_originalScrollViewer, _convertedScrollViewer);
+                    DialogHelper.MatchScrollPosition(_originalScrollViewer, _convertedScrollViewer);
                 }
             }
         }
@@ -169,7 +169,7 @@ namespace Dorbevo
                 if (e.OffsetDelta.Y != 0)
                 {
                     _convertedScrollEventActive = true;
-                    DialogHelper.ScrollSpecial(_convertedScrollViewer, _originalScrollViewer);
+                    DialogHelper.MatchScrollPosition(_convertedScrollViewer, _originalScrollViewer);
                 }
             }
         }
