@@ -130,10 +130,10 @@ sealed class FindController
     private readonly TextBox textBox;
     private readonly Window window;
 
-    public FindController(TextBox _tb, Window _win)
+    public FindController(TextBox textBox, Window window)
     {
-        textBox = _tb;
-        window = _win;
+        this.textBox = textBox;
+        this.window = window;
     }
 
     public static bool HasSearchTerm { get => LastFind.Length > 0; }
@@ -172,13 +172,13 @@ sealed class FindController
     {
         await FindIt();
     }
-    public async System.Threading.Tasks.Task StartSearch(string _find, bool _matchCase, bool _matchWholeWord, bool _matchUsingRegEx)
+    public async System.Threading.Tasks.Task StartSearch(string find, bool matchCase, bool matchWholeWord, bool matchUsingRegEx)
     {
-        LastFind = _find;
-        LastMatchCase = _matchCase;
-        LastMatchWholeWord = _matchWholeWord;
-        LastMatchUsingRegEx = _matchUsingRegEx;
-        if (_matchUsingRegEx)
+        LastFind = find;
+        LastMatchCase = matchCase;
+        LastMatchWholeWord = matchWholeWord;
+        LastMatchUsingRegEx = matchUsingRegEx;
+        if (matchUsingRegEx)
         {
             try
             {
@@ -224,13 +224,13 @@ sealed class FindController
         }
     }
     /// <summary>
-    /// Returns the match index or -1; m is set only for regex searches, and execpt reports a
+    /// Returns the match index or -1; m is set only for regex searches, and regexFailed reports a
     /// failure inside Regex.Match.
     /// </summary>
-    private int findMatch(string str, int startPos, out Match m, out bool execpt)
+    private int findMatch(string str, int startPos, out Match m, out bool regexFailed)
     {
         m = null;
-        execpt = false;
+        regexFailed = false;
         if (LastMatchUsingRegEx)
         {
             try
@@ -243,7 +243,7 @@ sealed class FindController
             }
             catch
             {
-                execpt = true;
+                regexFailed = true;
                 return -1;
             }
         }
