@@ -209,8 +209,8 @@ namespace Dorbevo
         /// </summary>
         private void grdHistory_Sorting(object sender, DataGridColumnEventArgs e)
         {
-            _sortingHistoryByCode = Equals(e.Column.Header, "Original Messages");
-            if (_sortingHistoryByCode)
+            _sortingHistoryByMessageCount = Equals(e.Column.Header, "Original Messages");
+            if (_sortingHistoryByMessageCount)
                 e.Column.CustomSortComparer ??= Comparer<object>.Create((a, b) =>
                     int.Parse(((ConversionHistoryEntry)a).OriginalMessages).CompareTo(int.Parse(((ConversionHistoryEntry)b).OriginalMessages)));
         }

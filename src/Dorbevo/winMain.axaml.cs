@@ -107,7 +107,7 @@ namespace Dorbevo
         internal MenuItem ctxOutputSave;
         internal MenuItem ctxOutputFont;
 
-        private static void LoadXaml(winMain w) => BuildWindowContent(null, w);
+        private static void LoadXaml(winMain window) => BuildWindowContent(null, window);
 
         [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.1.2.0")]
         [ExcludeFromCodeCoverage]

@@ -311,8 +311,8 @@ namespace Dorbevo
         }
 
         /// <summary>
-        /// Indicates whether history list entries should be sorted by the problem code.
+        /// Indicates whether history list entries are sorted by their count of conversion messages.
         /// </summary>
-        private bool _sortingHistoryByCode;
+        private bool _sortingHistoryByMessageCount;
     }
 }
