@@ -15,8 +15,8 @@ static class AppCore
     public const string Copyright_Dorbevo_Software_Solutions = "Dorbevo Software Solutions, Inc.";
     public const string ProductName_Java_To_CS_Converter = "Java to C# Converter";
     public const string CS_FileExt = ".cs";
-    public const string All_Java_FilesWildCard = ".java";
-    public const string GetConvertToLang = "C#";
+    public const string JavaFileExtension = ".java";
+    public const string TargetLanguage = "C#";
 
     public const bool IsCoreEngine = false;
     public const bool IsVsProEdition = false;
@@ -75,7 +75,7 @@ static class AppCore
     /// <summary>
     /// A running conversion that has reported nothing for a minute counts as not responding.
     /// </summary>
-    public static void _g222(ref bool notResponding)
+    public static void CheckNotResponding(ref bool notResponding)
     {
         notResponding = MainWindowHost.IsConverting && DateTime.Now - LastConversionActivity > TimeSpan.FromMinutes(1);
     }
@@ -122,7 +122,7 @@ static class AppState
     /// <summary>
     /// The folder last used for an options file.
     /// </summary>
-    public static string Copyright_Dorbevo_Software_Solutions_g351
+    public static string OptionsFileFolder
     {
         get => DorbevoSettings.GetSetting("options_file_folder", "");
         set => DorbevoSettings.SaveSetting("options_file_folder", value);
