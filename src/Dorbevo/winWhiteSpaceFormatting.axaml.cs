@@ -98,7 +98,7 @@ internal partial class winWhiteSpaceFormatting : Avalonia.Controls.Window
 	{
 		if (loadXaml)
 		{
-			InitializeComponent3(null, this);
+			BuildControls(null, this);
 		}
 		INameScope nameScope = this.FindNameScope();
 		this.tabMain = (nameScope != null) ? nameScope.Find<TabControl>("tabMain") : null;
@@ -187,7 +187,7 @@ internal partial class winWhiteSpaceFormatting : Avalonia.Controls.Window
 	/// looks up by name go through Named; plain layout panels and some labels and tabs are left
 	/// unregistered and cannot be found by name.
 	/// </summary>
-	private static void InitializeComponent3(System.IServiceProvider serviceProvider, winWhiteSpaceFormatting window)
+	private static void BuildControls(System.IServiceProvider serviceProvider, winWhiteSpaceFormatting window)
 	{
 		NameScope nameScope = new NameScope();
 		// Every control passed here must have a Name set before the call, because it is registered
