@@ -155,7 +155,7 @@ namespace Dorbevo
 				this.optControlStructuresEitherCondition.IsChecked = true;
 		}
 		if (!Options.FormattingOptions.BreakControlStatements)
-			EnableBreakControlStucturesOptions(false);
+			EnableBreakControlStructuresOptions(false);
 	
 		this.numControlStructuresMinimumConditions.Value = Options.FormattingOptions.ControlStructuresMinimumConditions;
 		this.numControlStructuresMinimumLineLength.Value = Options.FormattingOptions.ControlStructuresMinimumLineLength;
@@ -281,7 +281,7 @@ namespace Dorbevo
 	{
 		// The number box value is narrowed to int before saving. The same conversion is used for
 		// every numeric setting below.
-		Options.FormattingOptions.TabSize = (int)((int)numTabSize.Value);
+		Options.FormattingOptions.TabSize = (int)numTabSize.Value;
 
 		Options.FormattingOptions.UseTabs = optTabs.IsChecked.Value;
 		Options.FormattingOptions.LineEndingsCrLf = optSlashRSlashN.IsChecked.Value;
@@ -325,8 +325,8 @@ namespace Dorbevo
 				Options.FormattingOptions.ControlStructuresIndentClosingParenthesis = chkControlStructuresIndentClosingParenthesis.IsChecked.Value;
 		}
 	
-		Options.FormattingOptions.ControlStructuresMinimumConditions = (int)((int)numControlStructuresMinimumConditions.Value);
-		Options.FormattingOptions.ControlStructuresMinimumLineLength = (int)((int)numControlStructuresMinimumLineLength.Value);
+		Options.FormattingOptions.ControlStructuresMinimumConditions = (int)numControlStructuresMinimumConditions.Value;
+		Options.FormattingOptions.ControlStructuresMinimumLineLength = (int)numControlStructuresMinimumLineLength.Value;
 		Options.FormattingOptions.ControlStructuresBothConditions = optControlStructuresBothConditions.IsChecked.Value;
 	
 	
@@ -336,8 +336,8 @@ namespace Dorbevo
 		if (chkMethodDeclarationsClosingParenthesisOnNewLine.IsChecked.Value)
 			Options.FormattingOptions.MethodDeclarationsIndentClosingParenthesis = chkMethodDeclarationsIndentClosingParenthesis.IsChecked.Value;
 	
-		Options.FormattingOptions.MaximumParameterCharactersPerLine = (int)((int)numMaximumNumberOfParameterCharactersPerLine.Value);
-		Options.FormattingOptions.MethodDeclarationsMinimumItems = (int)((int)numMethodDeclarationsMinimumItems.Value);
+		Options.FormattingOptions.MaximumParameterCharactersPerLine = (int)numMaximumNumberOfParameterCharactersPerLine.Value;
+		Options.FormattingOptions.MethodDeclarationsMinimumItems = (int)numMethodDeclarationsMinimumItems.Value;
 	
 	
 		Options.FormattingOptions.BreakMethodCalls = chkBreakMethodCalls.IsChecked.Value;
@@ -346,12 +346,12 @@ namespace Dorbevo
 		if (chkMethodCallsClosingParenthesisOnNewLine.IsChecked.Value)
 			Options.FormattingOptions.MethodCallsIndentClosingParenthesis = chkMethodCallsIndentClosingParenthesis.IsChecked.Value;
 	
-		Options.FormattingOptions.MaximumArgumentCharactersPerLine = (int)((int)numMaximumNumberOfArgumentCharactersPerLine.Value);
-		Options.FormattingOptions.MethodCallsMinimumItems = (int)((int)numMethodCallsMinimumItems.Value);
+		Options.FormattingOptions.MaximumArgumentCharactersPerLine = (int)numMaximumNumberOfArgumentCharactersPerLine.Value;
+		Options.FormattingOptions.MethodCallsMinimumItems = (int)numMethodCallsMinimumItems.Value;
 	
 		Options.FormattingOptions.BreakStringLiteralConcatenation = chkBreakStringLiteralConcatenation.IsChecked.Value;
 		Options.FormattingOptions.LinesStartWithConcatenationOperator = optLinesStartWithConcatenationOperator.IsChecked.Value;
-		Options.FormattingOptions.StringConcatenationMinimumLineLength = (int)((int)numStringConcatenationMinimumLineLength.Value);
+		Options.FormattingOptions.StringConcatenationMinimumLineLength = (int)numStringConcatenationMinimumLineLength.Value;
 	
 		// Outcome is set to OK only here, after every option has been written. Cancel closes
 		// without touching Options or Outcome.
@@ -419,7 +419,7 @@ namespace Dorbevo
 		// Each switch between tabs and spaces raises this event on both radio buttons. Acting only
 		// on the one that was unchecked refreshes the indent controls once per switch. By then the
 		// other button is already checked, so SetIndentTabProperties reads the new state.
-		if (sender as Avalonia.Controls.RadioButton is var radio && radio != null)
+		if (sender is Avalonia.Controls.RadioButton radio)
 			if (!radio.IsChecked.Value)
 			{
 				SetIndentTabProperties();
@@ -452,7 +452,7 @@ namespace Dorbevo
 		// Same once-per-switch rule as SpacesVsTabs_CheckedChanged. The example is rebuilt when
 		// one brace radio clears. By then its partner is checked, so optOpeningBracesOnSameLine
 		// already holds the new choice.
-		if (sender as Avalonia.Controls.RadioButton is var radio && radio != null)
+		if (sender is Avalonia.Controls.RadioButton radio)
 			if (!radio.IsChecked.Value)
 				DisplayBracesExample();
 	}
@@ -586,7 +586,7 @@ namespace Dorbevo
 	/// Turns all control-structure breaking sub-options on or off together. The two labels are also
 	/// dimmed with ExtraLight, since a disabled label alone may look unchanged.
 	/// </summary>
-	private void EnableBreakControlStucturesOptions(bool enable)
+	private void EnableBreakControlStructuresOptions(bool enable)
 	{
 		this.optLinesEndWithLogicalOps.IsEnabled = enable;
 		this.optLinesStartWithLogicalOps.IsEnabled = enable;
@@ -620,7 +620,7 @@ namespace Dorbevo
 
 	private void chkBreakControlStatements_CheckedChanged(object sender, Avalonia.Interactivity.RoutedEventArgs e)
 	{
-		EnableBreakControlStucturesOptions(this.chkBreakControlStatements.IsChecked.Value);
+		EnableBreakControlStructuresOptions(this.chkBreakControlStatements.IsChecked.Value);
 		this.chkControlStructuresIndentClosingParenthesis.IsEnabled &= this.chkControlStructuresClosingParenthesisOnNewLine.IsChecked.Value;
 		DisplayControlStructuresExample();
 	}
@@ -741,7 +741,7 @@ namespace Dorbevo
 	}
 
 	/// <summary>
-	/// Like EnableBreakControlStucturesOptions; the indent box stays off while the closing
+	/// Like EnableBreakControlStructuresOptions; the indent box stays off while the closing
 	/// parenthesis is not on its own line.
 	/// </summary>
 	private void EnableBreakMethodDeclarationsOptions(bool enable)
