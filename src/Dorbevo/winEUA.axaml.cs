@@ -38,14 +38,12 @@ namespace Dorbevo
             LoadTextBoxWithEULA(txtEUA, AppCore.Copyright_Dorbevo_Software_Solutions, AppCore.ProductName_Java_To_CS_Converter, AppCore.ProductName);
         }
 
-        private static void LoadTextBoxWithEULA(TextBox txtEUA, string Copyright_Dorbevo_Software_Solutions, string ProductName_Java_To_CS_Converter, string ProductName)
+        private static void LoadTextBoxWithEULA(TextBox txtEUA, string copyright, string productNameJavaToCs, string productName)
         {
             // Every CRLF pair becomes a single CR, so each line break is one character in the text
             // box.
-            string EULA_Text =
-                EUAText.LicenseText(Copyright_Dorbevo_Software_Solutions, ProductName_Java_To_CS_Converter, ProductName).Replace("\r\n", "\r");
-
-            txtEUA.Text = EULA_Text;
+            txtEUA.Text =
+                EUAText.LicenseText(copyright, productNameJavaToCs, productName).Replace("\r\n", "\r");
         }
 
         public bool Accepted
