@@ -107,12 +107,12 @@ namespace Dorbevo
 
 		private void Encoding_CheckedChanged(object sender, RoutedEventArgs e)
 		{
-			if (sender is RadioButton SelectedOption)
+			if (sender is RadioButton selectedOption)
 			{
 				// Each switch raises this event twice, once on the old button unchecking and once
 				// on the new one checking. Acting only on the uncheck runs once per switch, after
 				// the new button is already checked.
-				if (!SelectedOption.IsChecked.Value)
+				if (!selectedOption.IsChecked.Value)
 				{
 					chkIncludeBOMForUTF8.IsEnabled = optUTF8.IsChecked.Value;
 					if (optUTF8.IsChecked.Value)
