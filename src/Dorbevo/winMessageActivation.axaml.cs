@@ -56,7 +56,7 @@ namespace Dorbevo
             DialogPositionMemory.SaveWindowGeometry(this);
         }
 
-        public void cmdOK_Click(object _p0, RoutedEventArgs e)
+        public void cmdOK_Click(object sender, RoutedEventArgs e)
         {
             Options.MessageOptions.NotePrefix = this.txtNotePrefix.Text;
             Options.MessageOptions.WarningPrefix = this.txtWarningPrefix.Text;
@@ -64,15 +64,15 @@ namespace Dorbevo
 
             // Every row writes its state, so messages left unticked are explicitly disabled rather
             // than kept at their previous setting.
-            foreach (var MessageRow in _viewModel._messages)
+            foreach (var messageRow in _viewModel._messages)
             {
-                if (MessageRow._selected)
+                if (messageRow._selected)
                 {
-                    MessageSettings.SetMessageEnabled(MessageKeys.GetKey(MessageRow._messageEnum), true);
+                    MessageSettings.SetMessageEnabled(MessageKeys.GetKey(messageRow._messageEnum), true);
                 }
                 else
                 {
-                    MessageSettings.SetMessageEnabled(MessageKeys.GetKey(MessageRow._messageEnum), false);
+                    MessageSettings.SetMessageEnabled(MessageKeys.GetKey(messageRow._messageEnum), false);
                 }
             }
 
@@ -81,16 +81,16 @@ namespace Dorbevo
             this.Close();
         }
 
-        public void cmdCancel_Click(object _p0, RoutedEventArgs e)
+        public void cmdCancel_Click(object sender, RoutedEventArgs e)
         {
             this.Close();
         }
 
-        void cmdMessagesSelectAll_Click(object _p0, RoutedEventArgs e)
+        void cmdMessagesSelectAll_Click(object sender, RoutedEventArgs e)
         {
-            foreach (var MessageRow in _viewModel._messages)
+            foreach (var messageRow in _viewModel._messages)
             {
-                MessageRow._selected = true;
+                messageRow._selected = true;
             }
 
             // Clearing and reassigning DataContext forces the grid to rebind and show the changed
@@ -100,18 +100,18 @@ namespace Dorbevo
             this.grdMessageList.DataContext = _viewModel;
         }
 
-        void cmdMessagesSelectNone_Click(object _p0, RoutedEventArgs e)
+        void cmdMessagesSelectNone_Click(object sender, RoutedEventArgs e)
         {
-            foreach (var MessageRow in _viewModel._messages)
+            foreach (var messageRow in _viewModel._messages)
             {
-                MessageRow._selected = false;
+                messageRow._selected = false;
             }
 
             this.grdMessageList.DataContext = null;
             this.grdMessageList.DataContext = _viewModel;
         }
 
-        public void linkHelp_Click(object _p0, RoutedEventArgs e)
+        public void linkHelp_Click(object sender, RoutedEventArgs e)
         {
             HelpLauncher.ShowTopic("conversion-message-options");
             this.linkHelp.IsVisited = true;
