@@ -66,13 +66,13 @@ namespace Dorbevo
 			}
 		}
 		
-		string TypeItemDisplay(string OriginalType, string ReplacementType)
+		string TypeItemDisplay(string originalType, string replacementType)
 		{
 			// An empty replacement means the type keeps its name and only its members are
 			// replaced.
-			if (ReplacementType.Length > 0)
-				return OriginalType + " (replaced with " + ReplacementType + ")";
-			return OriginalType + " (type name is unchanged)";
+			if (replacementType.Length > 0)
+				return originalType + " (replaced with " + replacementType + ")";
+			return originalType + " (type name is unchanged)";
 		}
 		
 		async void cmdAddType_Click(object? sender, RoutedEventArgs e)
@@ -159,8 +159,7 @@ namespace Dorbevo
 							{
 								// The same list instance is moved to the new key, not copied, so
 								// the member replacements follow the renamed type.
-								System.Collections.Generic.List<MemberReplacement> clone = _clonedMemberReplacements[selectedType];
-								_clonedMemberReplacements.Add(newOriginalType, clone);
+								_clonedMemberReplacements.Add(newOriginalType, _clonedMemberReplacements[selectedType]);
 								_clonedMemberReplacements.Remove(selectedType);
 							}
 							else
@@ -202,15 +201,15 @@ namespace Dorbevo
 					System.Collections.Generic.List<MemberReplacement> sortedMembers = _clonedMemberReplacements[selectedType];
 					// sort list by OriginalFunction
 					sortedMembers.Sort((x, y) => x.OriginalFunction.CompareTo(y.OriginalFunction));
-					foreach (MemberReplacement mr in sortedMembers)
+					foreach (MemberReplacement replacement in sortedMembers)
 					{
 						System.Object item;
-						if (mr.AnyArgs)
-							item = new ListBoxItem { Content = mr.ReplacementFunction + " (expected arguments is " + mr.ExpectedArguments + ")", Tag = mr };
-						else if (mr.IgnoreArgs)
-							item = new ListBoxItem { Content = mr.OriginalFunction + " (" + mr.ReplacementFunction + " - expected arguments is " + mr.ExpectedArguments + ")", Tag = mr };
+						if (replacement.AnyArgs)
+							item = new ListBoxItem { Content = replacement.ReplacementFunction + " (expected arguments is " + replacement.ExpectedArguments + ")", Tag = replacement };
+						else if (replacement.IgnoreArgs)
+							item = new ListBoxItem { Content = replacement.OriginalFunction + " (" + replacement.ReplacementFunction + " - expected arguments is " + replacement.ExpectedArguments + ")", Tag = replacement };
 						else
-							item = new ListBoxItem { Content = mr.OriginalFunction + " (" + mr.ReplacementFunction + ")", Tag = mr };
+							item = new ListBoxItem { Content = replacement.OriginalFunction + " (" + replacement.ReplacementFunction + ")", Tag = replacement };
 						lsbMembers.Items.Add(item);
 					}
 				}
@@ -254,10 +253,10 @@ namespace Dorbevo
 					{
 						// A Tag that is not a MemberReplacement gives null, and nothing is
 						// deleted.
-						MemberReplacement ClickedMR = ((ListBoxItem)lsbMembers.SelectedItem).Tag as MemberReplacement;
-						if (ClickedMR is not null)
+						MemberReplacement clickedReplacement = ((ListBoxItem)lsbMembers.SelectedItem).Tag as MemberReplacement;
+						if (clickedReplacement is not null)
 						{
-							_clonedMemberReplacements[selectedType].Remove(ClickedMR);
+							_clonedMemberReplacements[selectedType].Remove(clickedReplacement);
 							lsbMembers.Items.RemoveAt(lsbMembers.SelectedIndex);
 						}
 					}
@@ -269,12 +268,12 @@ namespace Dorbevo
 			if (lsbTypes.SelectedItems.Count > 0 && lsbMembers.SelectedItems.Count > 0)
 			{
 				string selectedType = ((ListBoxItem)lsbTypes.SelectedItem).Tag.ToString();
-				MemberReplacement ClickedMR = ((ListBoxItem)lsbMembers.SelectedItem).Tag as MemberReplacement;
+				MemberReplacement clickedReplacement = ((ListBoxItem)lsbMembers.SelectedItem).Tag as MemberReplacement;
 				// The position is taken before the dialog opens so the edited entry goes back into
 				// the same place in the list.
-				int existingIndex = _clonedMemberReplacements[selectedType].IndexOf(ClickedMR);
+				int existingIndex = _clonedMemberReplacements[selectedType].IndexOf(clickedReplacement);
 				
-				winMemberReplacement inst = new winMemberReplacement(false, ClickedMR, selectedType, _clonedMemberReplacements);
+				winMemberReplacement inst = new winMemberReplacement(false, clickedReplacement, selectedType, _clonedMemberReplacements);
 				await inst.ShowDialog(this);
 
 				if (inst.Outcome == DialogOutcome.OK)
