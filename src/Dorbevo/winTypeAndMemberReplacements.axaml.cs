@@ -77,13 +77,13 @@ namespace Dorbevo
 		
 		async void cmdAddType_Click(object? sender, RoutedEventArgs e)
 		{
-			winTypeReplacement inst = new winTypeReplacement("", "", _clonedTypeReplacements);
-			await inst.ShowDialog(this);
+			winTypeReplacement dialog = new winTypeReplacement("", "", _clonedTypeReplacements);
+			await dialog.ShowDialog(this);
 			
-			if (inst.Outcome == DialogOutcome.OK)
+			if (dialog.Outcome == DialogOutcome.OK)
 			{
-				string newOriginalType = inst.NewOriginalType;
-				string newReplacementType = inst.NewReplacementType;
+				string newOriginalType = dialog.NewOriginalType;
+				string newReplacementType = dialog.NewReplacementType;
 				// Removing first lets an existing original type be overwritten, since
 				// Dictionary.Add throws on a duplicate key.
 				if (_clonedTypeReplacements.ContainsKey(newOriginalType))
@@ -134,13 +134,13 @@ namespace Dorbevo
 			{
 				string selectedType = ((ListBoxItem)lsbTypes.SelectedItem).Tag.ToString();
 				string destinationType = _clonedTypeReplacements.ContainsKey(selectedType) ? _clonedTypeReplacements[selectedType] : "";
-				winTypeReplacement inst = new winTypeReplacement(selectedType, destinationType, _clonedTypeReplacements);
-				await inst.ShowDialog(this);
+				winTypeReplacement dialog = new winTypeReplacement(selectedType, destinationType, _clonedTypeReplacements);
+				await dialog.ShowDialog(this);
 				
-				if (inst.Outcome == DialogOutcome.OK)
+				if (dialog.Outcome == DialogOutcome.OK)
 				{
-					string newOriginalType = inst.NewOriginalType;
-					string newReplacementType = inst.NewReplacementType;
+					string newOriginalType = dialog.NewOriginalType;
+					string newReplacementType = dialog.NewReplacementType;
 					if (_clonedTypeReplacements.ContainsKey(selectedType))
 						_clonedTypeReplacements.Remove(selectedType);
 					if (_clonedTypeReplacements.ContainsKey(newOriginalType))
@@ -223,12 +223,12 @@ namespace Dorbevo
 				string selectedType = ((ListBoxItem)lsbTypes.SelectedItem).Tag.ToString();
 				// The dialog gets the whole member map, and true marks it as adding a new entry
 				// with no existing one.
-				winMemberReplacement inst = new winMemberReplacement(true, null, selectedType, _clonedMemberReplacements);
-				await inst.ShowDialog(this);
+				winMemberReplacement dialog = new winMemberReplacement(true, null, selectedType, _clonedMemberReplacements);
+				await dialog.ShowDialog(this);
 				
-				if (inst.Outcome == DialogOutcome.OK)
+				if (dialog.Outcome == DialogOutcome.OK)
 				{
-					var newMemberReplacement = inst.NewMemberReplacement;
+					var newMemberReplacement = dialog.NewMemberReplacement;
 					if (_clonedMemberReplacements.ContainsKey(selectedType))
 						_clonedMemberReplacements[selectedType].Add(newMemberReplacement);
 					else
@@ -273,15 +273,15 @@ namespace Dorbevo
 				// the same place in the list.
 				int existingIndex = _clonedMemberReplacements[selectedType].IndexOf(clickedReplacement);
 				
-				winMemberReplacement inst = new winMemberReplacement(false, clickedReplacement, selectedType, _clonedMemberReplacements);
-				await inst.ShowDialog(this);
+				winMemberReplacement dialog = new winMemberReplacement(false, clickedReplacement, selectedType, _clonedMemberReplacements);
+				await dialog.ShowDialog(this);
 
-				if (inst.Outcome == DialogOutcome.OK)
+				if (dialog.Outcome == DialogOutcome.OK)
 				{
 					// Remove, then insert at the same index. For example, with 3 entries and index
 					// 1 edited, removal leaves 2 and the new entry is inserted at index 1.
 					_clonedMemberReplacements[selectedType].RemoveAt(existingIndex);
-					var newMemberReplacement = inst.NewMemberReplacement;
+					var newMemberReplacement = dialog.NewMemberReplacement;
 					_clonedMemberReplacements[selectedType].Insert(existingIndex, newMemberReplacement);
 					((ListBoxItem)lsbMembers.SelectedItem).Tag = newMemberReplacement;
 					PopulateMembers();
