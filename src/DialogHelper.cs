@@ -88,7 +88,7 @@ static class DialogHelper
         var dialog = new winMessageBoxYesNo(message);
         await dialog.ShowDialog(windowToCenter);
 
-        return (dialog._answeredYes);
+        return (dialog.AnsweredYes);
     }
     /// <summary>
     /// Counts nested BeginWait calls shared across all windows, so the wait cursor stays until the

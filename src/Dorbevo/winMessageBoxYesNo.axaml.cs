@@ -8,7 +8,7 @@ namespace Dorbevo
     /// </summary>
     internal partial class winMessageBoxYesNo : Window
     {
-        public bool _answeredYes;
+        public bool AnsweredYes;
 
         public winMessageBoxYesNo() => InitializeComponent();
 
@@ -20,7 +20,7 @@ namespace Dorbevo
 
         private void cmdYes_Click(object sender, RoutedEventArgs e)
         {
-            _answeredYes = true;
+            AnsweredYes = true;
             Close();
         }
 
