@@ -4,7 +4,7 @@ class frmMiscOptions : System.Windows.Forms.Form
 {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.TextBox txtDefaultNamespaceIfPackageMissing;
-    private System.Windows.Forms.Panel Panel1;
+    private System.Windows.Forms.Panel panel1;
     private System.Windows.Forms.CheckBox chkCSharpInParams;
     private System.Windows.Forms.CheckBox chkPromoteTypesToPublic;
     private System.Windows.Forms.CheckBox chkAllowExtendedInterfaceMethods;
@@ -148,7 +148,7 @@ class frmMiscOptions : System.Windows.Forms.Form
     {
             this.cmdCancel = new System.Windows.Forms.Button();
             this.cmdOK = new System.Windows.Forms.Button();
-            this.Panel1 = new System.Windows.Forms.Panel();
+            this.panel1 = new System.Windows.Forms.Panel();
             this.chkUnsignedShift = new System.Windows.Forms.CheckBox();
             this.chkAssumeImportJavaUtilStreamForSnippetConversions = new System.Windows.Forms.CheckBox();
             this.chkAssumeImportJavaUtilFunctionForSnippetConversions = new System.Windows.Forms.CheckBox();
@@ -180,7 +180,7 @@ class frmMiscOptions : System.Windows.Forms.Form
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.optRawStringLiterals = new System.Windows.Forms.RadioButton();
             this.optVerbatimStrings = new System.Windows.Forms.RadioButton();
-            this.Panel1.SuspendLayout();
+            this.panel1.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.groupBox3.SuspendLayout();
@@ -207,39 +207,39 @@ class frmMiscOptions : System.Windows.Forms.Form
             this.cmdOK.UseVisualStyleBackColor = true;
             this.cmdOK.Click += new System.EventHandler(this.cmdOK_Click);
             // 
-            // Panel1
+            // panel1
             // 
-            this.Panel1.AutoScroll = true;
-            this.Panel1.BackColor = System.Drawing.SystemColors.Window;
-            this.Panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.Panel1.Controls.Add(this.groupBox3);
-            this.Panel1.Controls.Add(this.chkUnsignedShift);
-            this.Panel1.Controls.Add(this.chkAssumeImportJavaUtilStreamForSnippetConversions);
-            this.Panel1.Controls.Add(this.chkAssumeImportJavaUtilFunctionForSnippetConversions);
-            this.Panel1.Controls.Add(this.chkAssumeImportJavaUtilConcurrentForSnippetConversions);
-            this.Panel1.Controls.Add(this.chkUseTargetTypedNew);
-            this.Panel1.Controls.Add(this.chkPlaceExistingUsingStatementsAtTop);
-            this.Panel1.Controls.Add(this.chkCopyNonCodeFiles);
-            this.Panel1.Controls.Add(this.groupBox2);
-            this.Panel1.Controls.Add(this.chkPromoteNestedClassPrivateMembersToInternal);
-            this.Panel1.Controls.Add(this.txtIgnoreImports);
-            this.Panel1.Controls.Add(this.lblIgnoreImports);
-            this.Panel1.Controls.Add(this.groupBox1);
-            this.Panel1.Controls.Add(this.chkCSharpInParams);
-            this.Panel1.Controls.Add(this.chkAllowExtendedInterfaceMethods);
-            this.Panel1.Controls.Add(this.chkAssumeImportJavaUtilForSnippetConversions);
-            this.Panel1.Controls.Add(this.chkStringsWithEscapedCharsToVerbatimStrings);
-            this.Panel1.Controls.Add(this.txtDefaultNamespaceIfPackageMissing);
-            this.Panel1.Controls.Add(this.label8);
-            this.Panel1.Controls.Add(this.chkConvertGenericTypeArgsToPrimitiveTypes);
-            this.Panel1.Controls.Add(this.chkAddUsingStatementsToMinimizeNamespaceReferences);
-            this.Panel1.Controls.Add(this.chkFunctionalInterfacesToDelegates);
-            this.Panel1.Controls.Add(this.chkPromoteNonPrivateInstanceMethodsToPublic);
-            this.Panel1.Controls.Add(this.chkPromoteTypesToPublic);
-            this.Panel1.Location = new System.Drawing.Point(15, 15);
-            this.Panel1.Name = "panel1";
-            this.Panel1.Size = new System.Drawing.Size(830, 600);
-            this.Panel1.TabIndex = 0;
+            this.panel1.AutoScroll = true;
+            this.panel1.BackColor = System.Drawing.SystemColors.Window;
+            this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.panel1.Controls.Add(this.groupBox3);
+            this.panel1.Controls.Add(this.chkUnsignedShift);
+            this.panel1.Controls.Add(this.chkAssumeImportJavaUtilStreamForSnippetConversions);
+            this.panel1.Controls.Add(this.chkAssumeImportJavaUtilFunctionForSnippetConversions);
+            this.panel1.Controls.Add(this.chkAssumeImportJavaUtilConcurrentForSnippetConversions);
+            this.panel1.Controls.Add(this.chkUseTargetTypedNew);
+            this.panel1.Controls.Add(this.chkPlaceExistingUsingStatementsAtTop);
+            this.panel1.Controls.Add(this.chkCopyNonCodeFiles);
+            this.panel1.Controls.Add(this.groupBox2);
+            this.panel1.Controls.Add(this.chkPromoteNestedClassPrivateMembersToInternal);
+            this.panel1.Controls.Add(this.txtIgnoreImports);
+            this.panel1.Controls.Add(this.lblIgnoreImports);
+            this.panel1.Controls.Add(this.groupBox1);
+            this.panel1.Controls.Add(this.chkCSharpInParams);
+            this.panel1.Controls.Add(this.chkAllowExtendedInterfaceMethods);
+            this.panel1.Controls.Add(this.chkAssumeImportJavaUtilForSnippetConversions);
+            this.panel1.Controls.Add(this.chkStringsWithEscapedCharsToVerbatimStrings);
+            this.panel1.Controls.Add(this.txtDefaultNamespaceIfPackageMissing);
+            this.panel1.Controls.Add(this.label8);
+            this.panel1.Controls.Add(this.chkConvertGenericTypeArgsToPrimitiveTypes);
+            this.panel1.Controls.Add(this.chkAddUsingStatementsToMinimizeNamespaceReferences);
+            this.panel1.Controls.Add(this.chkFunctionalInterfacesToDelegates);
+            this.panel1.Controls.Add(this.chkPromoteNonPrivateInstanceMethodsToPublic);
+            this.panel1.Controls.Add(this.chkPromoteTypesToPublic);
+            this.panel1.Location = new System.Drawing.Point(15, 15);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(830, 600);
+            this.panel1.TabIndex = 0;
             // 
             // chkUnsignedShift
             // 
@@ -538,7 +538,7 @@ class frmMiscOptions : System.Windows.Forms.Form
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.cmdCancel;
             this.ClientSize = new System.Drawing.Size(857, 669);
-            this.Controls.Add(this.Panel1);
+            this.Controls.Add(this.panel1);
             this.Controls.Add(this.cmdCancel);
             this.Controls.Add(this.cmdOK);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -550,8 +550,8 @@ class frmMiscOptions : System.Windows.Forms.Form
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "<set at runtime>";
-            this.Panel1.ResumeLayout(false);
-            this.Panel1.PerformLayout();
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
             this.groupBox2.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
