@@ -66,24 +66,24 @@ namespace Dorbevo
 			}
 		}
 		
-		string TypeItemDisplay(string OriginalType, string ReplacementType)
+		string TypeItemDisplay(string originalType, string replacementType)
 		{
 			// An empty replacement means the type keeps its name and only its members are
 			// replaced.
-			if (ReplacementType.Length > 0)
-				return OriginalType + " (replaced with " + ReplacementType + ")";
-			return OriginalType + " (type name is unchanged)";
+			if (replacementType.Length > 0)
+				return originalType + " (replaced with " + replacementType + ")";
+			return originalType + " (type name is unchanged)";
 		}
 		
 		async void cmdAddType_Click(object? sender, RoutedEventArgs e)
 		{
-			winTypeReplacement inst = new winTypeReplacement("", "", _clonedTypeReplacements);
-			await inst.ShowDialog(this);
+			winTypeReplacement dialog = new winTypeReplacement("", "", _clonedTypeReplacements);
+			await dialog.ShowDialog(this);
 			
-			if (inst.Outcome == DialogOutcome.OK)
+			if (dialog.Outcome == DialogOutcome.OK)
 			{
-				string newOriginalType = inst.NewOriginalType;
-				string newReplacementType = inst.NewReplacementType;
+				string newOriginalType = dialog.NewOriginalType;
+				string newReplacementType = dialog.NewReplacementType;
 				// Removing first lets an existing original type be overwritten, since
 				// Dictionary.Add throws on a duplicate key.
 				if (_clonedTypeReplacements.ContainsKey(newOriginalType))
@@ -134,13 +134,13 @@ namespace Dorbevo
 			{
 				string selectedType = ((ListBoxItem)lsbTypes.SelectedItem).Tag.ToString();
 				string destinationType = _clonedTypeReplacements.ContainsKey(selectedType) ? _clonedTypeReplacements[selectedType] : "";
-				winTypeReplacement inst = new winTypeReplacement(selectedType, destinationType, _clonedTypeReplacements);
-				await inst.ShowDialog(this);
+				winTypeReplacement dialog = new winTypeReplacement(selectedType, destinationType, _clonedTypeReplacements);
+				await dialog.ShowDialog(this);
 				
-				if (inst.Outcome == DialogOutcome.OK)
+				if (dialog.Outcome == DialogOutcome.OK)
 				{
-					string newOriginalType = inst.NewOriginalType;
-					string newReplacementType = inst.NewReplacementType;
+					string newOriginalType = dialog.NewOriginalType;
+					string newReplacementType = dialog.NewReplacementType;
 					if (_clonedTypeReplacements.ContainsKey(selectedType))
 						_clonedTypeReplacements.Remove(selectedType);
 					if (_clonedTypeReplacements.ContainsKey(newOriginalType))
@@ -159,8 +159,7 @@ namespace Dorbevo
 							{
 								// The same list instance is moved to the new key, not copied, so
 								// the member replacements follow the renamed type.
-								System.Collections.Generic.List<MemberReplacement> clone = _clonedMemberReplacements[selectedType];
-								_clonedMemberReplacements.Add(newOriginalType, clone);
+								_clonedMemberReplacements.Add(newOriginalType, _clonedMemberReplacements[selectedType]);
 								_clonedMemberReplacements.Remove(selectedType);
 							}
 							else
@@ -202,15 +201,15 @@ namespace Dorbevo
 					System.Collections.Generic.List<MemberReplacement> sortedMembers = _clonedMemberReplacements[selectedType];
 					// sort list by OriginalFunction
 					sortedMembers.Sort((x, y) => x.OriginalFunction.CompareTo(y.OriginalFunction));
-					foreach (MemberReplacement mr in sortedMembers)
+					foreach (MemberReplacement replacement in sortedMembers)
 					{
 						System.Object item;
-						if (mr.AnyArgs)
-							item = new ListBoxItem { Content = mr.ReplacementFunction + " (expected arguments is " + mr.ExpectedArguments + ")", Tag = mr };
-						else if (mr.IgnoreArgs)
-							item = new ListBoxItem { Content = mr.OriginalFunction + " (" + mr.ReplacementFunction + " - expected arguments is " + mr.ExpectedArguments + ")", Tag = mr };
+						if (replacement.AnyArgs)
+							item = new ListBoxItem { Content = replacement.ReplacementFunction + " (expected arguments is " + replacement.ExpectedArguments + ")", Tag = replacement };
+						else if (replacement.IgnoreArgs)
+							item = new ListBoxItem { Content = replacement.OriginalFunction + " (" + replacement.ReplacementFunction + " - expected arguments is " + replacement.ExpectedArguments + ")", Tag = replacement };
 						else
-							item = new ListBoxItem { Content = mr.OriginalFunction + " (" + mr.ReplacementFunction + ")", Tag = mr };
+							item = new ListBoxItem { Content = replacement.OriginalFunction + " (" + replacement.ReplacementFunction + ")", Tag = replacement };
 						lsbMembers.Items.Add(item);
 					}
 				}
@@ -224,12 +223,12 @@ namespace Dorbevo
 				string selectedType = ((ListBoxItem)lsbTypes.SelectedItem).Tag.ToString();
 				// The dialog gets the whole member map, and true marks it as adding a new entry
 				// with no existing one.
-				winMemberReplacement inst = new winMemberReplacement(true, null, selectedType, _clonedMemberReplacements);
-				await inst.ShowDialog(this);
+				winMemberReplacement dialog = new winMemberReplacement(true, null, selectedType, _clonedMemberReplacements);
+				await dialog.ShowDialog(this);
 				
-				if (inst.Outcome == DialogOutcome.OK)
+				if (dialog.Outcome == DialogOutcome.OK)
 				{
-					var newMemberReplacement = inst.NewMemberReplacement;
+					var newMemberReplacement = dialog.NewMemberReplacement;
 					if (_clonedMemberReplacements.ContainsKey(selectedType))
 						_clonedMemberReplacements[selectedType].Add(newMemberReplacement);
 					else
@@ -254,10 +253,10 @@ namespace Dorbevo
 					{
 						// A Tag that is not a MemberReplacement gives null, and nothing is
 						// deleted.
-						MemberReplacement ClickedMR = ((ListBoxItem)lsbMembers.SelectedItem).Tag as MemberReplacement;
-						if (ClickedMR is not null)
+						MemberReplacement clickedReplacement = ((ListBoxItem)lsbMembers.SelectedItem).Tag as MemberReplacement;
+						if (clickedReplacement is not null)
 						{
-							_clonedMemberReplacements[selectedType].Remove(ClickedMR);
+							_clonedMemberReplacements[selectedType].Remove(clickedReplacement);
 							lsbMembers.Items.RemoveAt(lsbMembers.SelectedIndex);
 						}
 					}
@@ -269,20 +268,20 @@ namespace Dorbevo
 			if (lsbTypes.SelectedItems.Count > 0 && lsbMembers.SelectedItems.Count > 0)
 			{
 				string selectedType = ((ListBoxItem)lsbTypes.SelectedItem).Tag.ToString();
-				MemberReplacement ClickedMR = ((ListBoxItem)lsbMembers.SelectedItem).Tag as MemberReplacement;
+				MemberReplacement clickedReplacement = ((ListBoxItem)lsbMembers.SelectedItem).Tag as MemberReplacement;
 				// The position is taken before the dialog opens so the edited entry goes back into
 				// the same place in the list.
-				int existingIndex = _clonedMemberReplacements[selectedType].IndexOf(ClickedMR);
+				int existingIndex = _clonedMemberReplacements[selectedType].IndexOf(clickedReplacement);
 				
-				winMemberReplacement inst = new winMemberReplacement(false, ClickedMR, selectedType, _clonedMemberReplacements);
-				await inst.ShowDialog(this);
+				winMemberReplacement dialog = new winMemberReplacement(false, clickedReplacement, selectedType, _clonedMemberReplacements);
+				await dialog.ShowDialog(this);
 
-				if (inst.Outcome == DialogOutcome.OK)
+				if (dialog.Outcome == DialogOutcome.OK)
 				{
 					// Remove, then insert at the same index. For example, with 3 entries and index
 					// 1 edited, removal leaves 2 and the new entry is inserted at index 1.
 					_clonedMemberReplacements[selectedType].RemoveAt(existingIndex);
-					var newMemberReplacement = inst.NewMemberReplacement;
+					var newMemberReplacement = dialog.NewMemberReplacement;
 					_clonedMemberReplacements[selectedType].Insert(existingIndex, newMemberReplacement);
 					((ListBoxItem)lsbMembers.SelectedItem).Tag = newMemberReplacement;
 					PopulateMembers();
