@@ -40,7 +40,7 @@ static class MessageSettings
     /// Imports an options file; a file not in the options format sets invalidFormat and changes
     /// nothing.
     /// </summary>
-    public static void _g1052(string fileName, ref bool invalidFormat)
+    public static void ImportOptionsFile(string fileName, ref bool invalidFormat)
     {
         invalidFormat = !DorbevoSettings.ImportOptions(fileName);
         if (!invalidFormat)

@@ -32,7 +32,7 @@ namespace Dorbevo
                     bool invalidFormat = false;
                     // The flag starts false and is only set by the call; a file that is not in
                     // the options format changes no option.
-                    MessageSettings._g1052(fileName, ref invalidFormat);
+                    MessageSettings.ImportOptionsFile(fileName, ref invalidFormat);
                     if (invalidFormat)
                         await ShowInfoMessage(this, "The file selected is not in the format expected for " + AppCore.ProductName + " options.");
                 }

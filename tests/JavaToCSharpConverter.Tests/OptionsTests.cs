@@ -232,7 +232,7 @@ namespace JavaToCSharpConverter.Tests
         private static bool MessageSettings_Import(string fileName)
         {
             bool invalidFormat = false;
-            MessageSettings._g1052(fileName, ref invalidFormat);
+            MessageSettings.ImportOptionsFile(fileName, ref invalidFormat);
             return !invalidFormat;
         }
 
