@@ -11,17 +11,17 @@ namespace Options
 		/// Maps each stored text value to its enum member; the keys must match the strings written
 		/// by the setter and the "VerbatimString" default passed to the getter.
 		/// </summary>
-		private static readonly Dictionary<string, Copyright_Dorbevo_Software_Solutions_g356> MultilineStringConversionValues = new Dictionary<string, Copyright_Dorbevo_Software_Solutions_g356>(){{ "VerbatimString", Copyright_Dorbevo_Software_Solutions_g356.VerbatimString }, { "RawStringLiteral", Copyright_Dorbevo_Software_Solutions_g356.RawStringLiteral }};
+		private static readonly Dictionary<string, StringLiteralStyle> MultilineStringConversionValues = new Dictionary<string, StringLiteralStyle>(){{ "VerbatimString", StringLiteralStyle.VerbatimString }, { "RawStringLiteral", StringLiteralStyle.RawStringLiteral }};
 
 		public static bool UseTargetTypedNew {
 			// Defaults to false when the setting is absent.
-			get => DorbevoSettings._g2958(UseTargetTypedNewKey, false);
-			set => DorbevoSettings._g2962(UseTargetTypedNewKey, value);
+			get => DorbevoSettings.GetBool(UseTargetTypedNewKey, false);
+			set => DorbevoSettings.SetBool(UseTargetTypedNewKey, value);
 		}
-		public static Copyright_Dorbevo_Software_Solutions_g356 MultilineStringConversion {
+		public static StringLiteralStyle MultilineStringConversion {
 			// Falls back to "VerbatimString" when no value is stored.
-			get => DorbevoSettings._g2960<Copyright_Dorbevo_Software_Solutions_g356>(MultilineStringConversionKey, "VerbatimString", MultilineStringConversionValues);
-			set => DorbevoSettings._g2964<Copyright_Dorbevo_Software_Solutions_g356>(MultilineStringConversionKey, value);
+			get => DorbevoSettings.GetEnum<StringLiteralStyle>(MultilineStringConversionKey, "VerbatimString", MultilineStringConversionValues);
+			set => DorbevoSettings.SetEnum<StringLiteralStyle>(MultilineStringConversionKey, value);
 		}
 
 	}
