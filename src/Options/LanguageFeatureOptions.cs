@@ -2,7 +2,7 @@ namespace Options;
 
 using System.Collections.Generic;
 
-public static class Category5
+public static class LanguageFeatureOptions
 {
 	/// <summary>
 	/// Keys persist saved settings; renaming one loses stored values.
