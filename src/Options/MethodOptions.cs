@@ -68,11 +68,11 @@ namespace Options
                 {
                     // The old value is negated because it has the opposite meaning.
                     // Convert.ToBoolean throws if the stored text is not a boolean string.
-                    bool b = !Convert.ToBoolean(sSetting);
+                    bool allowExtendedInterfaces = !Convert.ToBoolean(sSetting);
                     // The old key is deleted after its value is carried over, so this migration
                     // runs only once and later reads go straight to the new key.
                     DorbevoSettings.DeleteSetting("allow_default_interface_methods");
-                    DorbevoSettings.SaveSetting(AllowExtendedInterfacesKey, b);
+                    DorbevoSettings.SaveSetting(AllowExtendedInterfacesKey, allowExtendedInterfaces);
                 }
 
                 // Returns the migrated value if one was just saved, otherwise the stored value or

@@ -211,14 +211,14 @@ namespace Options
             // reads use the stored value.
             if (IgnoreImports.Length > 0)
             {
-                foreach (string s in IgnoreImports.Split(';'))
+                foreach (string ignoredImport in IgnoreImports.Split(';'))
                 {
                     // Matches when the imported name starts with the entry followed by a dot, so
                     // "java" matches "import java.util.List;" but not "javafx.scene" or
                     // "com.acme.java.util".
-                    if (StringUtils.IndexOf(" " + importName.Trim(), " " + s + ".", 0x0) > -1)
+                    if (StringUtils.IndexOf(" " + importName.Trim(), " " + ignoredImport + ".", 0) > -1)
                         return true;
-                }// next s
+                }// next ignoredImport
 
             }//end if
 
